@@ -1,0 +1,9 @@
+using System;
+
+namespace IxtaBex
+{
+	/// <summary>
+	/// Summary description for Context_ComponentLoad.
+	/// </summary>
+	public delegate void Context_ComponentLoad(object sender, EventArgs e);
+}

@@ -1,0 +1,151 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace IxtaBex
+{
+    /// <summary>
+    /// Grid column style that edits a cell through a combo box filled from a related table, laid
+    /// over the cell's text box while editing.
+    /// </summary>
+    internal class DataGridComboBoxColumn : MsiDataGridTextBoxStyle
+    {
+        public DataGridComboBox MyCombo;
+        private bool m_isEditing;
+        private string displayMember;
+        private string valueMember;
+        private string initialValue;
+        private Table dataSource;
+        /// <summary>
+        /// Set when the combo text differs from the starting value on entry; Commit then compares
+        /// against the text held in wrong instead of initialValue.
+        /// </summary>
+        private bool shit = false;
+        private string wrong = null;
+        private int currentRow = 0;
+        private CurrencyManager thisSource = null;
+
+
+        public DataGridComboBoxColumn(string colName, Table tableName, Table DataSource, string DisplayMember, string ValueMember, MsiDataGrid dataGrid, ContextMenu conMenu, int y) : base(colName, tableName, conMenu, (Form1)dataGrid.Parent.Parent.Parent, y) 
+        {
+            ((Form1)dataGrid.Parent.Parent.Parent).getTable(DataSource.TableName);
+
+            dataSource = DataSource;
+            displayMember = DisplayMember;
+            valueMember = ValueMember;
+            m_isEditing = false;
+            CreateCombo();
+        }
+
+        private void CreateCombo()
+        {
+            MyCombo = null;
+            MyCombo = new DataGridComboBox();
+            MyCombo.Sorted = true;
+            MyCombo.Leave += new EventHandler(LeaveComboBox);
+            MyCombo.SelectionChangeCommitted += new EventHandler(OnSelectionChangeCommitted);
+            // The combo lists rows of the related table; display and value members name columns of
+            // that table.
+            MyCombo.DataSource = dataSource;
+            MyCombo.DisplayMember = displayMember;
+            MyCombo.ValueMember = valueMember;
+            // DropDown style lets the user type a value that is not in the list as well as pick
+            // one.
+            MyCombo.DropDownStyle = ComboBoxStyle.DropDown;
+            MyCombo.Enter += new EventHandler(MyCombo_Enter);
+        }
+
+        protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly1, string instantText, bool cellIsVisible) 
+        {
+            // The base class positions the text box first, so its location and text are read only
+            // after this call.
+            base.Edit(source, rowNum, bounds, readOnly1, instantText, cellIsVisible);
+            MyCombo.Parent = TextBox.Parent;
+            Point thisPoint = TextBox.Location;
+            // Shifts the combo one pixel left and two up so its border lines up with the cell's
+            // text box.
+            thisPoint.X -= 1;
+            thisPoint.Y -= 2;
+            MyCombo.Location = thisPoint;
+            MyCombo.Size = new Size(TextBox.Size.Width, MyCombo.Size.Height);
+            // Kept so Commit can tell whether the text was changed without a list selection.
+            initialValue = TextBox.Text;
+            MyCombo.Text = TextBox.Text;
+
+            TextBox.Visible = false;
+            MyCombo.Visible = true;
+            MyCombo.BringToFront();
+            MyCombo.Focus();
+           
+            // Stored because LeaveComboBox has no row or source of its own and commits to the last
+            // edited cell.
+            currentRow = rowNum;
+            thisSource = source;
+        }
+
+        private void LeaveComboBox(object sender, EventArgs e)
+        {
+            // Leaving the combo commits to the row recorded by the last Edit call.
+            Commit(thisSource, currentRow);
+            MyCombo.Hide();
+        }
+
+        private void OnSelectionChangeCommitted(object sender, EventArgs e)
+        {
+            // A list pick always commits on the next Commit, even if the text equals the starting
+            // value.
+            m_isEditing = true;
+            ColumnStartedEditing((Control)sender);
+        }
+
+        protected override bool Commit( CurrencyManager dataSource, int rowNum )
+        {
+            
+            // Any failure while writing the value is swallowed and Commit still reports success,
+            // so the grid never stays stuck in edit mode.
+            try
+            {
+                if (m_isEditing)
+                {
+                    m_isEditing = false;
+                    SetColumnValueAtRow(dataSource, rowNum, MyCombo.Text);      
+                }
+                else if (!shit && !initialValue.Equals(MyCombo.Text))
+                {
+                    SetColumnValueAtRow(dataSource, rowNum, MyCombo.Text);
+                    initialValue = MyCombo.Text;
+                }
+                else if(shit && !wrong.Equals(MyCombo.Text))
+                {
+                    SetColumnValueAtRow(dataSource, rowNum, MyCombo.Text);
+                    initialValue = MyCombo.Text;
+                    shit = false;
+                    wrong = null;
+                }
+
+            }
+            catch
+            {
+            }
+
+            return true;
+        }
+
+        private void MyCombo_Enter(object sender, EventArgs e)
+        {
+            // Resets the combo to the cell's value on entry; the data-bound combo may show a
+            // different text after this assignment, which is then recorded as the text to compare
+            // against.
+            MyCombo.Text = initialValue;
+
+            if (!MyCombo.Text.Equals(initialValue))
+            {
+                shit = true;
+                wrong = MyCombo.Text;
+            }
+            else
+                shit = false;
+        }   
+
+    }
+}

@@ -1,0 +1,302 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using System.IO;
+
+namespace IxtaBex
+{
+	public class OutputDataGrid : System.Windows.Forms.ListView
+	{
+		
+		/// <summary>
+		/// Recorded on every mouse press.
+		/// </summary>
+		private DateTime gridMouseDownTime;
+		private DataTable valResultsTable;
+
+
+		public OutputDataGrid()
+		{
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.GridMouseDown);
+
+			this.DoubleClick += new System.EventHandler(this.valGridDoubleClick);
+		}
+		public void Clear_All_Rows()
+		{
+			this.Items.Clear();
+		}
+		private void GridMouseDown (Object sender, MouseEventArgs me) 
+		{
+			this.gridMouseDownTime = DateTime.Now;
+		}
+
+		private void valGridDoubleClick(object sender, EventArgs ne) 
+		{
+			if(this.SelectedItems.Count > 0)
+			{			
+				try
+				{
+					string ice = this.SelectedItems[0].Text;
+					string message = this.SelectedItems[0].SubItems[1].Text;
+					string tableName = null;
+					string columnName = null;
+					string key = null;
+					// Only a resolved table triggers navigation; column and key may still be null.
+					getTableInfoFromString(ice, message, ref tableName, ref columnName, ref key);
+					if(tableName != null)
+						((Form1)this.Parent.Parent.Parent.Parent).GoToTablePosition(tableName, columnName, key);					
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		private void AddARow(string ice, string type, string message)
+		{
+			try
+			{
+				ListViewItem lviT = new ListViewItem(ice);
+				// Anything not "warning" (case-insensitive) gets the error icon at index 0.
+				if(type.ToLower().Equals("warning"))
+				{
+					lviT.ImageIndex = 1;
+				}
+				else
+				{
+					lviT.ImageIndex = 0;
+				}
+				lviT.SubItems.Add(message);
+				this.Items.Add(lviT);
+			}
+			catch
+			{
+			}
+		}
+
+		public delegate void AddRowInvoker(string ice, string type, string message);
+		public void AddRow(string ice, string type, string message)
+		{
+			AddRowInvoker ari = new AddRowInvoker(AddARow);
+			Object[] os = { ice, type, message};
+			// Marshals to the UI thread so rows can be added from a worker thread; Invoke blocks
+			// until the row is added.
+			this.Invoke(ari, os);
+		}
+
+		/// <summary>
+		/// Returns the text after keyName plus one skipped character, up to the next comma or space
+		/// (or also a period when isKey), searching from one past that start. Example: "Table:
+		/// 'File', Column" with "Table:" gives 'File' and then File once the quotes are stripped.
+		/// Returns null when the message is null or keyName is absent.
+		/// </summary>
+		private string getValueOf(string thisMessage, string keyName, bool isKey)
+		{
+			if(thisMessage == null)
+				return null;
+			string columnNameValue = null;
+			int at = thisMessage.IndexOf(keyName);
+			if(at >= 0)
+			{
+				// The extra 1 skips the separator after the label, normally a space.
+				at += (keyName.Length + 1);
+				int ix = -1;
+				if(isKey)
+					ix = thisMessage.IndexOfAny(new char[] {(char)',', (char)' ', '.'}, at + 1);
+				else
+					ix = thisMessage.IndexOfAny(new char[] {(char)',', (char)' '}, at + 1);
+				// With no delimiter the value runs to the end of the message.
+				if(ix < 0) 
+					ix = thisMessage.Length;
+				columnNameValue = thisMessage.Substring(at, ix - at);
+			}
+			if(columnNameValue != null) 
+			{
+				if(columnNameValue.EndsWith("'"))
+					columnNameValue = columnNameValue.Remove(columnNameValue.Length - 1, 1);
+				if(columnNameValue.StartsWith("'"))
+					columnNameValue = columnNameValue.Remove(0, 1);
+			}
+			return columnNameValue;
+		}
+		/// <summary>
+		/// Labeled "Table:", "Column:" and "Key(s):" fields take priority; the pattern checks below
+		/// run only when no table was found, in this order, and the first match returns. Outputs
+		/// stay null when nothing matches.
+		/// </summary>
+		private void getTableInfoFromString(string ice, string thisMessage, ref string thisTable, ref string columnName, ref string key)
+		{
+			//Table/Column/Key(s) == ',' is important. Make sure it is added before being sent here.
+			thisTable = getValueOf(thisMessage, "Table:", false);
+			columnName = getValueOf(thisMessage, "Column:", false);
+			key = getValueOf(thisMessage, "Key(s):", true);
+
+			//Try some known patterns					
+			if(thisTable == null)
+			{
+				if(thisMessage == null)
+					return;
+				//look for patterns where the cells can be identified easily
+				//ICE18 
+				if(ice.Equals("ICE18") && thisMessage.StartsWith("KeyPath for Component:"))
+				{
+					thisTable = "Component"; 
+					string[] s = thisMessage.Split(' ');
+					columnName = "Component";
+					if(s.Length > 3)
+						key = s[3].Trim('\'');
+					return;
+				}
+				//ICE19
+				if(ice.Equals("ICE19") && thisMessage.StartsWith("Extension:"))
+				{
+					try
+					{
+						thisTable = "Extension"; 
+						columnName = "Extension";
+						key = thisMessage.Split(' ')[1].Trim('\'');
+					}
+					catch
+					{
+					}
+					return;
+				}
+				//ICE30
+				if(ice.Equals("ICE30"))
+				{
+					thisTable = "File"; 
+					// Splitting on the quote puts the sixth quoted-segment piece at index 5, so
+					// fewer than six pieces leaves key null.
+					string[] s = thisMessage.Split('\'');
+					columnName = "File";
+					if(s.Length > 5)
+						key = s[5];
+					return;
+				}
+				//ICE33
+				if(ice.Equals("ICE33") && thisMessage.StartsWith("Reg key"))
+				{
+					thisTable = "Registry"; 
+					string[] s = thisMessage.Split(' ');
+					columnName = "Registry";
+					if(s.Length > 2)
+						key = s[2];
+					return;
+				}
+				//ICE36
+				if(ice.Equals("ICE36") && thisMessage.StartsWith("Icon Bloat."))
+				{
+					try
+					{
+						thisTable = "Icon"; 
+						columnName = "Name";
+						key = thisMessage.Split(' ')[3];
+					}
+					catch
+					{
+					}
+					return;
+				}
+				//ICE91
+				if(ice.Equals("ICE91") && thisMessage.StartsWith("The file '"))
+				{
+					string[] s = thisMessage.Split('\'');
+					thisTable = "File"; 
+					columnName = "File";
+					if(s.Length > 1)
+						key = s[1];
+					return;
+				}
+				//ICE60
+				if(ice.Equals("ICE60") && thisMessage.StartsWith("The file"))
+				{
+					try
+					{
+						thisTable = "File"; 
+						columnName = "File";
+						key = thisMessage.Split(' ')[2];
+					}
+					catch
+					{
+					}
+					return;
+				}
+				//ICE69
+				if(thisMessage.StartsWith("Reg Entry"))
+				{
+					try
+					{
+						thisTable = "Registry"; 
+						columnName = "Registry";
+						key = thisMessage.Split(' ')[2].Trim('\'');
+					}
+					catch
+					{
+					}
+					return;
+				}
+				//ICE30
+				if(thisMessage.IndexOf("Upgrade.") >= 0)
+				{
+					thisTable = "Upgrade";
+					return;
+				}
+				//ICE5, 48
+				if(thisMessage.IndexOf("'Property' table") >= 0 || thisMessage.IndexOf("Property table") >= 0) 
+				{
+					thisTable = "Property";
+					return;
+				}
+				//ICE02
+				thisTable = getValueOf(thisMessage, "in the table", false);
+				key = getValueOf(thisMessage, "This action", false);
+				if(key != null)
+					columnName = "Action";
+				if(thisTable != null)
+					return;
+				//QC5
+				thisTable = getValueOf(thisMessage, "does not have an event defined in the", false);
+				if(thisTable != null)
+					return;
+				//QC10
+				thisTable = getValueOf(thisMessage, "Complete functionality of the", false);
+				if(thisTable != null)
+					return;
+				//ICE42
+				if(thisMessage.IndexOf("The Media table requires") >= 0)
+				{
+					thisTable = "Media";
+					return;
+				}
+				//ICE13
+				if(thisMessage.StartsWith("Component:"))
+				{
+					thisTable = "Component";
+					columnName = "Component";
+					string[] s = thisMessage.Split(' ');
+					if(s.Length > 1)
+						key = s[1];
+					return;
+				}
+				//ICE 15
+				key = getValueOf(thisMessage, "Component", false);
+				if(key != null)
+				{
+					thisTable = "Component";
+					columnName = "Component";
+					return;
+				}
+
+				thisTable = getValueOf(thisMessage, "but is not listed in the", false);
+				if(thisTable != null)
+					return;
+				//ICE03
+				thisTable = getValueOf(thisMessage, "not found in", false);
+				if(thisTable != null)
+					return;
+			}
+		}
+	}	
+}

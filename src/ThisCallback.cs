@@ -1,0 +1,7 @@
+namespace IxtaBex
+{
+    /// <summary>
+    /// Summary description for ThisCallback.
+    /// </summary>
+	public delegate void ThisCallback();
+}

@@ -1,0 +1,7 @@
+namespace IxtaBex
+{
+	/// <summary>
+	/// Summary description for WizardDispalyResponse.
+	/// </summary>
+	public delegate void WizardDispalyResponse(string fileName, string baseFileName);
+}
