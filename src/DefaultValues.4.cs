@@ -7,7 +7,7 @@ namespace IxtaBex
     /// Holds the built-in defaults the editor uses to seed a package database. The only member here
     /// writes the standard column definitions into the validation table.
     /// </summary>
-    public class DefaultValues
+    public partial class DefaultValues
     {
         /// <summary>
         /// Appends one validation row for every known column of every known table. Each row's

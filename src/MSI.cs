@@ -6,6 +6,11 @@ namespace IxtaBex
 {
     public class msi
     {
+        /// <summary>
+        /// The edition that is running; NONE is the free edition.
+        /// </summary>
+        public enum PRODUCT { NONE = 0, Packager = Product.Packager, Editor = Product.Editor }
+
         private Installer installer;
         private string error;
 
