@@ -1,0 +1,18 @@
+namespace IxtaBex
+{
+	/// <summary>
+	/// Summary description for FeatureComponents.
+	/// </summary>
+	public class T_FeatureComponents : Table
+	{
+		public T_FeatureComponents(bool hasChanges, Form1 thisForm) : base("FeatureComponents")
+		{
+			if (hasChanges)
+			{
+				Columns.Add(new MsiDataColumn("Feature_", typeof(string), 38, false));
+				Columns.Add(new MsiDataColumn("Component_", typeof(string), 72, false));
+				setPrimaryKeys(2);
+			}
+		}
+	}
+}

@@ -1,0 +1,18 @@
+namespace IxtaBex
+{
+	/// <summary>
+	/// Summary description for Icon.
+	/// </summary>
+	public class T_Icon : Table
+	{
+		public T_Icon(bool hasChanges) : base("Icon")
+		{
+			if (hasChanges)
+			{
+				Columns.Add(new MsiDataColumn("Name", typeof(string), 72, false));
+				Columns.Add(new MsiDataColumn("Data", typeof(object), -1, false, false));
+				setPrimaryKeys(1);
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+namespace IxtaBex
+{
+	/// <summary>
+	/// Summary description for IniFile.
+	/// </summary>
+	public class T_IniFile : Table
+	{
+		public T_IniFile(bool hasChanges, Form1 thisForm) : base("IniFile")
+		{
+			if (hasChanges)
+			{
+				Columns.Add(new MsiDataColumn("IniFile", typeof(string), 72, false));
+				Columns.Add(new MsiDataColumn("FileName", typeof(string), 255, true, false));
+				Columns.Add(new MsiDataColumn("DirProperty", typeof(string), 72, false));
+				Columns.Add(new MsiDataColumn("Section", typeof(string), 96, true, false));
+				Columns.Add(new MsiDataColumn("Key", typeof(string), 128, true, false));
+				Columns.Add(new MsiDataColumn("Value", typeof(string), 255, true, false));
+				Columns.Add(new MsiDataColumn("Action", typeof(short), -1, false, false));
+				Columns.Add(new MsiDataColumn("Component_", typeof(string), 72, false, false));
+				setPrimaryKeys(1);
+			}
+		}
+	}
+}
