@@ -13,7 +13,7 @@ namespace IxtaBex
 				Columns.Add(new MsiDataColumn("Parent", typeof(string), 72, false));
 				Columns.Add(new MsiDataColumn("Path", typeof(string), 255, false));
 				Columns.Add(new MsiDataColumn("Depth", typeof(short), -1, false));
-				// Parent and Path may be null in a key row, so it is made nullable again after the key is set.
+				// Parent and Path may be null in a key row, so they are made nullable again after the key is set.
 				setPrimaryKeys(3);
 				Columns["Parent"].AllowDBNull = true;
 				Columns["Path"].AllowDBNull = true;
