@@ -35,6 +35,7 @@
 #include <string.h>
 #include <stdlib.h>
 #include <stdio.h>
+#include <stdarg.h>
 #include <fcntl.h>
 #include <unistd.h>
 
@@ -56,7 +57,7 @@
 enum { H_DB = 1, H_VIEW, H_REC, H_SUM };
 
 typedef struct { LibmsiDatabase *db; char *path; int direct; } Db;
-typedef struct { LibmsiQuery *q; Db *db; char *table; GPtrArray *rows; guint next; } View;
+typedef struct { LibmsiQuery *q; Db *db; char *table; gboolean select; GPtrArray *rows; guint next; } View;
 typedef struct { int kind; void *obj; } Handle;
 
 static Handle *handles;
@@ -441,6 +442,7 @@ EXPORT int MsiDatabaseOpenViewW(intptr_t h, const uint16_t *query, intptr_t *vie
     v->q = lq;
     v->db = d;
     v->table = query_table(q);
+    v->select = !g_ascii_strncasecmp(g_strchug(q), "SELECT", 6);
     g_free(q);
     *view = new_handle(H_VIEW, v);
     return ERROR_SUCCESS;
@@ -462,7 +464,7 @@ EXPORT int MsiViewExecute(intptr_t h, intptr_t param)
     /* all rows are read now, so the caller may change the table while fetching */
     v->rows = g_ptr_array_new_with_free_func(g_object_unref);
     LibmsiRecord *r;
-    while ((r = libmsi_query_fetch(v->q, &err)))
+    while (v->select && (r = libmsi_query_fetch(v->q, &err)))
         g_ptr_array_add(v->rows, r);
     g_clear_error(&err);
     libmsi_query_close(v->q, NULL);
@@ -669,4 +671,517 @@ EXPORT int MsiSummaryInfoPersist(intptr_t h)
     if (!si)
         return ERROR_INVALID_HANDLE;
     return libmsi_summary_info_persist(si, NULL) ? ERROR_SUCCESS : ERROR_FUNCTION_FAILED;
+}
+
+/* ---- transforms ---- */
+
+/* column names, types and key positions of a table */
+typedef struct { guint n, nk; char **names, **types; guint keys[32]; } TInfo;
+
+static void tinfo_free(TInfo *ti)
+{
+    g_strfreev(ti->names);
+    g_strfreev(ti->types);
+}
+
+static gboolean tinfo_get(LibmsiDatabase *db, const char *table, TInfo *ti)
+{
+    char *sql = g_strdup_printf("SELECT * FROM `%s`", table);
+    LibmsiQuery *q = libmsi_query_new(db, sql, NULL);
+    g_free(sql);
+    if (!q)
+        return FALSE;
+    LibmsiRecord *n = libmsi_query_get_column_info(q, LIBMSI_COL_INFO_NAMES, NULL);
+    LibmsiRecord *t = libmsi_query_get_column_info(q, LIBMSI_COL_INFO_TYPES, NULL);
+    LibmsiRecord *k = libmsi_database_get_primary_keys(db, table, NULL);
+    g_object_unref(q);
+    ti->n = libmsi_record_get_field_count(n);
+    ti->names = g_new0(char *, ti->n + 1);
+    ti->types = g_new0(char *, ti->n + 1);
+    for (guint i = 0; i < ti->n; i++) {
+        ti->names[i] = libmsi_record_get_string(n, i + 1);
+        ti->types[i] = libmsi_record_get_string(t, i + 1);
+    }
+    ti->nk = 0;
+    for (guint j = 1; k && j <= libmsi_record_get_field_count(k) && ti->nk < 32; j++) {
+        char *kn = libmsi_record_get_string(k, j);
+        for (guint i = 0; i < ti->n; i++)
+            if (!strcmp(kn, ti->names[i]))
+                ti->keys[ti->nk++] = i;
+        g_free(kn);
+    }
+    g_object_unref(n);
+    g_object_unref(t);
+    if (k)
+        g_object_unref(k);
+    return TRUE;
+}
+
+static int col_index(TInfo *ti, const char *name)
+{
+    for (guint i = 0; i < ti->n; i++)
+        if (!strcmp(ti->names[i], name))
+            return i;
+    return -1;
+}
+
+/* a field as text: empty for null, decimal for integers, hex bytes for streams */
+static char *field_text(LibmsiRecord *r, guint f, const char *type)
+{
+    if (libmsi_record_is_null(r, f))
+        return g_strdup("");
+    if (g_ascii_tolower(type[0]) == 'v') {
+        GBytes *b = stream_bytes(r, f);
+        gsize len = 0;
+        const guint8 *d = b ? g_bytes_get_data(b, &len) : NULL;
+        GString *s = g_string_new(NULL);
+        for (gsize i = 0; i < len; i++)
+            g_string_append_printf(s, "%02x", d[i]);
+        if (b)
+            g_bytes_unref(b);
+        return g_string_free(s, FALSE);
+    }
+    if (is_int_type(type))
+        return g_strdup_printf("%d", libmsi_record_get_int(r, f));
+    return libmsi_record_get_string(r, f);
+}
+
+/* sets field f of r from its text form */
+static void field_set(LibmsiRecord *r, guint f, const char *type, const char *text)
+{
+    if (!*text)
+        return;
+    if (g_ascii_tolower(type[0]) == 'v') {
+        gsize len = strlen(text) / 2;
+        guint8 *d = g_malloc(len + 1);
+        for (gsize i = 0; i < len; i++)
+            sscanf(text + 2 * i, "%2hhx", d + i);
+        GInputStream *in = g_memory_input_stream_new_from_data(d, len, g_free);
+        libmsi_record_set_stream(r, f, in, len, NULL, NULL);
+        g_object_unref(in);
+    } else if (is_int_type(type))
+        libmsi_record_set_int(r, f, atoi(text));
+    else
+        libmsi_record_set_string(r, f, text);
+}
+
+/* each row of a table as its field texts */
+static GPtrArray *table_rows(LibmsiDatabase *db, const char *table, TInfo *ti)
+{
+    GPtrArray *rows = g_ptr_array_new_with_free_func((GDestroyNotify)g_strfreev);
+    char *sql = g_strdup_printf("SELECT * FROM `%s`", table);
+    LibmsiQuery *q = libmsi_query_new(db, sql, NULL);
+    g_free(sql);
+    if (q && libmsi_query_execute(q, NULL, NULL)) {
+        LibmsiRecord *r;
+        while ((r = libmsi_query_fetch(q, NULL))) {
+            char **v = g_new0(char *, ti->n + 1);
+            for (guint i = 0; i < ti->n; i++)
+                v[i] = field_text(r, i + 1, ti->types[i]);
+            g_ptr_array_add(rows, v);
+            g_object_unref(r);
+        }
+        libmsi_query_close(q, NULL);
+    }
+    if (q)
+        g_object_unref(q);
+    return rows;
+}
+
+static char *row_key(char **v, TInfo *ti)
+{
+    GString *s = g_string_new(NULL);
+    for (guint k = 0; k < ti->nk; k++)
+        g_string_append_printf(s, "%s%s", k ? "\t" : "", v[ti->keys[k]]);
+    return g_string_free(s, FALSE);
+}
+
+static GPtrArray *table_names(LibmsiDatabase *db)
+{
+    GPtrArray *names = g_ptr_array_new_with_free_func(g_free);
+    LibmsiQuery *q = libmsi_query_new(db, "SELECT `Name` FROM `_Tables`", NULL);
+    if (q && libmsi_query_execute(q, NULL, NULL)) {
+        LibmsiRecord *r;
+        while ((r = libmsi_query_fetch(q, NULL))) {
+            g_ptr_array_add(names, libmsi_record_get_string(r, 1));
+            g_object_unref(r);
+        }
+        libmsi_query_close(q, NULL);
+    }
+    if (q)
+        g_object_unref(q);
+    return names;
+}
+
+static gboolean has_name(GPtrArray *a, const char *s)
+{
+    for (guint i = 0; i < a->len; i++)
+        if (!strcmp(g_ptr_array_index(a, i), s))
+            return TRUE;
+    return FALSE;
+}
+
+/* one change in the stand-in's form: the fields of one line of the text (see the top) */
+static void add_change(GPtrArray *changes, const char *kind, const char *table, char **rest, guint n, ...)
+{
+    GPtrArray *f = g_ptr_array_new();
+    va_list ap;
+    const char *s;
+    g_ptr_array_add(f, g_strdup(kind));
+    g_ptr_array_add(f, g_strdup(table));
+    va_start(ap, n);
+    while ((s = va_arg(ap, const char *)))
+        g_ptr_array_add(f, g_strdup(s));
+    va_end(ap);
+    for (guint i = 0; i < n; i++)
+        g_ptr_array_add(f, g_strdup(rest[i]));
+    g_ptr_array_add(f, NULL);
+    g_ptr_array_add(changes, g_ptr_array_free(f, FALSE));
+}
+
+/* the changes that turn database ref into db */
+static GPtrArray *diff(LibmsiDatabase *db, LibmsiDatabase *ref)
+{
+    GPtrArray *changes = g_ptr_array_new_with_free_func((GDestroyNotify)g_strfreev);
+    GPtrArray *tn = table_names(db), *rn = table_names(ref);
+    for (guint t = 0; t < tn->len; t++) {
+        const char *table = g_ptr_array_index(tn, t);
+        TInfo ti, ri;
+        if (!tinfo_get(db, table, &ti))
+            continue;
+        GPtrArray *rows = table_rows(db, table, &ti);
+        if (!has_name(rn, table) || !tinfo_get(ref, table, &ri)) {
+            GPtrArray *def = g_ptr_array_new();
+            GString *keys = g_string_new(NULL);
+            for (guint k = 0; k < ti.nk; k++)
+                g_string_append_printf(keys, "%s%s", k ? ":" : "", ti.names[ti.keys[k]]);
+            for (guint i = 0; i < ti.n; i++) {
+                g_ptr_array_add(def, ti.names[i]);
+                g_ptr_array_add(def, ti.types[i]);
+            }
+            add_change(changes, "CREATE", table, (char **)def->pdata, def->len, keys->str, NULL);
+            g_ptr_array_free(def, TRUE);
+            g_string_free(keys, TRUE);
+            for (guint i = 0; i < rows->len; i++)
+                add_change(changes, "INSERT", table, g_ptr_array_index(rows, i), ti.n, NULL);
+        } else {
+            GPtrArray *rrows = table_rows(ref, table, &ri);
+            GHashTable *old = g_hash_table_new_full(g_str_hash, g_str_equal, g_free, NULL);
+            for (guint i = 0; i < rrows->len; i++)
+                g_hash_table_insert(old, row_key(g_ptr_array_index(rrows, i), &ri), g_ptr_array_index(rrows, i));
+            for (guint i = 0; i < rows->len; i++) {
+                char **v = g_ptr_array_index(rows, i);
+                char *key = row_key(v, &ti);
+                char **o = g_hash_table_lookup(old, key);
+                if (!o)
+                    add_change(changes, "INSERT", table, v, ti.n, NULL);
+                else {
+                    char **kv = g_strsplit(key, "\t", -1);
+                    for (guint c = 0; c < ti.n; c++) {
+                        int rc = col_index(&ri, ti.names[c]);
+                        const char *ov = rc >= 0 ? o[rc] : "";
+                        if (strcmp(v[c], ov))
+                            add_change(changes, "UPDATE", table, kv, ti.nk, ti.names[c], v[c], ov, NULL);
+                    }
+                    g_strfreev(kv);
+                    g_hash_table_remove(old, key);
+                }
+                g_free(key);
+            }
+            for (guint i = 0; i < rrows->len; i++) {
+                char **o = g_ptr_array_index(rrows, i);
+                char *key = row_key(o, &ri);
+                if (g_hash_table_contains(old, key)) {
+                    char **kv = g_strsplit(key, "\t", -1);
+                    add_change(changes, "DELETE", table, kv, ri.nk, NULL);
+                    g_strfreev(kv);
+                }
+                g_free(key);
+            }
+            g_hash_table_destroy(old);
+            g_ptr_array_free(rrows, TRUE);
+            tinfo_free(&ri);
+        }
+        g_ptr_array_free(rows, TRUE);
+        tinfo_free(&ti);
+    }
+    for (guint t = 0; t < rn->len; t++)
+        if (!has_name(tn, g_ptr_array_index(rn, t)))
+            add_change(changes, "DROP", g_ptr_array_index(rn, t), NULL, 0, NULL);
+    g_ptr_array_free(tn, TRUE);
+    g_ptr_array_free(rn, TRUE);
+    return changes;
+}
+
+#define HEADER "IXTABEX-TRANSFORM 1"
+
+static void write_field(GString *s, const char *f)
+{
+    for (; *f; f++)
+        switch (*f) {
+        case '\\': g_string_append(s, "\\\\"); break;
+        case '\t': g_string_append(s, "\\t"); break;
+        case '\n': g_string_append(s, "\\n"); break;
+        case '\r': g_string_append(s, "\\r"); break;
+        default: g_string_append_c(s, *f);
+        }
+}
+
+static char *read_field(const char *f)
+{
+    GString *s = g_string_new(NULL);
+    for (; *f; f++) {
+        if (*f == '\\' && f[1]) {
+            f++;
+            g_string_append_c(s, *f == 't' ? '\t' : *f == 'n' ? '\n' : *f == 'r' ? '\r' : *f);
+        } else
+            g_string_append_c(s, *f);
+    }
+    return g_string_free(s, FALSE);
+}
+
+/* the changes of a transform in the stand-in's form, or NULL if the file is not one */
+static GPtrArray *read_changes(const char *path)
+{
+    char *text = NULL;
+    if (!g_file_get_contents(path, &text, NULL, NULL) || !g_str_has_prefix(text, HEADER "\n")) {
+        g_free(text);
+        return NULL;
+    }
+    GPtrArray *changes = g_ptr_array_new_with_free_func((GDestroyNotify)g_strfreev);
+    char **lines = g_strsplit(text + strlen(HEADER) + 1, "\n", -1);
+    for (char **l = lines; *l; l++) {
+        if (!**l)
+            continue;
+        char **f = g_strsplit(*l, "\t", -1);
+        for (char **p = f; *p; p++) {
+            char *u = read_field(*p);
+            g_free(*p);
+            *p = u;
+        }
+        if (g_strv_length(f) >= 2)
+            g_ptr_array_add(changes, f);
+        else
+            g_strfreev(f);
+    }
+    g_strfreev(lines);
+    g_free(text);
+    return changes;
+}
+
+EXPORT int MsiDatabaseGenerateTransformW(intptr_t h, intptr_t ref, const uint16_t *file, int r1, int r2)
+{
+    Db *d = get(h, H_DB), *rd = get(ref, H_DB);
+    if (!d || !rd)
+        return ERROR_INVALID_HANDLE;
+    GPtrArray *changes = diff(d->db, rd->db);
+    GString *s = g_string_new(HEADER "\n");
+    for (guint i = 0; i < changes->len; i++) {
+        char **f = g_ptr_array_index(changes, i);
+        for (guint j = 0; f[j]; j++) {
+            if (j)
+                g_string_append_c(s, '\t');
+            write_field(s, f[j]);
+        }
+        g_string_append_c(s, '\n');
+    }
+    char *p = upath(file);
+    gboolean ok = p && g_file_set_contents(p, s->str, s->len, NULL);
+    g_free(p);
+    g_string_free(s, TRUE);
+    g_ptr_array_free(changes, TRUE);
+    return ok ? ERROR_SUCCESS : ERROR_FUNCTION_FAILED;
+}
+
+/* the stand-in's form has no summary stream: the transform file only has to be there */
+EXPORT int MsiCreateTransformSummaryInfoW(intptr_t h, intptr_t ref, const uint16_t *file, int errors, int validation)
+{
+    if (!get(h, H_DB) || !get(ref, H_DB))
+        return ERROR_INVALID_HANDLE;
+    char *p = upath(file);
+    gboolean ok = p && g_file_test(p, G_FILE_TEST_IS_REGULAR);
+    g_free(p);
+    return ok ? ERROR_SUCCESS : ERROR_OPEN_FAILED;
+}
+
+/* the SQL type of a column type string such as "s72", "L0", "I2", "v0" */
+static char *sql_type(const char *name, const char *type)
+{
+    char c = g_ascii_tolower(type[0]);
+    int n = atoi(type + 1);
+    const char *base = c == 'v' ? "OBJECT" : (c == 'i' || c == 'j') ? (n == 2 ? "SHORT" : "LONG") : NULL;
+    char *b = base ? g_strdup(base) : n ? g_strdup_printf("CHAR(%d)", n) : g_strdup("LONGCHAR");
+    char *s = g_strdup_printf("`%s` %s%s%s", name, b, g_ascii_islower(type[0]) ? " NOT NULL" : "",
+        c == 'l' ? " LOCALIZABLE" : "");
+    g_free(b);
+    return s;
+}
+
+/* "WHERE `k1` = ? AND ..." with the key values from field `first` of p on */
+static void where_keys(GString *sql, LibmsiRecord *p, guint first, TInfo *ti, char **keys)
+{
+    g_string_append(sql, " WHERE ");
+    for (guint k = 0; k < ti->nk && keys[k]; k++) {
+        g_string_append_printf(sql, "%s`%s` = ?", k ? " AND " : "", ti->names[ti->keys[k]]);
+        field_set(p, first + k, ti->types[ti->keys[k]], keys[k]);
+    }
+}
+
+static gboolean apply_change(LibmsiDatabase *db, char **f)
+{
+    const char *kind = f[0], *table = f[1];
+    guint n = g_strv_length(f);
+    GString *sql = g_string_new(NULL);
+    LibmsiRecord *p = NULL;
+    TInfo ti = { 0 };
+    gboolean ok = FALSE;
+    if (!strcmp(kind, "CREATE") && n >= 5) {
+        g_string_printf(sql, "CREATE TABLE `%s` (", table);
+        for (guint i = 3; i + 1 < n; i += 2) {
+            char *c = sql_type(f[i], f[i + 1]);
+            g_string_append_printf(sql, "%s%s", i > 3 ? ", " : "", c);
+            g_free(c);
+        }
+        char **keys = g_strsplit(f[2], ":", -1);
+        for (char **k = keys; *k; k++)
+            g_string_append_printf(sql, "%s`%s`", k == keys ? " PRIMARY KEY " : ", ", *k);
+        g_strfreev(keys);
+        g_string_append(sql, ")");
+        ok = run(db, sql->str, NULL);
+    } else if (!strcmp(kind, "DROP")) {
+        g_string_printf(sql, "DROP TABLE `%s`", table);
+        ok = run(db, sql->str, NULL);
+    } else if (tinfo_get(db, table, &ti)) {
+        if (!strcmp(kind, "INSERT") && n - 2 == ti.n) {
+            p = libmsi_record_new(ti.n);
+            g_string_printf(sql, "INSERT INTO `%s` (", table);
+            for (guint i = 0; i < ti.n; i++) {
+                g_string_append_printf(sql, "%s`%s`", i ? "," : "", ti.names[i]);
+                field_set(p, i + 1, ti.types[i], f[i + 2]);
+            }
+            g_string_append(sql, ") VALUES (");
+            for (guint i = 0; i < ti.n; i++)
+                g_string_append(sql, i ? ",?" : "?");
+            g_string_append(sql, ")");
+            ok = run(db, sql->str, p);
+        } else if (!strcmp(kind, "UPDATE") && n == 5 + ti.nk && col_index(&ti, f[2]) >= 0) {
+            p = libmsi_record_new(1 + ti.nk);
+            g_string_printf(sql, "UPDATE `%s` SET `%s` = ?", table, f[2]);
+            field_set(p, 1, ti.types[col_index(&ti, f[2])], f[3]);
+            where_keys(sql, p, 2, &ti, f + 5);
+            ok = run(db, sql->str, p);
+        } else if (!strcmp(kind, "DELETE") && n == 2 + ti.nk) {
+            p = libmsi_record_new(ti.nk);
+            g_string_printf(sql, "DELETE FROM `%s`", table);
+            where_keys(sql, p, 1, &ti, f + 2);
+            ok = run(db, sql->str, p);
+        }
+        tinfo_free(&ti);
+    }
+    if (p)
+        g_object_unref(p);
+    g_string_free(sql, TRUE);
+    return ok;
+}
+
+/* fills the temporary _TransformView with the changes */
+static gboolean fill_view(Db *d, GPtrArray *changes)
+{
+    /* fails harmlessly when an earlier view transform made it already */
+    run(d->db, "CREATE TABLE `_TransformView` (`Table` CHAR(0) NOT NULL TEMPORARY, "
+        "`Column` CHAR(0) NOT NULL TEMPORARY, `Row` CHAR(0) TEMPORARY, `Data` CHAR(0) TEMPORARY, "
+        "`Current` CHAR(0) TEMPORARY PRIMARY KEY `Table`, `Column`, `Row`) HOLD", NULL);
+    /* column types of tables created by the transform, to leave stream data out of rows */
+    GHashTable *created = g_hash_table_new_full(g_str_hash, g_str_equal, NULL, (GDestroyNotify)g_strfreev);
+    gboolean ok = TRUE;
+    for (guint i = 0; i < changes->len; i++) {
+        char **f = g_ptr_array_index(changes, i);
+        guint n = g_strv_length(f);
+        const char *column = f[0];
+        char *row = NULL;
+        const char *data = NULL, *current = NULL;
+        if (!strcmp(f[0], "CREATE")) {
+            GPtrArray *types = g_ptr_array_new();
+            for (guint j = 4; j < n; j += 2)
+                g_ptr_array_add(types, g_strdup(f[j]));
+            g_ptr_array_add(types, NULL);
+            g_hash_table_insert(created, f[1], g_ptr_array_free(types, FALSE));
+        } else if (!strcmp(f[0], "INSERT")) {
+            TInfo ti = { 0 };
+            char **types = g_hash_table_lookup(created, f[1]);
+            gboolean have = !types && tinfo_get(d->db, f[1], &ti);
+            for (guint j = 2; j < n; j++) {
+                const char *t = types ? types[j - 2] : have && j - 2 < ti.n ? ti.types[j - 2] : "s";
+                if (t && g_ascii_tolower(t[0]) == 'v')
+                    f[j][0] = 0;
+            }
+            if (have)
+                tinfo_free(&ti);
+            row = g_strjoinv("\t", f + 2);
+        } else if (!strcmp(f[0], "UPDATE") && n >= 5) {
+            column = f[2];
+            data = f[3];
+            current = f[4];
+            row = g_strjoinv("\t", f + 5);
+        } else if (!strcmp(f[0], "DELETE"))
+            row = g_strjoinv("\t", f + 2);
+        LibmsiRecord *p = libmsi_record_new(5);
+        libmsi_record_set_string(p, 1, f[1]);
+        libmsi_record_set_string(p, 2, column);
+        libmsi_record_set_string(p, 3, row);
+        libmsi_record_set_string(p, 4, data);
+        libmsi_record_set_string(p, 5, current);
+        ok = run(d->db, "INSERT INTO `_TransformView` (`Table`,`Column`,`Row`,`Data`,`Current`) "
+            "VALUES (?,?,?,?,?) TEMPORARY", p) && ok;
+        g_object_unref(p);
+        g_free(row);
+    }
+    g_hash_table_destroy(created);
+    return ok;
+}
+
+EXPORT int MsiDatabaseApplyTransformW(intptr_t h, const uint16_t *file, int flags)
+{
+    Db *d = get(h, H_DB);
+    if (!d)
+        return ERROR_INVALID_HANDLE;
+    char *p = upath(file);
+    if (!p || !g_file_test(p, G_FILE_TEST_IS_REGULAR)) {
+        g_free(p);
+        return ERROR_OPEN_FAILED;
+    }
+    GPtrArray *changes = read_changes(p);
+    gboolean ok = TRUE;
+    if (!changes && (flags & 0x100)) {
+        /* a Windows transform: apply it to a copy of the database and compare */
+        char *tmp = NULL;
+        int fd = g_file_open_tmp("msiXXXXXX.msi", &tmp, NULL);
+        GFile *src = g_file_new_for_path(d->path), *dst = g_file_new_for_path(tmp);
+        LibmsiDatabase *copy = NULL;
+        if (fd >= 0)
+            close(fd);
+        if (fd >= 0 && g_file_copy(src, dst, G_FILE_COPY_OVERWRITE, NULL, NULL, NULL, NULL))
+            copy = libmsi_database_new(tmp, LIBMSI_DB_FLAGS_TRANSACT, NULL, NULL);
+        ok = copy && libmsi_database_apply_transform(copy, p, NULL);
+        if (ok)
+            changes = diff(copy, d->db);
+        if (copy)
+            g_object_unref(copy);
+        g_object_unref(src);
+        g_object_unref(dst);
+        if (tmp)
+            g_unlink(tmp);
+        g_free(tmp);
+    } else if (!changes)
+        ok = libmsi_database_apply_transform(d->db, p, NULL);
+    g_free(p);
+    if (changes) {
+        if (flags & 0x100)
+            ok = fill_view(d, changes);
+        else
+            for (guint i = 0; i < changes->len; i++)
+                ok = apply_change(d->db, g_ptr_array_index(changes, i)) && ok;
+        g_ptr_array_free(changes, TRUE);
+    }
+    return ok ? ERROR_SUCCESS : ERROR_INSTALL_TRANSFORM_FAILURE;
 }
