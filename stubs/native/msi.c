@@ -56,18 +56,22 @@
 
 enum { H_DB = 1, H_VIEW, H_REC, H_SUM };
 
-typedef struct { LibmsiDatabase *db; char *path; int direct; } Db;
+/* a database lives on while views made from it are open (refs) */
+typedef struct { LibmsiDatabase *db; char *path; int direct, refs; } Db;
 typedef struct { LibmsiQuery *q; Db *db; char *table; gboolean select; GPtrArray *rows; guint next; } View;
 typedef struct { int kind; void *obj; } Handle;
 
 static Handle *handles;
 static int nhandles;
+/* worker threads use handles too: the table is grown and read under this lock */
+static GRecMutex lock;
 
 /* ---- handles ---- */
 
 static intptr_t new_handle(int kind, void *obj)
 {
     int i;
+    g_rec_mutex_lock(&lock);
     for (i = 1; i < nhandles; i++)
         if (!handles[i].kind)
             break;
@@ -78,14 +82,16 @@ static intptr_t new_handle(int kind, void *obj)
     }
     handles[i].kind = kind;
     handles[i].obj = obj;
+    g_rec_mutex_unlock(&lock);
     return i;
 }
 
 static void *get(intptr_t h, int kind)
 {
-    if (h <= 0 || h >= nhandles || handles[h].kind != kind)
-        return NULL;
-    return handles[h].obj;
+    g_rec_mutex_lock(&lock);
+    void *o = h > 0 && h < nhandles && handles[h].kind == kind ? handles[h].obj : NULL;
+    g_rec_mutex_unlock(&lock);
+    return o;
 }
 
 static void view_clear(View *v)
@@ -96,23 +102,29 @@ static void view_clear(View *v)
     v->next = 0;
 }
 
+static void db_unref(Db *d)
+{
+    if (--d->refs)
+        return;
+    if (d->direct)
+        libmsi_database_commit(d->db, NULL);
+    g_object_unref(d->db);
+    g_free(d->path);
+    g_free(d);
+}
+
 static void close_handle(intptr_t h)
 {
     void *o = handles[h].obj;
     switch (handles[h].kind) {
-    case H_DB: {
-        Db *d = o;
-        if (d->direct)
-            libmsi_database_commit(d->db, NULL);
-        g_object_unref(d->db);
-        g_free(d->path);
-        g_free(d);
+    case H_DB:
+        db_unref(o);
         break;
-    }
     case H_VIEW: {
         View *v = o;
         view_clear(v);
         g_object_unref(v->q);
+        db_unref(v->db);
         g_free(v->table);
         g_free(v);
         break;
@@ -128,15 +140,18 @@ EXPORT int MsiCloseHandle(intptr_t h)
 {
     if (h == 0)
         return ERROR_SUCCESS;
-    if (h < 0 || h >= nhandles || !handles[h].kind)
-        return ERROR_INVALID_HANDLE;
-    close_handle(h);
-    return ERROR_SUCCESS;
+    g_rec_mutex_lock(&lock);
+    gboolean ok = h > 0 && h < nhandles && handles[h].kind;
+    if (ok)
+        close_handle(h);
+    g_rec_mutex_unlock(&lock);
+    return ok ? ERROR_SUCCESS : ERROR_INVALID_HANDLE;
 }
 
 EXPORT int MsiCloseAllHandles(void)
 {
     int n = 0;
+    g_rec_mutex_lock(&lock);
     /* views and records before databases, so the databases are let go last */
     for (int pass = 0; pass < 2; pass++)
         for (int i = 1; i < nhandles; i++)
@@ -144,6 +159,7 @@ EXPORT int MsiCloseAllHandles(void)
                 close_handle(i);
                 n++;
             }
+    g_rec_mutex_unlock(&lock);
     return n;
 }
 
@@ -344,6 +360,7 @@ EXPORT int MsiOpenDatabaseW(const uint16_t *path, int persist, intptr_t *handle)
     Db *d = g_new0(Db, 1);
     d->db = db;
     d->path = p;
+    d->refs = 1;
     /* DIRECT (2) and CREATEDIRECT (4) write without an explicit commit: done at close */
     d->direct = persist == 2 || persist == 4;
     *handle = new_handle(H_DB, d);
@@ -441,6 +458,7 @@ EXPORT int MsiDatabaseOpenViewW(intptr_t h, const uint16_t *query, intptr_t *vie
     View *v = g_new0(View, 1);
     v->q = lq;
     v->db = d;
+    d->refs++;
     v->table = query_table(q);
     v->select = !g_ascii_strncasecmp(g_strchug(q), "SELECT", 6);
     g_free(q);
