@@ -106,8 +106,6 @@ static void db_unref(Db *d)
 {
     if (--d->refs)
         return;
-    if (d->direct)
-        libmsi_database_commit(d->db, NULL);
     g_object_unref(d->db);
     g_free(d->path);
     g_free(d);
@@ -118,6 +116,8 @@ static void close_handle(intptr_t h)
     void *o = handles[h].obj;
     switch (handles[h].kind) {
     case H_DB:
+        if (((Db *)o)->direct)
+            libmsi_database_commit(((Db *)o)->db, NULL);
         db_unref(o);
         break;
     case H_VIEW: {
@@ -361,7 +361,7 @@ EXPORT int MsiOpenDatabaseW(const uint16_t *path, int persist, intptr_t *handle)
     d->db = db;
     d->path = p;
     d->refs = 1;
-    /* DIRECT (2) and CREATEDIRECT (4) write without an explicit commit: done at close */
+    /* DIRECT (2) and CREATEDIRECT (4) write without an explicit commit: done when the handle closes */
     d->direct = persist == 2 || persist == 4;
     *handle = new_handle(H_DB, d);
     return ERROR_SUCCESS;
