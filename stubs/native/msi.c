@@ -1158,6 +1158,18 @@ static gboolean fill_view(Db *d, GPtrArray *changes)
     return ok;
 }
 
+/* a Windows transform is an OLE compound file */
+static gboolean is_ole(const char *path)
+{
+    static const guint8 sig[8] = { 0xd0, 0xcf, 0x11, 0xe0, 0xa1, 0xb1, 0x1a, 0xe1 };
+    guint8 b[8] = { 0 };
+    FILE *f = fopen(path, "rb");
+    gboolean ok = f && fread(b, 1, 8, f) == 8 && !memcmp(b, sig, 8);
+    if (f)
+        fclose(f);
+    return ok;
+}
+
 EXPORT int MsiDatabaseApplyTransformW(intptr_t h, const uint16_t *file, int flags)
 {
     Db *d = get(h, H_DB);
@@ -1170,7 +1182,7 @@ EXPORT int MsiDatabaseApplyTransformW(intptr_t h, const uint16_t *file, int flag
     }
     GPtrArray *changes = read_changes(p);
     gboolean ok = TRUE;
-    if (!changes && (flags & 0x100)) {
+    if (!changes && (flags & 0x100) && is_ole(p)) {
         /* a Windows transform: apply it to a copy of the database and compare */
         char *tmp = NULL;
         int fd = g_file_open_tmp("msiXXXXXX.msi", &tmp, NULL);
@@ -1191,7 +1203,7 @@ EXPORT int MsiDatabaseApplyTransformW(intptr_t h, const uint16_t *file, int flag
             g_unlink(tmp);
         g_free(tmp);
     } else if (!changes)
-        ok = libmsi_database_apply_transform(d->db, p, NULL);
+        ok = is_ole(p) && libmsi_database_apply_transform(d->db, p, NULL);
     g_free(p);
     if (changes) {
         if (flags & 0x100)
