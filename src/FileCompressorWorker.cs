@@ -272,7 +272,7 @@ namespace IxtaBex
 				cabName = cabName.Substring(0,6);
 			// For a single-file build the cabs are stored as streams inside the package, and Media
 			// rows name them with a leading "#".
-			if (buildType.buildType == BuildType.single)
+			if (buildType.buildType == BuildType.compressInside)
 				mediaCabName = "#" + cabName;
 			else 
 				mediaCabName = cabName;
@@ -342,7 +342,7 @@ namespace IxtaBex
 										// Each module gets its own cab, numbered 1, 2, 3 and so
 										// on, named base + "M" + number.
 										string s1 = msi.ExtractCab(sMod);
-										if (buildType.buildType == BuildType.single)
+										if (buildType.buildType == BuildType.compressInside)
 											AddCabFile(parentForm,cabName + "M" + iModCabCounter + ".cab", s1);
 										else
 										{
@@ -498,7 +498,7 @@ namespace IxtaBex
 
 			// Summary information property 15 is the word count. Here 2 marks compressed sources
 			// and 0 marks uncompressed sources.
-			if (buildType.buildType == BuildType.single)
+			if (buildType.buildType == BuildType.compressInside)
 			{
 				DataRow dr = parentForm.getDataSet().summaryInfo.CreateOrGetRow(15);
 				// a single compressed file
@@ -841,7 +841,7 @@ namespace IxtaBex
 					// both arguments are evaluated.
 					lastMediaEntry = parentForm.AddEntryForMediaTable(lastMediaEntry,
 						lastMediaEntry, mediaCabName + "F" + iCount + ".cab", cabNumber,cabNumber++);
-					if (buildType.buildType == BuildType.single)
+					if (buildType.buildType == BuildType.compressInside)
 						AddCabFile(parentForm,cabName + "F" + iCount + ".cab", path + "\\" + cabName + "F" + iCount + ".cab");
 				}
 			}

@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
+using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace IxtaBex
@@ -25,13 +28,26 @@ namespace IxtaBex
 		private TabPage tabPageOutput;
 		private TabPage tabPageErrors;
 		private TabPage tabPageValidation;
-		private ListView outputList;
-		private ListView errorList;
-		private ListView validationList;
+		private OutputDataGrid outputList;
+		private OutputDataGrid errorList;
+		private OutputDataGrid validationList;
 		private StatusStrip statusBar;
 		private ToolStripStatusLabel statusText;
 		private ToolStripProgressBar progressBar;
 		private MainMenu mainMenu1;
+		private MsiDataGrid dataGrid;
+		private TreeViewProject treeViewProject;
+		private ImageList imageList;
+		private MsiDataSet dataSet;
+		public ProjectType projectType = ProjectType.NONE;
+		/// <summary>
+		/// The transform a transform project writes to; null until it has one.
+		/// </summary>
+		public string transformFileName = null;
+		private ArrayList modulesToAdd = new ArrayList();
+		private ArrayList modulesToRemove = new ArrayList();
+		public delegate void ConvertRowToRegistryInvoker(DataRow thisRow, Form1 form1);
+		private delegate void TextInvoker(string text);
 
 		public Form1()
 		{
@@ -49,7 +65,13 @@ namespace IxtaBex
 			this.listViewTables.Sorting = SortOrder.Ascending;
 			this.tabPageTables = new TabPage("Tables");
 			this.tabPageTables.Controls.Add(this.listViewTables);
+			this.imageList = new ImageList();
+			this.treeViewProject = new TreeViewProject(this, null, null, null);
+			this.treeViewProject.Dock = DockStyle.Fill;
+			this.treeViewProject.ImageList = this.imageList;
 			this.tabPageProject = new TabPage("Project");
+			this.tabPageProject.Controls.Add(this.treeViewProject);
+			this.listViewTables.SelectedIndexChanged += new EventHandler(this.listViewTables_SelectedIndexChanged);
 			this.tabControlLeft = new TabControl();
 			this.tabControlLeft.Dock = DockStyle.Left;
 			this.tabControlLeft.Width = 230;
@@ -61,6 +83,9 @@ namespace IxtaBex
 			// this form; other panels take panelGrid's place in panelContent.
 			this.panelGrid = new Panel();
 			this.panelGrid.Dock = DockStyle.Fill;
+			this.dataGrid = new MsiDataGrid();
+			this.dataGrid.Dock = DockStyle.Fill;
+			this.panelGrid.Controls.Add(this.dataGrid);
 			this.panelContent = new Panel();
 			this.panelContent.Dock = DockStyle.Fill;
 			this.panelContent.Controls.Add(this.panelGrid);
@@ -105,24 +130,491 @@ namespace IxtaBex
 			this.Text = "Untitled";
 		}
 
+		/// <summary>
+		/// Starts a new package in a temporary file filled with the defaults of a new project; the
+		/// first save asks for its name.
+		/// </summary>
 		public bool NewProject()
 		{
+			this.dataSet = new MsiDataSet(this);
+			string tempFile = Path.Combine(Path.GetTempPath(), "IxtaBex" + Guid.NewGuid().ToString("N") + ".msi");
+			if (!this.dataSet.CreateNewDatabase(tempFile))
+				return false;
+			this.projectType = ProjectType.MSI_NEW;
+			this.dataGrid.Initialise(this.dataSet, true);
+			DefaultValues.setForNewProject(this, null);
+			this.Text = "Untitled";
 			return true;
 		}
 
+		/// <summary>
+		/// Opens an existing package; its rows load as the configured load method says.
+		/// </summary>
 		public bool OpenProject(string fileName)
 		{
+			this.dataSet = new MsiDataSet(this);
+			int method = LoadDataMethods.getMethod();
+			ListView list = this.listViewTables;
+			if (!this.dataSet.LoadAllTables(fileName, ref list, true, false, method == LoadDataMethods.FirstUp))
+				return false;
+			this.projectType = ProjectType.MSI_EXIST;
+			this.dataGrid.Initialise(this.dataSet, true);
 			this.Text = fileName;
+			if (method == LoadDataMethods.Background)
+			{
+				System.Threading.Thread loader = new System.Threading.Thread(new System.Threading.ThreadStart(this.LoadAllInBackground));
+				loader.IsBackground = true;
+				loader.Start();
+			}
 			return true;
+		}
+
+		/// <summary>
+		/// Loads every table not yet loaded, one at a time on the window's thread.
+		/// </summary>
+		private void LoadAllInBackground()
+		{
+			foreach (ListViewItem item in (ListViewItem[])Invoke(new Func<ListViewItem[]>(delegate
+			{
+				ListViewItem[] items = new ListViewItem[this.listViewTables.Items.Count];
+				this.listViewTables.Items.CopyTo(items, 0);
+				return items;
+			})))
+			{
+				if (IsDisposed)
+					return;
+				Invoke(new TextInvoker(delegate(string name) { getTable(name); }), new object[] { item.Text });
+			}
+		}
+
+		/// <summary>
+		/// The named table, created when the package has none, with its rows read from the package
+		/// on first use; it is listed in the table list.
+		/// </summary>
+		public Table getTable(string tableName)
+		{
+			Table table = this.dataSet.getTable(tableName);
+			if (!table.DataLoaded && this.dataSet.GetDatabase() != null)
+				this.dataSet.LoadTable(this.dataSet.GetDatabase(), tableName, false);
+			bool listed = false;
+			foreach (ListViewItem item in this.listViewTables.Items)
+			{
+				if (item.Text.Equals(tableName))
+				{
+					listed = true;
+					break;
+				}
+			}
+			if (!listed)
+				OnWindow(delegate { this.listViewTables.Items.Add(tableName); });
+			return table;
+		}
+
+		public MsiDataSet getDataSet()
+		{
+			return this.dataSet;
+		}
+
+		public MsiDataGrid getDataGrid()
+		{
+			return this.dataGrid;
+		}
+
+		public ListView GetListView()
+		{
+			return this.listViewTables;
+		}
+
+		public TreeViewProject GetTreeView()
+		{
+			return this.treeViewProject;
+		}
+
+		public ImageList GetImageIndex()
+		{
+			return this.imageList;
+		}
+
+		/// <summary>
+		/// Shows the named table in the grid.
+		/// </summary>
+		public void ShowTable(string tableName)
+		{
+			Table table = getTable(tableName);
+			this.panelGrid.BringToFront();
+			this.dataGrid.BindToDataGrid(this.dataSet, table.TableName);
+		}
+
+		private void listViewTables_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.listViewTables.SelectedItems.Count > 0)
+				ShowTable(this.listViewTables.SelectedItems[0].Text);
 		}
 
 		public void ResizeColumns()
 		{
+			if (this.dataSet != null && this.dataSet.getCurrentTableName() != null)
+				this.dataGrid.SetColsToMaxLength(this.dataSet.getCurrentTableName(), false, ((ParentForm)this.ParentForm).IsColumnSizeButtonPressed());
 		}
 
-		private ListView CreateList()
+		/// <summary>
+		/// Runs action on the window's thread and waits for it.
+		/// </summary>
+		private void OnWindow(MethodInvoker action)
 		{
-			ListView list = new ListView();
+			if (InvokeRequired)
+				Invoke(action);
+			else
+				action();
+		}
+
+		/// <summary>
+		/// Shows the current table and row of the grid.
+		/// </summary>
+		public void setStatusBarText()
+		{
+			Table table = this.dataSet.getCurrentTable();
+			if (table != null)
+				setStatusBarText("Table: " + table.TableName + "   Row " + (this.dataGrid.CurrentRowIndex + 1) + " of " + table.Rows.Count);
+		}
+
+		public void setStatusBarText(string text)
+		{
+			OnWindow(delegate { this.statusText.Text = text; });
+		}
+
+		/// <summary>
+		/// Adds a line to the output list; table and key, when given, let a double click go to
+		/// the row.
+		/// </summary>
+		public void Output_AddRow(string message, string table, string key, int type)
+		{
+			this.outputList.AddRow(TypeName(type), TypeName(type), message + Location(table, null, key));
+		}
+
+		public void Output_AddInfo(string message)
+		{
+			Output_AddRow(message, null, null, ERROR_TYPE.INFORMATION);
+		}
+
+		public void ErrorGrid_AddError(string message, string table, string key, int type)
+		{
+			this.errorList.AddRow(TypeName(type), TypeName(type), message + Location(table, null, key));
+		}
+
+		public void ErrorGrid_AddInfo(string message, string table, string key)
+		{
+			ErrorGrid_AddError(message, table, key, ERROR_TYPE.INFORMATION);
+		}
+
+		public void AddLineToError(string message)
+		{
+			ErrorGrid_AddError(message, null, null, ERROR_TYPE.INFORMATION);
+		}
+
+		/// <summary>
+		/// One finding of a validation check: "ICE" + number, error (0) or warning (1), and the
+		/// message with the place it was found.
+		/// </summary>
+		public void AddInLineErrorInvoke(string ice, string message, string table, string key, string column, int type)
+		{
+			this.validationList.AddRow("ICE" + ice, TypeName(type), message + Location(table, column, key));
+		}
+
+		private static string TypeName(int type)
+		{
+			return type == ERROR_TYPE.ERROR ? "error" : type == ERROR_TYPE.WARNING ? "warning" : "info";
+		}
+
+		/// <summary>
+		/// " Table: t, Column: c, Key(s): k" for the parts that are given, as the lists read them
+		/// back to go to a row.
+		/// </summary>
+		private static string Location(string table, string column, string key)
+		{
+			string text = "";
+			if (table != null && table.Length > 0)
+				text += " Table: " + table + ",";
+			if (column != null && column.Length > 0)
+				text += " Column: " + column + ",";
+			if (key != null && key.Length > 0)
+				text += " Key(s): " + key;
+			return text.TrimEnd(',');
+		}
+
+		public void ClearErrors()
+		{
+			OnWindow(delegate { this.errorList.Clear_All_Rows(); });
+		}
+
+		/// <summary>
+		/// Shows the lists below the content area, on the errors page when errors is set.
+		/// </summary>
+		public void ToggleOutput(bool show, bool output, bool errors)
+		{
+			OnWindow(delegate
+			{
+				this.panelOutput.Visible = show;
+				this.splitterBottom.Visible = show;
+				if (errors)
+					this.tabControlOutput.SelectedTab = this.tabPageErrors;
+				else if (output)
+					this.tabControlOutput.SelectedTab = this.tabPageOutput;
+			});
+		}
+
+		/// <summary>
+		/// Shows tableName in the grid on the row whose key is key ("k1;k2;") and the column named.
+		/// </summary>
+		public void GoToTablePosition(string tableName, string columnName, string key)
+		{
+			if (!this.dataSet.Tables.Contains(tableName))
+				return;
+			ShowTable(tableName);
+			Table table = getTable(tableName);
+			if (key != null)
+				this.dataGrid.FindRow(table, key);
+			if (columnName != null && table.Columns.Contains(columnName))
+				this.dataGrid.setCurrentCell(this.dataGrid.CurrentRowIndex, table.Columns.IndexOf(columnName));
+		}
+
+		public void ProgressValIncrement()
+		{
+			OnWindow(delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, this.progressBar.Value + 1); });
+		}
+
+		public void ProgressVal_SetTextInvoke(string text)
+		{
+			setStatusBarText(text);
+		}
+
+		public void ProgressValResetInvoke()
+		{
+			OnWindow(delegate { this.progressBar.Value = 0; });
+		}
+
+		/// <summary>
+		/// Validates the package on a worker thread: the 87 checks step the progress bar and each
+		/// finding goes to the validation list.
+		/// </summary>
+		public System.Threading.Thread Validate()
+		{
+			this.validationList.Clear_All_Rows();
+			this.progressBar.Minimum = 0;
+			this.progressBar.Maximum = 87;
+			this.progressBar.Value = 0;
+			this.tabControlOutput.SelectedTab = this.tabPageValidation;
+			System.Threading.Thread worker = new System.Threading.Thread(new System.Threading.ThreadStart(new ICEValidator(this).DoAll));
+			worker.IsBackground = true;
+			worker.Start();
+			return worker;
+		}
+
+		/// <summary>
+		/// The validation list, whose rows are the findings of the last run.
+		/// </summary>
+		public OutputDataGrid GetValidationList()
+		{
+			return this.validationList;
+		}
+
+		/// <summary>
+		/// Validation results are kept only in the full editions; this code has no licence
+		/// mechanism, so the product is always NONE and the list is cleared.
+		/// </summary>
+		public void ClearValOnTrialAndFree()
+		{
+			if (((ParentForm)this.MdiParent).GetProduct() == msi.PRODUCT.NONE)
+				OnWindow(delegate { this.validationList.Clear_All_Rows(); });
+		}
+
+		/// <summary>
+		/// True only in a full edition; the product here is always NONE.
+		/// </summary>
+		public bool AreFullBuild()
+		{
+			ParentForm parent = this.MdiParent as ParentForm;
+			return parent != null && parent.GetProduct() != msi.PRODUCT.NONE;
+		}
+
+		/// <summary>
+		/// The build options used by Save and the build commands.
+		/// </summary>
+		public BuildProps buildProps = new BuildProps();
+
+		/// <summary>
+		/// Saves (and builds) on a worker thread with the progress window as its state; the
+		/// window is modal until the worker ends it.
+		/// </summary>
+		public void SaveProject(FileCompressorWorker.SaveType saveType)
+		{
+			FileCompressorWorker worker = new FileCompressorWorker(this, this.buildProps, saveType);
+			new IxtaBex.Progress.ProgressWindow().RunModal(this, new System.Threading.ParameterizedThreadStart(worker.Save), true);
+			if (worker.GetExceptionString() != null)
+				ErrorGrid_AddError(worker.GetExceptionString(), null, null, ERROR_TYPE.ERROR);
+		}
+
+		public bool IsTransform()
+		{
+			return this.projectType >= ProjectType.TRANSFORM_NEW_ALONE && this.projectType <= ProjectType.TRANSFORM_VIEW_DIFF;
+		}
+
+		/// <summary>
+		/// Takes fileName as the file the project saves to: a package gets a copy of the current
+		/// file under the new name, a transform only remembers the name.
+		/// </summary>
+		public bool DoSaveAsStuff(string fileName, bool copyFile)
+		{
+			try
+			{
+				if (IsTransform())
+				{
+					this.transformFileName = fileName;
+				}
+				else
+				{
+					string oldName = this.dataSet.GetFileName();
+					if (copyFile && oldName != null && File.Exists(oldName) && !Path.GetFullPath(oldName).Equals(Path.GetFullPath(fileName)))
+						File.Copy(oldName, fileName, true);
+					this.dataSet.SetFileName(fileName);
+					if (this.projectType == ProjectType.MSI_NEW)
+						this.projectType = ProjectType.MSI_EXIST;
+				}
+				RegistryMsi.setValue("Save", "LastSaveAsDir", Path.GetDirectoryName(Path.GetFullPath(fileName)));
+				ResetTitleFromInvoker();
+				return true;
+			}
+			catch (Exception e)
+			{
+				ErrorGrid_AddError("The file could not be saved as " + fileName + ". " + e.Message, null, null, ERROR_TYPE.ERROR);
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Writes the tables, then merges and removes the chosen merge modules, on the window's
+		/// thread. After a merge the tables are read again so they hold the merged rows.
+		/// </summary>
+		public bool SaveFromInvoker()
+		{
+			bool result = false;
+			OnWindow(delegate
+			{
+				this.dataGrid.EndEdit(null, this.dataGrid.CurrentRowIndex, false);
+				BindingContext[this.dataSet].EndCurrentEdit();
+				result = IsTransform() ? SaveTransform() : this.dataSet.Update();
+				if (result && ModulesToAddRemoveHasEntries())
+				{
+					this.dataSet.UpdateModules(this.modulesToAdd, this.modulesToRemove);
+					ListView list = this.listViewTables;
+					this.dataSet.LoadAllTables(this.dataSet.GetFileName(), ref list, true, true, true);
+				}
+			});
+			return result;
+		}
+
+		public void ResetTitleFromInvoker()
+		{
+			OnWindow(delegate { this.Text = IsTransform() ? this.transformFileName + " (" + this.dataSet.GetFileName() + ")" : this.dataSet.GetFileName(); });
+		}
+
+		public bool ModulesToAddRemoveHasEntries()
+		{
+			return this.modulesToAdd.Count > 0 || this.modulesToRemove.Count > 0;
+		}
+
+		/// <summary>
+		/// Deletes the components that nothing refers to: no file, registry value or other row
+		/// points at them, only their feature links.
+		/// </summary>
+		public void DeleteEmptyComponents()
+		{
+			OnWindow(delegate
+			{
+				Table components = getTable("Component");
+				foreach (DataRow row in components.Select(null, null, DataViewRowState.CurrentRows))
+				{
+					bool used = false;
+					foreach (DataRelation relation in components.ChildRelations)
+					{
+						if (!relation.ChildTable.TableName.Equals("FeatureComponents") && !relation.ChildTable.TableName.Equals("Component")
+							&& row.GetChildRows(relation).Length > 0)
+						{
+							used = true;
+							break;
+						}
+					}
+					if (!used)
+						row.Delete();
+				}
+			});
+		}
+
+		public void DeleteMediaEntries()
+		{
+			OnWindow(delegate
+			{
+				foreach (DataRow row in getTable("Media").Select(null, null, DataViewRowState.CurrentRows))
+					row.Delete();
+			});
+		}
+
+		/// <summary>
+		/// Adds the Media row of one disk or cabinet (null for uncompressed files) ending at
+		/// lastSequence, and returns lastSequence as the start of the next entry.
+		/// </summary>
+		public int AddEntryForMediaTable(int lastEntry, int lastSequence, string cabinet, int volume, int diskId)
+		{
+			OnWindow(delegate
+			{
+				Table media = getTable("Media");
+				DataRow row = media.NewRow();
+				row["DiskId"] = (short)diskId;
+				row["LastSequence"] = (short)lastSequence;
+				row["DiskPrompt"] = "Disk " + volume;
+				if (cabinet != null)
+					row["Cabinet"] = cabinet;
+				row["VolumeLabel"] = "DISK" + volume;
+				media.Rows.Add(row);
+			});
+			return lastSequence;
+		}
+
+		/// <summary>
+		/// Gives a file row its build sequence and refreshes its size, version and language from
+		/// the source file; returns the source path.
+		/// </summary>
+		public string UpdateFile(DataRowView fileRow, int sequence)
+		{
+			string path = null;
+			OnWindow(delegate
+			{
+				fileRow.Row["Sequence"] = (short)sequence;
+				DataRow source = getTable("FileSourcePath").getDataRow((string)fileRow["File"]);
+				if (source == null || source["SourcePath"] == DBNull.Value)
+					return;
+				path = (string)source["SourcePath"];
+				if (File.Exists(path))
+				{
+					fileRow.Row["FileSize"] = msi.GetFileSize(path);
+					string version = msi.GetFileVersion(path);
+					fileRow.Row["Version"] = version == null || version.Length == 0 ? (object)DBNull.Value : version;
+					string language = msi.GetFileLanguage(path);
+					fileRow.Row["Language"] = language == null || language.Length == 0 ? (object)DBNull.Value : language;
+					source["DateModified"] = File.GetLastWriteTime(path).ToFileTime().ToString();
+				}
+			});
+			return path;
+		}
+
+		public void EnforceContriantsInvoke(bool enforce)
+		{
+			OnWindow(delegate { this.dataSet.EnforceConstraints = enforce; });
+		}
+
+		private OutputDataGrid CreateList()
+		{
+			OutputDataGrid list = new OutputDataGrid();
 			list.Dock = DockStyle.Fill;
 			list.View = View.Details;
 			list.FullRowSelect = true;

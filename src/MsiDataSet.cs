@@ -728,7 +728,7 @@ namespace IxtaBex
         {
             if ((modsToAdd != null) && (modsToAdd.Count > 0))
             {
-                IMsmMerge2 module = (IMsmMerge2) new msi.Module();
+                IMsmMerge2 module = (IMsmMerge2) new MsmMergeTypeLib.Module();
                 // The merge works on the file on disk, not on the data set, so rows not yet saved
                 // are not seen by it.
                 module.OpenDatabase(this.FileName);

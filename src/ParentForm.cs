@@ -54,6 +54,14 @@ namespace IxtaBex
 			Application.Run(new ParentForm());
 		}
 
+		/// <summary>
+		/// This code holds no licence mechanism, so the product is always NONE.
+		/// </summary>
+		public msi.PRODUCT GetProduct()
+		{
+			return msi.PRODUCT.NONE;
+		}
+
 		public bool IsColumnSizeButtonPressed()
 		{
 			return this.buttonColumnSize.Pushed;

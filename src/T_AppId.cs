@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 namespace IxtaBex
 {
 	/// <summary>
@@ -19,5 +21,8 @@ namespace IxtaBex
 				setPrimaryKeys(1);
 			}
 		}
+	
+		public void ConvertAllRegistry(Form1 form1, IxtaBex.Progress.IProgressCallback callback) { throw new NotImplementedException(); }
+		public void ConvertAllToRegistry(Form1 form1, IxtaBex.Progress.IProgressCallback callback) { throw new NotImplementedException(); }
 	}
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 namespace IxtaBex
 {
 	/// <summary>
@@ -18,5 +20,15 @@ namespace IxtaBex
 				setPrimaryKeys(1);
 			}
 		}
+	
+		public enum CompKeyValue { fileKey, registryKey, odbcKey, none }
+		public string CreateNewComponent(Form1 form1, string name, string directory, string keyPath, CompKeyValue keyType, string feature) { throw new NotImplementedException(); }
+		public string GetComponentForPath(string extension, string fileKey, string directory) { throw new NotImplementedException(); }
+		public string GetFullPathForComponent(Form1 form1, DataRow compRow) { throw new NotImplementedException(); }
+		public void ChangeKeyPath(DataRow compRow) { throw new NotImplementedException(); }
+		public string GetComponentFromValue(string value) { throw new NotImplementedException(); }
+		public string getKeyFileFromComponent(string component) { throw new NotImplementedException(); }
+		public DataRow getKeyFileRow(DataRow compRow, Table fileTable, Table registryTable, Table odbcTable) { throw new NotImplementedException(); }
+		public int getKeyPathType(DataRow row) { throw new NotImplementedException(); }
 	}
 }

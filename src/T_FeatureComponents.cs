@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 namespace IxtaBex
 {
 	/// <summary>
@@ -14,5 +16,7 @@ namespace IxtaBex
 				setPrimaryKeys(2);
 			}
 		}
+	
+		public string getFeatureForComponent(string component) { throw new NotImplementedException(); }
 	}
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 namespace IxtaBex
 {
 	/// <summary>
@@ -14,5 +16,9 @@ namespace IxtaBex
 				setPrimaryKeys(1);
 			}
 		}
+	
+		public string CreateNewIcon(string fileName) { throw new NotImplementedException(); }
+		public static System.Drawing.Image GetImageFromFile(string fileName, int index) { throw new NotImplementedException(); }
+		public void CheckForErrors(Form1 form1) { throw new NotImplementedException(); }
 	}
 }

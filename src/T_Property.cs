@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 namespace IxtaBex
 {
 	/// <summary>
@@ -14,5 +16,10 @@ namespace IxtaBex
 				setPrimaryKeys(1);
 			}
 		}
+	
+		public string getProperty(string name) { throw new NotImplementedException(); }
+		public string EvaluateFormattedString(Form1 form1, string text) { throw new NotImplementedException(); }
+		public string GetStringFromProperty(string text) { throw new NotImplementedException(); }
+		public void CheckForErrors(Form1 form1) { throw new NotImplementedException(); }
 	}
 }

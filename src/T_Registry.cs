@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 namespace IxtaBex
 {
 	/// <summary>
@@ -18,5 +20,15 @@ namespace IxtaBex
 				setPrimaryKeys(1);
 			}
 		}
+	
+		public string AddRegistryKey(Form1 form1, string root, string key, string name, object value, string keyName, string component) { throw new NotImplementedException(); }
+		public int GetHighestValueRegKey() { throw new NotImplementedException(); }
+		public static string GetValueString(string root, string subKey, string valueName) { throw new NotImplementedException(); }
+		public static object GetValueString(Microsoft.Win32.RegistryKey key, string valueName) { throw new NotImplementedException(); }
+		public static string returnRootKeyAsNumber(string root) { throw new NotImplementedException(); }
+		public static string getRootKeyFromPath(string fullPath, bool asNumber) { throw new NotImplementedException(); }
+		public static string getSubKeyFromPath(string fullPath) { throw new NotImplementedException(); }
+		public static string GetRootNameFromRootNumber(short root) { throw new NotImplementedException(); }
+		public static string ConvertValueToString(object value) { throw new NotImplementedException(); }
 	}
 }

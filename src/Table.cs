@@ -57,7 +57,7 @@ namespace IxtaBex
         /// Finds the current row whose leading key columns equal keys; fewer keys than key columns
         /// match on those given. Null when there is none.
         /// </summary>
-        public DataRow getDataRow(params string[] keys)
+        public DataRow getDataRow(params object[] keys)
         {
             if (keys == null || keys.Length == 0)
                 return null;
@@ -66,8 +66,8 @@ namespace IxtaBex
                 bool match = true;
                 for (int i = 0; i < keys.Length && i < Columns.Count; i++)
                 {
-                    if (keys[i] == null || row[i] == DBNull.Value
-                        || !string.Equals(row[i].ToString(), keys[i], StringComparison.OrdinalIgnoreCase))
+                    if (keys[i] == null || keys[i] == DBNull.Value || row[i] == DBNull.Value
+                        || !string.Equals(row[i].ToString(), keys[i].ToString(), StringComparison.OrdinalIgnoreCase))
                     {
                         match = false;
                         break;
@@ -219,5 +219,8 @@ namespace IxtaBex
             }
             return row;
         }
-    }
+    
+		public void ConvertAllRegistry(Form1 form1, IxtaBex.Progress.IProgressCallback callback, COMRow_CreateDelegate create, COMRow_AddDelegate add, string label) { throw new NotImplementedException(); }
+		public void ConvertAllToRegistry(Form1 form1, IxtaBex.Progress.IProgressCallback callback, Form1.ConvertRowToRegistryInvoker convert) { throw new NotImplementedException(); }
+	}
 }
