@@ -119,6 +119,58 @@ namespace IxtaBex
 			this.statusBar.Items.AddRange(new ToolStripItem[] { this.statusText, this.progressBar });
 
 			this.mainMenu1 = new MainMenu();
+			MenuItem menuFile = new MenuItem("&File");
+			menuFile.MergeType = MenuMerge.MergeItems;
+			menuFile.MenuItems.AddRange(new MenuItem[] {
+				MenuCommand("&Save", delegate { SaveProject(FileCompressorWorker.SaveType.SaveOnly); }, 10),
+				MenuCommand("Save &As...", delegate { SaveAs(); }, 10),
+				MenuCommand("Save && &Build", delegate { SaveProject(FileCompressorWorker.SaveType.SaveAndBuild); }, 10),
+				MenuCommand("Save As && B&uild...", delegate { SaveProject(FileCompressorWorker.SaveType.SaveAsAndBuild); }, 10),
+				MenuCommand("C&lean Build", delegate { SaveProject(FileCompressorWorker.SaveType.SaveCleanBuild); }, 10),
+				MenuCommand("Build &Options...", delegate { ShowBuildOptions(); }, 10),
+				MenuCommand("-", null, 10),
+				MenuCommand("&Import Table...", new EventHandler(this.mIImportTable_Click), 10),
+				MenuCommand("&Export Table...", new EventHandler(this.mIExportTable_Click), 10),
+				MenuCommand("Summary &Information...", new EventHandler(this.mISummaryInfo_Click), 10),
+				MenuCommand("-", null, 10),
+				MenuCommand("&Close", delegate { Close(); }, 10) });
+			MenuItem menuEdit = new MenuItem("&Edit");
+			menuEdit.MergeOrder = 1;
+			menuEdit.MenuItems.AddRange(new MenuItem[] {
+				new MenuItem("&Copy Rows", delegate { this.dataGrid.CopySelectedRows(); }),
+				new MenuItem("&Paste Rows", delegate { this.dataGrid.pasteRow(); }),
+				new MenuItem("&Delete Rows", delegate { this.dataGrid.DeleteSelectedRows(); }),
+				new MenuItem("&Find...", delegate { FindInGrid(); }) });
+			this.menuItemCustomAction = new MenuItem("Custom &Action...", new EventHandler(this.menuItem40_Click));
+			MenuItem menuAdd = new MenuItem("&Add");
+			menuAdd.MergeOrder = 2;
+			menuAdd.MenuItems.AddRange(new MenuItem[] {
+				new MenuItem("&Feature", delegate { GetTreeView().AddNewFeature(); }),
+				new MenuItem("&Component", delegate { GetTreeView().AddNewComponent(); }),
+				new MenuItem("F&iles...", delegate { DisplayFilePanel(null); }),
+				new MenuItem("&Registry...", delegate { DisplayRegPanel(); }),
+				new MenuItem("&Merge Module...", delegate { DisplayMMPanel(false); }),
+				new MenuItem("Command-line &Shortcut...", new EventHandler(this.mI_AddCommandLine_Click)),
+				new MenuItem("A&dvertised Shortcut", new EventHandler(this.mI_AdAdShortcuts_Click)),
+				new MenuItem("&Environment Variable", new EventHandler(this.mIAddEnviron_Click)),
+				new MenuItem("Service &Install", new EventHandler(this.mINewService_Click)),
+				new MenuItem("Service C&ontrol", new EventHandler(this.mIServiceControl_Click)),
+				new MenuItem("I&NI File Entry", new EventHandler(this.mIAddINIFile_Click)),
+				new MenuItem("ODBC Data &Source", new EventHandler(this.mIAddDataSource_Click)),
+				new MenuItem("ODBC Dri&ver", new EventHandler(this.mIAddDriver_Click)),
+				new MenuItem("ODBC &Translator", new EventHandler(this.mIAddTranslator_Click)),
+				new MenuItem("E&xtension", new EventHandler(this.mIExtensionAdd_Click)),
+				this.menuItemCustomAction });
+			MenuItem menuTools = new MenuItem("&Tools");
+			menuTools.MergeOrder = 3;
+			menuTools.MenuItems.AddRange(new MenuItem[] {
+				new MenuItem("&Validate", delegate { Validate(); }),
+				new MenuItem("&Convert Registry to COM Tables...", new EventHandler(this.mIConvertRegistry_Click)),
+				new MenuItem("C&apture Registry Changes...", new EventHandler(this.mICapture_Click)),
+				new MenuItem("&Purge Unused Directories", delegate { ((T_Directory)getTable("Directory")).RemoveUsedDirs(); }),
+				new MenuItem("&Default Directory...", new EventHandler(this.mIDefaultDir_Click)),
+				new MenuItem("&Options...", new EventHandler(this.mIOptions_Click)) });
+			this.mainMenu1.MenuItems.AddRange(new MenuItem[] { menuFile, menuEdit, menuAdd, menuTools });
 			this.Menu = this.mainMenu1;
 			this.Controls.Add(this.panelContent);
 			this.Controls.Add(this.splitterBottom);
@@ -610,6 +662,100 @@ namespace IxtaBex
 		public void EnforceContriantsInvoke(bool enforce)
 		{
 			OnWindow(delegate { this.dataSet.EnforceConstraints = enforce; });
+		}
+
+		private MenuItem menuItemCustomAction;
+
+		private static MenuItem MenuCommand(string text, EventHandler handler, int mergeOrder)
+		{
+			MenuItem item = handler == null ? new MenuItem(text) : new MenuItem(text, handler);
+			item.MergeOrder = mergeOrder;
+			return item;
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			// The custom action command follows the same edition gate as the landing panel.
+			this.menuItemCustomAction.Visible = AreFullBuild();
+		}
+
+		private void SaveAs()
+		{
+			SaveFileDialog dialog = new SaveFileDialog();
+			dialog.Filter = IsTransform() ? "mst files (*.mst)|*.mst" : "msi files (*.msi)|*.msi";
+			if (dialog.ShowDialog(this) == DialogResult.OK && DoSaveAsStuff(dialog.FileName, true))
+				SaveProject(FileCompressorWorker.SaveType.SaveOnly);
+		}
+
+		/// <summary>
+		/// The build options: where the files go (BuildType), the cabinet size limit (Build_Size)
+		/// and the setup program choices, as BuildProps holds them.
+		/// </summary>
+		private void ShowBuildOptions()
+		{
+			Form dialog = new Form();
+			dialog.Text = "Build Options";
+			dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+			dialog.ClientSize = new Size(300, 200);
+			ComboBox type = new ComboBox();
+			type.DropDownStyle = ComboBoxStyle.DropDownList;
+			type.Items.AddRange(Enum.GetNames(typeof(BuildType)));
+			type.SelectedIndex = (int)this.buildProps.buildType;
+			type.SetBounds(10, 10, 280, 24);
+			ComboBox size = new ComboBox();
+			size.DropDownStyle = ComboBoxStyle.DropDownList;
+			size.Items.AddRange(Enum.GetNames(typeof(Build_Size)));
+			size.SelectedItem = this.buildProps.BuildSize.ToString();
+			size.SetBounds(10, 40, 280, 24);
+			CheckBox setup = new CheckBox();
+			setup.Text = "Create setup.exe";
+			setup.Checked = this.buildProps.CreateSetup;
+			setup.SetBounds(10, 70, 280, 22);
+			CheckBox selfExtract = new CheckBox();
+			selfExtract.Text = "Package inside setup.exe";
+			selfExtract.Checked = this.buildProps.SelfExtract;
+			selfExtract.SetBounds(10, 95, 280, 22);
+			CheckBox runtime = new CheckBox();
+			runtime.Text = "Include the Windows Installer runtime";
+			runtime.Checked = this.buildProps.IncludeMSIRuntime;
+			runtime.SetBounds(10, 120, 280, 22);
+			Button ok = new Button();
+			ok.Text = "OK";
+			ok.DialogResult = DialogResult.OK;
+			ok.SetBounds(210, 160, 80, 26);
+			dialog.Controls.AddRange(new Control[] { type, size, setup, selfExtract, runtime, ok });
+			dialog.AcceptButton = ok;
+			if (dialog.ShowDialog(this) == DialogResult.OK)
+			{
+				this.buildProps.buildType = (BuildType)type.SelectedIndex;
+				this.buildProps.BuildSize = (Build_Size)Enum.Parse(typeof(Build_Size), (string)size.SelectedItem);
+				this.buildProps.CreateSetup = setup.Checked;
+				this.buildProps.SelfExtract = selfExtract.Checked;
+				this.buildProps.IncludeMSIRuntime = runtime.Checked;
+			}
+		}
+
+		/// <summary>
+		/// Asks for a value and finds its next cell in the grid.
+		/// </summary>
+		private void FindInGrid()
+		{
+			Form dialog = new Form();
+			dialog.Text = "Find";
+			dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+			dialog.ClientSize = new Size(300, 70);
+			TextBox text = new TextBox();
+			text.SetBounds(10, 10, 280, 22);
+			Button ok = new Button();
+			ok.Text = "Find Next";
+			ok.DialogResult = DialogResult.OK;
+			ok.SetBounds(200, 38, 90, 26);
+			dialog.Controls.AddRange(new Control[] { text, ok });
+			dialog.AcceptButton = ok;
+			if (dialog.ShowDialog(this) == DialogResult.OK && this.dataSet.getCurrentTableName() != null
+				&& !this.dataGrid.SearchDataGrid(text.Text, false, false, true))
+				setStatusBarText("'" + text.Text + "' was not found.");
 		}
 
 		private OutputDataGrid CreateList()

@@ -79,6 +79,13 @@ namespace IxtaBex
 		public void ConvertTypeLib_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
 		public void ConvertTypeLib_All_Invoke(DataRow row) { throw new NotImplementedException(); }
 		public object AddRegistryKeyFromInvoker(string root, string key, string name, object value, string keyName, string component) { throw new NotImplementedException(); }
+		private void mIImportTable_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
+		private void mIExportTable_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
+		private void mISummaryInfo_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
+		private void mIConvertRegistry_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
+		private void mICapture_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
+		private void mIDefaultDir_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
+		private void mIOptions_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		private bool SaveTransform() { throw new NotImplementedException(); }
 	}
 }
