@@ -130,7 +130,8 @@ namespace MsmMergeTypeLib
 
         /// <summary>
         /// Writes the module's files into path, in the folders of the module's Directory table
-        /// (long target names; TARGETDIR is path itself), each under its long file name.
+        /// (long source names; TARGETDIR is path itself), each under its long file name: the
+        /// layout of an uncompressed image, as the build copies the package's own files.
         /// </summary>
         public void ExtractFiles(string path)
         {
@@ -152,7 +153,9 @@ namespace MsmMergeTypeLib
                 string[] directory;
                 for (string key = Text(row, 3); directories.TryGetValue(key, out directory) && directory[0] != "" && directory[0] != key; key = directory[0])
                 {
-                    string name = LongName(directory[1].Split(':')[0]);
+                    // DefaultDir is "target[:source]"; the media holds the source tree.
+                    string[] names = directory[1].Split(':');
+                    string name = LongName(names[names.Length - 1]);
                     if (name != ".")
                         target = Path.Combine(name, target);
                 }
@@ -202,28 +205,28 @@ namespace MsmMergeTypeLib
                 columns[i] = Text(names, i + 1);
                 string type = Text(types, i + 1);
                 int size = int.Parse(type.Substring(1));
+                create += (i > 0 ? ", `" : "`") + columns[i] + "` ";
                 switch (char.ToLower(type[0]))
                 {
                     case 'i':
                     case 'j':
-                        create += "`" + columns[i] + "` " + (size == 2 ? "SHORT" : "LONG");
+                        create += (size == 2 ? "SHORT" : "LONG");
                         break;
                     case 'v':
-                        create += "`" + columns[i] + "` OBJECT";
+                        create += "OBJECT";
                         break;
                     default:
-                        create += "`" + columns[i] + "` " + (size == 0 ? "LONGCHAR" : "CHAR(" + size + ")");
+                        create += (size == 0 ? "LONGCHAR" : "CHAR(" + size + ")");
                         break;
                 }
                 if (char.IsLower(type[0]))
                     create += " NOT NULL";
                 if (char.ToLower(type[0]) == 'l')
                     create += " LOCALIZABLE";
-                create += ", ";
                 insert += (i > 0 ? ", `" : "`") + columns[i] + "`";
                 values += i > 0 ? ", ?" : "?";
             }
-            create += "PRIMARY KEY ";
+            create += " PRIMARY KEY ";
             int[] keyColumns = new int[keys.Length];
             for (int k = 0; k < keys.Length; k++)
             {
