@@ -44,6 +44,10 @@ namespace IxtaBex
 		/// The transform a transform project writes to; null until it has one.
 		/// </summary>
 		public string transformFileName = null;
+		/// <summary>
+		/// The temporary file a new package lives in until its first save.
+		/// </summary>
+		private string newProjectFile = null;
 		private ArrayList modulesToAdd = new ArrayList();
 		private ArrayList modulesToRemove = new ArrayList();
 		public delegate void ConvertRowToRegistryInvoker(DataRow thisRow, Form1 form1);
@@ -85,7 +89,6 @@ namespace IxtaBex
 			this.panelGrid.Dock = DockStyle.Fill;
 			this.dataGrid = new MsiDataGrid();
 			this.dataGrid.Dock = DockStyle.Fill;
-			this.panelGrid.Controls.Add(this.dataGrid);
 			this.panelContent = new Panel();
 			this.panelContent.Dock = DockStyle.Fill;
 			this.panelContent.Controls.Add(this.panelGrid);
@@ -189,8 +192,8 @@ namespace IxtaBex
 		public bool NewProject()
 		{
 			this.dataSet = new MsiDataSet(this);
-			string tempFile = Path.Combine(Path.GetTempPath(), "IxtaBex" + Guid.NewGuid().ToString("N") + ".msi");
-			if (!this.dataSet.CreateNewDatabase(tempFile))
+			this.newProjectFile = Path.Combine(Path.GetTempPath(), "IxtaBex" + Guid.NewGuid().ToString("N") + ".msi");
+			if (!this.dataSet.CreateNewDatabase(this.newProjectFile))
 				return false;
 			this.projectType = ProjectType.MSI_NEW;
 			this.dataGrid.Initialise(this.dataSet, true);
@@ -293,6 +296,10 @@ namespace IxtaBex
 		public void ShowTable(string tableName)
 		{
 			Table table = getTable(tableName);
+			// Mono's DataGrid fails when it loses the focus before it has data, so the grid joins
+			// its panel when it first shows a table.
+			if (this.dataGrid.Parent == null)
+				this.panelGrid.Controls.Add(this.dataGrid);
 			this.panelGrid.BringToFront();
 			this.dataGrid.BindToDataGrid(this.dataSet, table.TableName);
 		}
@@ -525,7 +532,7 @@ namespace IxtaBex
 				}
 				else
 				{
-					string oldName = this.dataSet.GetFileName();
+					string oldName = this.dataSet.HasMsiDbAssigned() ? this.dataSet.GetFileName() : this.newProjectFile;
 					if (copyFile && oldName != null && File.Exists(oldName) && !Path.GetFullPath(oldName).Equals(Path.GetFullPath(fileName)))
 						File.Copy(oldName, fileName, true);
 					this.dataSet.SetFileName(fileName);
@@ -552,8 +559,8 @@ namespace IxtaBex
 			bool result = false;
 			OnWindow(delegate
 			{
-				this.dataGrid.EndEdit(null, this.dataGrid.CurrentRowIndex, false);
-				BindingContext[this.dataSet].EndCurrentEdit();
+				if (this.dataGrid.DataSource != null)
+					this.dataGrid.BindingContext[this.dataGrid.DataSource, this.dataGrid.DataMember].EndCurrentEdit();
 				result = IsTransform() ? SaveTransform() : this.dataSet.Update();
 				if (result && ModulesToAddRemoveHasEntries())
 				{

@@ -646,10 +646,17 @@ namespace IxtaBex
             return Convert.ToInt32(width);
         }
 
+        // Mono raises DataSourceChanged when the grid's handle is made and again while a table
+        // style is added; an empty member and the flag keep those from running the handler.
+        private bool inDataSourceChanged = false;
+
         private void MsiDataGrid_DataSourceChanged(object sender, System.EventArgs e)
         {
-            if (this.DataMember != null)
+            if (!string.IsNullOrEmpty(this.DataMember) && !inDataSourceChanged)
             {
+                inDataSourceChanged = true;
+                try
+                {
                 string tableName = null;
                 bool switchfalse = false;
                 // A dotted data member means navigation to a child relation; the last part, before
@@ -671,6 +678,11 @@ namespace IxtaBex
                 dataSet.setCurrentTable(tableName);
                 if (!switchfalse)
                     setCurrentCell();
+                }
+                finally
+                {
+                    inDataSourceChanged = false;
+                }
             }
         }
 

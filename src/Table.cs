@@ -106,7 +106,12 @@ namespace IxtaBex
 
         public bool HasChanges()
         {
-            return GetChanges() != null;
+            foreach (DataRow row in Rows)
+            {
+                if (row.RowState != DataRowState.Unchanged)
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>

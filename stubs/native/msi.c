@@ -192,7 +192,10 @@ static int put_string(const char *s, uint16_t *buf, int *size)
     }
     if (buf) {
         if (*size > len) {
+            /* the rest of the buffer is cleared too: the callers pass space-filled strings and
+               parse them as text, which Mono's number parsing accepts only with NULs after */
             memcpy(buf, w, (len + 1) * 2);
+            memset(buf + len, 0, (*size - len) * 2);
         } else {
             if (*size > 0) {
                 memcpy(buf, w, (*size - 1) * 2);
@@ -383,8 +386,14 @@ EXPORT int MsiDatabaseGetPrimaryKeysW(intptr_t h, const uint16_t *table, intptr_
     if (!d)
         return ERROR_INVALID_HANDLE;
     char *t = utf8(table);
-    LibmsiRecord *r = t ? libmsi_database_get_primary_keys(d->db, t, NULL) : NULL;
+    GError *err = NULL;
+    /* libmsi gives an undefined pointer for a missing table unless asked for the error */
+    LibmsiRecord *r = t ? libmsi_database_get_primary_keys(d->db, t, &err) : NULL;
     g_free(t);
+    if (err) {
+        g_error_free(err);
+        r = NULL;
+    }
     if (!r)
         return ERROR_INVALID_TABLE;
     *rec = new_handle(H_REC, r);

@@ -1,0 +1,98 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace IxtaBex.Tests
+{
+    /// <summary>
+    /// Runs test code on one STA thread that owns the program's windows, and makes test inputs.
+    /// </summary>
+    public static class Ui
+    {
+        public static void Run(Action action)
+        {
+            Exception error = null;
+            Thread thread = new Thread(delegate ()
+            {
+                try { action(); }
+                catch (Exception e) { error = e; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
+        /// <summary>
+        /// The main window with a project window: a new package, or fileName opened.
+        /// </summary>
+        public static Form1 Project(string fileName = null)
+        {
+            ParentForm parent = new ParentForm();
+            parent.Show();
+            Form1 form;
+            if (fileName == null)
+            {
+                form = new Form1();
+                Assert(form.NewProject());
+                parent.ShowProject(form);
+            }
+            else
+                form = parent.OpenProject(fileName);
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>
+        /// Pumps messages until done is true (a worker reporting through Invoke needs it).
+        /// </summary>
+        public static void Pump(Func<bool> done, int seconds = 60)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert(done());
+        }
+
+        public static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ixtabex-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// Runs a command (msitools, gcab) and returns its standard output.
+        /// </summary>
+        public static string Tool(string file, string arguments, string dir = null)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(file, arguments);
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            info.RedirectStandardError = true;
+            if (dir != null)
+                info.WorkingDirectory = dir;
+            using (Process p = Process.Start(info))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                string error = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                    throw new Exception(file + " " + arguments + ": " + error);
+                return output;
+            }
+        }
+
+        private static void Assert(bool condition)
+        {
+            if (!condition)
+                throw new Exception("condition failed");
+        }
+    }
+}
