@@ -6,7 +6,7 @@ namespace IxtaBex
 	/// <summary>
 	/// The program's top window: an MDI container whose children are the project windows (Form1).
 	/// </summary>
-	public class ParentForm : System.Windows.Forms.Form
+	public partial class ParentForm : System.Windows.Forms.Form
 	{
 		private MainMenu mainMenu;
 		private MenuItem menuFile;
@@ -23,8 +23,11 @@ namespace IxtaBex
 		{
 			this.mainMenu = new MainMenu();
 			this.menuFile = new MenuItem("&File");
+			this.menuFile.MergeType = MenuMerge.MergeItems;
 			this.menuFile.MenuItems.Add(new MenuItem("&New", new EventHandler(this.menuNew_Click), Shortcut.CtrlN));
 			this.menuFile.MenuItems.Add(new MenuItem("&Open...", new EventHandler(this.menuOpen_Click), Shortcut.CtrlO));
+			AddTransformCommands(this.menuFile);
+			AddMoreCommands(this.menuFile);
 			this.menuFile.MenuItems.Add(new MenuItem("-"));
 			this.menuFile.MenuItems.Add(new MenuItem("E&xit", new EventHandler(this.menuExit_Click)));
 			this.menuWindow = new MenuItem("&Window");
@@ -47,6 +50,16 @@ namespace IxtaBex
 			this.Text = "IxtaBex";
 			this.ClientSize = new System.Drawing.Size(1000, 700);
 		}
+
+		/// <summary>
+		/// The transform project commands of the File menu.
+		/// </summary>
+		partial void AddTransformCommands(MenuItem file);
+
+		/// <summary>
+		/// The other File menu commands (recent files, tools).
+		/// </summary>
+		partial void AddMoreCommands(MenuItem file);
 
 		[STAThread]
 		public static void Main()
