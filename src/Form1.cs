@@ -304,6 +304,26 @@ namespace IxtaBex
 			this.dataGrid.BindToDataGrid(this.dataSet, table.TableName);
 		}
 
+		/// <summary>
+		/// Shows panel in the content area in place of the grid or the panel shown before.
+		/// </summary>
+		public void ShowPanel(Control panel)
+		{
+			foreach (Control shown in this.panelContent.Controls)
+			{
+				if (shown != this.panelGrid && shown != panel)
+				{
+					this.panelContent.Controls.Remove(shown);
+					shown.Dispose();
+					break;
+				}
+			}
+			panel.Dock = DockStyle.Fill;
+			if (!this.panelContent.Controls.Contains(panel))
+				this.panelContent.Controls.Add(panel);
+			panel.BringToFront();
+		}
+
 		private void listViewTables_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (this.listViewTables.SelectedItems.Count > 0)
