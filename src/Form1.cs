@@ -215,12 +215,8 @@ namespace IxtaBex
 			this.projectType = ProjectType.MSI_EXIST;
 			this.dataGrid.Initialise(this.dataSet, true);
 			this.Text = fileName;
-			if (method == LoadDataMethods.Background)
-			{
-				System.Threading.Thread loader = new System.Threading.Thread(new System.Threading.ThreadStart(this.LoadAllInBackground));
-				loader.IsBackground = true;
-				loader.Start();
-			}
+			// The worker reports to this window, so it starts once the window is loaded.
+			this.loadInBackground = method == LoadDataMethods.Background;
 			return true;
 		}
 
@@ -700,9 +696,17 @@ namespace IxtaBex
 			return item;
 		}
 
+		private bool loadInBackground = false;
+
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
+			if (this.loadInBackground)
+			{
+				System.Threading.Thread loader = new System.Threading.Thread(new System.Threading.ThreadStart(this.LoadAllInBackground));
+				loader.IsBackground = true;
+				loader.Start();
+			}
 			// The custom action command follows the same edition gate as the landing panel.
 			this.menuItemCustomAction.Visible = AreFullBuild();
 		}

@@ -87,8 +87,9 @@ namespace IxtaBex
                     }
                     if (!thisTable.DataLoaded || reload)
                     {
-                        // The flag is set before recursing so that two tables that reference each
-                        // other do not call each other without end.
+                        // The flag is set before recursing, and parents are loaded without reload,
+                        // so that two tables that reference each other do not call each other
+                        // without end.
                         thisTable.DataLoaded = true;
                         // Parent tables are loaded first, so the rows they are keyed on exist when
                         // this table's rows are added under its foreign keys.
@@ -98,7 +99,7 @@ namespace IxtaBex
                             // skipped, since the table is already being loaded.
                             if (relation.ChildTable.TableName.Equals(tableName) && !relation.ChildTable.TableName.Equals(relation.ParentTable.TableName))
                             {
-                                this.LoadTable(db, relation.ParentTable.TableName, reload);
+                                this.LoadTable(db, relation.ParentTable.TableName, false);
                             }
                         }
                         db.Open(Msidb.MSIDBOPEN.READONLY);

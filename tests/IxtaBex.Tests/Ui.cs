@@ -89,6 +89,24 @@ namespace IxtaBex.Tests
             }
         }
 
+        /// <summary>
+        /// A package made with msibuild: Property, Component, File and a Binary row with a stream.
+        /// </summary>
+        public static string Package(string dir)
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "Binary"));
+            File.WriteAllBytes(Path.Combine(dir, "Binary", "Logo.ibd"), new byte[] { 104, 105, 0, 1, 2, 255 });
+            File.WriteAllText(Path.Combine(dir, "Property.idt"), "Property\tValue\ns72\tl0\nProperty\tProperty\nProductName\tDemo\nManufacturer\tAcme\n");
+            File.WriteAllText(Path.Combine(dir, "Component.idt"), "Component\tComponentId\tDirectory_\tAttributes\tCondition\tKeyPath\ns72\tS38\ts72\ti2\tS255\tS72\nComponent\tComponent\n"
+                + "Main\t{AAAAAAAA-2222-3333-4444-555555555555}\tTARGETDIR\t0\t\treadme\n");
+            File.WriteAllText(Path.Combine(dir, "File.idt"), "File\tComponent_\tFileName\tFileSize\tVersion\tLanguage\tAttributes\tSequence\ns72\ts72\tl255\ti4\tS72\tS20\tI2\ti2\nFile\tFile\n"
+                + "readme\tMain\treadme.txt\t12\t\t\t512\t1\n");
+            File.WriteAllText(Path.Combine(dir, "Binary.idt"), "Name\tData\ns72\tv0\nBinary\tName\nLogo\tLogo.ibd\n");
+            string msi = Path.Combine(dir, "pkg.msi");
+            Tool("msibuild", "pkg.msi -i Property.idt -i Component.idt -i File.idt -i Binary.idt", dir);
+            return msi;
+        }
+
         private static void Assert(bool condition)
         {
             if (!condition)

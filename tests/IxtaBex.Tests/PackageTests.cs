@@ -1,0 +1,136 @@
+using System.Data;
+using System.IO;
+using IxtaBex;
+using Xunit;
+
+namespace IxtaBex.Tests
+{
+    public class PackageTests
+    {
+        [Fact]
+        public void OpenListsTablesAndLoadsRowsWhenClicked()
+        {
+            Ui.Run(delegate
+            {
+                string msi = Ui.Package(Ui.TempDir());
+                Form1 form = Ui.Project(msi);
+                Assert.Equal(new[] { "Binary", "Component", "File", "Property" }, Names(form));
+                Table file = form.getDataSet().getTable("File");
+                Assert.False(file.DataLoaded);
+                form.ShowTable("File");
+                Assert.Equal("readme.txt", file.getDataRow("readme")["FileName"]);
+                Assert.Equal(typeof(short), file.Columns["Sequence"].DataType);
+                Assert.Equal(typeof(long), file.Columns["FileSize"].DataType);
+                Assert.True(((MsiDataColumn)form.getTable("Binary").Columns["Data"]).IsBinary);
+                // Foreign keys join the tables, so File's Component_ lists the components.
+                Assert.NotNull(form.getDataSet().Relations["File:Component"]);
+                Assert.Equal("Main", file.getDataRow("readme").GetParentRow("File:Component")["Component"]);
+                Assert.Equal("DataGridComboBoxColumn", form.getDataGrid().TableStyles["File"].GridColumnStyles["Component_"].GetType().Name);
+            });
+        }
+
+        [Theory]
+        [InlineData(LoadDataMethods.FirstUp)]
+        [InlineData(LoadDataMethods.Background)]
+        public void LoadMethodsReadEveryTable(int method)
+        {
+            Ui.Run(delegate
+            {
+                LoadDataMethods.setMethod(method);
+                try
+                {
+                    Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                    Ui.Pump(delegate { return ((Table)form.getDataSet().Tables["Property"]).DataLoaded && ((Table)form.getDataSet().Tables["File"]).DataLoaded; });
+                    Assert.Equal(2, form.getDataSet().Tables["Property"].Rows.Count);
+                }
+                finally
+                {
+                    LoadDataMethods.setMethod(LoadDataMethods.AsClicked);
+                }
+            });
+        }
+
+        [Fact]
+        public void SaveWritesEditsNewAndDroppedTablesAndSummary()
+        {
+            Ui.Run(delegate
+            {
+                string msi = Ui.Package(Ui.TempDir());
+                Form1 form = Ui.Project(msi);
+                Table property = form.getTable("Property");
+                property.getDataRow("ProductName")["Value"] = "Renamed";
+                property.getDataRow("Manufacturer").Delete();
+                property.Rows.Add("ProductVersion", "2.0.0");
+                form.getTable("Upgrade");
+                form.getTable("UIText").Rows.Add("NewFolder", "Folder");
+                form.getDataSet().Tables.Remove("Binary");
+                form.getDataSet().summaryInfo.CreateOrGetRow(2)["Value"] = "Saved title";
+                Assert.True(form.SaveFromInvoker());
+                string rows = Ui.Tool("msiinfo", "export \"" + msi + "\" Property");
+                Assert.Contains("ProductName\tRenamed", rows);
+                Assert.Contains("ProductVersion\t2.0.0", rows);
+                Assert.DoesNotContain("Manufacturer", rows);
+                string tables = Ui.Tool("msiinfo", "tables \"" + msi + "\"");
+                Assert.Contains("UIText", tables);
+                Assert.DoesNotContain("Upgrade", tables);
+                Assert.DoesNotContain("Binary", tables);
+                Assert.Contains("Title: Saved title", Ui.Tool("msiinfo", "suminfo \"" + msi + "\""));
+            });
+        }
+
+        [Fact]
+        public void GridEditsCopiesPastesDeletesAndFinds()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                form.ShowTable("Property");
+                MsiDataGrid grid = form.getDataGrid();
+                Table property = form.getTable("Property");
+                grid[0, 1] = "Changed";
+                Assert.Equal("Changed", property.Rows[0]["Value"]);
+                grid.Select(0);
+                grid.CopySelectedRows();
+                grid.pasteRow();
+                // The copy's key is taken, so it gets a free one.
+                Assert.Equal(3, property.Rows.Count);
+                Assert.NotNull(property.getDataRow(property.Rows[0][0] + "1"));
+                grid.CurrentCell = new System.Windows.Forms.DataGridCell(0, 0);
+                Assert.True(grid.SearchDataGrid("acme", false, false, true));
+                Assert.Equal(1, grid.CurrentCell.ColumnNumber);
+                grid.UnSelect(0);
+                grid.Select(2);
+                grid.DeleteSelectedRows();
+                Assert.Equal(2, property.Select().Length);
+                Assert.Equal("String(72), Key", form.getDataSet().getToolTipsText(0));
+            });
+        }
+
+        [Fact]
+        public void ReloadOfTablesThatReferToEachOtherEnds()
+        {
+            Ui.Run(delegate
+            {
+                string msi = Path.Combine(Ui.TempDir(), "mime.msi");
+                Form1 form = Ui.Project();
+                form.getTable("Extension").Rows.Add("txt", "Main", null, "text/plain", "Complete");
+                form.getTable("MIME").Rows.Add("text/plain", "txt", null);
+                Assert.True(form.DoSaveAsStuff(msi, true) && form.SaveFromInvoker());
+                form = Ui.Project(msi);
+                System.Windows.Forms.ListView list = form.GetListView();
+                Assert.True(form.getDataSet().LoadAllTables(msi, ref list, true, true, true));
+                Assert.Equal(1, form.getTable("MIME").Rows.Count);
+                Assert.Equal(1, form.getTable("Extension").Rows.Count);
+            });
+        }
+
+        private static string[] Names(Form1 form)
+        {
+            var names = new System.Collections.Generic.List<string>();
+            foreach (System.Windows.Forms.ListViewItem item in form.GetListView().Items)
+                names.Add(item.Text);
+            names.Sort();
+            return names.ToArray();
+        }
+    }
+}
