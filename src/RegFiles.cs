@@ -61,13 +61,13 @@ namespace IxtaBex {
 					if (prevRoot == null || prevKey == null || !root.Equals(prevRoot) || !subKey.Equals(prevKey)) {
 						prevRoot = root;
 						prevKey = subKey;
-						// Root, Key, new Key, Value, Name, Component, Keyid
-						regTable.AddRegistryKey(form1, root, subKey, "+", null, null,  "Registry" + valueNum++);
+						// Root, Key, new Key, Value, Name, Keyid, Component
+						regTable.AddRegistryKey(form1, root, subKey, "+", null, "Registry" + valueNum++, null);
 					}
 				}
 				else if (!thisLine.Equals("")) {
 					// Also have a name
-					string[] lineParts = thisLine.Split('=');
+					string[] lineParts = thisLine.Split(new char[] {'='}, 2);
 					// See if this is a key with a value
 					if (lineParts.Length>1) {
 						string thisName = lineParts[0];
@@ -79,8 +79,8 @@ namespace IxtaBex {
 							thisName = thisName.Trim('\"');
 						}
 						string thisValue = GetValueFromFile(lineParts[1]);
-						// Table, Root, Key, Name, Value, Component, Keyid
-						regTable.AddRegistryKey(form1, prevRoot, prevKey, thisName, thisValue, null, "Registry" + valueNum++);
+						// Table, Root, Key, Name, Value, Keyid, Component
+						regTable.AddRegistryKey(form1, prevRoot, prevKey, thisName, thisValue, "Registry" + valueNum++, null);
 					}
 				}
 				// Get the next line
@@ -221,6 +221,7 @@ namespace IxtaBex {
 					thisVal = "hex:";
 					// Remove the #x
 					thisValue = thisValue.Remove(0,2);
+					thisValue = System.Text.RegularExpressions.Regex.Replace(thisValue, "(..)(?!$)", "$1,");
 					int i;
 					string[] splitString = thisValue.Split(',');
 					// Write 20 values per line (60 characters) then a return
@@ -261,8 +262,8 @@ namespace IxtaBex {
 				writer.WriteLine(name + "=" + thisValue);
 			}
 			else if (thisValue.ToString().StartsWith("#")) {
-				// Remove the # and pad to 8 characters
-				thisValue = thisValue.ToString().Remove(0,1).PadLeft(8, '0');
+				// Remove the # and write the decimal value as 8 hex digits
+				thisValue = Convert.ToInt32(thisValue.Remove(0,1)).ToString("x8");
 				// Now add the dword and write it out
 				thisValue = "dword:" + thisValue;
 				writer.WriteLine(name + "=" + thisValue);
@@ -280,13 +281,13 @@ namespace IxtaBex {
 		private string GetValueFromFile(string fileValue) {
 			// See if we have a binary value or a dword
 			if (fileValue.StartsWith("dword:")) {
-				// Remove the word dword: leaving a hex value
-				return "#" + fileValue.Remove(0, 6);
+				// Remove the word dword: and turn the hex value into decimal
+				return "#" + Convert.ToInt32(fileValue.Remove(0, 6), 16);
 			}
 			// Or a binary value
 			else if (fileValue.StartsWith("hex:")) {
-				// Remove the word hex: leaving only the hex value
-				return "#x" + fileValue.Remove(0, 4);
+				// Remove the word hex: and the commas, leaving only the hex digits
+				return "#x" + fileValue.Remove(0, 4).Replace(",", "");
 			}
 			// Remove the double slash
 			fileValue = fileValue.Replace("\\\\", "\\");

@@ -70,7 +70,7 @@ namespace IxtaBex
 			treeViewBottom = new RegTreeView(thisForm, false, listViewProject);
 			this.treeViewBottom.BackColor = System.Drawing.SystemColors.Window;
 			this.treeViewBottom.ContextMenu = this.contextMenuBottomLeft;
-			this.treeViewBottom.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.treeViewBottom.Dock = System.Windows.Forms.DockStyle.Left;
 			this.treeViewBottom.Location = new System.Drawing.Point(15, 0);
 			this.treeViewBottom.Name = "treeViewBottom";
 			this.treeViewBottom.Size = new System.Drawing.Size(336, 241);
@@ -1063,6 +1063,7 @@ namespace IxtaBex
 		{
 			// Each of the five hive nodes is tried in turn. The first match selects the node, and
 			// false means the path was not found in the bottom tree.
+			if (fullPath.StartsWith("My Computer\\")) fullPath=fullPath.Remove(0,12);
 			if (! (SearchTopLevelNode(treeViewBottom.Nodes[0],fullPath) ||
 				SearchTopLevelNode(treeViewBottom.Nodes[1],fullPath) ||
 				SearchTopLevelNode(treeViewBottom.Nodes[2],fullPath) ||
@@ -1120,6 +1121,7 @@ namespace IxtaBex
 			if (listViewSystem.SelectedItems.Count>0) 
 			{
 				string regEntry=listViewSystem.SelectedItems[0].Text;
+				if (regEntry=="(Default)") regEntry="";
 				String fullPath=currentTopNode.FullPath;
 				String subKeyStr=getSubKeyFromPath(fullPath);
 				String valueData=T_Registry.GetValueString(getRootKeyFromPath(fullPath,false),subKeyStr,regEntry);
@@ -1201,7 +1203,7 @@ namespace IxtaBex
 				{		
 					Object valueData=T_Registry.GetValueString(thisKey,entry);
 					regTable.AddRegistryKey(mainForm,T_Registry.returnRootKeyAsNumber(toRoot),toSubKey,entry,valueData,
-						null,"registry"+((keyNo++).ToString()));
+						"registry"+((keyNo++).ToString()),null);
 				}
 				foreach (string subkeyName in thisKey.GetSubKeyNames())
 				{

@@ -17,12 +17,6 @@ namespace IxtaBex
 		public void AddNewFeature() { throw new NotImplementedException(); }
 		public void AddNewComponent() { throw new NotImplementedException(); }
 	}
-	public class RegTreeView : TreeView
-	{
-		public RegTreeView(Form1 form1, bool system, ListView listView) { }
-		public void PopulateListView() { throw new NotImplementedException(); }
-		public void DeleteTreeNode() { throw new NotImplementedException(); }
-	}
 	public class IconListManager
 	{
 		public IconListManager(ImageList small, ImageList large) { }
@@ -52,7 +46,6 @@ namespace IxtaBex
 	}
 	public class FileDetails : Form { public FileDetails(Form1 form1, string fileKey) { } }
 	public class DirectorySelect : Form { public DirectorySelect(Form1 form1, string type) { } public string getFullPath() { throw new NotImplementedException(); } public string getKey() { throw new NotImplementedException(); } }
-	public class RegistryKeyDetails : Form { public RegistryKeyDetails(Form1 form1, string key, bool isKey, string path) { } public string GetName() { throw new NotImplementedException(); } public string GetValue() { throw new NotImplementedException(); } }
 	public class MultilineEditBox : Form { public MultilineEditBox(string text) { } public string GetText() { throw new NotImplementedException(); } }
 	public class MergeModuleSearch { public MergeModuleSearch(Form1 form1, bool show) { } public string FindModule(string id) { throw new NotImplementedException(); } }
 	public class IconBrowser : Form { public string getIconFileName() { throw new NotImplementedException(); } }
@@ -72,7 +65,6 @@ namespace IxtaBex
 		public void mIAddEnviron_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		public void mIAddDriver_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		public void mIAddDataSource_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void DisplayRegPanel() { throw new NotImplementedException(); }
 		public void DisplayMMPanel(bool remove) { throw new NotImplementedException(); }
 		public void DisplayFilePanel(object selection) { throw new NotImplementedException(); }
 		public void ConvertVerb_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
