@@ -109,6 +109,12 @@ namespace IxtaBex.Tests
                     form.getTable("Registry").Clear();
                     Get<Button>(panel, "buttonAddAndSub").PerformClick();
                     Assert.Equal(Sorted("1|" + key + "||def", "1|" + key + "|b|#x0102FF", "1|" + key + "|d|#10", "1|" + key + @"\Sub|x|y"), Rows(form), StringComparer.OrdinalIgnoreCase);
+                    form.getTable("Registry").Clear();
+                    RegTreeView bottom = Get<RegTreeView>(panel, "treeViewBottom");
+                    bottom.SelectedNode = bottom.Nodes[3];
+                    typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<ListView>(panel, "listViewProject"),
+                        new object[] { new DragEventArgs(new DataObject(system.SelectedItems[0]), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                    Assert.Equal(new[] { "3||d|#10" }, Rows(form));
                 });
             }
             finally
