@@ -414,12 +414,13 @@ namespace IxtaBex
 
             while (Msidb.MsiViewFetch(handle, ref rec) == 0)
             {
-                // The stream is read into a string buffer and then converted to bytes with UTF-16,
-                // two bytes per character. If several rows match, only the last one is kept.
+                // The stream's bytes are read into a string buffer and copied out as they are.
+                // If several rows match, only the last one is kept.
                 int iSize = Msidb.MsiRecordDataSize(rec, 2);
                 string sn = new string(' ', iSize);
                 Msidb.MsiRecordReadStream(rec, 2, sn, ref iSize);
-                bData = System.Text.UnicodeEncoding.Unicode.GetBytes(sn);
+                bData = new byte[iSize];
+                Buffer.BlockCopy(sn.ToCharArray(), 0, bData, 0, iSize);
             }
             
             //Write to file
@@ -535,7 +536,7 @@ namespace IxtaBex
                         thistable.Rows.Add(new object[] { i, iValue });
                         break;
                     case MsiState.VT.VT_LPSTR:
-                        thistable.Rows.Add(new object[] { i, szValueBuf });
+                        thistable.Rows.Add(new object[] { i, szValueBuf.Substring(0, pcchValueBuf) });
                         break;
                     case MsiState.VT.VT_FILETIME:
                         thistable.Rows.Add(new object[] { i, pftValue });
@@ -809,7 +810,8 @@ namespace IxtaBex
             string sn = new string(' ', iSize);
             Msidb.MsiRecordReadStream(rec, column + 1, sn, ref iSize);
             
-            byte[] bData = System.Text.UnicodeEncoding.Unicode.GetBytes(sn);
+            byte[] bData = new byte[iSize];
+            Buffer.BlockCopy(sn.ToCharArray(), 0, bData, 0, iSize);
 
             Msidb.MsiCloseHandle(rec);
             Msidb.MsiCloseHandle(handle);
