@@ -38,14 +38,6 @@ namespace IxtaBex
 	{
 		public static bool IsFolder(string path) { throw new NotImplementedException(); }
 	}
-	public class ProjectForm
-	{
-		public static void SetDefaultDir(Form1 form1, T_Directory dirTable, string dirName) { throw new NotImplementedException(); }
-	}
-	public class SendMail
-	{
-		public static void Send(IWin32Window owner, string address, string subject) { throw new NotImplementedException(); }
-	}
 	public class AddActionForm
 	{
 		public static string[] Actions = new string[0];
@@ -53,10 +45,8 @@ namespace IxtaBex
 	public class FileDetails : Form { public FileDetails(Form1 form1, string fileKey) { } }
 	public class DirectorySelect : Form { public DirectorySelect(Form1 form1, string type) { } public string getFullPath() { throw new NotImplementedException(); } public string getKey() { throw new NotImplementedException(); } }
 	public class RegistryKeyDetails : Form { public RegistryKeyDetails(Form1 form1, string key, bool isKey, string path) { } public string GetName() { throw new NotImplementedException(); } public string GetValue() { throw new NotImplementedException(); } }
-	public class MultilineEditBox : Form { public MultilineEditBox(string text) { } public string GetText() { throw new NotImplementedException(); } }
 	public class MergeModuleSearch { public MergeModuleSearch(Form1 form1, bool show) { } public string FindModule(string id) { throw new NotImplementedException(); } }
 	public class IconBrowser : Form { public string getIconFileName() { throw new NotImplementedException(); } }
-	public class BinaryForm : Form { public BinaryForm(Form1 form1, string table, string name, int column, bool isTransform, DataGridTextBox cell, string value) { } }
 	public class AddCapturedInfomation : Form { public AddCapturedInfomation(Form1 form1, System.Collections.ArrayList files, System.Collections.ArrayList ini, System.Collections.ArrayList reg) { } public void Add() { throw new NotImplementedException(); } }
 
 	public partial class Form1
@@ -79,13 +69,8 @@ namespace IxtaBex
 		public void ConvertTypeLib_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
 		public void ConvertTypeLib_All_Invoke(DataRow row) { throw new NotImplementedException(); }
 		public object AddRegistryKeyFromInvoker(string root, string key, string name, object value, string keyName, string component) { throw new NotImplementedException(); }
-		private void mIImportTable_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		private void mIExportTable_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		private void mISummaryInfo_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		private void mIConvertRegistry_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		private void mICapture_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		private void mIDefaultDir_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		private void mIOptions_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		private bool SaveTransform() { throw new NotImplementedException(); }
 	}
 }
