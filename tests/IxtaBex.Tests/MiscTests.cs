@@ -1,0 +1,215 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IxtaBex;
+using Xunit;
+
+namespace IxtaBex.Tests
+{
+    public class MiscTests
+    {
+        /// <summary>
+        /// A new project saved as dir/name.
+        /// </summary>
+        private static Form1 Saved(string dir, string name = "p.msi")
+        {
+            Form1 form = Ui.Project();
+            Assert.True(form.DoSaveAsStuff(Path.Combine(dir, name), true));
+            Assert.True(form.SaveFromInvoker());
+            return form;
+        }
+
+        private static MenuItem Item(Menu menu, string text)
+        {
+            foreach (MenuItem item in menu.MenuItems)
+            {
+                MenuItem found = item.Text == text ? item : Item(item, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void SummaryInfoIsEditedAndSaved()
+        {
+            Ui.Run(delegate
+            {
+                string dir = Ui.TempDir();
+                Form1 form = Saved(dir);
+                Item(form.Menu, "Summary &Information...").PerformClick();
+                Find<TextBox>(form, "Title").Text = "My title";
+                Find<TextBox>(form, "Author").Text = "Me";
+                Find<TextBox>(form, "Word Count").Text = "2";
+                Find<Button>(form, "SaveSummary").PerformClick();
+                string info = Ui.Tool("msiinfo", "suminfo \"" + Path.Combine(dir, "p.msi") + "\"");
+                Assert.Contains("Title: My title", info);
+                Assert.Contains("Author: Me", info);
+                Assert.Contains("Source: 2", info);
+                Form1 again = Ui.Project(Path.Combine(dir, "p.msi"));
+                Assert.Equal("My title", (string)again.getDataSet().summaryInfo.Rows.Find(2)["Value"]);
+            });
+        }
+
+        [Fact]
+        public void TableIsExportedAndImported()
+        {
+            Ui.Run(delegate
+            {
+                string dir = Ui.TempDir();
+                Form1 form = Saved(dir);
+                string idt = Path.Combine(dir, "Property.idt");
+                Assert.True(form.ExportTable("Property", idt));
+                Assert.Contains("ProductName\t<NoName>", File.ReadAllText(idt));
+                Assert.Equal("Property", msi.GetTableNameFromIDT(idt));
+                File.AppendAllText(idt, "MyProp\tMyValue\r\n");
+                Assert.True(form.ImportTable(idt));
+                Assert.Equal("MyValue", form.getTable("Property").getDataRow("MyProp")["Value"]);
+                Assert.Contains("MyProp\tMyValue", Ui.Tool("msiinfo", "export \"" + Path.Combine(dir, "p.msi") + "\" Property"));
+            });
+        }
+
+        [Fact]
+        public void BinaryCellStreamComesBackByteForByte()
+        {
+            Ui.Run(delegate
+            {
+                string dir = Ui.TempDir();
+                Form1 form = Saved(dir);
+                byte[] data = new byte[1001];
+                new Random(5).NextBytes(data);
+                string source = Path.Combine(dir, "blob.bin");
+                File.WriteAllBytes(source, data);
+                Table binary = form.getTable("Binary");
+                DataRow row = binary.NewRow();
+                row["Name"] = "Blob";
+                row["Data"] = "";
+                binary.Rows.Add(row);
+                form.ShowTable("Binary");
+                MsiDataGrid grid = form.getDataGrid();
+                CurrencyManager rows = (CurrencyManager)grid.BindingContext[grid.DataSource, grid.DataMember];
+                int index = Enumerable.Range(0, rows.Count).Single(i => ((DataRowView)rows.List[i]).Row == row);
+                grid.CurrentCell = new DataGridCell(index, 1);
+                new BinaryForm(form, "Binary", "Blob", 1, false, null, "").StoreFile(source);
+                Assert.Equal(source, row["Data"]);
+                Assert.True(form.SaveFromInvoker());
+                string copy = Path.Combine(dir, "copy.bin");
+                new BinaryForm(form, "Binary", "Blob", 1, false, null, "").ExportTo(copy);
+                Assert.Equal(data, File.ReadAllBytes(copy));
+            });
+        }
+
+        [Fact]
+        public void MultilineEditGoesBackIntoTheCell()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                form.ShowTable("Property");
+                MsiDataGrid grid = form.getDataGrid();
+                MultilineEditBox box = new MultilineEditBox((string)grid[0, 1]);
+                box.Show();
+                box.Controls.OfType<TextBox>().Single().Text = "first line\r\nsecond line";
+                grid[0, 1] = box.GetText();
+                box.Close();
+                Assert.Equal("first line\r\nsecond line", ((DataRowView)((CurrencyManager)grid.BindingContext[grid.DataSource, grid.DataMember]).List[0])["Value"]);
+            });
+        }
+
+        [Theory]
+        [InlineData(1, true)]
+        [InlineData(2, false)]
+        public void OpenProjectLoadsAsTheOptionsSay(int choice, bool loaded)
+        {
+            Ui.Run(delegate
+            {
+                string dir = Ui.TempDir();
+                Form1 form = Saved(dir);
+                Form options = form.CreateOptionsForm();
+                options.Show();
+                options.Controls.OfType<RadioButton>().ElementAt(choice).Checked = true;
+                options.Controls.OfType<Button>().Single().PerformClick();
+                Assert.Equal(choice == 1 ? LoadDataMethods.FirstUp : LoadDataMethods.AsClicked, LoadDataMethods.getMethod());
+                Form1 opened = Ui.Project(Path.Combine(dir, "p.msi"));
+                LoadDataMethods.setMethod(LoadDataMethods.AsClicked);
+                Assert.Equal(loaded, ((Table)opened.getDataSet().Tables["Directory"]).DataLoaded);
+            });
+        }
+
+        [Fact]
+        public void OpenedPackagesAreOfferedInRecentFiles()
+        {
+            Ui.Run(delegate
+            {
+                string dir = Ui.TempDir();
+                Saved(dir, "recent.msi");
+                string file = Path.Combine(dir, "recent.msi");
+                ParentForm parent = new ParentForm();
+                parent.Show();
+                parent.OpenProject(file);
+                Application.DoEvents();
+                Assert.Equal(file, parent.GetRecentFiles()[0]);
+                MenuItem recent = Item(parent.Menu, "Recent &Files");
+                recent.MenuItems.Cast<MenuItem>().First(i => i.Text == file).PerformClick();
+                Assert.Equal(2, parent.MdiChildren.Length);
+            });
+        }
+
+        [Fact]
+        public void PackageCleanerOpensLinksAndCloses()
+        {
+            Ui.Run(delegate
+            {
+                ParentForm parent = new ParentForm();
+                parent.Show();
+                Item(parent.Menu, "Package &Cleaner...").PerformClick();
+                PackageCleaner cleaner = parent.OwnedForms.OfType<PackageCleaner>().Single();
+                MethodInfo click = typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (LinkLabel link in cleaner.Controls.OfType<LinkLabel>())
+                    click.Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                Assert.False(cleaner.IsDisposed);
+                cleaner.Controls.OfType<Button>().Single().PerformClick();
+                Assert.True(cleaner.IsDisposed);
+            });
+        }
+
+        [Fact]
+        public void ChosenDirectoryBecomesInstallDir()
+        {
+            Ui.Run(delegate
+            {
+                string dir = Ui.TempDir();
+                Form1 form = Saved(dir);
+                Table dirs = form.getTable("Directory");
+                dirs.Rows.Add(new object[] { "MyApp", "ProgramFilesFolder", "MyApp" });
+                dirs.Rows.Add(new object[] { "Sub", "MyApp", "Sub" });
+                Table components = form.getTable("Component");
+                DataRow component = components.NewRow();
+                component["Component"] = "C1";
+                component["ComponentId"] = "{11111111-2222-3333-4444-555555555555}";
+                component["Directory_"] = "MyApp";
+                component["Attributes"] = (short)0;
+                components.Rows.Add(component);
+                Item(form.Menu, "&Default Directory...").PerformClick();
+                Find<ComboBox>(form, "comboDirectory").SelectedItem = "MyApp";
+                Find<Button>(form, "buttonSet").PerformClick();
+                Assert.Null(dirs.getDataRow("MyApp"));
+                Assert.Equal("ProgramFilesFolder", dirs.getDataRow("INSTALLDIR")["Directory_Parent"]);
+                Assert.Equal("INSTALLDIR", dirs.getDataRow("Sub")["Directory_Parent"]);
+                Assert.Equal("INSTALLDIR", component["Directory_"]);
+                Assert.True(form.SaveFromInvoker());
+                string file = Path.Combine(dir, "p.msi");
+                Assert.Contains("INSTALLDIR\tProgramFilesFolder\tMyApp", Ui.Tool("msiinfo", "export \"" + file + "\" Directory"));
+                Assert.Contains("C1\t{11111111-2222-3333-4444-555555555555}\tINSTALLDIR", Ui.Tool("msiinfo", "export \"" + file + "\" Component"));
+            });
+        }
+    }
+}
