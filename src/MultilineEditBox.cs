@@ -13,6 +13,8 @@ namespace IxtaBex
 
 		public MultilineEditBox(string text)
 		{
+			// Sized first, so the anchored controls keep their places when the box is resized.
+			this.ClientSize = new Size(500, 350);
 			this.textBox = new TextBox();
 			this.textBox.Multiline = true;
 			this.textBox.AcceptsReturn = true;
@@ -34,7 +36,6 @@ namespace IxtaBex
 			cancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			this.Controls.AddRange(new Control[] { this.textBox, ok, cancel });
 			this.CancelButton = cancel;
-			this.ClientSize = new Size(500, 350);
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "Edit Text";
 		}
