@@ -822,6 +822,9 @@ namespace IxtaBex
 			// first get all the cabs from the path
 			
 			string[] fileArray = Directory.GetFiles(path,baseName + "*.cab");
+			// In the order they were written (name1.cab, name2.cab ... name10.cab), which not every
+			// file system lists them in.
+			Array.Sort(fileArray, delegate(string a, string b) { return a.Length != b.Length ? a.Length - b.Length : string.CompareOrdinal(a, b); });
 			int iCount = 1;
 			foreach (string sFile in fileArray)
 			{
@@ -843,6 +846,7 @@ namespace IxtaBex
 						lastMediaEntry, mediaCabName + "F" + iCount + ".cab", cabNumber,cabNumber++);
 					if (buildType.buildType == BuildType.compressInside)
 						AddCabFile(parentForm,cabName + "F" + iCount + ".cab", path + "\\" + cabName + "F" + iCount + ".cab");
+					iCount++;
 				}
 			}
 		}
@@ -1067,10 +1071,9 @@ namespace IxtaBex
 						throw new System.Exception("SignCode.exe does not exist on the path. It is part of the ActiveX SDK, please make sure that it is on the path.");
 					}
 					ProcessStartInfo psi = new ProcessStartInfo(sSignCode);
-					psi.FileName="SignCode.exe";
 					// Quotes are removed from the sign name so it cannot end the quoted argument
-					// early.
-					psi.Arguments = "-spc \"" + sCredsFile + "\" -v \"" + sPkFile + "\" -n \"" + (sSignName == null ? "" : sSignName.Replace("\"", "")) + "\"";
+					// early. The package is the file to sign.
+					psi.Arguments = "-spc \"" + sCredsFile + "\" -v \"" + sPkFile + "\" -n \"" + (sSignName == null ? "" : sSignName.Replace("\"", "")) + "\" \"" + parentForm.getDataSet().GetFileName() + "\"";
 					psi.UseShellExecute = false;
 					psi.RedirectStandardError = true;
 					psi.CreateNoWindow = true;

@@ -486,6 +486,14 @@ namespace IxtaBex
 		}
 
 		/// <summary>
+		/// The error list: build checks and save results.
+		/// </summary>
+		public OutputDataGrid GetErrorList()
+		{
+			return this.errorList;
+		}
+
+		/// <summary>
 		/// The validation list, whose rows are the findings of the last run.
 		/// </summary>
 		public OutputDataGrid GetValidationList()
