@@ -198,6 +198,7 @@ namespace IxtaBex
 			this.projectType = ProjectType.MSI_NEW;
 			this.dataGrid.Initialise(this.dataSet, true);
 			DefaultValues.setForNewProject(this, null);
+			this.treeViewProject.LoadProject();
 			this.Text = "Untitled";
 			return true;
 		}
@@ -214,6 +215,7 @@ namespace IxtaBex
 				return false;
 			this.projectType = ProjectType.MSI_EXIST;
 			this.dataGrid.Initialise(this.dataSet, true);
+			this.treeViewProject.LoadProject();
 			this.Text = fileName;
 			if (method == LoadDataMethods.Background)
 			{

@@ -5,38 +5,11 @@ using System.Windows.Forms;
 namespace IxtaBex
 {
 	// Compile skeleton: every member here is replaced by its real class in its own file.
-	public class TreeViewProject : TreeView
-	{
-		public TreeViewProject(Form1 form1, ListView listView, object rootNode, string feature) { }
-		public void listViewProject_GetFiles() { throw new NotImplementedException(); }
-		public bool SearchForNode(TreeNode node, TreeNode dragged) { throw new NotImplementedException(); }
-		public void AddFileOrReg(DataRow row, Form1 form1, string text, string key, int image) { throw new NotImplementedException(); }
-		public void DeleteFile(DataRow row, Form1 form1) { throw new NotImplementedException(); }
-		public void DeleteNodesForRow(DataRowM row) { throw new NotImplementedException(); }
-		public void AddTypeLib(DataRowM row) { throw new NotImplementedException(); }
-		public void AddNewFeature() { throw new NotImplementedException(); }
-		public void AddNewComponent() { throw new NotImplementedException(); }
-	}
 	public class RegTreeView : TreeView
 	{
 		public RegTreeView(Form1 form1, bool system, ListView listView) { }
 		public void PopulateListView() { throw new NotImplementedException(); }
 		public void DeleteTreeNode() { throw new NotImplementedException(); }
-	}
-	public class IconListManager
-	{
-		public IconListManager(ImageList small, ImageList large) { }
-		public int AddFileIcon(string path) { throw new NotImplementedException(); }
-	}
-	public class FileViewLibrary
-	{
-		public static void ShowDrives(TreeView tree) { throw new NotImplementedException(); }
-		public static void FillFoldersInTree(TreeNode node) { throw new NotImplementedException(); }
-		public static void Sort(System.IO.FileInfo[] files, ESort order) { throw new NotImplementedException(); }
-	}
-	public class MelnevoIO
-	{
-		public static bool IsFolder(string path) { throw new NotImplementedException(); }
 	}
 	public class ProjectForm
 	{
@@ -50,8 +23,6 @@ namespace IxtaBex
 	{
 		public static string[] Actions = new string[0];
 	}
-	public class FileDetails : Form { public FileDetails(Form1 form1, string fileKey) { } }
-	public class DirectorySelect : Form { public DirectorySelect(Form1 form1, string type) { } public string getFullPath() { throw new NotImplementedException(); } public string getKey() { throw new NotImplementedException(); } }
 	public class RegistryKeyDetails : Form { public RegistryKeyDetails(Form1 form1, string key, bool isKey, string path) { } public string GetName() { throw new NotImplementedException(); } public string GetValue() { throw new NotImplementedException(); } }
 	public class MultilineEditBox : Form { public MultilineEditBox(string text) { } public string GetText() { throw new NotImplementedException(); } }
 	public class MergeModuleSearch { public MergeModuleSearch(Form1 form1, bool show) { } public string FindModule(string id) { throw new NotImplementedException(); } }
@@ -74,7 +45,6 @@ namespace IxtaBex
 		public void mIAddDataSource_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		public void DisplayRegPanel() { throw new NotImplementedException(); }
 		public void DisplayMMPanel(bool remove) { throw new NotImplementedException(); }
-		public void DisplayFilePanel(object selection) { throw new NotImplementedException(); }
 		public void ConvertVerb_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
 		public void ConvertTypeLib_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
 		public void ConvertTypeLib_All_Invoke(DataRow row) { throw new NotImplementedException(); }

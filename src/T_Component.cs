@@ -22,12 +22,111 @@ namespace IxtaBex
 		}
 	
 		public enum CompKeyValue { fileKey, registryKey, odbcKey, none }
-		public string CreateNewComponent(Form1 form1, string name, string directory, string keyPath, CompKeyValue keyType, string feature) { throw new NotImplementedException(); }
-		public string GetComponentForPath(string extension, string fileKey, string directory) { throw new NotImplementedException(); }
-		public string GetFullPathForComponent(Form1 form1, DataRow compRow) { throw new NotImplementedException(); }
-		public void ChangeKeyPath(DataRow compRow) { throw new NotImplementedException(); }
-		public string GetComponentFromValue(string value) { throw new NotImplementedException(); }
-		public string getKeyFileFromComponent(string component) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Adds a Component row keyed on name (made unique) with a new ComponentId, in directory,
+		/// with keyPath as its key path (a registry or ODBC key path sets its attribute bit), and
+		/// links it to feature, or to the first feature when none is given. Returns its key.
+		/// </summary>
+		public string CreateNewComponent(Form1 form1, string name, string directory, string keyPath, CompKeyValue keyType, string feature)
+		{
+			DataRow row = NewRow();
+			string key = CreateKeyValue(name);
+			row["Component"] = key;
+			row["ComponentId"] = "{" + Guid.NewGuid().ToString().ToUpper() + "}";
+			row["Directory_"] = directory;
+			row["Attributes"] = (short)(keyType == CompKeyValue.registryKey ? 4 : keyType == CompKeyValue.odbcKey ? 32 : 0);
+			row["KeyPath"] = keyPath == null || keyPath == "" ? (object)DBNull.Value : keyPath;
+			Rows.Add(row);
+			Table featureComponents = form1.getTable("FeatureComponents");
+			if (feature == null)
+			{
+				DataRow[] features = form1.getTable("Feature").Select("", "Feature", DataViewRowState.CurrentRows);
+				feature = features.Length > 0 ? (string)features[0]["Feature"] : null;
+			}
+			if (feature != null)
+				featureComponents.Rows.Add(new object[] { feature, key });
+			return key;
+		}
+
+		/// <summary>
+		/// A component in directory that a file with this extension may join: only files that are
+		/// not programs or libraries share a component, one whose key file is of that kind too.
+		/// Null when the file needs its own component.
+		/// </summary>
+		public string GetComponentForPath(string extension, string fileKey, string directory)
+		{
+			if (IsProgramFile(extension) || DataSet == null || !DataSet.Tables.Contains("File"))
+				return null;
+			DataTable fileTable = DataSet.Tables["File"];
+			foreach (DataRow compRow in Select("Directory_='" + directory.Replace("'", "''") + "'", "Component", DataViewRowState.CurrentRows))
+			{
+				if (compRow["KeyPath"] == DBNull.Value || compRow["KeyPath"].Equals(fileKey) || (((short)compRow["Attributes"]) & 36) != 0)
+					continue;
+				DataRow[] keyFile = fileTable.Select("File='" + ((string)compRow["KeyPath"]).Replace("'", "''") + "'", "", DataViewRowState.CurrentRows);
+				if (keyFile.Length > 0 && !IsProgramFile(System.IO.Path.GetExtension(T_File.getLongFileName((string)keyFile[0]["FileName"]))))
+					return (string)compRow["Component"];
+			}
+			return null;
+		}
+
+		private static bool IsProgramFile(string extension)
+		{
+			return Array.IndexOf(new string[] { ".exe", ".dll", ".ocx", ".sys", ".drv", ".cpl", ".tlb", ".olb" }, (extension ?? "").ToLower()) >= 0;
+		}
+
+		/// <summary>
+		/// The target path of the component's directory, without a closing backslash.
+		/// </summary>
+		public string GetFullPathForComponent(Form1 form1, DataRow compRow)
+		{
+			string path = ((T_Directory)form1.getTable("Directory")).getFullPathFromKey(compRow["Directory_"].ToString());
+			return path == null ? null : path.TrimEnd('\\');
+		}
+
+		/// <summary>
+		/// Gives the component another of its files as key path in place of the one going away,
+		/// or none when it has no other file.
+		/// </summary>
+		public void ChangeKeyPath(DataRow compRow)
+		{
+			object keyPath = DBNull.Value;
+			foreach (DataRow fileRow in DataSet.Tables["File"].Select("Component_='" + ((string)compRow["Component"]).Replace("'", "''") + "'", "File", DataViewRowState.CurrentRows))
+			{
+				if (!fileRow["File"].Equals(compRow["KeyPath"]))
+				{
+					keyPath = fileRow["File"];
+					break;
+				}
+			}
+			compRow["KeyPath"] = keyPath;
+		}
+
+		/// <summary>
+		/// The component of the file a registry value names, as "[#key]", "[!key]" or a full
+		/// target path; null when no file matches.
+		/// </summary>
+		public string GetComponentFromValue(string value)
+		{
+			T_File fileTable = (T_File)DataSet.Tables["File"];
+			string trimmed = value.Trim('"');
+			if (trimmed.StartsWith("[#") || trimmed.StartsWith("[!"))
+			{
+				DataRow fileRow = fileTable.getDataRow(trimmed.Substring(2, trimmed.IndexOf(']') - 2));
+				return fileRow == null ? null : (string)fileRow["Component_"];
+			}
+			return fileTable.GetComponentFromFullPath(trimmed, (T_Directory)DataSet.Tables["Directory"], this);
+		}
+
+		/// <summary>
+		/// The File key of the component's key file, or null when its key path is not a file.
+		/// </summary>
+		public string getKeyFileFromComponent(string component)
+		{
+			DataRow compRow = getDataRow(component);
+			if (compRow == null || compRow["KeyPath"] == DBNull.Value || (((short)compRow["Attributes"]) & 36) != 0)
+				return null;
+			return (string)compRow["KeyPath"];
+		}
 		public DataRow getKeyFileRow(DataRow compRow, Table fileTable, Table registryTable, Table odbcTable) { throw new NotImplementedException(); }
 		public int getKeyPathType(DataRow row) { throw new NotImplementedException(); }
 	}

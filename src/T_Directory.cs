@@ -257,20 +257,13 @@ namespace IxtaBex
 			try
 			{
 				// If the parent already holds a folder with the same DefaultDir (compared
-				// case-insensitively), nothing is added. The match's parent key is returned, or
-				// its DefaultDir when the parent is empty, rather than the new key.
+				// case-insensitively), nothing is added and the existing folder's key is returned.
 				DataView dirCheckView = new DataView(this, "Directory_Parent='" + parentKey + "'", "Directory", DataViewRowState.CurrentRows);
 				foreach(DataRowView dirRow in dirCheckView)
 				{
 					if(((string)dirRow["DefaultDir"]).ToUpper().Equals(newName.ToUpper()))
 					{
-						
-						string parent = (string)dirRow["Directory_Parent"];
-						if(parent == "")
-						{
-							parent = (string)dirRow["DefaultDir"];
-						}
-						return parent;
+						return (string)dirRow["Directory"];
 					}
 				}
 			}
@@ -507,10 +500,6 @@ namespace IxtaBex
 			//try to translate short paths to long paths if possible
 			fullPath = ShellPathNameConvert.Convert.ToLongPathName(fullPath);
 
-			// The short name is taken from the long path before property substitution, while the
-			// name still refers to a real file system path.
-			string fullShortPath = T_File.GetShortNameFromFullPath(fullPath);
-
 			//if there are any windows install property variables such as [TARGETDIR] in the path, then replace it with what the property really is.
 			fullPath = SubOutDirectoryProperties(fullPath);
 			string[] directoryPathArray = fullPath.Split("\\".ToCharArray());
@@ -533,6 +522,8 @@ namespace IxtaBex
 							previousDirKeyValue = "SourceDir";
 						}
 						string shortPath = directoryPathArray[i];
+						// Each new folder gets the short name of its own segment.
+						string fullShortPath = T_File.GetShortNameFromFullPath(string.Join("\\", directoryPathArray, 0, i + 1));
 						if(!shortPath.Equals(fullShortPath) && (!fullShortPath.Equals("")))
 						{
 							shortPath = fullShortPath + "|" + shortPath;

@@ -20,6 +20,16 @@ namespace IxtaBex
 			}
 		}
 	
-		public void Add(string fileKey, string sourcePath) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Records the source path of a File row, replacing the one it had.
+		/// </summary>
+		public void Add(string fileKey, string sourcePath)
+		{
+			DataRow row = getDataRow(fileKey);
+			if (row == null)
+				Rows.Add(new object[] { fileKey, sourcePath, null });
+			else
+				row["SourcePath"] = sourcePath;
+		}
 	}
 }
