@@ -11,14 +11,16 @@ namespace IxtaBex
 	{
 		/// <summary>
 		/// Puts the roots in the tree: the drives, or on Linux "/" and the home folder. A node's
-		/// FullPath is its folder's path, so the tree joins names with the system's separator.
+		/// FullPath is its folder's path, so the tree joins names with the system's separator;
+		/// "/" is shown as "/." so that its folders' paths do not start with "//" (a network
+		/// path).
 		/// </summary>
 		public static void ShowDrives(TreeView tree)
 		{
 			tree.Nodes.Clear();
 			tree.PathSeparator = Path.DirectorySeparatorChar.ToString();
 			string[] roots = Path.DirectorySeparatorChar == '/'
-				? new string[] { "/", Environment.GetFolderPath(Environment.SpecialFolder.Personal) }
+				? new string[] { "/.", Environment.GetFolderPath(Environment.SpecialFolder.Personal) }
 				: Environment.GetLogicalDrives();
 			foreach (string root in roots)
 			{
@@ -35,7 +37,7 @@ namespace IxtaBex
 		public static void FillFoldersInTree(TreeNode node)
 		{
 			node.Nodes.Clear();
-			DirectoryInfo[] dirs = new DirectoryInfo(node.FullPath + Path.DirectorySeparatorChar).GetDirectories();
+			DirectoryInfo[] dirs = new DirectoryInfo(node.FullPath).GetDirectories();
 			Array.Sort(dirs, delegate(DirectoryInfo a, DirectoryInfo b) { return string.Compare(a.Name, b.Name, true); });
 			foreach (DirectoryInfo dir in dirs)
 			{
