@@ -903,7 +903,7 @@ namespace IxtaBex
 		{
 			// Any drive-letter path is moved onto the Windows drive. For example, "D:\Tools"
 			// becomes "C:\Tools", and a bare "D:" becomes "C:\".
-			char windowsDrive = System.IO.Path.GetPathRoot(GetSpecialFolder(FolderBrowser.FolderID.CSIDL_WINDOWS))[0];
+			char windowsDrive = GetSpecialFolder(FolderBrowser.FolderID.CSIDL_WINDOWS)[0];
 			if(fullPath.Length > 1)
 			{
 				if(fullPath[1].Equals(':'))
@@ -1032,8 +1032,9 @@ namespace IxtaBex
 			// This fallback runs only when no shell folder matched.
 			fullPath = MsiLibrary.CReplace(fullPath, @"c:\Profiles", "[ProfilesFolder]");
 
-			//special case when dealing with all the different logical drives
-			string[] drives  = System.IO.Directory.GetLogicalDrives();
+			// The Windows drive root, onto which every drive letter was moved above (the
+			// machine's own drives, such as "/" on Linux, are not target paths).
+			string[] drives  = new string[] { windowsDrive + @":\" };
 			foreach(string drive in drives)
 			{
 				// Each drive root such as "C:\" becomes "[TARGETDIR]\", so any path left over is

@@ -58,7 +58,7 @@ namespace IxtaBex
 				string path = comp.GetFullPathForComponent(thisForm, compRow);
 				if(path != null){
 					// Null if the component row is missing or has no resolvable path.
-					return path + "\\" + (string)fileRow["FileName"];
+					return path + "\\" + getLongFileName((string)fileRow["FileName"]);
 				}
 			}
 			return null;

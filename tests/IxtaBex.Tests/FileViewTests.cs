@@ -164,6 +164,18 @@ namespace IxtaBex.Tests
             });
         }
 
+        /// <summary>
+        /// The project saved and opened again (a new project's tables are not yet linked by the
+        /// relations that moving and purging follow; an opened one's are).
+        /// </summary>
+        static Form1 Reopen(Form1 form)
+        {
+            string file = Path.Combine(Ui.TempDir(), "files.msi");
+            Assert.True(form.DoSaveAsStuff(file, true));
+            Assert.True(form.SaveFromInvoker());
+            return Ui.Project(file);
+        }
+
         static string FileDir(Form1 form, string fileName)
         {
             DataRow file = form.getTable("File").Select("FileName='" + fileName + "'")[0];
@@ -176,14 +188,15 @@ namespace IxtaBex.Tests
             Ui.Run(delegate
             {
                 Form1 form = Ui.Project();
-                FileView panel = OpenPanel(form);
                 string dir = Folder();
-                AddFiles(panel, dir, "ProgramFilesFolder", "Compiler Lib.dll", "Read me file.txt", "notes.txt");
+                AddFiles(OpenPanel(form), dir, "ProgramFilesFolder", "Compiler Lib.dll", "Read me file.txt", "notes.txt");
+                form = Reopen(form);
+                FileView panel = OpenPanel(form);
                 T_File files = (T_File)form.getTable("File");
                 string dll = (string)files.Select("FileName='COMPIL~1.DLL|Compiler Lib.dll'")[0]["File"];
                 string notes = (string)files.Select("FileName='notes.txt'")[0]["File"];
                 // Both text files share a component; moving one gives it a component of its own.
-                Assert.Equal(FileDir(form, "notes.txt"), FileDir(form, "README~1.TXT|Read me file.txt"));
+                Assert.Equal(files.Select("FileName='notes.txt'")[0]["Component_"], files.Select("FileName='README~1.TXT|Read me file.txt'")[0]["Component_"]);
                 files.MoveFile(notes, "WindowsFolder");
                 Assert.Equal("WindowsFolder", FileDir(form, "notes.txt"));
                 Assert.Equal("ProgramFilesFolder", FileDir(form, "README~1.TXT|Read me file.txt"));
@@ -198,8 +211,9 @@ namespace IxtaBex.Tests
                 FileDetails details = new FileDetails(form, dll);
                 details.Show();
                 ListView rows = (ListView)Find(details, c => c is ListView);
-                Assert.Contains(rows.Items.Cast<ListViewItem>(), i => i.Text == "Version" && i.SubItems[1].Text == "11.0.0.0");
-                Assert.Contains(rows.Items.Cast<ListViewItem>(), i => i.Text == "Target Path" && i.SubItems[1].Text == @"C:\Program Files\Compiler Lib.dll");
+                var shown = rows.Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
+                Assert.Equal("11.0.0.0", shown["Version"]);
+                Assert.Equal(@"C:\Program Files\Compiler Lib.dll", shown["Target Path"]);
                 details.Close();
                 ListView list = Named<ListView>(panel, "ListViewProject");
                 list.Items.Cast<ListViewItem>().First(i => (string)i.Tag == dll).Selected = true;
@@ -215,8 +229,9 @@ namespace IxtaBex.Tests
             Ui.Run(delegate
             {
                 Form1 form = Ui.Project();
+                AddFiles(OpenPanel(form), Folder(), "ProgramFilesFolder", "notes.txt");
+                form = Reopen(form);
                 FileView panel = OpenPanel(form);
-                AddFiles(panel, Folder(), "ProgramFilesFolder", "notes.txt");
                 MenuItem tools = form.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "&Tools");
                 tools.MenuItems.Cast<MenuItem>().First(m => m.Text == "&Purge Unused Directories").PerformClick();
                 Table dirs = form.getTable("Directory");
