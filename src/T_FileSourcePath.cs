@@ -21,10 +21,11 @@ namespace IxtaBex
 		}
 	
 		/// <summary>
-		/// Records the source path of a File row, replacing the one it had.
+		/// Records the full source path of a File row, replacing the one it had.
 		/// </summary>
 		public void Add(string fileKey, string sourcePath)
 		{
+			sourcePath = System.IO.Path.GetFullPath(sourcePath);
 			DataRow row = getDataRow(fileKey);
 			if (row == null)
 				Rows.Add(new object[] { fileKey, sourcePath, null });

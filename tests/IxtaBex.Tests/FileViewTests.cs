@@ -126,7 +126,7 @@ namespace IxtaBex.Tests
                 Assert.Equal(file["File"], comp["KeyPath"]);
                 Assert.Matches("^{[0-9A-F-]{36}}$", (string)comp["ComponentId"]);
                 Assert.NotNull(form.getTable("FeatureComponents").getDataRow("Complete", comp["Component"]));
-                Assert.Equal(Path.Combine(dir, "Compiler Lib.dll"), Path.GetFullPath((string)form.getTable("FileSourcePath").getDataRow(file["File"])["SourcePath"]));
+                Assert.Equal(Path.Combine(dir, "Compiler Lib.dll"), form.getTable("FileSourcePath").getDataRow(file["File"])["SourcePath"]);
                 Assert.Single(form.getTable("File").Select("FileName='README~1.TXT|Read me file.txt'"));
                 ListView list = Named<ListView>(panel, "ListViewProject");
                 Assert.Equal(new[] { "Compiler Lib.dll", "Read me file.txt" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
