@@ -257,20 +257,13 @@ namespace IxtaBex
 			try
 			{
 				// If the parent already holds a folder with the same DefaultDir (compared
-				// case-insensitively), nothing is added. The match's parent key is returned, or
-				// its DefaultDir when the parent is empty, rather than the new key.
+				// case-insensitively), nothing is added and the existing folder's key is returned.
 				DataView dirCheckView = new DataView(this, "Directory_Parent='" + parentKey + "'", "Directory", DataViewRowState.CurrentRows);
 				foreach(DataRowView dirRow in dirCheckView)
 				{
 					if(((string)dirRow["DefaultDir"]).ToUpper().Equals(newName.ToUpper()))
 					{
-						
-						string parent = (string)dirRow["Directory_Parent"];
-						if(parent == "")
-						{
-							parent = (string)dirRow["DefaultDir"];
-						}
-						return parent;
+						return (string)dirRow["Directory"];
 					}
 				}
 			}
@@ -507,10 +500,6 @@ namespace IxtaBex
 			//try to translate short paths to long paths if possible
 			fullPath = ShellPathNameConvert.Convert.ToLongPathName(fullPath);
 
-			// The short name is taken from the long path before property substitution, while the
-			// name still refers to a real file system path.
-			string fullShortPath = T_File.GetShortNameFromFullPath(fullPath);
-
 			//if there are any windows install property variables such as [TARGETDIR] in the path, then replace it with what the property really is.
 			fullPath = SubOutDirectoryProperties(fullPath);
 			string[] directoryPathArray = fullPath.Split("\\".ToCharArray());
@@ -533,6 +522,8 @@ namespace IxtaBex
 							previousDirKeyValue = "SourceDir";
 						}
 						string shortPath = directoryPathArray[i];
+						// Each new folder gets the short name of its own segment.
+						string fullShortPath = T_File.GetShortNameFromFullPath(string.Join("\\", directoryPathArray, 0, i + 1));
 						if(!shortPath.Equals(fullShortPath) && (!fullShortPath.Equals("")))
 						{
 							shortPath = fullShortPath + "|" + shortPath;
@@ -912,7 +903,7 @@ namespace IxtaBex
 		{
 			// Any drive-letter path is moved onto the Windows drive. For example, "D:\Tools"
 			// becomes "C:\Tools", and a bare "D:" becomes "C:\".
-			char windowsDrive = System.IO.Path.GetPathRoot(GetSpecialFolder(FolderBrowser.FolderID.CSIDL_WINDOWS))[0];
+			char windowsDrive = GetSpecialFolder(FolderBrowser.FolderID.CSIDL_WINDOWS)[0];
 			if(fullPath.Length > 1)
 			{
 				if(fullPath[1].Equals(':'))
@@ -1041,8 +1032,9 @@ namespace IxtaBex
 			// This fallback runs only when no shell folder matched.
 			fullPath = MsiLibrary.CReplace(fullPath, @"c:\Profiles", "[ProfilesFolder]");
 
-			//special case when dealing with all the different logical drives
-			string[] drives  = System.IO.Directory.GetLogicalDrives();
+			// The Windows drive root, onto which every drive letter was moved above (the
+			// machine's own drives, such as "/" on Linux, are not target paths).
+			string[] drives  = new string[] { windowsDrive + @":\" };
 			foreach(string drive in drives)
 			{
 				// Each drive root such as "C:\" becomes "[TARGETDIR]\", so any path left over is
