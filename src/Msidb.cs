@@ -296,11 +296,11 @@ namespace IxtaBex
 			IntPtr rec = IntPtr.Zero;
 			while(Msidb.MsiViewFetch(handle, ref rec) == 0)
 			{
-				// The buffer is sized to the field's length reported by MsiRecordDataSize.
-				int size = Msidb.MsiRecordDataSize(rec ,1);
+				// The buffer is the field's length reported by MsiRecordDataSize and its NUL.
+				int size = Msidb.MsiRecordDataSize(rec ,1) + 1;
 				string value = new string(' ',size);
 				Msidb.MsiRecordGetString(rec, 1, value, ref size);
-				list.Add(value);
+				list.Add(value.Substring(0, size));
 			}
 			// The result is a string[] returned as System.Array. It is empty when ModuleDependency
 			// has no rows.

@@ -38,7 +38,6 @@ namespace IxtaBex
 	}
 	public class FileDetails : Form { public FileDetails(Form1 form1, string fileKey) { } }
 	public class DirectorySelect : Form { public DirectorySelect(Form1 form1, string type) { } public string getFullPath() { throw new NotImplementedException(); } public string getKey() { throw new NotImplementedException(); } }
-	public class MergeModuleSearch { public MergeModuleSearch(Form1 form1, bool show) { } public string FindModule(string id) { throw new NotImplementedException(); } }
 	public class IconBrowser : Form { public string getIconFileName() { throw new NotImplementedException(); } }
 	public class AddCapturedInfomation : Form { public AddCapturedInfomation(Form1 form1, System.Collections.ArrayList files, System.Collections.ArrayList ini, System.Collections.ArrayList reg) { } public void Add() { throw new NotImplementedException(); } }
 
@@ -55,7 +54,6 @@ namespace IxtaBex
 		public void mIAddEnviron_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		public void mIAddDriver_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		public void mIAddDataSource_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void DisplayMMPanel(bool remove) { throw new NotImplementedException(); }
 		public void DisplayFilePanel(object selection) { throw new NotImplementedException(); }
 		public void ConvertVerb_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
 		public void ConvertTypeLib_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
