@@ -42,16 +42,16 @@ namespace IxtaBex
 			this.buttonAdd.SetBounds(220, 10, 110, 24);
 			this.buttonAdd.Click += new EventHandler(this.buttonAdd_Click);
 			this.listAdd = CreateList("Module to add", "Feature");
-			this.listAdd.SetBounds(10, 40, 400, 120);
+			this.listAdd.SetBounds(10, 40, 640, 120);
 			this.listAdd.SelectedIndexChanged += new EventHandler(this.listAdd_SelectedIndexChanged);
 			this.textDetails = new TextBox();
 			this.textDetails.Multiline = true;
 			this.textDetails.ReadOnly = true;
 			this.textDetails.ScrollBars = ScrollBars.Vertical;
-			this.textDetails.SetBounds(420, 40, 300, 120);
+			this.textDetails.SetBounds(10, 170, 640, 80);
 			this.listMerged = CreateList("Merged module (check to remove)", "Version");
 			this.listMerged.CheckBoxes = true;
-			this.listMerged.SetBounds(10, remove ? 10 : 170, 400, 150);
+			this.listMerged.SetBounds(10, remove ? 10 : 260, 640, 150);
 			foreach (DataRow row in form1.getTable("ModuleSignature").Select(null, null, DataViewRowState.CurrentRows))
 			{
 				ListViewItem item = this.listMerged.Items.Add((string)row["ModuleID"]);
@@ -72,7 +72,7 @@ namespace IxtaBex
 			list.View = View.Details;
 			list.FullRowSelect = true;
 			list.HideSelection = false;
-			list.Columns.Add(first, 280, HorizontalAlignment.Left);
+			list.Columns.Add(first, 500, HorizontalAlignment.Left);
 			list.Columns.Add(second, 110, HorizontalAlignment.Left);
 			return list;
 		}
@@ -91,13 +91,13 @@ namespace IxtaBex
 
 		/// <summary>
 		/// Shows the module's details, puts it on the list to merge into the feature chosen and
-		/// records its path in ModuleSourcePath for the build; a module that cannot be read is not
-		/// added.
+		/// records its path in ModuleSourcePath for the build; a file that cannot be read or has no
+		/// ModuleSignature is not added.
 		/// </summary>
 		public void AddModule(string fileName)
 		{
 			string moduleId = ShowDetails(fileName);
-			if (moduleId == null)
+			if (string.IsNullOrEmpty(moduleId))
 				return;
 			string feature = (string)this.comboFeature.SelectedItem;
 			this.modulesToAdd.Add(new string[] { fileName, feature });
