@@ -9,7 +9,6 @@ namespace IxtaBex
 	{
 		public static string[] Actions = new string[0];
 	}
-	public class MergeModuleSearch { public MergeModuleSearch(Form1 form1, bool show) { } public string FindModule(string id) { throw new NotImplementedException(); } }
 	public class IconBrowser : Form { public string getIconFileName() { throw new NotImplementedException(); } }
 	public class AddCapturedInfomation : Form { public AddCapturedInfomation(Form1 form1, System.Collections.ArrayList files, System.Collections.ArrayList ini, System.Collections.ArrayList reg) { } public void Add() { throw new NotImplementedException(); } }
 
@@ -26,7 +25,6 @@ namespace IxtaBex
 		public void mIAddEnviron_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		public void mIAddDriver_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		public void mIAddDataSource_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void DisplayMMPanel(bool remove) { throw new NotImplementedException(); }
 		public void ConvertVerb_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
 		public void ConvertTypeLib_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
 		public void ConvertTypeLib_All_Invoke(DataRow row) { throw new NotImplementedException(); }
