@@ -2000,7 +2000,7 @@ namespace IxtaBex
                 if (row["Property"] != DBNull.Value && row["Attributes"] != DBNull.Value)
                 {
                     string str = (string)row["Property"];
-                    DataRow[] foundRows = childTable.Select("Property='" + str + "'", "", DataViewRowState.CurrentRows);
+                    DataRow[] foundRows = childTable == null ? new DataRow[0] : childTable.Select("Property='" + str + "'", "", DataViewRowState.CurrentRows);
                     if (foundRows.Length <= 0)
                     {
                         int curAttrib = Convert.ToInt32(row["Attributes"]);
@@ -2893,7 +2893,7 @@ namespace IxtaBex
         {
             Table summTable = form1.getDataSet().summaryInfo;
             DataRow row = summTable.getDataRow(new object[] { 15 });
-            if (row != null)
+            if (row != null && row["Value"] != DBNull.Value)
             {
                 int setSumm = Convert.ToInt32(row["Value"]);
                 if (setSumm.Equals(2))
@@ -3156,7 +3156,7 @@ namespace IxtaBex
         {
             Table featTable = GetThisTable(form1, "Feature");
             Table featComponents = GetThisTable(form1, "FeatureComponents");
-            if (featTable != null)
+            if (featTable != null && featComponents != null)
             {
                 foreach (DataRow row in featTable.Select("", "", DataViewRowState.CurrentRows))
                 {

@@ -32,10 +32,6 @@ namespace IxtaBex
 	{
 		public static bool IsFolder(string path) { throw new NotImplementedException(); }
 	}
-	public class AddActionForm
-	{
-		public static string[] Actions = new string[0];
-	}
 	public class FileDetails : Form { public FileDetails(Form1 form1, string fileKey) { } }
 	public class DirectorySelect : Form { public DirectorySelect(Form1 form1, string type) { } public string getFullPath() { throw new NotImplementedException(); } public string getKey() { throw new NotImplementedException(); } }
 	public class MergeModuleSearch { public MergeModuleSearch(Form1 form1, bool show) { } public string FindModule(string id) { throw new NotImplementedException(); } }

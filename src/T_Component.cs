@@ -28,7 +28,51 @@ namespace IxtaBex
 		public void ChangeKeyPath(DataRow compRow) { throw new NotImplementedException(); }
 		public string GetComponentFromValue(string value) { throw new NotImplementedException(); }
 		public string getKeyFileFromComponent(string component) { throw new NotImplementedException(); }
-		public DataRow getKeyFileRow(DataRow compRow, Table fileTable, Table registryTable, Table odbcTable) { throw new NotImplementedException(); }
-		public int getKeyPathType(DataRow row) { throw new NotImplementedException(); }
+		/// <summary>
+		/// The row the component's KeyPath names: in Registry when Attributes has bit 4
+		/// (RegistryKeyPath), in ODBCDataSource when it has bit 32 (ODBCDataSource), else in File.
+		/// Null when the component or its KeyPath is null, the table is null or has no such row.
+		/// </summary>
+		public DataRow getKeyFileRow(DataRow compRow, Table fileTable, Table registryTable, Table odbcTable)
+		{
+			if (compRow == null || compRow["KeyPath"] == DBNull.Value)
+				return null;
+			Table keyTable = fileTable;
+			if ((Convert.ToInt32(compRow["Attributes"]) & 4) != 0)
+				keyTable = registryTable;
+			else if ((Convert.ToInt32(compRow["Attributes"]) & 32) != 0)
+				keyTable = odbcTable;
+			return keyTable == null ? null : keyTable.getDataRow(compRow["KeyPath"]);
+		}
+
+		/// <summary>
+		/// The kind of key path, as the numbers of CompKeyValue: 0 a file, 1 a registry value, 2 an
+		/// ODBC data source, 3 none (the component's directory, or a null row). Takes a Component
+		/// row (read from its KeyPath and Attributes) or the key row itself (File, Registry or
+		/// ODBCDataSource).
+		/// </summary>
+		public int getKeyPathType(DataRow row)
+		{
+			if (row == null)
+				return (int)CompKeyValue.none;
+			switch (row.Table.TableName)
+			{
+				case "File":
+					return (int)CompKeyValue.fileKey;
+				case "Registry":
+					return (int)CompKeyValue.registryKey;
+				case "ODBCDataSource":
+					return (int)CompKeyValue.odbcKey;
+				case "Component":
+					if (row["KeyPath"] == DBNull.Value)
+						return (int)CompKeyValue.none;
+					if ((Convert.ToInt32(row["Attributes"]) & 4) != 0)
+						return (int)CompKeyValue.registryKey;
+					if ((Convert.ToInt32(row["Attributes"]) & 32) != 0)
+						return (int)CompKeyValue.odbcKey;
+					return (int)CompKeyValue.fileKey;
+			}
+			return (int)CompKeyValue.none;
+		}
 	}
 }

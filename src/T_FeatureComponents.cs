@@ -17,6 +17,17 @@ namespace IxtaBex
 			}
 		}
 	
-		public string getFeatureForComponent(string component) { throw new NotImplementedException(); }
+		/// <summary>
+		/// The first feature the component belongs to; "" when it belongs to none.
+		/// </summary>
+		public string getFeatureForComponent(string component)
+		{
+			foreach (DataRow row in Select(null, null, DataViewRowState.CurrentRows))
+			{
+				if (row["Component_"].ToString().Equals(component))
+					return (string)row["Feature_"];
+			}
+			return "";
+		}
 	}
 }
