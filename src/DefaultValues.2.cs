@@ -290,6 +290,12 @@ namespace IxtaBex
             DefaultValues.defaultControlCondition(form1);
             DefaultValues.defaultValidationTable(form1);
 
+            // A package holds no empty strings (an empty cell is null there), so none stay here.
+            foreach (System.Data.DataTable table in form1.getDataSet().Tables)
+                foreach (System.Data.DataRow row in table.Rows)
+                    foreach (System.Data.DataColumn column in table.Columns)
+                        if (column.AllowDBNull && "".Equals(row[column]))
+                            row[column] = DBNull.Value;
         }
     }
 }

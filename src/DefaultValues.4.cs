@@ -24,9 +24,8 @@ namespace IxtaBex
             // describes itself.
             Table v = form1.getTable("_Validation");     
             // A string field with nothing to say gets an empty string, for KeyTable, Category and
-            // Set. A numeric field with nothing to say gets null, for MinValue, MaxValue and
-            // KeyColumn. Keep to that split when adding rows so that the empty cells look the same
-            // across the table.
+            // Set, which setForNewProject then makes null as the package stores it. A numeric field
+            // with nothing to say gets null, for MinValue, MaxValue and KeyColumn.
             v.Rows.Add("_Required", "Table", "N", null, null, "", null, "Identifier", "", "Name of table");
             v.Rows.Add("_Required", "Value", "N", null, null, "", null, "Text", "", "Required value");
             // KeyCount is limited to 1 through 32, the same range allowed for KeyColumn further

@@ -163,10 +163,10 @@ namespace IxtaBex
                 form1.ProgressVal_SetTextInvoke("   Executing Validation Check 38");
                 ICE38(form1);
                 form1.ProgressValIncrement();
-                form1.ProgressVal_SetTextInvoke("   Executing Validation Check 38");
+                form1.ProgressVal_SetTextInvoke("   Executing Validation Check 39");
                 ICE39(form1);
                 form1.ProgressValIncrement();
-                form1.ProgressVal_SetTextInvoke("   Executing Validation Check 38");
+                form1.ProgressVal_SetTextInvoke("   Executing Validation Check 40");
                 ICE40(form1);
                 form1.ProgressValIncrement();
                 form1.ProgressVal_SetTextInvoke("   Executing Validation Check 41");
@@ -178,10 +178,10 @@ namespace IxtaBex
                 form1.ProgressVal_SetTextInvoke("   Executing Validation Check 43");
                 ICE43(form1);
                 form1.ProgressValIncrement();
-                form1.ProgressVal_SetTextInvoke("   Executing Validation Check 46");
+                form1.ProgressVal_SetTextInvoke("   Executing Validation Check 44");
                 ICE44(form1);
                 form1.ProgressValIncrement();
-                form1.ProgressVal_SetTextInvoke("   Executing Validation Check 47");
+                form1.ProgressVal_SetTextInvoke("   Executing Validation Check 46");
                 ICE46(form1);
                 form1.ProgressValIncrement();
                 form1.ProgressVal_SetTextInvoke("   Executing Validation Check 47");
@@ -469,7 +469,7 @@ namespace IxtaBex
                                 }
                                 else if (((string)valRow["Category"]).ToUpper().Equals("FILENAME"))
                                 {
-                                    ICE03_CheckFileName(form1, curTable, curColumn, true);
+                                    ICE03_CheckFileName(form1, curTable, curColumn, false);
                                 }
                                 else if (((string)valRow["Category"]).ToUpper().Equals("DEFAULTDIR"))
                                 {
@@ -542,7 +542,7 @@ namespace IxtaBex
         }
 
         /// <summary>
-        /// Reports IniFile rows whose Value contains '['. Null values are skipped. Nothing is
+        /// Reports IniFile rows whose Value has a '[' but no ']'. Null values are skipped. Nothing is
         /// reported if the table or its Value column is absent.
         /// </summary>
         private static void ICE03_CheckIniFile(Form1 form1)
@@ -558,7 +558,7 @@ namespace IxtaBex
                         foreach (DataRow row in iniRows)
                         {
                             // Has value
-                            if ((row["Value"] != DBNull.Value) && (((string)row["Value"]).IndexOf("[") >= 0) && (((string)row["Value"]).IndexOf("[") >= 0))
+                            if ((row["Value"] != DBNull.Value) && (((string)row["Value"]).IndexOf("[") >= 0) && (((string)row["Value"]).IndexOf("]") < 0))
                             {
                                 form1.AddInLineErrorInvoke("3", "Invalid format string", "IniFile", GetPrimaryKey(row), "Value", 0);
                             }
@@ -896,8 +896,7 @@ namespace IxtaBex
         }
 
         /// <summary>
-        /// Both FILENAME and WILDCARDFILENAME reach here with wildcard true, so the "Invalid file
-        /// name" branch is not reached from ICE03.
+        /// WILDCARDFILENAME reaches here with wildcard true and FILENAME with wildcard false.
         /// </summary>
         private static void ICE03_CheckFileName(Form1 form1, string thisTable, string colName, bool wildcard)
         {
@@ -1148,8 +1147,9 @@ namespace IxtaBex
         private static bool IsValidGuid(string guid)
         {
             bool retValue = false;
-            // Braces are optional here: the bare 36-character form passes as well.
-            string noBraces = guid.TrimStart(new char[] { '{' }).TrimEnd(new char[] { '}' });
+            if (!guid.StartsWith("{") || !guid.EndsWith("}"))
+                return false;
+            string noBraces = guid.Substring(1, guid.Length - 2);
             foreach (char c in noBraces)
             {
                 if (char.IsLower(c) || (!(c.Equals('-') || Uri.IsHexDigit(c))))
@@ -1794,7 +1794,7 @@ namespace IxtaBex
                 {
                     if (row["Feature"].ToString().Equals(row["Feature_Parent"].ToString()))
                     {
-                        string strError = "The feature " + (string)row["Feature"] + " has the same value in the Feature and Feature_Parent columns of the File table.";
+                        string strError = "The feature " + (string)row["Feature"] + " has the same value in the Feature and Feature_Parent columns of the Feature table.";
                         form1.AddInLineErrorInvoke("14", strError, "Feature", GetPrimaryKey(row), "Attributes", 0);
                     }
                 }
@@ -1822,12 +1822,11 @@ namespace IxtaBex
                     if (extRows.Length > 0)
                     {
                         DataRow workingRow = extRows[0];
-                        // This picks the Extension row used for the comparison. The test compares
-                        // boxed objects by reference, which is almost always true, so workingRow
-                        // usually ends up as the last row.
+                        // This picks the Extension row used for the comparison: the first whose
+                        // MIME_ is this content type, else the last row.
                         foreach (DataRow extRow in extRows)
                         {
-                            if (workingRow["MIME_"] != row["ContentType"])
+                            if (!workingRow["MIME_"].Equals(row["ContentType"]))
                             {
                                 workingRow = extRow;
                             }
@@ -1835,7 +1834,7 @@ namespace IxtaBex
                         if (workingRow["MIME_"] == DBNull.Value)
                         {
                             string errString = "The content type " + row["ContentType"] + " references the extension " + ext + ", but that extension has a Null entry in the MIME_ column of the Extension table.";
-                            form1.AddInLineErrorInvoke("14", errString, "Extension", GetPrimaryKey(workingRow), "MIME_", 0);
+                            form1.AddInLineErrorInvoke("15", errString, "Extension", GetPrimaryKey(workingRow), "MIME_", 0);
                         }
                         else if (!workingRow["MIME_"].ToString().Equals(row["ContentType"].ToString()))
                         {
@@ -1901,7 +1900,7 @@ namespace IxtaBex
                         if (conditionTable.Select("Dialog_='" + row["Dialog_"] + "' AND Control_='" + row["Control"] + "'", "", DataViewRowState.CurrentRows).Length <= 0)
                         {
                             string errString = "PushButton: " + (string)row["Control"] + " of Dialog: " + row["Dialog_"] + " does not have an event defined in the ControlEvent table.";
-                            form1.AddInLineErrorInvoke("17", errString, "ControlEvent", GetPrimaryKey(row), "Control", 0);
+                            form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", 0);
                         }
                     }
                 }
@@ -1934,9 +1933,9 @@ namespace IxtaBex
             foreach (DataRow row in pushButtonRows)
             {
                 int curAttrib = Convert.ToInt32(row["Attributes"]);
-                // Bit 262144 is tested together with mask 5242288; when both are set the control
-                // is reported as having both icon and bitmap.
-                if (((curAttrib & 262144) > 0) && (curAttrib & 5242288) > 0)
+                // Bit 262144 (Bitmap) is tested together with bit 524288 (Icon); when both are set
+                // the control is reported as having both icon and bitmap.
+                if (((curAttrib & 262144) > 0) && (curAttrib & 524288) > 0)
                 {
                     string errString = "Picture Control: " + row["Control"] + " of Dialog: " + row["Dialog_"] + " has both the icon and bitmap attribute set.";
                     form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", 0);
@@ -2175,7 +2174,7 @@ namespace IxtaBex
                 else
                 {
                     string strError = "Standard File 'FilesInUse' not found in the Dialog table.";
-                    form1.AddInLineErrorInvoke("19", strError, "Dialog", "FilesInUse", "Dialog", 0);
+                    form1.AddInLineErrorInvoke("20", strError, "Dialog", "FilesInUse", "Dialog", 0);
                 }
             }
         }
@@ -2197,7 +2196,7 @@ namespace IxtaBex
                     else
                     {
                         string strError = "TODO";
-                        form1.AddInLineErrorInvoke("22", strError, "PublishComponents", GetPrimaryKey(row), "Feature_", 0);
+                        form1.AddInLineErrorInvoke("22", strError, "PublishComponent", GetPrimaryKey(row), "Feature_", 0);
                     }
                 }
             }
@@ -2326,7 +2325,7 @@ namespace IxtaBex
                 {
                     if (sigTable.Rows.Contains(new object[] { row["ExcludedID"], row["ExcludedLanguage"] }))
                     {
-                        form1.AddInLineErrorInvoke("25", "Module Exclsion Failure, module " + row["ModuleID"] + " excludes " + row["ExcludedID"], "ModuleExclusion", GetPrimaryKey(row), "RequiredID", 0);
+                        form1.AddInLineErrorInvoke("25", "Module Exclsion Failure, module " + row["ModuleID"] + " excludes " + row["ExcludedID"], "ModuleExclusion", GetPrimaryKey(row), "ExcludedID", 0);
                     }
                 }
             }
@@ -2519,9 +2518,8 @@ namespace IxtaBex
                             string longName = T_File.getLongFileName((string)fileRow["FileName"]);
                             foreach (DataRow match in matchingComponents)
                             {
-                                // This compares boxed values by reference, so it may not exclude
-                                // the component itself. The finding also names the other file.
-                                if (match["Component"] != row["Component"])
+                                // The component itself is skipped. The finding names the other file.
+                                if (!match["Component"].Equals(row["Component"]))
                                 {
                                     DataRow[] matchRows = match.GetChildRows("File:Component");
                                     foreach (DataRow matchFile in matchRows)
@@ -2800,9 +2798,8 @@ namespace IxtaBex
                 {
                     string strError = "Control " + (string)row["Dialog_"] + "." + (string)row["Control"] + " must have a property because it is of type RadioButtonGroup.";
                     form1.AddInLineErrorInvoke("34", strError, "Control", GetPrimaryKey(row), "Control", 0);
+                    continue;
                 }
-                // A null Property throws here after the first finding, and the exception ends the
-                // whole run.
                 string prop = (string)row["Property"];
                 if ((propTable != null) && (propTable.Rows.Contains(prop) == false) && (rbTable != null) && (rbTable.Select("Property='" + prop + "'", "", DataViewRowState.CurrentRows).Length <= 0))
                 {
@@ -3030,8 +3027,7 @@ namespace IxtaBex
             Table featureTable = GetThisTable(form1, "Feature");
             Table fileTable = GetThisTable(form1, "File");
             Table regTable = GetThisTable(form1, "Registry");
-            // This looks up "ODBCTable", while the other key-path checks look up "ODBCDataSource".
-            Table odbcTable = GetThisTable(form1, "ODBCTable");
+            Table odbcTable = GetThisTable(form1, "ODBCDataSource");
             T_Component compTable = (T_Component)GetThisTable(form1, "Component");
             if (shortTable == null)
             {
@@ -3128,7 +3124,7 @@ namespace IxtaBex
                             if (str.ToUpper().Equals(((string)row["Directory"]).ToUpper()))
                             {
                                 string strError = "Property " + row["Directory"] + " defined in " + row.Table.TableName + " table differs from another defined property only by case.";
-                                form1.AddInLineErrorInvoke("46", strError, row.Table.TableName, GetPrimaryKey(row), (string)row["Directory"], 1);
+                                form1.AddInLineErrorInvoke("46", strError, row.Table.TableName, GetPrimaryKey(row), "Directory", 1);
                             }
                         }
                     }
@@ -3144,7 +3140,7 @@ namespace IxtaBex
                     if ((row["Property"] != DBNull.Value) && !sysProps.Contains((string)row["Property"]) && sysProps.BinarySearch((string)row["Property"], new System.Collections.CaseInsensitiveComparer()) >= 0)
                     {
                         string strError = "Property " + row["Property"] + " defined in " + row.Table.TableName + " table differs from another defined property only by case.";
-                        form1.AddInLineErrorInvoke("46", strError, row.Table.TableName, GetPrimaryKey(row), (string)row["Property"], 1);
+                        form1.AddInLineErrorInvoke("46", strError, row.Table.TableName, GetPrimaryKey(row), "Property", 1);
                     }
                 }
             }
@@ -3325,12 +3321,12 @@ namespace IxtaBex
                 if (foundTable == null || !foundTable.Rows.Contains(row["LockObject"]))
                 {
                     String strError = "Could not find item '" + row["LockObject"] + "' in table '" + curTable + "' which is referenced in the LockPermissions table.";
-                    form1.AddInLineErrorInvoke("55", strError, "LockPermission", GetPrimaryKey(row), "LockObject", 0);
+                    form1.AddInLineErrorInvoke("55", strError, "LockPermissions", GetPrimaryKey(row), "LockObject", 0);
                 }
                 else if (row["Permission"] == DBNull.Value)
                 {
                     string strError = "LockObject '" + row["LockObject"] + "'.'" + curTable + "' in the LockPermissions table has a null Permissoin value.";
-                    form1.AddInLineErrorInvoke("55", strError, "LockPermission", GetPrimaryKey(row), "LockObject", 0);
+                    form1.AddInLineErrorInvoke("55", strError, "LockPermissions", GetPrimaryKey(row), "LockObject", 0);
                 }
 
             }
@@ -3716,8 +3712,7 @@ namespace IxtaBex
         /// </summary>
         private static void ICE67(Form1 form1)
         {
-            // The table is looked up as "ShortcutTable"; elsewhere the table is named "Shortcut".
-            Table shortTable = GetThisTable(form1, "ShortcutTable");
+            Table shortTable = GetThisTable(form1, "Shortcut");
             T_Property propertyTable = (T_Property)GetThisTable(form1, "Property");
             T_File fileTable = (T_File)GetThisTable(form1, "File");
             if (shortTable == null)
@@ -3728,9 +3723,9 @@ namespace IxtaBex
             {
                 if (row["Target"].ToString().StartsWith("[") && row["Target"].ToString().EndsWith("]"))
                 {
-                    string val = propertyTable.EvaluateFormattedString(form1, (string)row["Target"]);
-                    string file = fileTable.getFileNameFromKey(val);
-                    DataRow foundRow = fileTable.getDataRow(new object[] { file });
+                    // A "[#key]" or "[!key]" target names the File row by its key.
+                    string file = row["Target"].ToString().Trim('[', ']');
+                    DataRow foundRow = file.StartsWith("#") || file.StartsWith("!") ? fileTable.getDataRow(new object[] { file.Substring(1) }) : null;
                     if (foundRow != null)
                     {
                         string comp = (string)foundRow["Component_"];
@@ -3761,7 +3756,7 @@ namespace IxtaBex
                 if (((typeVal & 2048) > 0) && ((typeVal & 1024) == 0))
                 {
                     string strError = "Invalid custom action type for custom action '" + (string)row["Action"] + "'";
-                    form1.AddInLineErrorInvoke("68", strError, "CustomAction", GetPrimaryKey(row), "Shortcut", 0);
+                    form1.AddInLineErrorInvoke("68", strError, "CustomAction", GetPrimaryKey(row), "Type", 0);
                 }
             }
         }
@@ -3904,13 +3899,11 @@ namespace IxtaBex
                 string strError = "The FASTOEM property cannot be authored in the Property table.";
                 form1.AddInLineErrorInvoke("74", strError, "Property", "FASTOEM", "Property", 0);
             }
-            // The key passed to the form is "UgradeCode", so the finding may not select the
-            // UpgradeCode row.
             val = propTable.getProperty("UpgradeCode");
             if (val.Equals(""))
             {
                 string strError = "The UpgradeCode property is not authored in the Property table. It is strongly recommended that authors of installation packages specify an UpgradeCode for their application.";
-                form1.AddInLineErrorInvoke("74", strError, "Property", "UgradeCode", "Property", 1);
+                form1.AddInLineErrorInvoke("74", strError, "Property", "UpgradeCode", "Property", 1);
             }
         }
         /// <summary>
@@ -4028,9 +4021,9 @@ namespace IxtaBex
                         foreach (DataRow conditionRow in conditionRows)
                         {
                             string condition = (string)conditionRow[colName];
-                            int startFrom = 0;
-                            // The search starts at startFrom + 1, so an '&' or '$' at index 0 is
-                            // never examined.
+                            // The search starts at startFrom + 1, so -1 lets an '&' or '$' at index
+                            // 0 be examined.
+                            int startFrom = -1;
                             while ((startFrom + 1 < condition.Length) && condition.IndexOfAny(new char[] { '&', '$' }, startFrom + 1) >= 0)
                             {
                                 startFrom = condition.IndexOfAny(new char[] { '&', '$' }, startFrom + 1);
@@ -4217,7 +4210,7 @@ namespace IxtaBex
         }
         /// <summary>
         /// Any Condition column containing the text "AdminUser", even inside a longer name, is
-        /// reported. A missing _Validation table is reported under code 79.
+        /// reported. A missing _Validation table is reported too.
         /// </summary>
         private static void ICE86(Form1 form1)
         {
@@ -4225,7 +4218,7 @@ namespace IxtaBex
             if (valTable == null)
             {
                 String strError = "Database is missing _Validation table. Could not completely check property names.";
-                form1.AddInLineErrorInvoke("79", strError, "_Validation", null, null, 1);
+                form1.AddInLineErrorInvoke("86", strError, "_Validation", null, null, 1);
                 return;
             }
             DataRow[] conRows = valTable.Select("Category='Condition'", "", DataViewRowState.CurrentRows);
