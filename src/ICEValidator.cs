@@ -324,7 +324,7 @@ namespace IxtaBex
 
                 // Reached only when every check returned normally, so the progress reset and the
                 // trial cleanup are skipped after an escaped exception.
-                form1.ProgressVal_SetTextInvoke("Fiinshed");
+                form1.ProgressVal_SetTextInvoke("Finished");
                 form1.ProgressValResetInvoke();
                 form1.ClearValOnTrialAndFree();
             }

@@ -88,7 +88,7 @@ namespace IxtaBex
 
 		/// <summary>
 		/// Returns the text after keyName plus one skipped character, up to the next comma or space
-		/// (or also a period when isKey), searching from one past that start. Example: "Table:
+		/// (a key keeps its periods, as in "readme.txt;"), searching from one past that start. Example: "Table:
 		/// 'File', Column" with "Table:" gives 'File' and then File once the quotes are stripped.
 		/// Returns null when the message is null or keyName is absent.
 		/// </summary>
@@ -104,7 +104,7 @@ namespace IxtaBex
 				at += (keyName.Length + 1);
 				int ix = -1;
 				if(isKey)
-					ix = thisMessage.IndexOfAny(new char[] {(char)',', (char)' ', '.'}, at + 1);
+					ix = thisMessage.IndexOfAny(new char[] {(char)',', (char)' '}, at + 1);
 				else
 					ix = thisMessage.IndexOfAny(new char[] {(char)',', (char)' '}, at + 1);
 				// With no delimiter the value runs to the end of the message.
