@@ -1960,7 +1960,7 @@ namespace IxtaBex
                         string str = propertyTable.GetStringFromProperty((string)row["Text"]);
                         if (!str.StartsWith("{"))
                         {
-                            DataRow[] foundRows = binaryTable.Select("Name='" + str + "'", "", DataViewRowState.CurrentRows);
+                            DataRow[] foundRows = binaryTable == null ? new DataRow[0] : binaryTable.Select("Name='" + str + "'", "", DataViewRowState.CurrentRows);
                             if (foundRows.Length <= 0)
                             {
                                 if ((curAttrib & 65536) == 0)
@@ -2028,7 +2028,7 @@ namespace IxtaBex
             {
                 string comp = (string)row["Component"];
 
-                if (featureComponents.getFeatureForComponent(comp).Equals(""))
+                if (featureComponents == null || featureComponents.getFeatureForComponent(comp).Equals(""))
                 {
                     string strError = "The component : " + comp + " does not belong to any feature";
                     form1.AddInLineErrorInvoke("21", strError, "Component", comp, "Component", 0);

@@ -87,5 +87,157 @@ namespace IxtaBex.Tests
                 Assert.Equal(1, grid.CurrentCell.ColumnNumber);
             });
         }
+    
+        [Theory]
+        [InlineData("{1234ABCD-1234-1234-1234-1234567890AB}", false)]
+        [InlineData("1234ABCD-1234-1234-1234-1234567890AB", true)]
+        [InlineData("{1234abcd-1234-1234-1234-1234567890AB}", true)]
+        [InlineData("{1234ABCD-1234-1234-12341234-567890AB}", true)]
+        [InlineData("{1234ABCD-1234-1234-1234-1234567890AG}", true)]
+        public void ComponentIdMustBeABracedUpperCaseGuid(string guid, bool reported)
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                AddComponent(form, "CompA", guid, 0, null);
+                List<string> rows = Validate(form);
+                Assert.Equal(reported, rows.Contains("ICE3|error|Invalid GUID string Table: Component, Column: ComponentId, Key(s): CompA;"));
+            });
+        }
+
+        [Fact]
+        public void ComponentChecksFindKeyPathFeatureAndSystemFaults()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                // A registry key path of another component, a system component that is not
+                // permanent and one that is, and a component in no feature.
+                AddComponent(form, "CompA", "{11111111-1111-1111-1111-111111111111}", 4, "RegB");
+                AddComponent(form, "CompB", "{22222222-2222-2222-2222-222222222222}", 4, "RegB");
+                Add(form, "Registry", "RegB", 2, "Software\\Test", "v", "1", "CompB");
+                Add(form, "Component", "SysA", "{33333333-3333-3333-3333-333333333333}", "SystemFolder", 0, null, null);
+                Add(form, "Component", "SysB", "{44444444-4444-4444-4444-444444444444}", "SystemFolder", 16, null, null);
+                List<string> rows = Validate(form);
+                Assert.Contains("ICE2|error|Registry 'RegB' cannot be the key file for Component: 'CompA'. The file belongs to Component: 'CompB' Table: Registry, Column: Component_, Key(s): RegB;", rows);
+                Assert.Contains("ICE9|warning|Component: SysA is a non-permanent system component. Table: Component, Column: Attributes, Key(s): SysA;", rows);
+                Assert.DoesNotContain(rows, r => r.StartsWith("ICE9|") && r.Contains("SysB"));
+                Assert.Contains("ICE21|error|The component : SysA does not belong to any feature Table: Component, Column: Component, Key(s): SysA", rows);
+                Assert.DoesNotContain(rows, r => r.StartsWith("ICE21|") && r.Contains("CompA"));
+            });
+        }
+
+        [Fact]
+        public void ChecksFindFileControlAndConditionFaults()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                AddComponent(form, "CompA", "{11111111-1111-1111-1111-111111111111}", 0, "a.txt");
+                AddComponent(form, "CompB", "{22222222-2222-2222-2222-222222222222}", 0, "b.txt");
+                form.getTable("Component").getDataRow("CompB")["Condition"] = "&Missing=3";
+                Add(form, "File", "a.txt", "CompA", "a.txt", 1, null, null, 0, 1);
+                Add(form, "File", "a2.txt", "CompA", "a*.txt", 1, null, null, 0, 2);
+                Add(form, "File", "b.txt", "CompB", "a.txt", 1, null, null, 0, 3);
+                Add(form, "Control", "Fatal_Error", "Pic1", "PushButton", 1, 1, 10, 10, 262147 , null, "bin1", null, null);
+                Add(form, "Control", "Fatal_Error", "Pic2", "PushButton", 1, 1, 10, 10, 786435, null, "bin1", null, null);
+                // Saved and opened again, so the tables are linked as in an opened package.
+                string file = System.IO.Path.Combine(Ui.TempDir(), "faults.msi");
+                Assert.True(form.DoSaveAsStuff(file, true) && form.SaveFromInvoker());
+                List<string> rows = Validate(Ui.Project(file));
+                // The same file name in one directory from two components, not from one.
+                Assert.Contains("ICE30|error|The file a.txt is installed into INSTALLDIR by two different components. Table: File, Column: FileName, Key(s): b.txt", rows);
+                Assert.Contains("ICE30|error|The file a.txt is installed into INSTALLDIR by two different components. Table: File, Column: FileName, Key(s): a.txt", rows);
+                Assert.Equal(2, rows.FindAll(r => r.StartsWith("ICE30|")).Count);
+                Assert.Contains("ICE3|error|Invalid file name Table: File, Column: FileName, Key(s): a2.txt;", rows);
+                Assert.Contains("ICE17|error|Picture Control: Pic2 of Dialog: Fatal_Error has both the icon and bitmap attribute set. Table: Control, Column: Control, Key(s): Fatal_Error;Pic2;", rows);
+                Assert.DoesNotContain(rows, r => r.StartsWith("ICE17|Picture") && r.Contains("Pic1"));
+                Assert.Contains("ICE79|warning|Feature 'Missing' referenced in column 'Component'.'Condition' of row 'CompB;' is invalid. Table: Component, Column: Condition, Key(s): CompB;", rows);
+            });
+        }
+
+        [Theory]
+        [InlineData("[ProductVersion]", "1.0.0")]
+        [InlineData("a[\\[]b[\\]]c", "a[b]c")]
+        [InlineData("[[NAME]]!", "1.0.0!")]
+        [InlineData("[NOPE]x", "x")]
+        [InlineData("[%IXTABEX_VALUE]", "env")]
+        [InlineData("a]b[c", "a]b[c")]
+        [InlineData("[#a.txt]", "C:\\Program Files\\My App\\Long Name.txt")]
+        [InlineData("[!a.txt]", "C:\\Program Files\\My App\\LONGNA~1.TXT")]
+        [InlineData("[$CompA]", "C:\\Program Files\\My App\\")]
+        [InlineData("[MYDIR]", "C:\\Program Files\\My App\\")]
+        public void FormattedStringsResolve(string text, string expected)
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                Environment.SetEnvironmentVariable("IXTABEX_VALUE", "env");
+                Add(form, "Property", "NAME", "ProductVersion");
+                Add(form, "Directory", "MYDIR", "ProgramFilesFolder", "MYAPP|My App");
+                Add(form, "Component", "CompA", "{11111111-1111-1111-1111-111111111111}", "MYDIR", 0, null, "a.txt");
+                Add(form, "File", "a.txt", "CompA", "LONGNA~1.TXT|Long Name.txt", 1, null, null, 0, 1);
+                Assert.Equal(expected, ((T_Property)form.getTable("Property")).EvaluateFormattedString(form, text));
+            });
+        }
+
+        [Theory]
+        [InlineData("ProductCode", null, "The property ProductCode is required and has no value in the Property table.")]
+        [InlineData("ProductCode", "{1234}", "The property ProductCode has an invalid value: '{1234}'.")]
+        [InlineData("ProductVersion", "1.2.70000", "The property ProductVersion has an invalid value: '1.2.70000'.")]
+        [InlineData("ProductVersion", "256.0", "The property ProductVersion has an invalid value: '256.0'.")]
+        [InlineData("ProductLanguage", "en", "The property ProductLanguage has an invalid value: 'en'.")]
+        [InlineData("Manufacturer", null, "The property Manufacturer is required and has no value in the Property table.")]
+        [InlineData("ProductVersion", "2.1.300", null)]
+        public void PropertyCheckReportsWhatABuildNeeds(string name, string value, string message)
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                DataRow row = form.getTable("Property").getDataRow(name);
+                if (value == null)
+                    row.Delete();
+                else
+                    row["Value"] = value;
+                ((T_Property)form.getTable("Property")).CheckForErrors(form);
+                ListView errors = null;
+                foreach (Control page in ((TabPage)form.GetValidationList().Parent).Parent.Controls)
+                    if (page.Text == "Errors")
+                        errors = (ListView)page.Controls[0];
+                List<string> rows = new List<string>();
+                foreach (ListViewItem item in errors.Items)
+                    rows.Add(item.SubItems[1].Text);
+                if (message == null)
+                    Assert.Empty(rows);
+                else
+                    Assert.Equal(new[] { message + " Table: Property, Key(s): " + name + ";" }, rows);
+            });
+        }
+
+        [Theory]
+        [InlineData(0, "a.txt", "File", 0)]
+        [InlineData(4, "RegA", "Registry", 1)]
+        [InlineData(32, "DsnA", "ODBCDataSource", 2)]
+        [InlineData(0, null, null, 3)]
+        [InlineData(4, "a.txt", null, 1)]
+        public void KeyPathFollowsTheComponentAttributes(int attributes, string keyPath, string table, int type)
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                Add(form, "Component", "CompA", "{11111111-1111-1111-1111-111111111111}", "INSTALLDIR", attributes, null, keyPath);
+                Add(form, "File", "a.txt", "CompA", "a.txt", 1, null, null, 0, 1);
+                Add(form, "Registry", "RegA", 2, "Software\\Test", "v", "1", "CompA");
+                Add(form, "ODBCDataSource", "DsnA", "CompA", "Dsn", "Driver", 0);
+                T_Component components = (T_Component)form.getTable("Component");
+                DataRow comp = components.getDataRow("CompA");
+                DataRow key = components.getKeyFileRow(comp, form.getTable("File"), form.getTable("Registry"), form.getTable("ODBCDataSource"));
+                Assert.Equal(table, key == null ? null : key.Table.TableName);
+                Assert.Equal(type, components.getKeyPathType(comp));
+                if (key != null)
+                    Assert.Equal(type, components.getKeyPathType(key));
+                Assert.Null(components.getKeyFileRow(comp, null, null, null));
+            });
+        }
     }
 }
