@@ -1509,8 +1509,12 @@ namespace IxtaBex
         /// </summary>
         public static void ICE06(Form1 form1)
         {
-            Table valTable = form1.getTable("_Validation");
+            Table valTable = GetThisTable(form1, "_Validation");
             DataSet dataSet = form1.getDataSet();
+            if (valTable == null)
+            {
+                return;
+            }
 
             foreach (DataRow row in valTable.Select("", "", DataViewRowState.CurrentRows))
             {
@@ -3044,12 +3048,12 @@ namespace IxtaBex
                     if (keyFile == null)
                     {
                         string strError = "Component '" + comp + "' has non-advertised shortcuts. Its KeyPath does not exist.";
-                        form1.AddInLineErrorInvoke("43", strError, "Component", GetPrimaryKey(row), "KeyPath", 0);
+                        form1.AddInLineErrorInvoke("43", strError, "Component", comp + ";", "KeyPath", 0);
                     }
                     else if (foundRow["KeyPath"] == DBNull.Value)
                     {
                         string strError = "Component '" + comp + "' has non-advertised shortcuts. It must use a registry key under HKCU as its KeyPath. The KeyPath is currently NULL. ";
-                        form1.AddInLineErrorInvoke("43", strError, "Component", GetPrimaryKey(row), "KeyPath", 0);
+                        form1.AddInLineErrorInvoke("43", strError, "Component", comp + ";", "KeyPath", 0);
                     }
                     else
                     {
@@ -3078,8 +3082,8 @@ namespace IxtaBex
         /// </summary>
         public static void ICE44(Form1 form1)
         {
-            Table eventTable = (Table)form1.getTable("ControlEvent");
-            Table diaTable = (Table)form1.getTable("Dialog");
+            Table eventTable = GetThisTable(form1, "ControlEvent");
+            Table diaTable = GetThisTable(form1, "Dialog");
             T_Property propertyTable = (T_Property)form1.getTable("Property");
             if (eventTable != null)
             {
@@ -3569,7 +3573,7 @@ namespace IxtaBex
         /// </summary>
         public static void ICE61(Form1 form1)
         {
-            Table upTable = (Table)form1.getTable("Upgrade");
+            Table upTable = GetThisTable(form1, "Upgrade");
             T_Property propertyTable = (T_Property)form1.getTable("Property");
             if (upTable == null)
             {
@@ -4444,7 +4448,7 @@ namespace IxtaBex
         /// </summary>
         private static void ICE93(Form1 form1)
         {
-            Table caTable = (Table)form1.getTable("CustomAction");
+            Table caTable = GetThisTable(form1, "CustomAction");
             if (caTable == null)
             {
                 return;
