@@ -239,5 +239,28 @@ namespace IxtaBex.Tests
                 Assert.Null(components.getKeyFileRow(comp, null, null, null));
             });
         }
+    
+        [Fact]
+        public void PackageWithoutValidationTableIsReportedAndLeftAsItIs()
+        {
+            Ui.Run(delegate
+            {
+                string file = System.IO.Path.Combine(Ui.TempDir(), "bare.msi");
+                foreach (string query in new[] {
+                    "CREATE TABLE `Property` (`Property` CHAR(72) NOT NULL, `Value` LONGCHAR NOT NULL PRIMARY KEY `Property`)",
+                    "INSERT INTO `Property` (`Property`, `Value`) VALUES ('ProductCode', '{AAAAAAAA-1111-2222-3333-444444444444}')",
+                    "CREATE TABLE `Directory` (`Directory` CHAR(72) NOT NULL, `Directory_Parent` CHAR(72), `DefaultDir` CHAR(255) NOT NULL PRIMARY KEY `Directory`)",
+                    "INSERT INTO `Directory` (`Directory`, `DefaultDir`) VALUES ('TARGETDIR', 'SourceDir')",
+                    "CREATE TABLE `Component` (`Component` CHAR(72) NOT NULL, `ComponentId` CHAR(38), `Directory_` CHAR(72) NOT NULL, `Attributes` SHORT NOT NULL, `Condition` CHAR(255), `KeyPath` CHAR(72) PRIMARY KEY `Component`)",
+                    "INSERT INTO `Component` (`Component`, `ComponentId`, `Directory_`, `Attributes`) VALUES ('C1', '{11111111-2222-3333-4444-555555555555}', 'TARGETDIR', 0)" })
+                    Ui.Tool("msibuild", "\"" + file + "\" -q \"" + query + "\"");
+                Form1 form = Ui.Project(file);
+                List<string> rows = Validate(form);
+                Assert.Contains("ICE86|warning|Database is missing _Validation table. Could not completely check property names. Table: _Validation", rows);
+                Assert.Contains("ICE5|error|'ProductName' is required in the 'Property' table Table: Property, Column: Property", rows);
+                Assert.Contains("ICE21|error|The component : C1 does not belong to any feature Table: Component, Column: Component, Key(s): C1", rows);
+                Assert.Equal(3, form.getDataSet().Tables.Count);
+            });
+        }
     }
 }
