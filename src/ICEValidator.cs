@@ -2853,7 +2853,7 @@ namespace IxtaBex
                 string component = (string)row["Directory_"];
                 while (component != null)
                 {
-                    if (component.Equals("StartMenuFolder") || component.Equals("DesktopFolder") || component.Equals("AppData") || component.Equals("AppDataFolder") || component.Equals("FavourtiesFolder") || component.Equals("LocalAppDataFolder") || component.Equals("MyPicturesFolder") || component.Equals("PersonalFolder") || component.Equals("ProgramMenuFolder") || component.Equals("SendToFolder") || component.Equals("StartMenuFolder") || component.Equals("StartupFolder") || component.Equals("TemplateFolder"))
+                    if (component.Equals("StartMenuFolder") || component.Equals("DesktopFolder") || component.Equals("AppData") || component.Equals("AppDataFolder") || component.Equals("FavoritesFolder") || component.Equals("LocalAppDataFolder") || component.Equals("MyPicturesFolder") || component.Equals("PersonalFolder") || component.Equals("ProgramMenuFolder") || component.Equals("SendToFolder") || component.Equals("StartMenuFolder") || component.Equals("StartupFolder") || component.Equals("TemplateFolder"))
                     {
                         Table fileTable = GetThisTable(form1, "File");
                         Table regTable = GetThisTable(form1, "Registry");
@@ -3650,7 +3650,7 @@ namespace IxtaBex
                     string strError = "The component '" + app + "' is listed as an isolated application component is the IsolatedComponent table, but the key path is not a file.";
                     form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);
                 }
-                else if ((compAt & 4) == 0)
+                else if ((compAt & 8) == 0)
                 {
                     string strError = "The component '" + shared + "' is listed as an isolated shared component is the IsolatedComponent table, but is not marked with the SharedDllRefCount attribute.";
                     form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);

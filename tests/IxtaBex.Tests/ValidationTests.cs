@@ -118,12 +118,16 @@ namespace IxtaBex.Tests
                 Add(form, "Registry", "RegB", 2, "Software\\Test", "v", "1", "CompB");
                 Add(form, "Component", "SysA", "{33333333-3333-3333-3333-333333333333}", "SystemFolder", 0, null, null);
                 Add(form, "Component", "SysB", "{44444444-4444-4444-4444-444444444444}", "SystemFolder", 16, null, null);
+                // An isolated shared component needs SharedDllRefCount (8), not RegistryKeyPath (4).
+                AddComponent(form, "AppC", "{55555555-5555-5555-5555-555555555555}", 0, "app.exe");
+                Add(form, "IsolatedComponent", "CompB", "AppC");
                 List<string> rows = Validate(form);
                 Assert.Contains("ICE2|error|Registry 'RegB' cannot be the key file for Component: 'CompA'. The file belongs to Component: 'CompB' Table: Registry, Column: Component_, Key(s): RegB;", rows);
                 Assert.Contains("ICE9|warning|Component: SysA is a non-permanent system component. Table: Component, Column: Attributes, Key(s): SysA;", rows);
                 Assert.DoesNotContain(rows, r => r.StartsWith("ICE9|") && r.Contains("SysB"));
                 Assert.Contains("ICE21|error|The component : SysA does not belong to any feature Table: Component, Column: Component, Key(s): SysA", rows);
                 Assert.DoesNotContain(rows, r => r.StartsWith("ICE21|") && r.Contains("CompA"));
+                Assert.Contains("ICE62|error|The component 'CompB' is listed as an isolated shared component is the IsolatedComponent table, but is not marked with the SharedDllRefCount attribute. Table: IsolatedComponent, Column: Component_Application, Key(s): CompB;AppC;", rows);
             });
         }
 
