@@ -2829,7 +2829,7 @@ namespace IxtaBex
 
             foreach (DataRow row in iconTable.Select("", "", DataViewRowState.CurrentRows))
             {
-                if ((row["Name"] != null) && (GetThisTable(form1, "Shortcut").Select("Icon_='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0) && (GetThisTable(form1, "ProgId").Select("Icon_='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0) && (GetThisTable(form1, "Class").Select("Icon_='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0) && (GetThisTable(form1, "Property").Select("Value='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0))
+                if ((row["Name"] != null) && (GetThisTable(form1, "Shortcut") == null || GetThisTable(form1, "Shortcut").Select("Icon_='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0) && (GetThisTable(form1, "ProgId") == null || GetThisTable(form1, "ProgId").Select("Icon_='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0) && (GetThisTable(form1, "Class") == null || GetThisTable(form1, "Class").Select("Icon_='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0) && (GetThisTable(form1, "Property").Select("Value='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0))
                 {
                     String strError = "Icon Bloat. Icon " + (string)row["Name"] + " is not used in the Class, Shortcut, or ProgID table. This adversely affects performance.";
                     form1.AddInLineErrorInvoke("36", strError, "Icon", GetPrimaryKey(row), "Name", 1);

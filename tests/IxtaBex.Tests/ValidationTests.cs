@@ -245,7 +245,7 @@ namespace IxtaBex.Tests
         }
     
         [Fact]
-        public void PackageWithoutValidationTableIsReportedAndLeftAsItIs()
+        public void PackageWithFewTablesIsCheckedAndLeftAsItIs()
         {
             Ui.Run(delegate
             {
@@ -256,14 +256,18 @@ namespace IxtaBex.Tests
                     "CREATE TABLE `Directory` (`Directory` CHAR(72) NOT NULL, `Directory_Parent` CHAR(72), `DefaultDir` CHAR(255) NOT NULL PRIMARY KEY `Directory`)",
                     "INSERT INTO `Directory` (`Directory`, `DefaultDir`) VALUES ('TARGETDIR', 'SourceDir')",
                     "CREATE TABLE `Component` (`Component` CHAR(72) NOT NULL, `ComponentId` CHAR(38), `Directory_` CHAR(72) NOT NULL, `Attributes` SHORT NOT NULL, `Condition` CHAR(255), `KeyPath` CHAR(72) PRIMARY KEY `Component`)",
-                    "INSERT INTO `Component` (`Component`, `ComponentId`, `Directory_`, `Attributes`) VALUES ('C1', '{11111111-2222-3333-4444-555555555555}', 'TARGETDIR', 0)" })
+                    "INSERT INTO `Component` (`Component`, `ComponentId`, `Directory_`, `Attributes`) VALUES ('C1', '{11111111-2222-3333-4444-555555555555}', 'TARGETDIR', 0)",
+                    "CREATE TABLE `Icon` (`Name` CHAR(72) NOT NULL, `Data` OBJECT PRIMARY KEY `Name`)",
+                    "INSERT INTO `Icon` (`Name`) VALUES ('ico.ico')" })
                     Ui.Tool("msibuild", "\"" + file + "\" -q \"" + query + "\"");
                 Form1 form = Ui.Project(file);
                 List<string> rows = Validate(form);
                 Assert.Contains("ICE86|warning|Database is missing _Validation table. Could not completely check property names. Table: _Validation", rows);
                 Assert.Contains("ICE5|error|'ProductName' is required in the 'Property' table Table: Property, Column: Property", rows);
                 Assert.Contains("ICE21|error|The component : C1 does not belong to any feature Table: Component, Column: Component, Key(s): C1", rows);
-                Assert.Equal(3, form.getDataSet().Tables.Count);
+                // An icon with no Shortcut, ProgId or Class table to use it.
+                Assert.Contains("ICE36|warning|Icon Bloat. Icon ico.ico is not used in the Class, Shortcut, or ProgID table. This adversely affects performance. Table: Icon, Column: Name, Key(s): ico.ico;", rows);
+                Assert.Equal(4, form.getDataSet().Tables.Count);
             });
         }
     }
