@@ -1442,7 +1442,7 @@ namespace IxtaBex
         public static void ICE04(Form1 form1)
         {
             Table mediaTable = GetThisTable(form1, "Media");
-            if (mediaTable == null)
+            if (mediaTable == null || GetThisTable(form1, "File") == null)
             {
                 return;
             }
@@ -2466,9 +2466,7 @@ namespace IxtaBex
                         {
                             if (ca == null || !ca.Rows.Contains(aAction))
                             {
-                                // This throws if the Dialog table is missing and an action is
-                                // found in neither of the other sources.
-                                if (!dia.Rows.Contains(aAction))
+                                if (dia == null || !dia.Rows.Contains(aAction))
                                 {
                                     String strError = "Unknown action: '" + aAction + "' of " + aTable + " table. Not a standard action and not found in CustomAction or Dialog tables.";
                                     form1.AddInLineErrorInvoke("27", strError, aTable, aAction, "Action", 0);
@@ -3729,7 +3727,7 @@ namespace IxtaBex
                 {
                     // A "[#key]" or "[!key]" target names the File row by its key.
                     string file = row["Target"].ToString().Trim('[', ']');
-                    DataRow foundRow = file.StartsWith("#") || file.StartsWith("!") ? fileTable.getDataRow(new object[] { file.Substring(1) }) : null;
+                    DataRow foundRow = fileTable != null && (file.StartsWith("#") || file.StartsWith("!")) ? fileTable.getDataRow(new object[] { file.Substring(1) }) : null;
                     if (foundRow != null)
                     {
                         string comp = (string)foundRow["Component_"];

@@ -258,16 +258,22 @@ namespace IxtaBex.Tests
                     "CREATE TABLE `Component` (`Component` CHAR(72) NOT NULL, `ComponentId` CHAR(38), `Directory_` CHAR(72) NOT NULL, `Attributes` SHORT NOT NULL, `Condition` CHAR(255), `KeyPath` CHAR(72) PRIMARY KEY `Component`)",
                     "INSERT INTO `Component` (`Component`, `ComponentId`, `Directory_`, `Attributes`) VALUES ('C1', '{11111111-2222-3333-4444-555555555555}', 'TARGETDIR', 0)",
                     "CREATE TABLE `Icon` (`Name` CHAR(72) NOT NULL, `Data` OBJECT PRIMARY KEY `Name`)",
-                    "INSERT INTO `Icon` (`Name`) VALUES ('ico.ico')" })
+                    "INSERT INTO `Icon` (`Name`) VALUES ('ico.ico')",
+                    "CREATE TABLE `Media` (`DiskId` SHORT NOT NULL, `LastSequence` SHORT NOT NULL, `DiskPrompt` CHAR(64), `Cabinet` CHAR(255), `VolumeLabel` CHAR(32), `Source` CHAR(72) PRIMARY KEY `DiskId`)",
+                    "INSERT INTO `Media` (`DiskId`, `LastSequence`) VALUES (1, 0)",
+                    "CREATE TABLE `InstallExecuteSequence` (`Action` CHAR(72) NOT NULL, `Condition` CHAR(255), `Sequence` SHORT PRIMARY KEY `Action`)",
+                    "INSERT INTO `InstallExecuteSequence` (`Action`, `Sequence`) VALUES ('MyAction', 100)" })
                     Ui.Tool("msibuild", "\"" + file + "\" -q \"" + query + "\"");
                 Form1 form = Ui.Project(file);
                 List<string> rows = Validate(form);
                 Assert.Contains("ICE86|warning|Database is missing _Validation table. Could not completely check property names. Table: _Validation", rows);
                 Assert.Contains("ICE5|error|'ProductName' is required in the 'Property' table Table: Property, Column: Property", rows);
                 Assert.Contains("ICE21|error|The component : C1 does not belong to any feature Table: Component, Column: Component, Key(s): C1", rows);
+                // An action that is not standard with no CustomAction or Dialog table to name it.
+                Assert.Contains("ICE27|error|Unknown action: 'MyAction' of InstallExecuteSequence table. Not a standard action and not found in CustomAction or Dialog tables. Table: InstallExecuteSequence, Column: Action, Key(s): MyAction", rows);
                 // An icon with no Shortcut, ProgId or Class table to use it.
                 Assert.Contains("ICE36|warning|Icon Bloat. Icon ico.ico is not used in the Class, Shortcut, or ProgID table. This adversely affects performance. Table: Icon, Column: Name, Key(s): ico.ico;", rows);
-                Assert.Equal(4, form.getDataSet().Tables.Count);
+                Assert.Equal(6, form.getDataSet().Tables.Count);
             });
         }
     }
