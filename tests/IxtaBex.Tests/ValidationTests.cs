@@ -132,7 +132,7 @@ namespace IxtaBex.Tests
         }
 
         [Fact]
-        public void ChecksFindFileControlAndConditionFaults()
+        public void ChecksFindFileShortcutControlAndConditionFaults()
         {
             Ui.Run(delegate
             {
@@ -143,6 +143,7 @@ namespace IxtaBex.Tests
                 Add(form, "File", "a.txt", "CompA", "a.txt", 1, null, null, 0, 1);
                 Add(form, "File", "a2.txt", "CompA", "a*.txt", 1, null, null, 0, 2);
                 Add(form, "File", "b.txt", "CompB", "a.txt", 1, null, null, 0, 3);
+                Add(form, "Shortcut", "S1", "INSTALLDIR", "s1", "CompB", "[#a.txt]", null, null, null, null, null, null, null);
                 Add(form, "Control", "Fatal_Error", "Pic1", "PushButton", 1, 1, 10, 10, 262147 , null, "bin1", null, null);
                 Add(form, "Control", "Fatal_Error", "Pic2", "PushButton", 1, 1, 10, 10, 786435, null, "bin1", null, null);
                 // Saved and opened again, so the tables are linked as in an opened package.
@@ -156,6 +157,7 @@ namespace IxtaBex.Tests
                 Assert.Contains("ICE3|error|Invalid file name Table: File, Column: FileName, Key(s): a2.txt;", rows);
                 Assert.Contains("ICE17|error|Picture Control: Pic2 of Dialog: Fatal_Error has both the icon and bitmap attribute set. Table: Control, Column: Control, Key(s): Fatal_Error;Pic2;", rows);
                 Assert.DoesNotContain(rows, r => r.StartsWith("ICE17|Picture") && r.Contains("Pic1"));
+                Assert.Contains("ICE67|error|The shortcut 'S1' is a non-advertised shortcut with a file target. The shortcut and target file are not in the same component. Table: Shortcut, Column: Shortcut, Key(s): S1;", rows);
                 Assert.Contains("ICE79|warning|Feature 'Missing' referenced in column 'Component'.'Condition' of row 'CompB;' is invalid. Table: Component, Column: Condition, Key(s): CompB;", rows);
             });
         }
