@@ -88,8 +88,9 @@ namespace IxtaBex
 
 		/// <summary>
 		/// Returns the text after keyName plus one skipped character, up to the next comma or space
-		/// (a key keeps its periods, as in "readme.txt;"), searching from one past that start. Example: "Table:
-		/// 'File', Column" with "Table:" gives 'File' and then File once the quotes are stripped.
+		/// (a key keeps its periods, as in "readme.txt;"), searching from one past that start.
+		/// Example: "Table: 'File', Column" with "Table:" gives 'File' and then File once the quotes
+		/// are stripped.
 		/// Returns null when the message is null or keyName is absent.
 		/// </summary>
 		private string getValueOf(string thisMessage, string keyName, bool isKey)

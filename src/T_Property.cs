@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 namespace IxtaBex
 {
 	/// <summary>
@@ -37,12 +38,13 @@ namespace IxtaBex
 		{
 			// Escaped brackets are held as private characters so they are not read again.
 			const char open = '\uE000', close = '\uE001';
-			text = System.Text.RegularExpressions.Regex.Replace(text, "\\[\\\\(.)\\]", delegate(System.Text.RegularExpressions.Match m)
+			text = Regex.Replace(text, "\\[\\\\(.)\\]", delegate(Match m)
 			{
 				char c = m.Groups[1].Value[0];
 				return (c == '[' ? open : c == ']' ? close : c).ToString();
 			});
-			T_Directory dirTable = (T_Directory)form1.getTable("Directory");
+			Table files = Existing(form1, "File"), components = Existing(form1, "Component");
+			T_Directory dirTable = (T_Directory)Existing(form1, "Directory");
 			for (int end = text.IndexOf(']'); end >= 0; end = text.IndexOf(']', end))
 			{
 				int start = text.LastIndexOf('[', end);
@@ -59,9 +61,9 @@ namespace IxtaBex
 					value = Environment.GetEnvironmentVariable(name.Substring(1)) ?? "";
 				else if (name.StartsWith("#") || name.StartsWith("!"))
 				{
-					DataRow fileRow = form1.getTable("File").getDataRow(name.Substring(1));
-					DataRow compRow = fileRow == null ? null : form1.getTable("Component").getDataRow(fileRow["Component_"]);
-					if (compRow != null)
+					DataRow fileRow = files == null ? null : files.getDataRow(name.Substring(1));
+					DataRow compRow = fileRow == null || components == null ? null : components.getDataRow(fileRow["Component_"]);
+					if (compRow != null && dirTable != null)
 					{
 						string[] names = fileRow["FileName"].ToString().Split('|');
 						value = dirTable.getFullPathFromKey(compRow["Directory_"].ToString()).TrimEnd('\\') + "\\" + (name.StartsWith("!") ? names[0] : names[names.Length - 1]);
@@ -69,18 +71,26 @@ namespace IxtaBex
 				}
 				else if (name.StartsWith("$"))
 				{
-					DataRow compRow = form1.getTable("Component").getDataRow(name.Substring(1));
-					if (compRow != null)
+					DataRow compRow = components == null ? null : components.getDataRow(name.Substring(1));
+					if (compRow != null && dirTable != null)
 						value = dirTable.getFullPathFromKey(compRow["Directory_"].ToString());
 				}
 				else if (getDataRow(name) != null)
 					value = getProperty(name);
-				else if (name.Length > 0 && (dirTable.getDataRow(name) != null || dirTable.AStandardProperties(name)))
+				else if (name.Length > 0 && dirTable != null && (dirTable.getDataRow(name) != null || dirTable.AStandardProperties(name)))
 					value = dirTable.getFullPathFromKey(name);
 				text = text.Substring(0, start) + value + text.Substring(end + 1);
 				end = start;
 			}
 			return text.Replace(open, '[').Replace(close, ']');
+		}
+
+		/// <summary>
+		/// The named table when the package has it, else null (getTable would create it).
+		/// </summary>
+		private static Table Existing(Form1 form1, string tableName)
+		{
+			return form1.getDataSet().Tables.Contains(tableName) ? form1.getTable(tableName) : null;
 		}
 
 		/// <summary>
@@ -110,9 +120,9 @@ namespace IxtaBex
 				}
 				bool valid = true;
 				if (name.Equals("ProductCode"))
-					valid = System.Text.RegularExpressions.Regex.IsMatch(value, "^\\{[0-9A-F]{8}(-[0-9A-F]{4}){3}-[0-9A-F]{12}\\}$");
+					valid = Regex.IsMatch(value, "^\\{[0-9A-F]{8}(-[0-9A-F]{4}){3}-[0-9A-F]{12}\\}$");
 				else if (name.Equals("ProductLanguage"))
-					valid = System.Text.RegularExpressions.Regex.IsMatch(value, "^[0-9]+$");
+					valid = Regex.IsMatch(value, "^[0-9]+$");
 				else if (name.Equals("ProductVersion"))
 				{
 					string[] parts = value.Split('.');
