@@ -19,12 +19,16 @@ namespace IxtaBex
 		}
 	
 		/// <summary>
-		/// The value of the named property; "" when it is absent or null.
+		/// The value of the named property (names are case-sensitive); "" when it is absent or null.
 		/// </summary>
 		public string getProperty(string name)
 		{
-			DataRow row = getDataRow(name);
-			return row == null ? "" : row["Value"].ToString();
+			foreach (DataRow row in Select(null, null, DataViewRowState.CurrentRows))
+			{
+				if (row["Property"].Equals(name))
+					return row["Value"].ToString();
+			}
+			return "";
 		}
 
 		/// <summary>
@@ -75,7 +79,7 @@ namespace IxtaBex
 					if (compRow != null && dirTable != null)
 						value = dirTable.getFullPathFromKey(compRow["Directory_"].ToString());
 				}
-				else if (getDataRow(name) != null)
+				else if (getProperty(name).Length > 0)
 					value = getProperty(name);
 				else if (name.Length > 0 && dirTable != null && (dirTable.getDataRow(name) != null || dirTable.AStandardProperties(name)))
 					value = dirTable.getFullPathFromKey(name);

@@ -195,13 +195,17 @@ namespace IxtaBex.Tests
         [InlineData("ProductLanguage", "en", "The property ProductLanguage has an invalid value: 'en'.")]
         [InlineData("Manufacturer", null, "The property Manufacturer is required and has no value in the Property table.")]
         [InlineData("ProductVersion", "2.1.300", null)]
+        [InlineData("ProductName", "", "The property ProductName is required and has no value in the Property table.")]
         public void PropertyCheckReportsWhatABuildNeeds(string name, string value, string message)
         {
             Ui.Run(delegate
             {
                 Form1 form = Ui.Project();
                 DataRow row = form.getTable("Property").getDataRow(name);
-                if (value == null)
+                // Property names are case-sensitive: PRODUCTNAME does not stand for ProductName.
+                if (value == "")
+                    row["Property"] = name.ToUpper();
+                else if (value == null)
                     row.Delete();
                 else
                     row["Value"] = value;
