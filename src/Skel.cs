@@ -5,10 +5,6 @@ using System.Windows.Forms;
 namespace IxtaBex
 {
 	// Compile skeleton: every member here is replaced by its real class in its own file.
-	public class AddActionForm
-	{
-		public static string[] Actions = new string[0];
-	}
 	public class IconBrowser : Form { public string getIconFileName() { throw new NotImplementedException(); } }
 	public class AddCapturedInfomation : Form { public AddCapturedInfomation(Form1 form1, System.Collections.ArrayList files, System.Collections.ArrayList ini, System.Collections.ArrayList reg) { } public void Add() { throw new NotImplementedException(); } }
 
