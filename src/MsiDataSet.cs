@@ -194,8 +194,7 @@ namespace IxtaBex
             }
             if (standalone)
             {
-                // Items are removed while the collection is being enumerated.
-                foreach (ListViewItem item2 in list.Items)
+                foreach (ListViewItem item2 in new ArrayList(list.Items))
                 {
                     if (!tablesAffected.Contains(item2.Text))
                     {
@@ -232,7 +231,7 @@ namespace IxtaBex
             try
             {
                 // INSERT rows carry the whole new row in "Row" as tab-separated values in column
-                // order, for example "Key1\tValue2" filling columns 0 and 1.
+                // order, for example "Key1\tValue2" filling columns 0 and 1; an empty value is null.
                 DataRow[] rowArray = transTable.Select("Column='INSERT'", "", DataViewRowState.Unchanged | DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
                 foreach (DataRow row in rowArray)
                 {
@@ -254,7 +253,7 @@ namespace IxtaBex
                             string[] strArray = row["Row"].ToString().Split(new char[] { '\t' });
                             for (int i = 0; i < strArray.Length; i++)
                             {
-                                newRow[i] = strArray[i];
+                                newRow[i] = strArray[i].Length == 0 ? (object) DBNull.Value : strArray[i];
                             }
                             table.Rows.Add(newRow);
                         }

@@ -328,8 +328,8 @@ namespace IxtaBex
 
             // Summary info is only added to a transform that was generated. If either step fails,
             // the partial file is deleted and any delete error is ignored.
-            if (Msidb.MsiDatabaseGenerateTransform(msiDb1, msiDb2, transName, 0, 0) != 0
-                || Msidb.MsiCreateTransformSummaryInfo(msiDb1, msiDb2, transName, 0, 0) != 0)
+            if (Msidb.MsiDatabaseGenerateTransform(msiDb2, msiDb1, transName, 0, 0) != 0
+                || Msidb.MsiCreateTransformSummaryInfo(msiDb2, msiDb1, transName, 0, 0) != 0)
             {
                 Msidb.MsiCloseHandle(msiDb1);
                 Msidb.MsiCloseHandle(msiDb2);

@@ -63,6 +63,5 @@ namespace IxtaBex
 		public object AddRegistryKeyFromInvoker(string root, string key, string name, object value, string keyName, string component) { throw new NotImplementedException(); }
 		private void mIConvertRegistry_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		private void mICapture_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		private bool SaveTransform() { throw new NotImplementedException(); }
 	}
 }
