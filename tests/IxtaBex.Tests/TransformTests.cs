@@ -67,7 +67,8 @@ namespace IxtaBex.Tests
                 form.getTable("ServiceControl").Rows.Add(new object[] { "Svc", "spooler", (short)3, null, null, "C1" });
                 string mst = Path.Combine(Path.GetDirectoryName(p[0]), "t.mst");
                 Assert.True(form.DoSaveAsStuff(mst, true));
-                Assert.True(form.SaveFromInvoker());
+                new FileCompressorWorker(form, form.buildProps, FileCompressorWorker.SaveType.SaveOnly).Save(new IxtaBex.Progress.ProgressWindow());
+                Assert.Equal(mst + " (" + p[0] + ")", form.Text);
                 Assert.Equal(p[0], RegistryMsi.TransformGetLastFile(mst));
                 Assert.Equal(Color.LightBlue, form.GetListView().Items.Cast<ListViewItem>().First(i => i.Text == "ServiceControl").BackColor);
 
