@@ -283,9 +283,9 @@ namespace IxtaBex
                         {
                             string[] find = row3["Row"].ToString().Split(new char[] { '\t' });
                             DataRowM row4 = (DataRowM) table2.getDataRow(find);
-                            // A row not found by key, or a change with no data, is skipped, but
-                            // its table still counts as affected.
-                            if ((row4 != null) && (row3["Data"] != DBNull.Value))
+                            // A row not found by key is skipped, but its table still counts as
+                            // affected.
+                            if (row4 != null)
                             {
                                 DataRowM m3 = (DataRowM) table2.NewRow();
                                 // In view mode an original row is not changed in place; a copy is
@@ -326,10 +326,10 @@ namespace IxtaBex
                                     }
                                 }
                                 // "Data" comes back as a string or an object and has to be
-                                // converted to the column type first. A short value that cannot be
-                                // converted is dropped without a message; int and long errors go
-                                // to the handler below.
-                                if (table2.Columns[columnName].DataType == typeof(short))
+                                // converted to the column type first; a null goes in as it is. A
+                                // short value that cannot be converted is dropped without a
+                                // message; int and long errors go to the handler below.
+                                if (row3["Data"] != DBNull.Value && table2.Columns[columnName].DataType == typeof(short))
                                 {
                                     try
                                     {
@@ -346,7 +346,7 @@ namespace IxtaBex
                                     {
                                     }
                                 }
-                                else if (table2.Columns[columnName].DataType == typeof(int))
+                                else if (row3["Data"] != DBNull.Value && table2.Columns[columnName].DataType == typeof(int))
                                 {
                                     if ((ViewDiff && !row4.isTransformAddRow) && !row4.isTransformModRow)
                                     {
@@ -357,7 +357,7 @@ namespace IxtaBex
                                         row4[columnName] = Convert.ToInt32(row3["Data"]);
                                     }
                                 }
-                                else if (table2.Columns[columnName].DataType == typeof(long))
+                                else if (row3["Data"] != DBNull.Value && table2.Columns[columnName].DataType == typeof(long))
                                 {
                                     if ((ViewDiff && !row4.isTransformAddRow) && !row4.isTransformModRow)
                                     {

@@ -13,13 +13,14 @@ namespace IxtaBex.Tests
         private const string Edits = "-q \"INSERT INTO `Property` (`Property`,`Value`) VALUES ('ADDED','yes')\""
             + " -q \"UPDATE `Property` SET `Value`='Changed' WHERE `Property`='ProductName'\""
             + " -q \"DELETE FROM `InstallExecuteSequence` WHERE `Action`='CostFinalize'\""
+            + " -q \"UPDATE `InstallExecuteSequence` SET `Condition`='' WHERE `Action`='StopServices'\""
             + " -q \"CREATE TABLE `ServiceControl` (`ServiceControl` CHAR(72) NOT NULL, `Name` CHAR(255) NOT NULL LOCALIZABLE, `Event` SHORT NOT NULL,"
             + " `Arguments` CHAR(255) LOCALIZABLE, `Wait` SHORT, `Component_` CHAR(72) NOT NULL PRIMARY KEY `ServiceControl`)\""
             + " -q \"INSERT INTO `ServiceControl` (`ServiceControl`,`Name`,`Event`,`Component_`) VALUES ('Svc','spooler',3,'C1')\"";
 
         /// <summary>
         /// a.msi saved by the program and b.msi, a copy with an added, a changed and a deleted
-        /// row and an added table.
+        /// row (and a value set to null) and an added table.
         /// </summary>
         private static string[] Packages()
         {
@@ -64,6 +65,7 @@ namespace IxtaBex.Tests
                 property.Rows.Add(row);
                 property.getDataRow("ProductName")["Value"] = "Changed";
                 form.getTable("InstallExecuteSequence").getDataRow("CostFinalize").Delete();
+                form.getTable("InstallExecuteSequence").getDataRow("StopServices")["Condition"] = System.DBNull.Value;
                 form.getTable("ServiceControl").Rows.Add(new object[] { "Svc", "spooler", (short)3, null, null, "C1" });
                 string mst = Path.Combine(Path.GetDirectoryName(p[0]), "t.mst");
                 Assert.True(form.DoSaveAsStuff(mst, true));
@@ -104,6 +106,7 @@ namespace IxtaBex.Tests
                 Assert.True(changed.isTransformModRow);
                 Assert.Equal("Changed", changed["Value"]);
                 Assert.Null(form.getTable("InstallExecuteSequence").getDataRow("CostFinalize"));
+                Assert.Equal(System.DBNull.Value, form.getTable("InstallExecuteSequence").getDataRow("StopServices")["Condition"]);
                 DataRowM svc = (DataRowM)form.getTable("ServiceControl").getDataRow("Svc");
                 Assert.True(svc.isTransformAddRow);
                 Assert.Equal((short)3, svc["Event"]);
