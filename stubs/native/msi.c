@@ -25,8 +25,9 @@
  * view flag (0x100) the database is not changed; the temporary table _TransformView (Table,
  * Column, Row, Data, Current) gets the changes instead: Column 'INSERT' with the whole row in Row
  * (tab-separated), one row per changed cell (Row = key values tab-separated, Data = new value,
- * Current = old value), 'DELETE' with the keys in Row, 'CREATE' and 'DROP' for tables. For a real
- * transform those rows come from applying it to a copy of the database and comparing.
+ * Current = old value; stream values are left empty), 'DELETE' with the keys in Row, 'CREATE' and
+ * 'DROP' for tables. For a real transform those rows come from applying it to a copy of the
+ * database and comparing.
  */
 #include <libmsi.h>
 #include <gio/gio.h>
@@ -1146,9 +1147,15 @@ static gboolean fill_view(Db *d, GPtrArray *changes)
                 tinfo_free(&ti);
             row = g_strjoinv("\t", f + 2);
         } else if (!strcmp(f[0], "UPDATE") && n >= 5) {
+            TInfo ti = { 0 };
+            /* stream cells hold file paths in the program: their bytes are left out */
+            gboolean stream = tinfo_get(d->db, f[1], &ti) && col_index(&ti, f[2]) >= 0
+                && g_ascii_tolower(ti.types[col_index(&ti, f[2])][0]) == 'v';
+            if (ti.names)
+                tinfo_free(&ti);
             column = f[2];
-            data = f[3];
-            current = f[4];
+            data = stream ? "" : f[3];
+            current = stream ? "" : f[4];
             row = g_strjoinv("\t", f + 5);
         } else if (!strcmp(f[0], "DELETE"))
             row = g_strjoinv("\t", f + 2);
