@@ -22,7 +22,6 @@ namespace IxtaBex
 		}
 	
 		public enum CompKeyValue { fileKey, registryKey, odbcKey, none }
-<<<<<<< HEAD
 		/// <summary>
 		/// Adds a Component row keyed on name (made unique) with a new ComponentId, in directory,
 		/// with keyPath as its key path (a registry or ODBC key path sets its attribute bit), and
@@ -128,15 +127,6 @@ namespace IxtaBex
 				return null;
 			return (string)compRow["KeyPath"];
 		}
-		public DataRow getKeyFileRow(DataRow compRow, Table fileTable, Table registryTable, Table odbcTable) { throw new NotImplementedException(); }
-		public int getKeyPathType(DataRow row) { throw new NotImplementedException(); }
-=======
-		public string CreateNewComponent(Form1 form1, string name, string directory, string keyPath, CompKeyValue keyType, string feature) { throw new NotImplementedException(); }
-		public string GetComponentForPath(string extension, string fileKey, string directory) { throw new NotImplementedException(); }
-		public string GetFullPathForComponent(Form1 form1, DataRow compRow) { throw new NotImplementedException(); }
-		public void ChangeKeyPath(DataRow compRow) { throw new NotImplementedException(); }
-		public string GetComponentFromValue(string value) { throw new NotImplementedException(); }
-		public string getKeyFileFromComponent(string component) { throw new NotImplementedException(); }
 		/// <summary>
 		/// The row the component's KeyPath names: in Registry when Attributes has bit 4
 		/// (RegistryKeyPath), in ODBCDataSource when it has bit 32 (ODBCDataSource), else in File.
@@ -183,6 +173,5 @@ namespace IxtaBex
 			}
 			return (int)CompKeyValue.none;
 		}
->>>>>>> validate
 	}
 }
