@@ -80,6 +80,13 @@ namespace IxtaBex
 			this.tabControlLeft.Dock = DockStyle.Left;
 			this.tabControlLeft.Width = 230;
 			this.tabControlLeft.TabPages.AddRange(new TabPage[] { this.tabPageTables, this.tabPageProject });
+			// The project tree reads its tables when it is first shown, so opening a package loads
+			// no rows before they are wanted.
+			this.tabControlLeft.SelectedIndexChanged += delegate
+			{
+				if (this.tabControlLeft.SelectedTab == this.tabPageProject && this.treeViewProject.Nodes.Count == 0)
+					this.treeViewProject.LoadProject();
+			};
 			this.splitterLeft = new Splitter();
 			this.splitterLeft.Dock = DockStyle.Left;
 
@@ -198,7 +205,6 @@ namespace IxtaBex
 			this.projectType = ProjectType.MSI_NEW;
 			this.dataGrid.Initialise(this.dataSet, true);
 			DefaultValues.setForNewProject(this, null);
-			this.treeViewProject.LoadProject();
 			this.Text = "Untitled";
 			return true;
 		}
@@ -215,7 +221,6 @@ namespace IxtaBex
 				return false;
 			this.projectType = ProjectType.MSI_EXIST;
 			this.dataGrid.Initialise(this.dataSet, true);
-			this.treeViewProject.LoadProject();
 			this.Text = fileName;
 			// The worker reports to this window, so it starts once the window is loaded.
 			this.loadInBackground = method == LoadDataMethods.Background;

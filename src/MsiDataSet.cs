@@ -216,6 +216,14 @@ namespace IxtaBex
             this.db.GetSummaryInfo(ref this.summaryInfo);
             this.db.Commit();
             this.db.Close();
+            // A new package holds every known table, so the relations between them are built as
+            // for an opened one; only tables that get rows are written.
+            foreach (Table table in this.CreateTables(true, this.currentForm))
+            {
+                base.Tables.Add(table);
+            }
+            base.EnforceConstraints = false;
+            this.setDataRelations();
             return true;
         }
 

@@ -42,13 +42,17 @@ namespace IxtaBex
 		public void LoadProject()
 		{
 			Nodes.Clear();
-			foreach (DataRow row in form1.getTable("Feature").Select("", "Feature", DataViewRowState.CurrentRows))
-				if (FindNode(Nodes, row) == null)
-					AddFeatureNode(row);
-			foreach (DataRow row in form1.getTable("File").Select("", "File", DataViewRowState.CurrentRows))
-				AddFileOrReg(row, form1, "Files", "Comp_Files", 4);
-			foreach (DataRow row in form1.getTable("TypeLib").Select("", "", DataViewRowState.CurrentRows))
-				AddTypeLib((DataRowM)row);
+			DataTableCollection tables = form1.getDataSet().Tables;
+			if (tables.Contains("Feature"))
+				foreach (DataRow row in form1.getTable("Feature").Select("", "Feature", DataViewRowState.CurrentRows))
+					if (FindNode(Nodes, row) == null)
+						AddFeatureNode(row);
+			if (tables.Contains("File"))
+				foreach (DataRow row in form1.getTable("File").Select("", "File", DataViewRowState.CurrentRows))
+					AddFileOrReg(row, form1, "Files", "Comp_Files", 4);
+			if (tables.Contains("TypeLib"))
+				foreach (DataRow row in form1.getTable("TypeLib").Select("", "", DataViewRowState.CurrentRows))
+					AddTypeLib((DataRowM)row);
 		}
 
 		/// <summary>

@@ -27,7 +27,9 @@ void *LoadLibrary(const char *name)
 		snprintf(path, sizeof path, "%.*s%s", dirlen, info.dli_fname, name);
 		name = path;
 	}
-	return dlopen(name, RTLD_NOW);
+	/* kept loaded after FreeLibrary: a library of GObject types (libgcab) cannot be unloaded and
+	   loaded again, since its types stay registered */
+	return dlopen(name, RTLD_NOW | RTLD_NODELETE);
 }
 
 void *GetProcAddress(void *lib, const char *name)

@@ -15,7 +15,7 @@ namespace IxtaBex.Tests
         {
             Form1 form = Ui.Project();
             Table component = form.getTable("Component");
-            component.Rows.Add("Main", "{" + Guid.NewGuid().ToString().ToUpper() + "}", "INSTALLDIR", (short)0, null, "f0");
+            component.Rows.Add("Main", "{" + Guid.NewGuid().ToString().ToUpper() + "}", "ProgramFilesFolder", (short)0, null, "f0");
             form.getTable("FeatureComponents").Rows.Add("Complete", "Main");
             Random random = new Random(1);
             for (int i = 0; i < count; i++)
@@ -86,7 +86,7 @@ namespace IxtaBex.Tests
                 Build(form, BuildType.noCompress, Build_Size.NO_LIMIT);
                 string msi = Path.Combine(dir, "app.msi");
                 string[] copies = Directory.GetFiles(dir, "f1.bin", SearchOption.AllDirectories);
-                Assert.Single(copies.Where(c => !c.Contains("/src/")));
+                Assert.Equal(Path.Combine(dir, "Program Files", "f1.bin"), copies.Single(c => !c.Contains("/src/")));
                 string media = Ui.Tool("msiinfo", "export \"" + msi + "\" Media");
                 Assert.Matches(@"\n1\t2\tDisk 1\t\t", media);
                 Assert.Contains("Word Count: 0", Ui.Tool("msiinfo", "suminfo \"" + msi + "\""));
