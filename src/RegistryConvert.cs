@@ -133,16 +133,17 @@ namespace IxtaBex
         }
 
         /// <summary>
-        /// Rebuilds registry rows from the COM tables in a fixed order: typelibs, classes, ProgIds,
-        /// extensions, verbs, AppIds.
+        /// Rebuilds registry rows from the COM tables in a fixed order: verbs, AppIds, ProgIds,
+        /// extensions, typelibs, classes. Each table goes before the rows it reads (a verb its
+        /// extension, an AppId or ProgId its class) are deleted.
         /// </summary>
         private void ConvertBack(IProgressCallback callback)
         {
-            callback.SetTitleInvoker("Doing Typelib's");
-            ((T_TypeLib)form1.getTable("TypeLib")).ConvertAllToRegistry(form1, callback);
-            
-            callback.SetTitleInvoker("Doing Class Table");
-            ((T_Class)form1.getTable("Class")).ConvertAllToRegistry(form1, callback);
+            callback.SetTitleInvoker("Doing Verb Table");
+            ((T_Verb)form1.getTable("Verb")).ConvertAllToRegistry(form1, callback);
+
+            callback.SetTitleInvoker("Doing AppId's");
+            ((T_AppId)form1.getTable("AppId")).ConvertAllToRegistry(form1, callback);
 
             callback.SetTitleInvoker("Doing ProgId's");
             ((T_ProgId)form1.getTable("ProgId")).ConvertAllToRegistry(form1, callback);
@@ -150,11 +151,11 @@ namespace IxtaBex
             callback.SetTitleInvoker("Doing Extensions");
             ((T_Extension)form1.getTable("Extension")).ConvertAllToRegistry(form1, callback);
             
-            callback.SetTitleInvoker("Doing Verb Table");
-            ((T_Verb)form1.getTable("Verb")).ConvertAllToRegistry(form1, callback);
-
-            callback.SetTitleInvoker("Doing AppId's");
-            ((T_AppId)form1.getTable("AppId")).ConvertAllToRegistry(form1, callback);
+            callback.SetTitleInvoker("Doing Typelib's");
+            ((T_TypeLib)form1.getTable("TypeLib")).ConvertAllToRegistry(form1, callback);
+            
+            callback.SetTitleInvoker("Doing Class Table");
+            ((T_Class)form1.getTable("Class")).ConvertAllToRegistry(form1, callback);
         }
         
         /// <summary>
@@ -211,9 +212,10 @@ namespace IxtaBex
                     break;
 
                 callback.Increment(1);
-                // Only the first FileSourcePath child row is used for each file.
+                // Only the first FileSourcePath child row is used for each file; a file without
+                // one is skipped.
                 DataRow[] FileSourcePaths = file.GetChildRows("FileSourcePath:File", DataRowVersion.Default);
-                if (FileSourcePaths[0]["SourcePath"] != null)
+                if (FileSourcePaths.Length > 0 && FileSourcePaths[0]["SourcePath"] != DBNull.Value)
                 {
                     DataRow thisRow = FileSourcePaths[0];
 
@@ -377,13 +379,13 @@ namespace IxtaBex
         }
         
         /// <summary>
-        /// Passing a zero handle restores the default mapping; only the classes root is restored
-        /// here.
+        /// Passing a zero handle restores the default mapping of both redirected roots.
         /// </summary>
         private void SetBackRegistry()
         {             
             IntPtr nullHandle = IntPtr.Zero;
             RegOverridePredefKey(new IntPtr(unchecked((int)HKEY_CLASSES_ROOT)), nullHandle);
+            RegOverridePredefKey(new IntPtr(unchecked((int)HKEY_LOCAL_MACHINE)), nullHandle);
         }
 
         /// <summary>
@@ -518,7 +520,7 @@ namespace IxtaBex
 
                                 string secName = table["FileName"].ToString().ToLower();
 
-                                if (secName.Substring(0,6).Equals(baseFile.ToLower().Substring(0, 6)))
+                                if (secName.Length >= 6 && baseFile.Length >= 6 && secName.Substring(0,6).Equals(baseFile.ToLower().Substring(0, 6)))
                                 if (T_File.getLongFileName( secName ).Equals(baseFile.ToLower()) ||
                                     T_File.getShortFileName( secName ).Equals(baseFile.ToLower()))
                                 {

@@ -57,7 +57,6 @@ namespace IxtaBex
 	public class MergeModuleSearch { public MergeModuleSearch(Form1 form1, bool show) { } public string FindModule(string id) { throw new NotImplementedException(); } }
 	public class IconBrowser : Form { public string getIconFileName() { throw new NotImplementedException(); } }
 	public class BinaryForm : Form { public BinaryForm(Form1 form1, string table, string name, int column, bool isTransform, DataGridTextBox cell, string value) { } }
-	public class AddCapturedInfomation : Form { public AddCapturedInfomation(Form1 form1, System.Collections.ArrayList files, System.Collections.ArrayList ini, System.Collections.ArrayList reg) { } public void Add() { throw new NotImplementedException(); } }
 
 	public partial class Form1
 	{
@@ -75,15 +74,9 @@ namespace IxtaBex
 		public void DisplayRegPanel() { throw new NotImplementedException(); }
 		public void DisplayMMPanel(bool remove) { throw new NotImplementedException(); }
 		public void DisplayFilePanel(object selection) { throw new NotImplementedException(); }
-		public void ConvertVerb_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
-		public void ConvertTypeLib_Create_Invoke(DataRow row) { throw new NotImplementedException(); }
-		public void ConvertTypeLib_All_Invoke(DataRow row) { throw new NotImplementedException(); }
-		public object AddRegistryKeyFromInvoker(string root, string key, string name, object value, string keyName, string component) { throw new NotImplementedException(); }
 		private void mIImportTable_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		private void mIExportTable_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		private void mISummaryInfo_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		private void mIConvertRegistry_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		private void mICapture_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		private void mIDefaultDir_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		private void mIOptions_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		private bool SaveTransform() { throw new NotImplementedException(); }

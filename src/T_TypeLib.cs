@@ -254,12 +254,12 @@ namespace IxtaBex
 		}
 
 		/// <summary>
-		/// Reverses the packing by reading the hex digits: 256 gives "100", which becomes "1.00".
+		/// Reverses the packing: the high byte and the low byte in hex, so 256 gives "1.0" and
+		/// 0x1600 gives "16.0".
 		/// </summary>
 		private string GetVersionFromRow(int integ)
 		{
-			string s = Convert.ToString(integ, 16);
-			return s[0] + "." + s[1] + s[2];
+			return Convert.ToString(integ >> 8, 16) + "." + Convert.ToString(integ & 0xFF, 16);
 		}
 
 		public void ConvertAllToRegistry(Form1 form1, IxtaBex.Progress.IProgressCallback callback)

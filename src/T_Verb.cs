@@ -48,7 +48,7 @@ namespace IxtaBex
 		}
 
         /// <summary>
-        /// Writes ProgId\shell\{Command}\command, and only for extensions that have a ProgId.
+        /// Writes ProgId\shell\{Verb}\command, and only for extensions that have a ProgId.
         /// </summary>
         public void ConvertRowToRegistry(DataRow thisRow, Form1 form1)
         {
@@ -56,14 +56,15 @@ namespace IxtaBex
             T_Component compTable = (T_Component)form1.getTable("Component");
             T_Registry registryTable = (T_Registry)form1.getTable("Registry");
             
-            DataRow extRow = extTable.getDataRow(new string[]{((string)thisRow["Extension"])});
+            DataRow extRow = extTable.getDataRow(new string[]{((string)thisRow["Extension_"])});
 			if (extRow["ProgId_"] != System.DBNull.Value)
 			{
-				string key = (string)extRow["ProgId_"] + "\\shell\\" + (string)thisRow["Command"] + "\\command";
+				string key = (string)extRow["ProgId_"] + "\\shell\\" + (string)thisRow["Verb"] + "\\command";
 				string name = "";
-				string value = compTable.getKeyFileFromComponent((string)thisRow["Component"]);
+				// The command runs the key file of the extension's component with the argument.
+				string value = ("\"[#" + compTable.getKeyFileFromComponent((string)extRow["Component_"]) + "]\" " + thisRow["Argument"].ToString().Trim()).Trim();
 
-				registryTable.AddRegistryKey(form1, "0", key, name, value, "Registry", (string)thisRow["Component_"]);
+				registryTable.AddRegistryKey(form1, "0", key, name, value, "Registry", (string)extRow["Component_"]);
 				thisRow.Delete();
 			}
 		}
@@ -133,6 +134,10 @@ namespace IxtaBex
 						string progID = parts[0];
 						T_File fileTable = (T_File)form1.getTable("File");
 						string compKey = fileTable.GetComponentFromFullPath(path, (T_Directory)form1.getTable("Directory"), (T_Component)form1.getTable("Component"));
+						// A command not naming a package file by its path stays in the registry row's
+						// component.
+						if (compKey == null)
+							compKey = (string)thisRow["Component_"];
 						T_Extension extensionTable = (T_Extension)form1.getTable("Extension");
 						T_FeatureComponents featureComponentTable = (T_FeatureComponents)form1.getTable("FeatureComponents");
 						string feature = featureComponentTable.getFeatureForComponent(compKey); ;
@@ -157,6 +162,8 @@ namespace IxtaBex
 								Rows.Add(newVerb);
 							}
 						}
+						if (rows.Length > 0)
+							thisRow.Delete();
 					}
 				}
 			}

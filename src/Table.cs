@@ -225,7 +225,54 @@ namespace IxtaBex
             return row;
         }
     
-		public void ConvertAllRegistry(Form1 form1, IxtaBex.Progress.IProgressCallback callback, COMRow_CreateDelegate create, COMRow_AddDelegate add, string label) { throw new NotImplementedException(); }
-		public void ConvertAllToRegistry(Form1 form1, IxtaBex.Progress.IProgressCallback callback, Form1.ConvertRowToRegistryInvoker convert) { throw new NotImplementedException(); }
+
+        /// <summary>
+        /// Goes over the Registry rows twice: create makes this table's rows from the rows that
+        /// start an entry, then add (when given) folds the remaining rows into them. Both
+        /// delegates marshal to the window; the callback shows the progress.
+        /// </summary>
+        public void ConvertAllRegistry(Form1 form1, IxtaBex.Progress.IProgressCallback callback, COMRow_CreateDelegate create, COMRow_AddDelegate add, string label)
+        {
+            Table regTable = form1.getTable("Registry");
+            for (int pass = 0; pass < 2; pass++)
+            {
+                if (pass == 1 && add == null)
+                    return;
+                DataRow[] rows = regTable.Select(null, null, DataViewRowState.CurrentRows);
+                callback.SetGroupBoxInvoker("Converting " + label);
+                callback.Begin(0, rows.Length);
+                foreach (DataRow row in rows)
+                {
+                    if (callback.IsAborting)
+                        return;
+                    callback.Increment(1);
+                    if (row.RowState == DataRowState.Deleted || row.RowState == DataRowState.Detached)
+                        continue;
+                    callback.SetText("Checking " + row["Key"]);
+                    if (pass == 0)
+                        create(row);
+                    else
+                        add(row);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Turns each row of this table back into Registry rows with convert, run on the window.
+        /// </summary>
+        public void ConvertAllToRegistry(Form1 form1, IxtaBex.Progress.IProgressCallback callback, Form1.ConvertRowToRegistryInvoker convert)
+        {
+            DataRow[] rows = Select(null, null, DataViewRowState.CurrentRows);
+            callback.SetGroupBoxInvoker("Converting " + TableName + " to registry");
+            callback.Begin(0, rows.Length);
+            foreach (DataRow row in rows)
+            {
+                if (callback.IsAborting)
+                    return;
+                callback.Increment(1);
+                callback.SetText("Converting " + GetKeyForRow(row));
+                form1.ConvertRowToRegistry_Invoke(convert, row);
+            }
+        }
 	}
 }
