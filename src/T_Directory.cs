@@ -912,7 +912,7 @@ namespace IxtaBex
 		{
 			// Any drive-letter path is moved onto the Windows drive. For example, "D:\Tools"
 			// becomes "C:\Tools", and a bare "D:" becomes "C:\".
-			char windowsDrive = System.IO.Path.GetPathRoot(GetSpecialFolder(FolderBrowser.FolderID.CSIDL_WINDOWS))[0];
+			char windowsDrive = GetSpecialFolder(FolderBrowser.FolderID.CSIDL_WINDOWS)[0];
 			if(fullPath.Length > 1)
 			{
 				if(fullPath[1].Equals(':'))

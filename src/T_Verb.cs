@@ -133,9 +133,11 @@ namespace IxtaBex
 					{	
 						string progID = parts[0];
 						T_File fileTable = (T_File)form1.getTable("File");
-						string compKey = fileTable.GetComponentFromFullPath(path, (T_Directory)form1.getTable("Directory"), (T_Component)form1.getTable("Component"));
-						// A command not naming a package file by its path stays in the registry row's
-						// component.
+						// A command naming its file as [#key] or by its path takes that file's
+						// component, else the registry row's.
+						string compKey = ((T_Component)form1.getTable("Component")).GetComponentFromValue(path);
+						if (compKey == null)
+							compKey = fileTable.GetComponentFromFullPath(path, (T_Directory)form1.getTable("Directory"), (T_Component)form1.getTable("Component"));
 						if (compKey == null)
 							compKey = (string)thisRow["Component_"];
 						T_Extension extensionTable = (T_Extension)form1.getTable("Extension");
