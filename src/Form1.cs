@@ -198,6 +198,7 @@ namespace IxtaBex
 			this.projectType = ProjectType.MSI_NEW;
 			this.dataGrid.Initialise(this.dataSet, true);
 			DefaultValues.setForNewProject(this, null);
+			this.treeViewProject.LoadProject();
 			this.Text = "Untitled";
 			return true;
 		}
@@ -214,13 +215,10 @@ namespace IxtaBex
 				return false;
 			this.projectType = ProjectType.MSI_EXIST;
 			this.dataGrid.Initialise(this.dataSet, true);
+			this.treeViewProject.LoadProject();
 			this.Text = fileName;
-			if (method == LoadDataMethods.Background)
-			{
-				System.Threading.Thread loader = new System.Threading.Thread(new System.Threading.ThreadStart(this.LoadAllInBackground));
-				loader.IsBackground = true;
-				loader.Start();
-			}
+			// The worker reports to this window, so it starts once the window is loaded.
+			this.loadInBackground = method == LoadDataMethods.Background;
 			return true;
 		}
 
@@ -490,6 +488,14 @@ namespace IxtaBex
 		}
 
 		/// <summary>
+		/// The error list: build checks and save results.
+		/// </summary>
+		public OutputDataGrid GetErrorList()
+		{
+			return this.errorList;
+		}
+
+		/// <summary>
 		/// The validation list, whose rows are the findings of the last run.
 		/// </summary>
 		public OutputDataGrid GetValidationList()
@@ -700,9 +706,17 @@ namespace IxtaBex
 			return item;
 		}
 
+		private bool loadInBackground = false;
+
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
+			if (this.loadInBackground)
+			{
+				System.Threading.Thread loader = new System.Threading.Thread(new System.Threading.ThreadStart(this.LoadAllInBackground));
+				loader.IsBackground = true;
+				loader.Start();
+			}
 			// The custom action command follows the same edition gate as the landing panel.
 			this.menuItemCustomAction.Visible = AreFullBuild();
 		}
