@@ -212,9 +212,10 @@ namespace IxtaBex
                     break;
 
                 callback.Increment(1);
-                // Only the first FileSourcePath child row is used for each file; a file without
-                // one is skipped.
-                DataRow[] FileSourcePaths = file.GetChildRows("FileSourcePath:File", DataRowVersion.Default);
+                // Only the first FileSourcePath row is used for each file; a file without one is
+                // skipped. The rows are looked up in the table, since a FileSourcePath table made
+                // after the package was loaded has no relation to the File table.
+                DataRow[] FileSourcePaths = fileSourceTable.Select("File_='" + ((string)file["File"]).Replace("'", "''") + "'");
                 if (FileSourcePaths.Length > 0 && FileSourcePaths[0]["SourcePath"] != DBNull.Value)
                 {
                     DataRow thisRow = FileSourcePaths[0];
@@ -280,8 +281,9 @@ namespace IxtaBex
             // to the MSI record
 
             string[] Bits = baseKey.Split('\\');  // the directories
-            // The last segment of baseKey names the root, so "...\RegReader\HKLM" gives "HKLM".
-            string HKEY = Bits[Bits.Length - 1 ];
+            // The last segment of baseKey names the root, so "...\RegReader\HKLM" gives "HKLM"
+            // (in any case: Mono's registry keeps key names in lower case).
+            string HKEY = Bits[Bits.Length - 1 ].ToUpper();
 
             if (Bits.Length < 1)
                 return; 

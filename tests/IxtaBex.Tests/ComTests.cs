@@ -145,6 +145,40 @@ namespace IxtaBex.Tests
             });
         }
 
+        /// <summary>
+        /// A library of this platform stands in for a self-registering DLL: its DllRegisterServer
+        /// writes a class's InprocServer32 into Mono's registry store under the redirect area, as
+        /// a DLL writing to the redirected classes root does on Windows.
+        /// </summary>
+        [Fact]
+        public void SelfRegistrationIsReadIntoTheFilesComponent()
+        {
+            string dir = Ui.TempDir();
+            File.WriteAllText(Path.Combine(dir, "self.c"), @"#include <stdio.h>
+#include <stdlib.h>
+int DllRegisterServer(void)
+{
+    char d[1024], c[1200];
+    snprintf(d, sizeof d, ""%s/.mono/registry/CurrentUser/software/msipackager/ixtabex/regreader/hkcr/clsid/{6}/inprocserver32"", getenv(""HOME""));
+    snprintf(c, sizeof c, ""mkdir -p '%s'"", d);
+    system(c);
+    snprintf(c, sizeof c, ""%s/values.xml"", d);
+    FILE *f = fopen(c, ""w"");
+    fputs(""<values><value name=\""\"" type=\""string\"">C:\\App\\self.dll</value></values>"", f);
+    fclose(f);
+    return 0;
+}");
+            Ui.Tool("gcc", "-shared -fPIC -o self.dll self.c", dir);
+            Ui.Run(delegate
+            {
+                Form1 form = Package();
+                Add(form, "File", "File", "self.dll", "Component_", "App", "FileName", "self.dll", "FileSize", 4L, "Sequence", (short)2);
+                Add(form, "FileSourcePath", "File_", "self.dll", "SourcePath", Path.Combine(dir, "self.dll"));
+                form.ConvertRegistry(true, true, false);
+                Assert.Equal(new object[] { "{6}", "InprocServer32", "App" }, form.getTable("Class").getDataRow("{6}").ItemArray.Take(3).ToArray());
+            });
+        }
+
         [Fact]
         public void CapturedRegistryChangesAreAdded()
         {
