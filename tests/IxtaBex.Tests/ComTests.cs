@@ -15,6 +15,7 @@ namespace IxtaBex.Tests
     {
         const string Lib = "{11111111-1111-1111-1111-111111111111}";
         const string Cls = "{22222222-2222-2222-2222-222222222222}";
+        const string App = "{33333333-3333-3333-3333-333333333333}";
 
         static DataRow Add(Form1 form, string table, params object[] namesAndValues)
         {
@@ -26,15 +27,15 @@ namespace IxtaBex.Tests
             return row;
         }
 
-        static void Reg(Form1 form, int root, string key, string name, string value)
+        static DataRow Reg(Form1 form, int root, string key, string name, string value)
         {
-            Add(form, "Registry", "Registry", "R" + form.getTable("Registry").Rows.Count, "Root", (short)root, "Key", key, "Name", name,
+            return Add(form, "Registry", "Registry", "R" + form.getTable("Registry").Rows.Count, "Root", (short)root, "Key", key, "Name", name,
                 "Value", value, "Component_", "Reg");
         }
 
         /// <summary>
         /// A new package with app.exe in component App and the registry rows of a type library, a
-        /// class, its ProgId with a shell verb and an extension in component Reg.
+        /// class, its ProgId with a shell verb, an extension and an AppId in component Reg.
         /// </summary>
         static Form1 Package()
         {
@@ -54,6 +55,9 @@ namespace IxtaBex.Tests
             Reg(form, 0, ".apd", "", "App.Doc");
             Reg(form, 0, "App.Doc\\shell\\open\\command", "", "\"[#app.exe]\" \"%1\"");
             Reg(form, 1, ".apd", "", "App.Doc");
+            Reg(form, 0, "CLSID\\" + Cls, "AppID", App);
+            Reg(form, 0, "AppID\\" + App, "RunAs", "Interactive User");
+            Reg(form, 0, "AppID\\" + App, "DllSurrogate", "");
             return form;
         }
 
@@ -72,7 +76,8 @@ namespace IxtaBex.Tests
                 DataRow typeLib = Current(form, "TypeLib").Single();
                 Assert.Equal(new object[] { Lib, (short)0, "App", 256, "App Library" }, typeLib.ItemArray.Take(5).ToArray());
                 DataRow cls = Current(form, "Class").Single();
-                Assert.Equal(new object[] { Cls, "InprocServer32", "App", "App.Doc", "App Class" }, cls.ItemArray.Take(5).ToArray());
+                Assert.Equal(new object[] { Cls, "InprocServer32", "App", "App.Doc", "App Class", App }, cls.ItemArray.Take(6).ToArray());
+                Assert.Equal(new object[] { App, DBNull.Value, DBNull.Value, DBNull.Value, "", DBNull.Value, (short)1 }, Current(form, "AppId").Single().ItemArray);
                 Assert.Equal(new object[] { "App.Doc", DBNull.Value, Cls, "App Document" }, Current(form, "ProgId").Single().ItemArray.Take(4).ToArray());
                 Assert.Equal(new object[] { "apd", "App", "App.Doc" }, Current(form, "Extension").Single().ItemArray.Take(3).ToArray());
                 Assert.Equal(new object[] { "apd", "open", DBNull.Value, "open", " \"%1\"" }, Current(form, "Verb").Single().ItemArray);
@@ -88,8 +93,6 @@ namespace IxtaBex.Tests
             {
                 Form1 form = Package();
                 form.ConvertRegistry(true, false, false);
-                Add(form, "AppId", "AppId", "{33333333-3333-3333-3333-333333333333}", "DllSurrogate", "", "RunAsInteractiveUser", (short)1);
-                Current(form, "Class").Single()["AppId_"] = "{33333333-3333-3333-3333-333333333333}";
                 form.ConvertRegistry(false, false, true);
                 foreach (string table in new string[] { "TypeLib", "Class", "ProgId", "Extension", "Verb", "AppId" })
                     Assert.Empty(Current(form, table));
@@ -102,7 +105,8 @@ namespace IxtaBex.Tests
                 Assert.Contains("CLSID\\" + Cls + "\\InprocServer32||[#app.exe]|App", rows);
                 Assert.Contains("CLSID\\" + Cls + "||App Class|App", rows);
                 Assert.Contains("CLSID\\" + Cls + "\\ProgID||App.Doc|App", rows);
-                Assert.Contains("AppID\\{33333333-3333-3333-3333-333333333333}|RunAs|Interactive User|App", rows);
+                Assert.Contains("AppID\\" + App + "|RunAs|Interactive User|App", rows);
+                Assert.Contains("CLSID\\" + Cls + "|AppID|" + App + "|App", rows);
                 Assert.Contains("TypeLib\\" + Lib + "\\1.0||App Library|App", rows);
                 Assert.Contains(rows, r => r.StartsWith("TypeLib\\" + Lib + "\\1.0\\0\\win32||") && r.EndsWith("app.exe|App"));
             });
@@ -115,15 +119,14 @@ namespace IxtaBex.Tests
             {
                 Form1 form = Package();
                 Add(form, "File", "File", "x.dll", "Component_", "App", "FileName", "other.dll", "FileSize", 1L, "Sequence", (short)2);
-                Reg(form, 0, "CLSID\\{4}\\LocalServer32", "", "C:\\Program Files\\App\\app.exe,1");
-                Reg(form, 0, "CLSID\\{4}\\Path", "", "C:\\Program Files\\App\\");
-                Reg(form, 2, "Software\\App", "Lib", "C:\\App\\x.dll");
+                DataRow server = Reg(form, 0, "CLSID\\{4}\\LocalServer32", "", "C:\\Program Files\\App\\app.exe,1");
+                DataRow folder = Reg(form, 0, "CLSID\\{4}\\Path", "", "C:\\Program Files\\App\\");
+                DataRow other = Reg(form, 2, "Software\\App", "Lib", "C:\\App\\x.dll");
                 RegistryConvert.MoveRegInfoToCorrectComponent(form.getDataSet(), form);
-                Table reg = form.getTable("Registry");
-                Assert.Equal(new object[] { "[#app.exe],1", "App" }, new object[] { reg.Rows[11]["Value"], reg.Rows[11]["Component_"] });
-                Assert.Equal(new object[] { "[$App]", "App" }, new object[] { reg.Rows[12]["Value"], reg.Rows[12]["Component_"] });
+                Assert.Equal(new object[] { "[#app.exe],1", "App" }, new object[] { server["Value"], server["Component_"] });
+                Assert.Equal(new object[] { "[$App]", "App" }, new object[] { folder["Value"], folder["Component_"] });
                 // x.dll is a File key, but of a file with another name: the row stays as it is.
-                Assert.Equal(new object[] { "C:\\App\\x.dll", "Reg" }, new object[] { reg.Rows[13]["Value"], reg.Rows[13]["Component_"] });
+                Assert.Equal(new object[] { "C:\\App\\x.dll", "Reg" }, new object[] { other["Value"], other["Component_"] });
             });
         }
 
@@ -225,9 +228,9 @@ int DllRegisterServer(void)
             Ui.Run(delegate
             {
                 Form1 form = Package();
-                Reg(form, 0, "TypeLib\\{5}\\" + text + "\\9\\win32", "", "[#app.exe]");
+                DataRow reg = Reg(form, 0, "TypeLib\\{5}\\" + text + "\\9\\win32", "", "[#app.exe]");
                 T_TypeLib typeLib = (T_TypeLib)form.getTable("TypeLib");
-                typeLib.AddTypeLibRow(form.getTable("Registry").Rows[11]);
+                typeLib.AddTypeLibRow(reg);
                 DataRow row = typeLib.getDataRow("{5}");
                 Assert.Equal(version, row["Version"]);
                 typeLib.ConvertRowToRegistry(row, form);
@@ -245,8 +248,7 @@ int DllRegisterServer(void)
             Ui.Run(delegate
             {
                 Form1 form = Package();
-                Reg(form, root, ".xyz", "", "App.Doc");
-                ((T_Extension)form.getTable("Extension")).AddExtensionRow(form.getTable("Registry").Rows[11]);
+                ((T_Extension)form.getTable("Extension")).AddExtensionRow(Reg(form, root, ".xyz", "", "App.Doc"));
                 Assert.Equal(converted, form.getTable("Extension").getDataRow("xyz") != null);
             });
         }
