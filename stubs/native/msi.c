@@ -58,7 +58,7 @@
 enum { H_DB = 1, H_VIEW, H_REC, H_SUM };
 
 /* a database lives on while views made from it are open (refs) */
-typedef struct { LibmsiDatabase *db; char *path; int direct, refs; } Db;
+typedef struct { LibmsiDatabase *db; char *path; int direct, refs; LibmsiSummaryInfo *summary; } Db;
 typedef struct { LibmsiQuery *q; Db *db; char *table; gboolean select; GPtrArray *rows; guint next; } View;
 typedef struct { int kind; void *obj; } Handle;
 
@@ -108,6 +108,17 @@ static void db_unref(Db *d)
     if (--d->refs)
         return;
     g_object_unref(d->db);
+    /* a summary persisted while the database was open for changes is written to the committed
+       file now: libmsi fails the commit that follows a persist in a session that created a table */
+    if (d->summary) {
+        LibmsiDatabase *again = libmsi_database_new(d->path, LIBMSI_DB_FLAGS_TRANSACT, NULL, NULL);
+        if (again) {
+            if (libmsi_summary_info_save(d->summary, again, NULL))
+                libmsi_database_commit(again, NULL);
+            g_object_unref(again);
+        }
+        g_object_unref(d->summary);
+    }
     g_free(d->path);
     g_free(d);
 }
@@ -631,6 +642,8 @@ EXPORT int MsiGetSummaryInformationW(intptr_t h, const uint16_t *path, unsigned 
     LibmsiSummaryInfo *si = libmsi_summary_info_new(d->db, update, NULL);
     if (!si)
         return ERROR_FUNCTION_FAILED;
+    if (update > 0 && !d->direct && !libmsi_database_is_readonly(d->db))
+        g_object_set_data(G_OBJECT(si), "db", d);
     *sum = new_handle(H_SUM, si);
     return ERROR_SUCCESS;
 }
@@ -698,6 +711,13 @@ EXPORT int MsiSummaryInfoPersist(intptr_t h)
     LibmsiSummaryInfo *si = get(h, H_SUM);
     if (!si)
         return ERROR_INVALID_HANDLE;
+    Db *d = g_object_get_data(G_OBJECT(si), "db");
+    if (d) {
+        if (d->summary)
+            g_object_unref(d->summary);
+        d->summary = g_object_ref(si);
+        return ERROR_SUCCESS;
+    }
     return libmsi_summary_info_persist(si, NULL) ? ERROR_SUCCESS : ERROR_FUNCTION_FAILED;
 }
 
