@@ -865,6 +865,9 @@ namespace IxtaBex
 		
 		private void buttonOK_Click(System.Object sender, System.EventArgs e)
 		{
+			// The button's DialogResult (OK) is set before this runs; keeps the dialog open when a
+			// check below fails.
+			this.DialogResult = DialogResult.None;
 			if (textBoxName == null)
 			{
 				System.Windows.Forms.MessageBox.Show("Please enter a valid shortcut name.");

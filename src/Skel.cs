@@ -55,23 +55,11 @@ namespace IxtaBex
 	public class RegistryKeyDetails : Form { public RegistryKeyDetails(Form1 form1, string key, bool isKey, string path) { } public string GetName() { throw new NotImplementedException(); } public string GetValue() { throw new NotImplementedException(); } }
 	public class MultilineEditBox : Form { public MultilineEditBox(string text) { } public string GetText() { throw new NotImplementedException(); } }
 	public class MergeModuleSearch { public MergeModuleSearch(Form1 form1, bool show) { } public string FindModule(string id) { throw new NotImplementedException(); } }
-	public class IconBrowser : Form { public string getIconFileName() { throw new NotImplementedException(); } }
 	public class BinaryForm : Form { public BinaryForm(Form1 form1, string table, string name, int column, bool isTransform, DataGridTextBox cell, string value) { } }
 	public class AddCapturedInfomation : Form { public AddCapturedInfomation(Form1 form1, System.Collections.ArrayList files, System.Collections.ArrayList ini, System.Collections.ArrayList reg) { } public void Add() { throw new NotImplementedException(); } }
 
 	public partial class Form1
 	{
-		public void menuItem40_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void mI_AddCommandLine_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void mI_AdAdShortcuts_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void mIServiceControl_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void mINewService_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void mIExtensionAdd_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void mIAddTranslator_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void mIAddINIFile_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void mIAddEnviron_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void mIAddDriver_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
-		public void mIAddDataSource_Click(object sender, EventArgs e) { throw new NotImplementedException(); }
 		public void DisplayRegPanel() { throw new NotImplementedException(); }
 		public void DisplayMMPanel(bool remove) { throw new NotImplementedException(); }
 		public void DisplayFilePanel(object selection) { throw new NotImplementedException(); }
