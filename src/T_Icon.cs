@@ -144,14 +144,14 @@ namespace IxtaBex
 
 		/// <summary>
 		/// Reports Icon rows a build cannot use: no data, or a file that is missing or holds no
-		/// readable icon. Data already in the package ("") is not read again.
+		/// readable icon. Data already in the package ("" in a saved row) is not read again.
 		/// </summary>
 		public void CheckForErrors(Form1 form1)
 		{
 			foreach (DataRow row in Select(null, null, DataViewRowState.CurrentRows))
 			{
 				string file = row["Data"] as string;
-				if (file == null)
+				if (file == null || (file.Length == 0 && row.RowState == DataRowState.Added))
 					form1.ErrorGrid_AddError("The icon has no data.", "Icon", (string)row["Name"], ERROR_TYPE.ERROR);
 				else if (file.Length > 0 && !File.Exists(file))
 					form1.ErrorGrid_AddError("The icon file does not exist: " + file, "Icon", (string)row["Name"], ERROR_TYPE.ERROR);

@@ -87,6 +87,7 @@ namespace IxtaBex.Tests
                 Field<TextBox>(dialog, "textBoxName").Text = "My App";
                 Field<TextBox>(dialog, "textBoxTargetFile").Text = "[INSTALLDIR]app.exe";
                 Field<TextBox>(dialog, "textBoxArguments").Text = "/quiet";
+                Field<TextBox>(dialog, "textBoxDest").Text = @"C:\Programs";
                 Field<ComboBox>(dialog, "comboBoxWindow").SelectedIndex = 1;
                 typeof(Shortcut_NewCL).GetField("destinationDirKey", Private).SetValue(dialog, "ProgramMenuFolder");
                 typeof(Shortcut_NewCL).GetField("iconFileName", Private).SetValue(dialog, icon);
@@ -124,13 +125,16 @@ namespace IxtaBex.Tests
                     SystemIcons.Application.Save(stream);
                 string file = Path.Combine(dir, "app." + kind);
                 if (kind == "exe")
-                    Ui.Tool("mcs", "-target:library -win32icon:app.ico -out:app.exe", dir);
+                {
+                    File.WriteAllText(Path.Combine(dir, "a.cs"), "class A {}");
+                    Ui.Tool("mcs", "-target:library -win32icon:app.ico -out:app.exe a.cs", dir);
+                }
                 if (kind == "text")
                     File.WriteAllText(file, "not an icon");
                 T_Icon icons = (T_Icon)form.getTable("Icon");
                 string key = kind == "ico" ? icons.CreateNewIcon(ico) : icons.CreateNewIcon(file);
                 if (kind == "none")
-                    icons.getDataRow(key)["Data"] = DBNull.Value;
+                    icons.getDataRow(key)["Data"] = "";
                 icons.CheckForErrors(form);
                 ListView errors = Find<OutputDataGrid>(form, "errorList");
                 if (error == null)
