@@ -296,11 +296,11 @@ namespace IxtaBex
 			IntPtr rec = IntPtr.Zero;
 			while(Msidb.MsiViewFetch(handle, ref rec) == 0)
 			{
-				// The buffer is sized to the field's length reported by MsiRecordDataSize.
-				int size = Msidb.MsiRecordDataSize(rec ,1);
+				// The buffer is the field's length reported by MsiRecordDataSize and its NUL.
+				int size = Msidb.MsiRecordDataSize(rec ,1) + 1;
 				string value = new string(' ',size);
 				Msidb.MsiRecordGetString(rec, 1, value, ref size);
-				list.Add(value);
+				list.Add(value.Substring(0, size));
 			}
 			// The result is a string[] returned as System.Array. It is empty when ModuleDependency
 			// has no rows.
@@ -328,8 +328,8 @@ namespace IxtaBex
 
             // Summary info is only added to a transform that was generated. If either step fails,
             // the partial file is deleted and any delete error is ignored.
-            if (Msidb.MsiDatabaseGenerateTransform(msiDb1, msiDb2, transName, 0, 0) != 0
-                || Msidb.MsiCreateTransformSummaryInfo(msiDb1, msiDb2, transName, 0, 0) != 0)
+            if (Msidb.MsiDatabaseGenerateTransform(msiDb2, msiDb1, transName, 0, 0) != 0
+                || Msidb.MsiCreateTransformSummaryInfo(msiDb2, msiDb1, transName, 0, 0) != 0)
             {
                 Msidb.MsiCloseHandle(msiDb1);
                 Msidb.MsiCloseHandle(msiDb2);
