@@ -13,6 +13,23 @@ namespace IxtaBex.Tests
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
+        [Fact]
+        public void LandingPanelAddsAFeatureAndAComponent()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                Click(Landing(form), "button_NewFeature");
+                Click(Landing(form), "buttonAddComponent");
+                DataRow feature = form.getTable("Feature").getDataRow("NewFeature");
+                DataRow component = form.getTable("Component").getDataRow("NewComponent");
+                Assert.True(Guid.TryParse((string)component["ComponentId"], out Guid id));
+                Assert.NotNull(form.getTable("FeatureComponents").getDataRow("NewFeature", "NewComponent"));
+                Assert.Same(component, form.GetTreeView().SelectedNode.Tag);
+                Assert.Same(feature, form.GetTreeView().SelectedNode.Parent.Tag);
+            });
+        }
+
         [Theory]
         [InlineData("buttonAddEnv", "mIAddEnviron_Click", "Environment", "NewVariable", "Name")]
         [InlineData("buttonNewService", "mINewService_Click", "ServiceInstall", "NewService", "StartType")]
