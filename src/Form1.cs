@@ -205,7 +205,9 @@ namespace IxtaBex
 			this.projectType = ProjectType.MSI_NEW;
 			this.dataGrid.Initialise(this.dataSet, true);
 			DefaultValues.setForNewProject(this, null);
+			this.treeViewProject.LoadProject();
 			this.Text = "Untitled";
+			DisplayBlankPanel();
 			return true;
 		}
 
@@ -222,6 +224,7 @@ namespace IxtaBex
 			this.projectType = ProjectType.MSI_EXIST;
 			this.dataGrid.Initialise(this.dataSet, true);
 			this.Text = fileName;
+			DisplayBlankPanel();
 			// The worker reports to this window, so it starts once the window is loaded.
 			this.loadInBackground = method == LoadDataMethods.Background;
 			return true;

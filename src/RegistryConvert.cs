@@ -133,9 +133,10 @@ namespace IxtaBex
         }
 
         /// <summary>
-        /// Rebuilds registry rows from the COM tables in a fixed order: verbs, AppIds, ProgIds,
-        /// extensions, typelibs, classes. Each table goes before the rows it reads (a verb its
-        /// extension, an AppId or ProgId its class) are deleted.
+        /// Rebuilds registry rows from the COM tables in a fixed order: verbs, AppIds, extensions,
+        /// ProgIds, typelibs, classes. Each table goes before the rows it reads (a verb its
+        /// extension, an AppId or ProgId its class) are deleted, and before deleting a row that
+        /// its rows refer to (an extension's ProgId) takes them with it.
         /// </summary>
         private void ConvertBack(IProgressCallback callback)
         {
@@ -145,11 +146,11 @@ namespace IxtaBex
             callback.SetTitleInvoker("Doing AppId's");
             ((T_AppId)form1.getTable("AppId")).ConvertAllToRegistry(form1, callback);
 
-            callback.SetTitleInvoker("Doing ProgId's");
-            ((T_ProgId)form1.getTable("ProgId")).ConvertAllToRegistry(form1, callback);
-    
             callback.SetTitleInvoker("Doing Extensions");
             ((T_Extension)form1.getTable("Extension")).ConvertAllToRegistry(form1, callback);
+    
+            callback.SetTitleInvoker("Doing ProgId's");
+            ((T_ProgId)form1.getTable("ProgId")).ConvertAllToRegistry(form1, callback);
             
             callback.SetTitleInvoker("Doing Typelib's");
             ((T_TypeLib)form1.getTable("TypeLib")).ConvertAllToRegistry(form1, callback);

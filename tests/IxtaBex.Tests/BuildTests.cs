@@ -57,7 +57,7 @@ namespace IxtaBex.Tests
                 Assert.Matches(@"\n1\t2\t[^\n]*appF1\.cab", media);
                 Assert.Matches(@"\n2\t4\t[^\n]*appF2\.cab", media);
                 Assert.Contains("f3\tMain\tf3.bin\t500000\t\t\t0\t4", Ui.Tool("msiinfo", "export \"" + msi + "\" File"));
-                Assert.Contains("Word Count: 2", Ui.Tool("msiinfo", "suminfo \"" + msi + "\""));
+                Assert.Contains("Source: 2", Ui.Tool("msiinfo", "suminfo \"" + msi + "\""));
             });
         }
 
@@ -89,7 +89,7 @@ namespace IxtaBex.Tests
                 Assert.Equal(Path.Combine(dir, "Program Files", "f1.bin"), copies.Single(c => !c.Contains("/src/")));
                 string media = Ui.Tool("msiinfo", "export \"" + msi + "\" Media");
                 Assert.Matches(@"\n1\t2\tDisk 1\t\t", media);
-                Assert.Contains("Word Count: 0", Ui.Tool("msiinfo", "suminfo \"" + msi + "\""));
+                Assert.Contains("Source: 0", Ui.Tool("msiinfo", "suminfo \"" + msi + "\""));
             });
         }
 
