@@ -133,12 +133,35 @@ namespace IxtaBex
         }
 
         /// <summary>
-        /// Rebuilds registry rows from the COM tables in a fixed order: verbs, AppIds, extensions,
-        /// ProgIds, typelibs, classes. Each table goes before the rows it reads (a verb its
-        /// extension, an AppId or ProgId its class) are deleted, and before deleting a row that
-        /// its rows refer to (an extension's ProgId) takes them with it.
+        /// Rebuilds registry rows from the COM tables in a fixed order: verbs, AppIds, ProgIds,
+        /// extensions, typelibs, classes. Each table goes before the rows it reads (a verb its
+        /// extension, an AppId or ProgId its class) are deleted.
         /// </summary>
         private void ConvertBack(IProgressCallback callback)
+        {
+            // Rows are deleted as they go back to the registry; the foreign keys must not take
+            // with them the rows that later tables still read (a class with its AppId, an
+            // extension with its ProgId).
+            SetDeleteRule(Rule.None);
+            try
+            {
+                ConvertTablesBack(callback);
+            }
+            finally
+            {
+                SetDeleteRule(Rule.Cascade);
+            }
+        }
+
+        private void SetDeleteRule(Rule rule)
+        {
+            foreach (DataTable table in form1.getDataSet().Tables)
+                foreach (Constraint constraint in table.Constraints)
+                    if (constraint is ForeignKeyConstraint)
+                        ((ForeignKeyConstraint)constraint).DeleteRule = rule;
+        }
+
+        private void ConvertTablesBack(IProgressCallback callback)
         {
             callback.SetTitleInvoker("Doing Verb Table");
             ((T_Verb)form1.getTable("Verb")).ConvertAllToRegistry(form1, callback);
@@ -146,11 +169,11 @@ namespace IxtaBex
             callback.SetTitleInvoker("Doing AppId's");
             ((T_AppId)form1.getTable("AppId")).ConvertAllToRegistry(form1, callback);
 
-            callback.SetTitleInvoker("Doing Extensions");
-            ((T_Extension)form1.getTable("Extension")).ConvertAllToRegistry(form1, callback);
-    
             callback.SetTitleInvoker("Doing ProgId's");
             ((T_ProgId)form1.getTable("ProgId")).ConvertAllToRegistry(form1, callback);
+    
+            callback.SetTitleInvoker("Doing Extensions");
+            ((T_Extension)form1.getTable("Extension")).ConvertAllToRegistry(form1, callback);
             
             callback.SetTitleInvoker("Doing Typelib's");
             ((T_TypeLib)form1.getTable("TypeLib")).ConvertAllToRegistry(form1, callback);

@@ -95,7 +95,7 @@ namespace IxtaBex.Tests
                 form.ConvertRegistry(true, false, false);
                 form.ConvertRegistry(false, false, true);
                 foreach (string table in new string[] { "TypeLib", "Class", "ProgId", "Extension", "Verb", "AppId" })
-                    Assert.Empty(Current(form, table));
+                    Assert.True(Current(form, table).Length == 0, table);
                 string[] rows = Current(form, "Registry").Where(r => (short)r["Root"] == 0)
                     .Select(r => r["Key"] + "|" + r["Name"] + "|" + r["Value"] + "|" + r["Component_"]).OrderBy(s => s).ToArray();
                 Assert.Contains("App.Doc\\shell\\open\\command||\"[#app.exe]\" \"%1\"|App", rows);
