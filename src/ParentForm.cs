@@ -32,6 +32,7 @@ namespace IxtaBex
 			this.menuFile.MenuItems.Add(new MenuItem("E&xit", new EventHandler(this.menuExit_Click)));
 			this.menuWindow = new MenuItem("&Window");
 			this.menuWindow.MdiList = true;
+			this.menuWindow.MergeOrder = 10;
 			this.menuWindow.MenuItems.Add(new MenuItem("&Cascade", delegate { LayoutMdi(MdiLayout.Cascade); }));
 			this.menuWindow.MenuItems.Add(new MenuItem("Tile &Horizontal", delegate { LayoutMdi(MdiLayout.TileHorizontal); }));
 			this.mainMenu.MenuItems.AddRange(new MenuItem[] { this.menuFile, this.menuWindow });

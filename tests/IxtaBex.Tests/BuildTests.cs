@@ -107,5 +107,37 @@ namespace IxtaBex.Tests
                     item => item.SubItems[1].Text.StartsWith("The file does not exist.") && item.SubItems[1].Text.Contains("Key(s): f1"));
             });
         }
+            [Fact]
+        public void SignsThePackageWhenCreateSignatureIsY()
+        {
+            Ui.Run(delegate
+            {
+                string dir = Ui.TempDir();
+                Ui.Tool("openssl", "req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -days 2 -subj /CN=IxtaBex", dir);
+                Ui.Tool("openssl", "crl2pkcs7 -nocrl -certfile cert.pem -outform DER -out cert.spc", dir);
+                Form1 form = Project(dir, 1, 100);
+                Table property = form.getTable("Property");
+                property.Rows.Add("CreateSignature", "Y");
+                property.Rows.Add("CredFile", Path.Combine(dir, "cert.spc"));
+                property.Rows.Add("PKFile", Path.Combine(dir, "key.pem"));
+                property.Rows.Add("SignName", "App");
+                Build(form, BuildType.compressOutside, Build_Size.NO_LIMIT);
+                Assert.Contains("DigitalSignature", Ui.Tool("msiinfo", "streams \"" + Path.Combine(dir, "app.msi") + "\""));
+            });
+        }
+
+        [Fact]
+        public void SetupExeStaysBehindTheEditionGate()
+        {
+            Ui.Run(delegate
+            {
+                string dir = Ui.TempDir();
+                Form1 form = Project(dir, 1, 100);
+                form.buildProps.CreateSetup = true;
+                Build(form, BuildType.compressOutside, Build_Size.NO_LIMIT);
+                Assert.False(File.Exists(Path.Combine(dir, "setup.exe")));
+                Assert.True(File.Exists(Path.Combine(dir, "appF1.cab")));
+            });
+        }
     }
 }
