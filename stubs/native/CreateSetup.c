@@ -12,6 +12,17 @@
 #include <stdio.h>
 #include <string.h>
 
+/* Opens a path the program built Windows-style ("dir\\setup.exe"), separators as on this system. */
+static FILE *open_path(const char *path, const char *mode)
+{
+	char p[4096];
+	size_t i;
+	for (i = 0; path[i] && i + 1 < sizeof p; i++)
+		p[i] = path[i] == '\\' ? '/' : path[i];
+	p[i] = 0;
+	return fopen(p, mode);
+}
+
 /* Copies the next token of *line (quotes group, and are dropped) into tok. */
 static int next_token(const char **line, char *tok, size_t cap)
 {
@@ -37,7 +48,7 @@ int CreateExe(int noargs, const char *commandline)
 	char exe[4096], opt[4096], value[4096];
 	FILE *f;
 	if (!next_token(&commandline, exe, sizeof exe) || !next_token(&commandline, exe, sizeof exe)
-		|| (f = fopen(exe, "ab")) == NULL)
+		|| (f = open_path(exe, "ab")) == NULL)
 		return 1;
 	while (next_token(&commandline, opt, sizeof opt))
 		if (opt[0] == '/' && opt[1] && next_token(&commandline, value, sizeof value))
@@ -51,10 +62,10 @@ int InsertFile(const char *file, const char *toInsert, int numb)
 	size_t n;
 	long size;
 	int ok;
-	FILE *in = fopen(toInsert, "rb"), *out;
+	FILE *in = open_path(toInsert, "rb"), *out;
 	if (in == NULL)
 		return 0;
-	if ((out = fopen(file, "ab")) == NULL) {
+	if ((out = open_path(file, "ab")) == NULL) {
 		fclose(in);
 		return 0;
 	}
