@@ -29,13 +29,9 @@ namespace IxtaBex.Tests
             return rows;
         }
 
-        /// <summary>
-        /// Adds a row; a File row's handler still reaches the project tree's compile stub.
-        /// </summary>
         private static void Add(Form1 form, string table, params object[] values)
         {
-            try { form.getTable(table).Rows.Add(values); }
-            catch (NotImplementedException) { }
+            form.getTable(table).Rows.Add(values);
         }
 
         private static void AddComponent(Form1 form, string name, string guid, int attributes, string keyPath)
