@@ -90,6 +90,16 @@ namespace IxtaBex
 		}
 
 		/// <summary>
+		/// Points registry values that name a package file at it and moves them to its component.
+		/// </summary>
+		private void mIMoveRegistry_Click(object sender, EventArgs e)
+		{
+			getTable("Registry");
+			getTable("File");
+			RegistryConvert.MoveRegInfoToCorrectComponent(this.dataSet, this);
+		}
+
+		/// <summary>
 		/// The capture window: Snapshot records a registry key; after the user has made changes
 		/// elsewhere, Add Changes lists what differs and adds it to the package.
 		/// </summary>

@@ -176,6 +176,7 @@ namespace IxtaBex
 			menuTools.MenuItems.AddRange(new MenuItem[] {
 				new MenuItem("&Validate", delegate { Validate(); }),
 				new MenuItem("&Convert Registry to COM Tables...", new EventHandler(this.mIConvertRegistry_Click)),
+				new MenuItem("&Move Registry to File Components", new EventHandler(this.mIMoveRegistry_Click)),
 				new MenuItem("C&apture Registry Changes...", new EventHandler(this.mICapture_Click)),
 				new MenuItem("&Purge Unused Directories", delegate { ((T_Directory)getTable("Directory")).RemoveUsedDirs(); }),
 				new MenuItem("&Default Directory...", new EventHandler(this.mIDefaultDir_Click)),

@@ -25,7 +25,8 @@ namespace IxtaBex
 		/// Adds a row for the value name under root (a number "0" to "4") and key, and returns its
 		/// Registry key: keyName when free (a new "Registry"+n when null). An empty name is the
 		/// default value; a value that is not a string is converted by ConvertValueToString. A
-		/// null component leaves Component_ empty for the user to fill in.
+		/// null or empty component gives the package's component "Registry", made as the landing
+		/// panel's Add New Component makes one when the package has none.
 		/// </summary>
 		public string AddRegistryKey(Form1 form1, string root, string key, string name, object value, string keyName, string component)
 		{
@@ -38,7 +39,12 @@ namespace IxtaBex
 			if (value != null && text == null)
 				text = ConvertValueToString(value);
 			row["Value"] = text == null ? (object)DBNull.Value : text;
-			row["Component_"] = component == null ? "" : component;
+			if (component == null || component == "")
+			{
+				DataRow compRow = form1.getTable("Component").getDataRow("Registry");
+				component = compRow != null ? (string)compRow["Component"] : form1.GetTreeView().AddNewComponent("Registry");
+			}
+			row["Component_"] = component;
 			Rows.Add(row);
 			return (string)row["Registry"];
 		}

@@ -185,9 +185,10 @@ namespace IxtaBex
 
 		/// <summary>
 		/// Adds a component with a new ComponentId to the selected feature (or the first one), in
-		/// the feature's directory, and selects it.
+		/// the feature's directory (else the default install directory), keyed from name, selects it
+		/// and returns its key.
 		/// </summary>
-		public void AddNewComponent()
+		public string AddNewComponent(string name = "NewComponent")
 		{
 			DataRow featureRow = SelectedFeature();
 			if (featureRow == null)
@@ -197,11 +198,12 @@ namespace IxtaBex
 					AddNewFeature();
 				featureRow = features.Length == 0 ? SelectedFeature() : features[0];
 			}
-			string dir = featureRow["Directory_"] == DBNull.Value ? "TARGETDIR" : (string)featureRow["Directory_"];
+			string dir = featureRow["Directory_"] != DBNull.Value ? (string)featureRow["Directory_"] : form1.getTable("Directory").getDataRow("INSTALLDIR") != null ? "INSTALLDIR" : "TARGETDIR";
 			T_Component compTable = (T_Component)form1.getTable("Component");
-			string key = compTable.CreateNewComponent(form1, "NewComponent", dir, null, T_Component.CompKeyValue.none, (string)featureRow["Feature"]);
+			string key = compTable.CreateNewComponent(form1, name, dir, null, T_Component.CompKeyValue.none, (string)featureRow["Feature"]);
 			foreach (TreeNode node in ComponentNodes(compTable.getDataRow(key)))
 				SelectedNode = node;
+			return key;
 		}
 
 		/// <summary>

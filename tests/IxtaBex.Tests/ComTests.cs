@@ -122,7 +122,8 @@ namespace IxtaBex.Tests
                 DataRow server = Reg(form, 0, "CLSID\\{4}\\LocalServer32", "", "C:\\Program Files\\App\\app.exe,1");
                 DataRow folder = Reg(form, 0, "CLSID\\{4}\\Path", "", "C:\\Program Files\\App\\");
                 DataRow other = Reg(form, 2, "Software\\App", "Lib", "C:\\App\\x.dll");
-                RegistryConvert.MoveRegInfoToCorrectComponent(form.getDataSet(), form);
+                form.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "&Tools").MenuItems.Cast<MenuItem>()
+                    .First(m => m.Text == "&Move Registry to File Components").PerformClick();
                 Assert.Equal(new object[] { "[#app.exe],1", "App" }, new object[] { server["Value"], server["Component_"] });
                 Assert.Equal(new object[] { "[$App]", "App" }, new object[] { folder["Value"], folder["Component_"] });
                 // x.dll is a File key, but of a file with another name: the row stays as it is.

@@ -192,6 +192,42 @@ namespace IxtaBex.Tests
             });
         }
 
+        [Fact]
+        public void CopiedAndImportedRowsAreSavedWithAComponent()
+        {
+            string name = "IxtaBexTest" + Guid.NewGuid().ToString("N");
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\" + name))
+                key.CreateSubKey("Sub").SetValue("x", "y");
+            string dir = Ui.TempDir();
+            File.WriteAllText(Path.Combine(dir, "in.reg"), "Windows Registry Editor Version 5.00\r\n\r\n[HKEY_LOCAL_MACHINE\\SOFTWARE\\Ixta]\r\n\"s\"=\"t\"\r\n");
+            try
+            {
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Project();
+                    Assert.True(form.DoSaveAsStuff(Path.Combine(dir, "p.msi"), true));
+                    RegistryPanel panel = OpenPanel(form);
+                    TreeView top = Get<TreeView>(panel, "treeViewTop");
+                    top.SelectedNode = Child(Child(top.Nodes[0].Nodes[1], "Software"), name);
+                    Get<Button>(panel, "buttonAddAndSub").PerformClick();
+                    top.SelectedNode = Child(top.SelectedNode, "Sub");
+                    Get<ListView>(panel, "listViewSystem").Items[0].Selected = true;
+                    Get<Button>(panel, "buttonAddValue").PerformClick();
+                    new RegFiles().ReadIn(Path.Combine(dir, "in.reg"), form);
+                    Assert.True(form.SaveFromInvoker());
+                });
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + name);
+            }
+            string[] rows = Ui.Tool("msiinfo", "export p.msi Registry", dir).Split('\n').Select(r => r.TrimEnd('\r')).Skip(3).Where(r => r != "").ToArray();
+            Assert.Equal(4, rows.Length);
+            Assert.All(rows, r => Assert.EndsWith("\tRegistry", r));
+            Assert.Contains("Complete\tRegistry", Ui.Tool("msiinfo", "export p.msi FeatureComponents", dir));
+            Assert.Matches("Registry\t\\{[0-9A-F-]{36}\\}\tINSTALLDIR\t0", Ui.Tool("msiinfo", "export p.msi Component", dir));
+        }
+
         [Theory]
         [InlineData(@"My Computer\HKEY_LOCAL_MACHINE\SOFTWARE\A", "2", "HKEY_LOCAL_MACHINE", @"SOFTWARE\A")]
         [InlineData(@"\HKEY_CLASSES_ROOT\.txt", "0", "HKEY_CLASSES_ROOT", ".txt")]
