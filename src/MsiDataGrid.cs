@@ -35,6 +35,8 @@ namespace IxtaBex
                 hitCol = -1;
                 toolTip1 = new ToolTip();
                 toolTip1.InitialDelay = 100; 
+                // The project window is an MDI child that is never the active form.
+                toolTip1.ShowAlways = true;
                 MouseMove += new MouseEventHandler(HandleMouseMove);
                 Leave += new EventHandler(LostFocusEventHandler);
                 MouseDown += new MouseEventHandler(GridMouseDown);
@@ -47,14 +49,14 @@ namespace IxtaBex
         {
             HitTestInfo MouseDownLocation;
             MouseDownLocation = HitTest(new Point(e.X, e.Y));
-            // Tooltip text is only refetched when the pointer enters a different column, not on
-            // every mouse move.
-            if (MouseDownLocation.Type == HitTestType.Cell && MouseDownLocation.Column != hitCol)
+            // Tooltip text is only refetched when the pointer enters a different column (a cell or
+            // its header), not on every mouse move.
+            if ((MouseDownLocation.Type == HitTestType.Cell || MouseDownLocation.Type == HitTestType.ColumnHeader) && MouseDownLocation.Column != hitCol)
             {
                 hitCol = MouseDownLocation.Column;
 
                 // Deactivating before setting the new text makes the tooltip show again for the
-                // new column.
+                // new column; it is active again before the text is set, which starts the showing.
                 if (toolTip1 != null && toolTip1.Active)
                 {
                     toolTip1.Active = false;
@@ -62,8 +64,8 @@ namespace IxtaBex
 
                 string resultString = dataSet.getToolTipsText(hitCol);
 
-                toolTip1.SetToolTip(this, resultString);
                 toolTip1.Active = true;
+                toolTip1.SetToolTip(this, resultString);
             }
         }
 
@@ -518,6 +520,9 @@ namespace IxtaBex
             {
                 try
                 {
+                    // Mono's DataGrid refills the shown table's style with the columns of a table
+                    // that has no style yet, so each table gets its own style before it is bound.
+                    CreateTableStyle(dSet.getTable(tableName));
                     this.SetDataBinding(dSet, tableName);
                     this.ReadOnly = false;
                     dSet.setCurrentTable(tableName);
@@ -676,6 +681,8 @@ namespace IxtaBex
                 CreateTableStyle(dataSet.getTable(tableName));
                 SetColsToMaxLength(tableName, true, ((ParentForm)thisForm.ParentForm).IsColumnSizeButtonPressed());
                 dataSet.setCurrentTable(tableName);
+                // The next column pointed at gets this table's tooltip text.
+                hitCol = -1;
                 if (!switchfalse)
                     setCurrentCell();
                 }

@@ -107,6 +107,48 @@ namespace IxtaBex.Tests
         }
 
         [Fact]
+        public void TableShownAgainShowsItsRowsAndColumns()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                MsiDataGrid grid = form.getDataGrid();
+                form.ShowTable("Property");
+                form.ShowTable("Component");
+                form.ShowTable("Property");
+                // Each column is bound (has a property descriptor) and is Property's own.
+                var headers = new System.Collections.Generic.List<object>();
+                foreach (System.Windows.Forms.DataGridColumnStyle column in grid.TableStyles["Property"].GridColumnStyles)
+                    headers.Add(column.PropertyDescriptor == null ? null : column.HeaderText);
+                Assert.Equal(new object[] { "*Property", "Value" }, headers);
+                Assert.Equal(form.getTable("Property").Rows[1]["Value"], grid[1, 1]);
+            });
+        }
+
+        [Fact]
+        public void PointingAtAColumnHeaderShowsItsTooltip()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                form.ShowTable("Property");
+                MsiDataGrid grid = form.getDataGrid();
+                var tip = (System.Windows.Forms.ToolTip)typeof(MsiDataGrid).GetField("toolTip1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);
+                string shown = null;
+                tip.Popup += delegate { shown = tip.GetToolTip(grid); };
+                // The pointer moves along the headers from one column to the next.
+                for (int column = 0; column < 2; column++)
+                {
+                    shown = null;
+                    System.Drawing.Rectangle cell = grid.GetCellBounds(0, column);
+                    System.Windows.Forms.Cursor.Position = grid.PointToScreen(new System.Drawing.Point(cell.Left + 10, cell.Top - 5));
+                    Ui.Pump(delegate { return shown != null; }, 5);
+                    Assert.Equal(form.getDataSet().getToolTipsText(column), shown);
+                }
+            });
+        }
+
+        [Fact]
         public void ReloadOfTablesThatReferToEachOtherEnds()
         {
             Ui.Run(delegate
