@@ -1448,14 +1448,13 @@ namespace IxtaBex
             }
             // Starts at 0, so an empty Media table makes every file with Sequence above 0 an
             // error.
-            short maxSeq = 0;
+            int maxSeq = 0;
             foreach (DataRow row in mediaTable.Select("", "", DataViewRowState.CurrentRows))
             {
-                // The cast assumes LastSequence is stored as a short; any other type throws out of
-                // the check.
-                if ((short)row["LastSequence"] > maxSeq)
+                // LastSequence is Int16 (i2) or Int64 (i4, as wixl writes it).
+                if (Convert.ToInt32(row["LastSequence"]) > maxSeq)
                 {
-                    maxSeq = (short)row["LastSequence"];
+                    maxSeq = Convert.ToInt32(row["LastSequence"]);
                 }
             }
             Table fileTable = GetThisTable(form1, "File");

@@ -508,9 +508,9 @@ namespace IxtaBex
             IntPtr sH = IntPtr.Zero;
             MsiState.MsiGetSummaryInformation(msidb, null, 0, ref sH);
 
-            // Summary info is read for a static set of 19 property ids
-            uint max = (uint)19;
-            // Property ids 0 through 18 are read.
+            // Summary info is read for a static set of 20 property ids
+            uint max = (uint)20;
+            // Property ids 0 through 19 (Security) are read.
             for (int i = 0; i < max; i++)
             {
                 int puiDataType = 0;

@@ -151,8 +151,8 @@ namespace IxtaBex
 		/// <summary>
 		/// Get the sequence for the last row in the data set.
 		/// </summary>
-		public short getHighestSequence(){
-			short maxSeq = 1;  /// return 1 if no rows entered yet.
+		public int getHighestSequence(){
+			int maxSeq = 1;  /// return 1 if no rows entered yet.
 
 			DataRow[] sortedRows = Select("", "Sequence", DataViewRowState.CurrentRows 
 				| DataViewRowState.ModifiedCurrent);
@@ -160,7 +160,7 @@ namespace IxtaBex
 				// Relies on the select being sorted by Sequence ascending; a row that cannot be
 				// read leaves the result at 1.
 				if(sortedRows.Length > 0){  /// assume that it is sorted.
-					maxSeq = (short)sortedRows[sortedRows.Length - 1]["Sequence"];
+					maxSeq = Convert.ToInt32(sortedRows[sortedRows.Length - 1]["Sequence"]);
 				}
 			}catch{}
 			return maxSeq;

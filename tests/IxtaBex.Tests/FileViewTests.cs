@@ -137,6 +137,20 @@ namespace IxtaBex.Tests
         }
 
         [Fact]
+        public void FileAddedToWixlPackageFollowsTheHighestSequence()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Wixl(Ui.TempDir()));
+                AddFiles(OpenPanel(form), Folder(), "INSTALLDIR", "notes.txt");
+                T_File files = (T_File)form.getTable("File");
+                Assert.Single(files.Select("FileName='notes.txt'"));
+                // A transform build numbers added files on from here.
+                Assert.Equal(2, files.getHighestSequence());
+            });
+        }
+
+        [Fact]
         public void AddFolderAddsDirectoriesAndTheirFilesOnce()
         {
             Ui.Run(delegate

@@ -60,6 +60,17 @@ namespace IxtaBex.Tests
         }
 
         [Fact]
+        public void SummaryInfoShowsSecurity()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Wixl(Ui.TempDir()));
+                Item(form.Menu, "Summary &Information...").PerformClick();
+                Assert.Equal("2", Find<TextBox>(form, "Security").Text);
+            });
+        }
+
+        [Fact]
         public void TableIsExportedAndImported()
         {
             Ui.Run(delegate

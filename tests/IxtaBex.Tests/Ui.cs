@@ -107,6 +107,25 @@ namespace IxtaBex.Tests
             return msi;
         }
 
+        /// <summary>
+        /// A package made with wixl (File.Sequence and Media.LastSequence are i4): files a.txt and
+        /// b.txt with sequences 1 and 2 in INSTALLDIR, summary Security 2.
+        /// </summary>
+        public static string Wixl(string dir)
+        {
+            string c = "";
+            foreach (string name in new[] { "a", "b" })
+            {
+                File.WriteAllText(Path.Combine(dir, name + ".txt"), name);
+                c += "<Component Id='" + name + "' Guid='*'><File Id='" + name + "' Name='" + name + ".txt' Source='" + name + ".txt' KeyPath='yes'/></Component>";
+            }
+            File.WriteAllText(Path.Combine(dir, "p.wxs"), "<Wix xmlns='http://schemas.microsoft.com/wix/2006/wi'><Product Id='*' Name='W' Language='1033' Version='1.0.0' Manufacturer='M' UpgradeCode='AAAAAAAA-1111-2222-3333-444444444444'>"
+                + "<Package Compressed='yes'/><Media Id='1' Cabinet='w.cab' EmbedCab='yes'/><Directory Id='TARGETDIR' Name='SourceDir'><Directory Id='INSTALLDIR' Name='W'>" + c
+                + "</Directory></Directory><Feature Id='F' Level='1'><ComponentRef Id='a'/><ComponentRef Id='b'/></Feature></Product></Wix>");
+            Tool("wixl", "-o w.msi p.wxs", dir);
+            return Path.Combine(dir, "w.msi");
+        }
+
         private static void Assert(bool condition)
         {
             if (!condition)

@@ -251,6 +251,21 @@ namespace IxtaBex.Tests
         }
     
         [Fact]
+        public void WixlPackageWithFourByteSequencesIsCheckedToTheEnd()
+        {
+            Ui.Run(delegate
+            {
+                string file = Ui.Wixl(Ui.TempDir());
+                Ui.Tool("msibuild", "\"" + file + "\" -q \"UPDATE Media SET LastSequence = 1 WHERE DiskId = 1\"");
+                Form1 form = Ui.Project(file);
+                List<string> rows = Validate(form);
+                Assert.Contains("ICE4|error|File: b, Sequence: 2 Greater Than Max Allowed by Media Table. Table: File, Column: Sequence, Key(s): b;", rows);
+                // The edition gate clears the list only after the last check.
+                Assert.Empty(form.GetValidationList().Items);
+            });
+        }
+
+        [Fact]
         public void PackageWithFewTablesIsCheckedAndLeftAsItIs()
         {
             Ui.Run(delegate
