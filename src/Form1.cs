@@ -150,6 +150,7 @@ namespace IxtaBex
 				new MenuItem("&Copy Rows", delegate { this.dataGrid.CopySelectedRows(); }),
 				new MenuItem("&Paste Rows", delegate { this.dataGrid.pasteRow(); }),
 				new MenuItem("&Delete Rows", delegate { this.dataGrid.DeleteSelectedRows(); }),
+				new MenuItem("Drop &Table", delegate { DropTable(); }),
 				new MenuItem("&Find...", delegate { FindInGrid(); }) });
 			this.menuItemCustomAction = new MenuItem("Custom &Action...", new EventHandler(this.menuItem40_Click));
 			MenuItem menuAdd = new MenuItem("&Add");
@@ -334,6 +335,36 @@ namespace IxtaBex
 		{
 			if (this.listViewTables.SelectedItems.Count > 0)
 				ShowTable(this.listViewTables.SelectedItems[0].Text);
+		}
+
+		/// <summary>
+		/// Takes the table selected in the table list out of the data set, with the links other
+		/// tables have to it, so that Save drops it from the package.
+		/// </summary>
+		private void DropTable()
+		{
+			if (this.listViewTables.SelectedItems.Count == 0)
+				return;
+			ListViewItem item = this.listViewTables.SelectedItems[0];
+			DataTable table = this.dataSet.Tables[item.Text];
+			foreach (DataRelation relation in new ArrayList(this.dataSet.Relations))
+				if (relation.ParentTable == table || relation.ChildTable == table)
+					this.dataSet.Relations.Remove(relation);
+			foreach (DataTable other in this.dataSet.Tables)
+				foreach (Constraint constraint in new ArrayList(other.Constraints))
+					if (constraint is ForeignKeyConstraint && (other == table || ((ForeignKeyConstraint)constraint).RelatedTable == table))
+						other.Constraints.Remove(constraint);
+			// The grid lets go of the table, its style and its row position, or Save would end
+			// its edit and add an empty row, and a new table of that name would be shown through
+			// the old ones; it leaves its panel first, as ShowTable finds it (see there).
+			this.panelGrid.Controls.Remove(this.dataGrid);
+			this.dataGrid.SetDataBinding(null, null);
+			this.dataGrid.TableStyles.Remove(this.dataGrid.TableStyles[table.TableName]);
+			this.dataGrid.BindingContext = new BindingContext();
+			this.dataSet.setCurrentTable(null);
+			DisplayBlankPanel();
+			this.dataSet.Tables.Remove(table);
+			item.Remove();
 		}
 
 		public void ResizeColumns()

@@ -18,7 +18,9 @@ namespace IxtaBex
 			file.MenuItems.Add(new MenuItem("-"));
 			file.MenuItems.Add(this.menuRecent);
 			file.MenuItems.Add(new MenuItem("Package &Cleaner...", delegate { new PackageCleaner().Show(this); }));
-			// A package opened (or saved under its name) is remembered when its window comes up.
+			// A package opened is remembered before its window is shown (ShowProject), as the menu
+			// merged with the window's is built when it comes up; one saved under its name is
+			// remembered when its window comes up again.
 			this.MdiChildActivate += delegate
 			{
 				Form1 project = this.ActiveMdiChild as Form1;

@@ -93,6 +93,8 @@ namespace IxtaBex
 		/// </summary>
 		public Form1 ShowProject(Form1 project)
 		{
+			if (project.projectType == ProjectType.MSI_EXIST)
+				RememberFile(project.getDataSet().GetFileName());
 			project.MdiParent = this;
 			project.Show();
 			return project;

@@ -54,7 +54,6 @@ namespace IxtaBex
 			((System.Windows.Forms.Control)(this.buttonBrowseDestination)).AccessibleName = resources.GetString("buttonBrowseDestination.AccessibleName");
 			((System.Windows.Forms.Control)(this.buttonBrowseDestination)).Anchor = (System.Windows.Forms.AnchorStyles)(resources.GetObject("buttonBrowseDestination.Anchor"));
 			this.buttonBrowseDestination.BackgroundImage = (System.Drawing.Image)(resources.GetObject("buttonBrowseDestination.BackgroundImage"));
-			this.buttonBrowseDestination.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			((System.Windows.Forms.Control)(this.buttonBrowseDestination)).Dock = (System.Windows.Forms.DockStyle)(resources.GetObject("buttonBrowseDestination.Dock"));
 			((System.Windows.Forms.Control)(this.buttonBrowseDestination)).Enabled = (System.Boolean)(resources.GetObject("buttonBrowseDestination.Enabled"));
 			((System.Windows.Forms.ButtonBase)(this.buttonBrowseDestination)).FlatStyle = (System.Windows.Forms.FlatStyle)(resources.GetObject("buttonBrowseDestination.FlatStyle"));
@@ -442,7 +441,6 @@ namespace IxtaBex
 			((System.Windows.Forms.Control)(this.buttonOK)).AccessibleName = resources.GetString("buttonOK.AccessibleName");
 			((System.Windows.Forms.Control)(this.buttonOK)).Anchor = (System.Windows.Forms.AnchorStyles)(resources.GetObject("buttonOK.Anchor"));
 			this.buttonOK.BackgroundImage = (System.Drawing.Image)(resources.GetObject("buttonOK.BackgroundImage"));
-			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			((System.Windows.Forms.Control)(this.buttonOK)).Dock = (System.Windows.Forms.DockStyle)(resources.GetObject("buttonOK.Dock"));
 			((System.Windows.Forms.Control)(this.buttonOK)).Enabled = (System.Boolean)(resources.GetObject("buttonOK.Enabled"));
 			((System.Windows.Forms.ButtonBase)(this.buttonOK)).FlatStyle = (System.Windows.Forms.FlatStyle)(resources.GetObject("buttonOK.FlatStyle"));
@@ -827,9 +825,6 @@ namespace IxtaBex
 				// browsing does not change it.
 				destinationDirKey = dirSelect.getKey();
 			}
-			// The designer gives this button DialogResult.Cancel, so clearing the form's result
-			// here keeps the dialog open after browsing.
-			this.DialogResult = DialogResult.None;
 		}
 		
 		private void buttonBrowseWD_Click(System.Object sender, System.EventArgs e)
@@ -865,9 +860,6 @@ namespace IxtaBex
 		
 		private void buttonOK_Click(System.Object sender, System.EventArgs e)
 		{
-			// The button's DialogResult (OK) is set before this runs; keeps the dialog open when a
-			// check below fails.
-			this.DialogResult = DialogResult.None;
 			if (textBoxName == null)
 			{
 				System.Windows.Forms.MessageBox.Show("Please enter a valid shortcut name.");

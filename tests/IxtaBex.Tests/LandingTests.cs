@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IxtaBex;
@@ -123,6 +124,44 @@ namespace IxtaBex.Tests
                 Assert.Contains("My_App\tProgramMenuFolder\tMy App", Ui.Tool("msiinfo", "export \"" + msi + "\" Shortcut"));
                 Assert.Contains("Icon.app.ico", Ui.Tool("msiinfo", "streams \"" + msi + "\""));
             });
+        }
+
+        [Fact]
+        public void CommandLineShortcutDialogStaysOpenUntilItsRowIsMade()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                Soon(delegate
+                {
+                    Shortcut_NewCL dialog = Application.OpenForms.OfType<Shortcut_NewCL>().Single();
+                    // The empty name is refused: the message box is closed and the dialog stays.
+                    Soon(delegate { Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "MessageBoxForm").Close(); });
+                    Field<Button>(dialog, "buttonOK").PerformClick();
+                    Soon(delegate
+                    {
+                        Field<TextBox>(dialog, "textBoxName").Text = "My App";
+                        Field<TextBox>(dialog, "textBoxTargetFile").Text = "[INSTALLDIR]app.exe";
+                        Soon(delegate { Application.OpenForms.OfType<DirectorySelect>().Single().AcceptButton.PerformClick(); });
+                        Field<Button>(dialog, "buttonBrowseDestination").PerformClick();
+                        Soon(delegate { Field<Button>(dialog, "buttonOK").PerformClick(); });
+                    });
+                });
+                form.mI_AddCommandLine_Click(null, EventArgs.Empty);
+                DataRow row = form.getTable("Shortcut").getDataRow("My_App");
+                Assert.Equal("ProgramMenuFolder", row["Directory_"]);
+            });
+        }
+
+        /// <summary>
+        /// Runs action once from the message loop, in the modal dialog that is open by then.
+        /// </summary>
+        private static void Soon(Action action)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate { timer.Dispose(); action(); };
+            timer.Start();
         }
 
         [Theory]

@@ -154,10 +154,11 @@ namespace IxtaBex.Tests
                 string file = Path.Combine(dir, "recent.msi");
                 ParentForm parent = new ParentForm();
                 parent.Show();
-                parent.OpenProject(file);
+                Form1 project = parent.OpenProject(file);
                 Application.DoEvents();
                 Assert.Equal(file, parent.GetRecentFiles()[0]);
-                MenuItem recent = Item(parent.Menu, "Recent &Files");
+                // The menu on screen is the project window's merged with this one's.
+                MenuItem recent = Item(project.MergedMenu, "Recent &Files");
                 recent.MenuItems.Cast<MenuItem>().First(i => i.Text == file).PerformClick();
                 Assert.Equal(2, parent.MdiChildren.Length);
             });

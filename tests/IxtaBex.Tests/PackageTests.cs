@@ -1,5 +1,7 @@
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using IxtaBex;
 using Xunit;
 
@@ -121,6 +123,23 @@ namespace IxtaBex.Tests
                 Assert.True(form.getDataSet().LoadAllTables(msi, ref list, true, true, true));
                 Assert.Equal(1, form.getTable("MIME").Rows.Count);
                 Assert.Equal(1, form.getTable("Extension").Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void DropTableTakesTheSelectedTableOutOfTheSavedPackage()
+        {
+            Ui.Run(delegate
+            {
+                string msi = Ui.Package(Ui.TempDir());
+                Form1 form = Ui.Project(msi);
+                form.GetListView().Items.Cast<ListViewItem>().First(i => i.Text == "File").Selected = true;
+                form.Menu.MenuItems.Cast<MenuItem>().SelectMany(m => m.MenuItems.Cast<MenuItem>()).First(i => i.Text == "Drop &Table").PerformClick();
+                Assert.Equal(new[] { "Binary", "Component", "Property" }, Names(form));
+                Assert.True(form.SaveFromInvoker());
+                string tables = Ui.Tool("msiinfo", "tables \"" + msi + "\"");
+                Assert.DoesNotContain("File", tables);
+                Assert.Contains("Component", tables);
             });
         }
 
