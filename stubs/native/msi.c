@@ -389,7 +389,16 @@ EXPORT int MsiDatabaseCommit(intptr_t h)
         return ERROR_INVALID_HANDLE;
     if (libmsi_database_is_readonly(d->db))
         return ERROR_SUCCESS;
-    return libmsi_database_commit(d->db, NULL) ? ERROR_SUCCESS : ERROR_FUNCTION_FAILED;
+    if (!libmsi_database_commit(d->db, NULL))
+        return ERROR_FUNCTION_FAILED;
+    /* after a CREATE TABLE libmsi fails every other commit of a session and drops those rows;
+       Windows allows any number of commits, so the session goes on in the database opened again */
+    LibmsiDatabase *again = libmsi_database_new(d->path, LIBMSI_DB_FLAGS_TRANSACT, NULL, NULL);
+    if (again) {
+        g_object_unref(d->db);
+        d->db = again;
+    }
+    return ERROR_SUCCESS;
 }
 
 EXPORT int MsiDatabaseGetPrimaryKeysW(intptr_t h, const uint16_t *table, intptr_t *rec)
@@ -418,9 +427,12 @@ EXPORT int MsiDatabaseImportW(intptr_t h, const uint16_t *folder, const uint16_t
     if (!d)
         return ERROR_INVALID_HANDLE;
     char *f = upath(folder), *n = upath(file);
-    char *p = g_build_filename(f, n, NULL);
-    gboolean ok = libmsi_database_import(d->db, p, NULL);
-    g_free(f); g_free(n); g_free(p);
+    /* libmsi reads a stream column's files (<Table>/<value>) from the working directory: the
+       import runs in the folder */
+    char *cwd = g_get_current_dir();
+    gboolean ok = g_chdir(f) == 0 && libmsi_database_import(d->db, n, NULL);
+    g_chdir(cwd);
+    g_free(f); g_free(n); g_free(cwd);
     return ok ? ERROR_SUCCESS : ERROR_FUNCTION_FAILED;
 }
 
@@ -430,12 +442,15 @@ EXPORT int MsiDatabaseExportW(intptr_t h, const uint16_t *table, const uint16_t 
     if (!d)
         return ERROR_INVALID_HANDLE;
     char *t = utf8(table), *f = upath(folder), *n = upath(file);
-    char *p = g_build_filename(f, n, NULL);
+    char *p = g_build_filename(f, n, NULL), *cwd = g_get_current_dir();
     int fd = open(p, O_WRONLY | O_CREAT | O_TRUNC, 0644);
-    gboolean ok = fd >= 0 && libmsi_database_export(d->db, t, fd, NULL);
+    /* libmsi writes a stream column's files to <Table>/<value> in the working directory: the
+       export runs in the folder */
+    gboolean ok = fd >= 0 && g_chdir(f) == 0 && libmsi_database_export(d->db, t, fd, NULL);
+    g_chdir(cwd);
     if (fd >= 0)
         close(fd);
-    g_free(t); g_free(f); g_free(n); g_free(p);
+    g_free(t); g_free(f); g_free(n); g_free(p); g_free(cwd);
     return ok ? ERROR_SUCCESS : ERROR_FUNCTION_FAILED;
 }
 

@@ -87,6 +87,25 @@ namespace IxtaBex.Tests
         }
 
         [Fact]
+        public void ConvertedRowsReachTheFileOnTheFirstSave()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Package();
+                Add(form, "Feature", "Feature", "Main", "Level", (short)1, "Attributes", (short)0);
+                Add(form, "FeatureComponents", "Feature_", "Main", "Component_", "App");
+                Add(form, "FeatureComponents", "Feature_", "Main", "Component_", "Reg");
+                form.ConvertRegistry(true, false, false);
+                string msi = Path.Combine(Ui.TempDir(), "com.msi");
+                Assert.True(form.DoSaveAsStuff(msi, true) && form.SaveFromInvoker());
+                // Every table the save creates keeps its rows, though Update commits after each.
+                foreach (string table in new string[] { "TypeLib", "Class", "ProgId", "Extension", "Verb", "AppId", "Component", "Registry" })
+                    Assert.Equal(Current(form, table).Length, Ui.Tool("msiinfo", "export \"" + msi + "\" " + table).Split('\n').Length - 4);
+                Assert.Contains(Cls + "\tInprocServer32\tApp\tApp.Doc\tApp Class", Ui.Tool("msiinfo", "export \"" + msi + "\" Class"));
+            });
+        }
+
+        [Fact]
         public void ComTableRowsGoBackToRegistry()
         {
             Ui.Run(delegate

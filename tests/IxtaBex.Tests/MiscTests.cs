@@ -78,6 +78,34 @@ namespace IxtaBex.Tests
         }
 
         [Fact]
+        public void ExportedBinaryTableHasItsStreamsBesideIt()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                string dir = Ui.TempDir();
+                Assert.True(form.ExportTable("Binary", Path.Combine(dir, "Binary.idt")));
+                Assert.Contains("Logo\tBinary.Logo", File.ReadAllText(Path.Combine(dir, "Binary.idt")));
+                Assert.Equal(new byte[] { 104, 105, 0, 1, 2, 255 }, File.ReadAllBytes(Path.Combine(dir, "Binary", "Binary.Logo")));
+            });
+        }
+
+        [Fact]
+        public void BinaryTableIsImportedWithTheStreamsBesideIt()
+        {
+            Ui.Run(delegate
+            {
+                string source = Ui.TempDir(), dir = Ui.TempDir();
+                Ui.Package(source);
+                Form1 form = Saved(dir);
+                // The stream files are in source/Binary, not under the working directory.
+                Assert.True(form.ImportTable(Path.Combine(source, "Binary.idt")));
+                Ui.Tool("sh", "-c \"msiinfo extract p.msi Binary.Logo > logo\"", dir);
+                Assert.Equal(new byte[] { 104, 105, 0, 1, 2, 255 }, File.ReadAllBytes(Path.Combine(dir, "logo")));
+            });
+        }
+
+        [Fact]
         public void BinaryCellStreamComesBackByteForByte()
         {
             Ui.Run(delegate
