@@ -114,16 +114,31 @@ namespace IxtaBex
 
 		/// <summary>
 		/// Imports an .idt file into the package as the table it names, reads that table again
-		/// and shows it.
+		/// and shows it. A transform leaves its base package as it is: the table goes into the
+		/// copy that the transform is generated from.
 		/// </summary>
 		public bool ImportTable(string fileName)
 		{
 			string tableName = msi.GetTableNameFromIDT(fileName);
-			if (tableName == null || !this.dataSet.ImportTable(Path.GetFileName(fileName), Path.GetDirectoryName(Path.GetFullPath(fileName))))
-				return false;
-			if (this.dataSet.Tables.Contains(tableName))
-				this.dataSet.LoadTable(this.dataSet.GetDatabase(), tableName, true);
-			ShowTable(tableName);
+			string package = this.dataSet.GetFileName();
+			if (IsTransform())
+				this.dataSet.SetFileName(TransformWorkFile());
+			try
+			{
+				if (tableName == null || !this.dataSet.ImportTable(Path.GetFileName(fileName), Path.GetDirectoryName(Path.GetFullPath(fileName))))
+					return false;
+				// A table new to the package joins the set with the columns the import gave it.
+				ListView list = this.listViewTables;
+				this.dataSet.LoadAllTables(null, ref list, false, true, false);
+				if (this.dataSet.Tables.Contains(tableName))
+					this.dataSet.LoadTable(this.dataSet.GetDatabase(), tableName, true);
+				ShowTable(tableName);
+			}
+			finally
+			{
+				if (IsTransform())
+					this.dataSet.SetFileName(package);
+			}
 			return true;
 		}
 

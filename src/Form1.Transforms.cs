@@ -83,6 +83,19 @@ namespace IxtaBex
 		}
 
 		/// <summary>
+		/// The copy of the base package that the transform is generated from, made on first use.
+		/// </summary>
+		private string TransformWorkFile()
+		{
+			if (this.transformWorkFile == null)
+			{
+				this.transformWorkFile = Path.Combine(Path.GetTempPath(), "IxtaBex" + Guid.NewGuid().ToString("N") + ".msi");
+				File.Copy(this.dataSet.GetFileName(), this.transformWorkFile);
+			}
+			return this.transformWorkFile;
+		}
+
+		/// <summary>
 		/// Writes transformFileName: the edits go into a copy of the base package and the
 		/// transform is generated from the copy against the base. Changed tables are marked in
 		/// the list. A view of differences writes the transform between its two packages.
@@ -102,12 +115,7 @@ namespace IxtaBex
 							item.BackColor = System.Drawing.Color.LightBlue;
 				}
 			}
-			if (this.transformWorkFile == null)
-			{
-				this.transformWorkFile = Path.Combine(Path.GetTempPath(), "IxtaBex" + Guid.NewGuid().ToString("N") + ".msi");
-				File.Copy(package, this.transformWorkFile);
-			}
-			this.dataSet.SetFileName(this.transformWorkFile);
+			this.dataSet.SetFileName(TransformWorkFile());
 			try
 			{
 				if (!this.dataSet.Update())

@@ -252,6 +252,9 @@ namespace IxtaBex
                     }
                     if (table != null)
                     {
+                        // A table the package lacks has nothing to read; marked loaded, a later
+                        // LoadTable does not accept the transform's rows as unchanged.
+                        table.DataLoaded = true;
                         DataRowM newRow = (DataRowM) table.NewRow();
                         newRow.isTransformAddRow = true;
                         // A row that fails to convert or breaks a key is skipped without a

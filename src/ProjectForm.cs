@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 
@@ -61,13 +62,22 @@ namespace IxtaBex
 					chosen["Directory_Parent"] = old["Directory_Parent"];
 				old.Delete();
 			}
-			// The referring columns are those _Validation gives the key table Directory.
-			foreach (DataRow check in form1.getTable("_Validation").Select("KeyTable = 'Directory'"))
+			// The referring columns are those the data set relates to Directory (Directory_Parent
+			// and the Directory_ columns), and those _Validation gives the key table Directory.
+			ArrayList columns = new ArrayList();
+			foreach (DataRelation relation in dirTable.ChildRelations)
+				columns.Add(relation.ChildColumns[0]);
+			if (dataSet.Tables.Contains("_Validation"))
 			{
-				if (!dataSet.Tables.Contains((string)check["Table"]))
-					continue;
-				string column = (string)check["Column"];
-				foreach (DataRow row in form1.getTable((string)check["Table"]).Select(null, null, DataViewRowState.CurrentRows))
+				foreach (DataRow check in form1.getTable("_Validation").Select("KeyTable = 'Directory'"))
+				{
+					if (dataSet.Tables.Contains((string)check["Table"]))
+						columns.Add(dataSet.Tables[(string)check["Table"]].Columns[(string)check["Column"]]);
+				}
+			}
+			foreach (DataColumn column in columns)
+			{
+				foreach (DataRow row in form1.getTable(column.Table.TableName).Select(null, null, DataViewRowState.CurrentRows))
 				{
 					if (dirName.Equals(row[column]))
 						row[column] = "INSTALLDIR";

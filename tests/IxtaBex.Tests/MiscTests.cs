@@ -211,5 +211,30 @@ namespace IxtaBex.Tests
                 Assert.Contains("C1\t{11111111-2222-3333-4444-555555555555}\tINSTALLDIR", Ui.Tool("msiinfo", "export \"" + file + "\" Component"));
             });
         }
+
+        [Fact]
+        public void DefaultDirectoryInAPackageWithoutValidationKeepsItsReferences()
+        {
+            Ui.Run(delegate
+            {
+                string dir = Ui.TempDir();
+                File.WriteAllText(Path.Combine(dir, "a.txt"), "a");
+                File.WriteAllText(Path.Combine(dir, "p.wxs"), "<Wix xmlns='http://schemas.microsoft.com/wix/2006/wi'><Product Id='*' Name='D' Language='1033' Version='1.0.0'"
+                    + " Manufacturer='M' UpgradeCode='11111111-2222-3333-4444-555555555555'><Package InstallerVersion='200'/><Media Id='1'/>"
+                    + "<Directory Id='TARGETDIR' Name='SourceDir'><Directory Id='APPDIR' Name='App'><Component Id='C1' Guid='*'><File Source='a.txt'/><CreateFolder/></Component>"
+                    + "<Directory Id='SUB' Name='Sub'/></Directory></Directory><Feature Id='F' Level='1'><ComponentRef Id='C1'/></Feature></Product></Wix>");
+                Ui.Tool("wixl", "-o p.msi p.wxs", dir);
+                string file = Path.Combine(dir, "p.msi");
+                Form1 form = Ui.Project(file);
+                Item(form.Menu, "&Default Directory...").PerformClick();
+                Find<ComboBox>(form, "comboDirectory").SelectedItem = "APPDIR";
+                Find<Button>(form, "buttonSet").PerformClick();
+                Assert.False(form.getDataSet().Tables.Contains("_Validation"));
+                Assert.True(form.SaveFromInvoker());
+                Assert.Contains("SUB\tINSTALLDIR\tSub", Ui.Tool("msiinfo", "export \"" + file + "\" Directory"));
+                Assert.Contains("\tINSTALLDIR\t0", Ui.Tool("msiinfo", "export \"" + file + "\" Component"));
+                Assert.Contains("INSTALLDIR\tC1", Ui.Tool("msiinfo", "export \"" + file + "\" CreateFolder"));
+            });
+        }
     }
 }

@@ -120,6 +120,56 @@ namespace IxtaBex.Tests
             });
         }
 
+        /// <summary>
+        /// Saves the project's transform as dir/name and applies it to a copy of package.
+        /// </summary>
+        private static string SaveAndApply(Form1 form, string package, string name)
+        {
+            string mst = Path.Combine(Path.GetDirectoryName(package), name);
+            Assert.True(form.DoSaveAsStuff(mst, true));
+            new FileCompressorWorker(form, form.buildProps, FileCompressorWorker.SaveType.SaveOnly).Save(new IxtaBex.Progress.ProgressWindow());
+            string applied = Path.Combine(Path.GetDirectoryName(package), name + ".msi");
+            File.Copy(package, applied);
+            MsiDatabase db = new MsiDatabase(applied);
+            Assert.True(db.Open(Msidb.MSIDBOPEN.TRANSACT));
+            Assert.True(db.ApplyTransform(mst, 0));
+            db.Commit();
+            db.Close();
+            return applied;
+        }
+
+        [Fact]
+        public void ReopenedTransformSavedKeepsTheRowsOfATableTheBaseLacks()
+        {
+            Ui.Run(delegate
+            {
+                string[] p = Packages();
+                string mst = Path.Combine(Path.GetDirectoryName(p[0]), "t.mst");
+                Assert.True(MsiDataSet.GenerateTransformFrom2(p[0], p[1], mst));
+                Form1 form = Start(f => f.OpenTransform(p[0], mst, true, false));
+                string applied = SaveAndApply(form, p[0], "again.mst");
+                Assert.Equal(Export(p[1], "ServiceControl"), Export(applied, "ServiceControl"));
+            });
+        }
+
+        [Fact]
+        public void TableImportedInATransformGoesIntoItAndNotIntoTheBase()
+        {
+            Ui.Run(delegate
+            {
+                string[] p = Packages();
+                byte[] before = File.ReadAllBytes(p[0]);
+                string idt = Path.Combine(Path.GetDirectoryName(p[0]), "Environment.idt");
+                File.WriteAllText(idt, "Environment\tName\tValue\tComponent_\r\ns72\tl255\tL255\ts72\r\nEnvironment\tEnvironment\r\nPath\tPATH\tC:\\x\tC1\r\n");
+                Form1 form = Start(f => f.NewTransform(p[0], true));
+                Assert.True(form.ImportTable(idt));
+                Assert.Equal(before, File.ReadAllBytes(p[0]));
+                string applied = SaveAndApply(form, p[0], "t.mst");
+                Assert.Equal(before, File.ReadAllBytes(p[0]));
+                Assert.Contains("Path\tPATH\tC:\\x\tC1", Export(applied, "Environment"));
+            });
+        }
+
         [Fact]
         public void ViewDifferencesFlagsDeletedRowsAndShowsChangedValuesBesideTheOriginals()
         {
