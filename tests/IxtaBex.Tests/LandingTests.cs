@@ -132,36 +132,25 @@ namespace IxtaBex.Tests
             Ui.Run(delegate
             {
                 Form1 form = Ui.Project();
-                Soon(delegate
+                Ui.Soon(delegate
                 {
                     Shortcut_NewCL dialog = Application.OpenForms.OfType<Shortcut_NewCL>().Single();
                     // The empty name is refused: the message box is closed and the dialog stays.
-                    Soon(delegate { Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "MessageBoxForm").Close(); });
+                    Ui.Soon(delegate { Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "MessageBoxForm").Close(); });
                     Field<Button>(dialog, "buttonOK").PerformClick();
-                    Soon(delegate
+                    Ui.Soon(delegate
                     {
                         Field<TextBox>(dialog, "textBoxName").Text = "My App";
                         Field<TextBox>(dialog, "textBoxTargetFile").Text = "[INSTALLDIR]app.exe";
-                        Soon(delegate { Application.OpenForms.OfType<DirectorySelect>().Single().AcceptButton.PerformClick(); });
+                        Ui.Soon(delegate { Application.OpenForms.OfType<DirectorySelect>().Single().AcceptButton.PerformClick(); });
                         Field<Button>(dialog, "buttonBrowseDestination").PerformClick();
-                        Soon(delegate { Field<Button>(dialog, "buttonOK").PerformClick(); });
+                        Ui.Soon(delegate { Field<Button>(dialog, "buttonOK").PerformClick(); });
                     });
                 });
                 form.mI_AddCommandLine_Click(null, EventArgs.Empty);
                 DataRow row = form.getTable("Shortcut").getDataRow("My_App");
                 Assert.Equal("ProgramMenuFolder", row["Directory_"]);
             });
-        }
-
-        /// <summary>
-        /// Runs action once from the message loop, in the modal dialog that is open by then.
-        /// </summary>
-        private static void Soon(Action action)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += delegate { timer.Dispose(); action(); };
-            timer.Start();
         }
 
         [Theory]

@@ -156,17 +156,12 @@ namespace IxtaBex.Tests
                 MsiDataGrid grid = form.getDataGrid();
                 grid.CurrentCell = new DataGridCell(0, 1);
                 DataGridTextBoxColumn column = (DataGridTextBoxColumn)grid.TableStyles[0].GridColumnStyles["Value"];
-                Timer timer = new Timer { Interval = 50 };
-                timer.Tick += delegate
+                Ui.Soon(delegate
                 {
-                    Form box = Application.OpenForms.OfType<MultilineEditBox>().FirstOrDefault();
-                    if (box == null)
-                        return;
-                    timer.Stop();
+                    Form box = Application.OpenForms.OfType<MultilineEditBox>().Single();
                     box.Controls.OfType<TextBox>().Single().Text = "first line\r\nsecond line";
                     box.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
-                };
-                timer.Start();
+                });
                 // A double-click on the cell's text box opens the editor as a modal dialog.
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(column.TextBox, new object[] { EventArgs.Empty });
                 Assert.Equal("first line\r\nsecond line", ((DataRowView)((CurrencyManager)grid.BindingContext[grid.DataSource, grid.DataMember]).List[0])["Value"]);

@@ -60,6 +60,17 @@ namespace IxtaBex.Tests
             Assert(done());
         }
 
+        /// <summary>
+        /// Runs action once from the message loop, in the modal dialog that is open by then.
+        /// </summary>
+        public static void Soon(Action action)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate { timer.Dispose(); action(); };
+            timer.Start();
+        }
+
         public static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "ixtabex-" + Guid.NewGuid().ToString("N"));
