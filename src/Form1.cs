@@ -626,7 +626,17 @@ namespace IxtaBex
 			OnWindow(delegate
 			{
 				if (this.dataGrid.DataSource != null)
-					this.dataGrid.BindingContext[this.dataGrid.DataSource, this.dataGrid.DataMember].EndCurrentEdit();
+				{
+					// The cell being typed in is committed first; the grid's new row is a row only
+					// once something was typed into it.
+					BindingManagerBase binding = this.dataGrid.BindingContext[this.dataGrid.DataSource, this.dataGrid.DataMember];
+					this.dataGrid.EndEdit(this.dataGrid.TableStyles[this.dataSet.getCurrentTableName()].GridColumnStyles[this.dataGrid.CurrentCell.ColumnNumber], this.dataGrid.CurrentRowIndex, false);
+					DataRowView row = binding.Position < 0 ? null : (DataRowView)binding.Current;
+					if (row != null && row.IsNew && Array.TrueForAll(row.Row.ItemArray, delegate(object value) { return value == DBNull.Value; }))
+						binding.CancelCurrentEdit();
+					else
+						binding.EndCurrentEdit();
+				}
 				result = IsTransform() ? SaveTransform() : this.dataSet.Update();
 				if (result && ModulesToAddRemoveHasEntries())
 				{

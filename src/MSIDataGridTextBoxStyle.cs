@@ -121,6 +121,16 @@ namespace IxtaBex
         }
         #endregion Methods
 
+        // Mono's grid commits the first or last visible column before it loads a clicked cell of
+        // that column into the edit box, which then still holds the text last typed there; a
+        // hidden edit box has nothing to commit.
+        protected override bool Commit(CurrencyManager dataSource, int rowNum)
+        {
+            if (!this.TextBox.Visible)
+                return true;
+            return base.Commit(dataSource, rowNum);
+        }
+
         /***************************************************************************************************
          * When a grid cell is double-clicked then launch the application for editing the cell's contents.  
          * The double-click can only occur within a grid cell.

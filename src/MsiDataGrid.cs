@@ -187,6 +187,10 @@ namespace IxtaBex
                             arr.Add (i);
                         }
                     }
+                    // Mono's grid keeps the current cell on its row number, past the new end when
+                    // the last rows go, so it moves first to the row above the lowest selected one.
+                    if (arr.Count > 0)
+                        CurrentRowIndex = Math.Max(0, (int)arr[arr.Count - 1] - 1);
                     foreach (int v in arr)
                     {
                         current.RemoveAt(v);
@@ -438,10 +442,8 @@ namespace IxtaBex
                     col++;
                 }
                 col = 0;
-                // After a row the search moves to the next row from its first column.
-                this.CurrentRowIndex += 1;
-                // The last row is never searched: the loop stops when the index reaches Count - 1.
-                // With thisTableOnly the search wraps to the first row, otherwise it ends.
+                // After a row the search moves to the next row from its first column; after the
+                // last row it wraps to the first row with thisTableOnly, otherwise it ends.
                 if (this.CurrentRowIndex >= current.Count - 1)
                 {
                     if (thisTableOnly)
@@ -453,6 +455,8 @@ namespace IxtaBex
                         return false;
                     }
                 }
+                else
+                    this.CurrentRowIndex += 1;
             }
             return false;
 

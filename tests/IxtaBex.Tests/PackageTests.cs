@@ -109,6 +109,80 @@ namespace IxtaBex.Tests
         }
 
         [Fact]
+        public void DeletingTheLastRowsLeavesTheGridUsable()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                form.getTable("Property").Rows.Add("Third", "3");
+                form.ShowTable("Property");
+                MsiDataGrid grid = form.getDataGrid();
+                grid.CurrentRowIndex = 2;
+                grid.Select(1);
+                grid.Select(2);
+                grid.DeleteSelectedRows();
+                grid.CurrentCell = new DataGridCell(0, 0);
+                Assert.True(grid.SearchDataGrid("Demo", true, true, true));
+            });
+        }
+
+        [Fact]
+        public void FindSearchesTheLastRow()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                form.ShowTable("Property");
+                MsiDataGrid grid = form.getDataGrid();
+                grid.CurrentCell = new DataGridCell(0, 0);
+                Assert.True(grid.SearchDataGrid("Acme", true, true, true));
+                Assert.Equal(new DataGridCell(1, 1), grid.CurrentCell);
+            });
+        }
+
+        [Fact]
+        public void TextTypedInANewRowStaysOutOfOtherRows()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                form.ShowTable("Property");
+                MsiDataGrid grid = form.getDataGrid();
+                DataGridTextBox box = (DataGridTextBox)EditBox(grid, 0);
+                grid.CurrentCell = new DataGridCell(2, 0);
+                box.Text = "Third";
+                grid.CurrentCell = new DataGridCell(2, 1);
+                // The Tab that moved on reaches the first column's edit box after the grid hid it.
+                box.IsInEditOrNavigateMode = false;
+                grid.CurrentCell = new DataGridCell(0, 0);
+                Assert.Equal("ProductName", form.getTable("Property").Rows[0][0]);
+                Assert.Equal("Third", form.getTable("Property").Rows[2][0]);
+            });
+        }
+
+        [Fact]
+        public void SaveKeepsTheCellBeingTypedAndNoUntouchedNewRow()
+        {
+            Ui.Run(delegate
+            {
+                string msi = Ui.Package(Ui.TempDir());
+                Form1 form = Ui.Project(msi);
+                form.ShowTable("Property");
+                MsiDataGrid grid = form.getDataGrid();
+                grid.CurrentCell = new DataGridCell(2, 0);
+                EditBox(grid, 0).Text = "Typed";
+                grid.CurrentCell = new DataGridCell(2, 1);
+                EditBox(grid, 1).Text = "value";
+                Assert.True(form.SaveFromInvoker());
+                Assert.Contains("Typed\tvalue", Ui.Tool("msiinfo", "export \"" + msi + "\" Property"));
+                // The current cell is on the new "*" row, untouched.
+                grid.CurrentCell = new DataGridCell(3, 0);
+                Assert.True(form.SaveFromInvoker());
+                Assert.Equal(3, form.getTable("Property").Rows.Count);
+            });
+        }
+
+        [Fact]
         public void TableShownAgainShowsItsRowsAndColumns()
         {
             Ui.Run(delegate
@@ -183,6 +257,11 @@ namespace IxtaBex.Tests
                 Assert.DoesNotContain("File", tables);
                 Assert.Contains("Component", tables);
             });
+        }
+
+        private static TextBox EditBox(MsiDataGrid grid, int column)
+        {
+            return ((DataGridTextBoxColumn)grid.TableStyles["Property"].GridColumnStyles[column]).TextBox;
         }
 
         private static string[] Names(Form1 form)
