@@ -12,6 +12,7 @@ namespace IxtaBex
 	{
 		private Form1 form1;
 		private TreeViewProject treeDirectories;
+		private string key;
 
 		public DirectorySelect(Form1 form1, string type)
 		{
@@ -25,6 +26,10 @@ namespace IxtaBex
 			TreeNode[] found = type == null ? new TreeNode[0] : this.treeDirectories.Nodes.Find(type, true);
 			if (found.Length > 0)
 				this.treeDirectories.SelectedNode = found[0];
+			this.key = found.Length > 0 ? (string)found[0].Tag : null;
+			// Under Mono the tree of a closed dialog gives back the node set before it was shown,
+			// so the key is kept as the user picks.
+			this.treeDirectories.AfterSelect += delegate(object sender, TreeViewEventArgs e) { this.key = (string)e.Node.Tag; };
 			Button ok = new Button();
 			ok.Text = "OK";
 			ok.DialogResult = DialogResult.OK;
@@ -51,7 +56,7 @@ namespace IxtaBex
 		/// </summary>
 		public string getKey()
 		{
-			return this.treeDirectories.SelectedNode == null ? null : (string)this.treeDirectories.SelectedNode.Tag;
+			return this.key;
 		}
 	}
 }

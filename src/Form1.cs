@@ -660,17 +660,22 @@ namespace IxtaBex
 				foreach (DataRow row in components.Select(null, null, DataViewRowState.CurrentRows))
 				{
 					bool used = false;
-					foreach (DataRelation relation in components.ChildRelations)
+					// Every table's Component_ column counts (tables made after the package was
+					// opened have no relations); getTable reads the rows of a table not loaded yet.
+					foreach (DataTable table in this.dataSet.Tables)
 					{
-						if (!relation.ChildTable.TableName.Equals("FeatureComponents") && !relation.ChildTable.TableName.Equals("Component")
-							&& row.GetChildRows(relation).Length > 0)
+						if (table.Columns.Contains("Component_") && !table.TableName.Equals("FeatureComponents")
+							&& getTable(table.TableName).Select("Component_='" + ((string)row["Component"]).Replace("'", "''") + "'", "", DataViewRowState.CurrentRows).Length > 0)
 						{
 							used = true;
 							break;
 						}
 					}
 					if (!used)
+					{
+						this.treeViewProject.DeleteNodesForRow((DataRowM)row);
 						row.Delete();
+					}
 				}
 			});
 		}

@@ -153,6 +153,28 @@ namespace IxtaBex.Tests
             });
         }
 
+        [Fact]
+        public void FoldersPickedInSelectDirectoryBecomeTheShortcutsFolders()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                Ui.Soon(delegate
+                {
+                    Shortcut_NewCL dialog = Application.OpenForms.OfType<Shortcut_NewCL>().Single();
+                    Field<TextBox>(dialog, "textBoxName").Text = "My App";
+                    Field<TextBox>(dialog, "textBoxTargetFile").Text = "[INSTALLDIR]app.exe";
+                    Pick(dialog, "buttonBrowseDestination", "DesktopFolder");
+                    Pick(dialog, "buttonBrowseWD", "INSTALLDIR");
+                    Ui.Soon(delegate { Field<Button>(dialog, "buttonOK").PerformClick(); });
+                });
+                form.mI_AddCommandLine_Click(null, EventArgs.Empty);
+                DataRow row = form.getTable("Shortcut").getDataRow("My_App");
+                Assert.Equal("DesktopFolder", row["Directory_"]);
+                Assert.Equal("INSTALLDIR", row["WkDir"]);
+            });
+        }
+
         [Theory]
         [InlineData("ico", null)]
         [InlineData("exe", null)]
@@ -202,6 +224,21 @@ namespace IxtaBex.Tests
                     return (Blank_Panel)control;
             }
             throw new Exception("no landing panel");
+        }
+
+        /// <summary>
+        /// Browses with the dialog's button and picks the directory key in Select Directory.
+        /// </summary>
+        private static void Pick(Shortcut_NewCL dialog, string button, string key)
+        {
+            Ui.Soon(delegate
+            {
+                DirectorySelect select = Application.OpenForms.OfType<DirectorySelect>().Single();
+                TreeView tree = Field<TreeView>(select, "treeDirectories");
+                tree.SelectedNode = tree.Nodes.Find(key, true)[0];
+                select.AcceptButton.PerformClick();
+            });
+            Field<Button>(dialog, button).PerformClick();
         }
 
         private static void Click(Blank_Panel panel, string button)

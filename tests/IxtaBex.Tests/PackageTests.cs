@@ -185,6 +185,24 @@ namespace IxtaBex.Tests
             });
         }
 
+        [Fact]
+        public void SaveKeepsComponentsThatNewTablesUseAndDropsEmptyOnes()
+        {
+            Ui.Run(delegate
+            {
+                string msi = Ui.Package(Ui.TempDir());
+                Form1 form = Ui.Project(msi);
+                form.GetTreeView().AddNewComponent("Empty");
+                form.getTable("Environment").Rows.Add("Path", "PATH", "[INSTALLDIR]", form.GetTreeView().AddNewComponent("Used"));
+                form.SaveProject(FileCompressorWorker.SaveType.SaveOnly);
+                Assert.Contains("Path\tPATH\t[INSTALLDIR]\tUsed", Ui.Tool("msiinfo", "export \"" + msi + "\" Environment"));
+                string components = Ui.Tool("msiinfo", "export \"" + msi + "\" Component");
+                Assert.Contains("Used\t", components);
+                Assert.DoesNotContain("Empty", components);
+                Assert.Equal(new[] { "Used" }, form.GetTreeView().Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            });
+        }
+
         private static string[] Names(Form1 form)
         {
             var names = new System.Collections.Generic.List<string>();
