@@ -671,11 +671,12 @@ namespace IxtaBex
 				{
 					bool used = false;
 					// Every table's Component_ column counts (tables made after the package was
-					// opened have no relations); getTable reads the rows of a table not loaded yet.
+					// opened have no relations); getTable reads the rows of a table not loaded yet,
+					// and a row still being edited in the grid counts with its edited value.
 					foreach (DataTable table in this.dataSet.Tables)
 					{
 						if (table.Columns.Contains("Component_") && !table.TableName.Equals("FeatureComponents")
-							&& getTable(table.TableName).Select("Component_='" + ((string)row["Component"]).Replace("'", "''") + "'", "", DataViewRowState.CurrentRows).Length > 0)
+							&& Array.Exists(getTable(table.TableName).Select(null, null, DataViewRowState.CurrentRows), delegate(DataRow other) { return row["Component"].Equals(other["Component_"]); }))
 						{
 							used = true;
 							break;

@@ -266,8 +266,10 @@ namespace IxtaBex.Tests
             {
                 string msi = Ui.Package(Ui.TempDir());
                 Form1 form = Ui.Project(msi);
-                form.GetTreeView().AddNewComponent("Empty");
-                form.getTable("Environment").Rows.Add("Path", "PATH", "[INSTALLDIR]", form.GetTreeView().AddNewComponent("Used"));
+                DataRow environment = form.getTable("Environment").Rows.Add("Path", "PATH", "[INSTALLDIR]", form.GetTreeView().AddNewComponent("Empty"));
+                // The grid edits a row as BeginEdit and a new value, ended only later.
+                environment.BeginEdit();
+                environment["Component_"] = form.GetTreeView().AddNewComponent("Used");
                 form.SaveProject(FileCompressorWorker.SaveType.SaveOnly);
                 Assert.Contains("Path\tPATH\t[INSTALLDIR]\tUsed", Ui.Tool("msiinfo", "export \"" + msi + "\" Environment"));
                 string components = Ui.Tool("msiinfo", "export \"" + msi + "\" Component");
