@@ -25,8 +25,10 @@ namespace IxtaBex
 			this.treeDirectories.SetBounds(10, 10, 300, 304);
 			TreeNode[] found = type == null ? new TreeNode[0] : this.treeDirectories.Nodes.Find(type, true);
 			if (found.Length > 0)
+			{
 				this.treeDirectories.SelectedNode = found[0];
-			this.key = found.Length > 0 ? (string)found[0].Tag : null;
+				this.key = (string)found[0].Tag;
+			}
 			// Under Mono the tree of a closed dialog gives back the node set before it was shown,
 			// so the key is kept as the user picks.
 			this.treeDirectories.AfterSelect += delegate(object sender, TreeViewEventArgs e) { this.key = (string)e.Node.Tag; };

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -666,23 +667,21 @@ namespace IxtaBex
 		{
 			OnWindow(delegate
 			{
-				Table components = getTable("Component");
-				foreach (DataRow row in components.Select(null, null, DataViewRowState.CurrentRows))
+				// Every table's Component_ column counts (tables made after the package was
+				// opened have no relations); getTable reads the rows of a table not loaded yet,
+				// and a row still being edited in the grid counts with its edited value.
+				HashSet<object> used = new HashSet<object>();
+				foreach (DataTable table in this.dataSet.Tables)
 				{
-					bool used = false;
-					// Every table's Component_ column counts (tables made after the package was
-					// opened have no relations); getTable reads the rows of a table not loaded yet,
-					// and a row still being edited in the grid counts with its edited value.
-					foreach (DataTable table in this.dataSet.Tables)
+					if (table.Columns.Contains("Component_") && !table.TableName.Equals("FeatureComponents"))
 					{
-						if (table.Columns.Contains("Component_") && !table.TableName.Equals("FeatureComponents")
-							&& Array.Exists(getTable(table.TableName).Select(null, null, DataViewRowState.CurrentRows), delegate(DataRow other) { return row["Component"].Equals(other["Component_"]); }))
-						{
-							used = true;
-							break;
-						}
+						foreach (DataRow other in getTable(table.TableName).Select(null, null, DataViewRowState.CurrentRows))
+							used.Add(other["Component_"]);
 					}
-					if (!used)
+				}
+				foreach (DataRow row in getTable("Component").Select(null, null, DataViewRowState.CurrentRows))
+				{
+					if (!used.Contains(row["Component"]))
 					{
 						this.treeViewProject.DeleteNodesForRow((DataRowM)row);
 						row.Delete();
