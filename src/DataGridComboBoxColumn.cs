@@ -70,6 +70,8 @@ namespace IxtaBex
             MyCombo.Size = new Size(TextBox.Size.Width, MyCombo.Size.Height);
             // Kept so Commit can tell whether the text was changed without a list selection.
             initialValue = TextBox.Text;
+            // No item stays selected from an earlier cell, so any item of the list can be picked.
+            MyCombo.SelectedIndex = -1;
             MyCombo.Text = TextBox.Text;
 
             TextBox.Visible = false;

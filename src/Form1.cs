@@ -683,6 +683,11 @@ namespace IxtaBex
 				{
 					if (!used.Contains(row["Component"]))
 					{
+						// Its FeatureComponents rows go too, with or without a relation to cascade.
+						if (this.dataSet.Tables.Contains("FeatureComponents"))
+							foreach (DataRow link in getTable("FeatureComponents").Select(null, null, DataViewRowState.CurrentRows))
+								if (link["Component_"].Equals(row["Component"]))
+									link.Delete();
 						this.treeViewProject.DeleteNodesForRow((DataRowM)row);
 						row.Delete();
 					}

@@ -408,7 +408,7 @@ namespace IxtaBex
             // Search starts at the column after the current cell, so repeated calls move on to the
             // next match.
             int col = this.CurrentCell.ColumnNumber + 1;
-            for (int j = 0; j < current.Count; j++)
+            for (int j = 0; j <= current.Count; j++)
             {
                 current.Position = this.CurrentRowIndex;
                 DataRowView row = (DataRowView)current.Current;
@@ -442,6 +442,10 @@ namespace IxtaBex
                     col++;
                 }
                 col = 0;
+                // The last pass is the starting row again from its first column, so with
+                // thisTableOnly the search goes round the whole table back to where it began.
+                if (j == current.Count)
+                    break;
                 // After a row the search moves to the next row from its first column; after the
                 // last row it wraps to the first row with thisTableOnly, otherwise it ends.
                 if (this.CurrentRowIndex >= current.Count - 1)
@@ -496,10 +500,12 @@ namespace IxtaBex
         {
             try
             {
-                // Scrolling through the protected handler brings the row into view; errors, such
-                // as a row outside the grid, are ignored.
+                // Scrolling through the protected handler brings the row into view, no further
+                // than the row count less the rows that fit (Mono's grid does not limit it as
+                // Windows' does); errors, such as a row outside the grid, are ignored.
+                int last = VertScrollBar.Visible ? VertScrollBar.Maximum - VertScrollBar.LargeChange : 0;
                 if (DataSource != null)
-                    GridVScrolled(this, new ScrollEventArgs(ScrollEventType.EndScroll, row));
+                    GridVScrolled(this, new ScrollEventArgs(ScrollEventType.EndScroll, Math.Max(0, Math.Min(row, last))));
             }
             catch
             { }

@@ -141,6 +141,54 @@ namespace IxtaBex.Tests
         }
 
         [Fact]
+        public void FindGoesRoundTheWholeTable()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                form.ShowTable("Property");
+                MsiDataGrid grid = form.getDataGrid();
+                grid.CurrentCell = new DataGridCell(1, 1);
+                Assert.True(grid.SearchDataGrid("Manufacturer", true, true, true));
+                Assert.Equal(new DataGridCell(1, 0), grid.CurrentCell);
+                grid.CurrentCell = new DataGridCell(2, 0);
+                Assert.True(grid.SearchDataGrid("Acme", true, true, true));
+                Assert.Equal(new DataGridCell(1, 1), grid.CurrentCell);
+                Assert.False(grid.SearchDataGrid("zebra", true, true, true));
+            });
+        }
+
+        [Fact]
+        public void TableShownAgainShowsRowsAboveTheCurrentOneThatFit()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                form.ShowTable("Property");
+                MsiDataGrid grid = form.getDataGrid();
+                grid.CurrentCell = new DataGridCell(1, 0);
+                form.ShowTable("File");
+                form.ShowTable("Property");
+                System.Drawing.Rectangle first = grid.GetCellBounds(0, 0);
+                Assert.Equal(0, grid.HitTest(first.X + 2, first.Y + 2).Row);
+            });
+        }
+
+        [Fact]
+        public void EmptyComboCellLeavesNoItemSelected()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project(Ui.Package(Ui.TempDir()));
+                form.ShowTable("File");
+                MsiDataGrid grid = form.getDataGrid();
+                grid.CurrentCell = new DataGridCell(0, 1);
+                grid.CurrentCell = new DataGridCell(1, 1);
+                Assert.Equal(-1, grid.Controls.OfType<ComboBox>().Single(c => c.Visible).SelectedIndex);
+            });
+        }
+
+        [Fact]
         public void TextTypedInANewRowStaysOutOfOtherRows()
         {
             Ui.Run(delegate
@@ -275,6 +323,7 @@ namespace IxtaBex.Tests
                 string components = Ui.Tool("msiinfo", "export \"" + msi + "\" Component");
                 Assert.Contains("Used\t", components);
                 Assert.DoesNotContain("Empty", components);
+                Assert.DoesNotContain("Empty", Ui.Tool("msiinfo", "export \"" + msi + "\" FeatureComponents"));
                 Assert.Equal(new[] { "Used" }, form.GetTreeView().Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             });
         }
