@@ -1660,7 +1660,7 @@ namespace IxtaBex
             {
                 if (row["Source"] == DBNull.Value || !IsValidGuid((string)row["Source"]) || ((string)row["Source"]).Equals(productCode))
                 {
-                    string strError = "CustomAction: " + (string)row["Action"] + " is a nested install of an advertised MSI.  The 'Source' must contain a valid MSI product code.  Current: " + (string)row["Source"];
+                    string strError = "CustomAction: " + (string)row["Action"] + " is a nested install of an advertised MSI.  The 'Source' must contain a valid MSI product code.  Current: " + row["Source"];
                     form1.AddInLineErrorInvoke("11", strError, "CustomAction", GetPrimaryKey(row), "Action", 0);
                 }
             }
@@ -3010,9 +3010,8 @@ namespace IxtaBex
                         }
                     }
                 }
-                // AND binds tighter than OR, so this selects every InprocServer row plus
-                // InprocServer32 rows with a DefInprocHandler.
-                foreach (DataRow row in clsTable.Select("Context='InprocServer' OR Context='InprocServer32' AND NOT DefInprocHandler is Null", "", DataViewRowState.CurrentRows))
+                // InprocServer and InprocServer32 rows with a DefInprocHandler.
+                foreach (DataRow row in clsTable.Select("(Context='InprocServer' OR Context='InprocServer32') AND NOT DefInprocHandler is Null", "", DataViewRowState.CurrentRows))
                 {
                     string strError = "CLSID " + row["CLSID"] + " in context '" + row["Context"] + "' specifies a default InProc value. Only LocalServer contexts can have default DefInProc values";
                     form1.AddInLineErrorInvoke("42", strError, "Class", GetPrimaryKey(row), "DefInprocHandler", 0);
@@ -3787,15 +3786,15 @@ namespace IxtaBex
                         int startFrom = 0;
                         while (((curString.IndexOf("[$", startFrom) >= 0) || (curString.IndexOf("[#", startFrom) >= 0)) && (curString.IndexOf("]") >= 0))
                         {
-                            // IndexOf returns -1 when no "[$" exists, so startIndex becomes 1 and
-                            // never drops below 0. The "[#" fallback below is not reached.
+                            // IndexOf returns -1 when no "[$" exists, so startIndex is then 1 and
+                            // the "[#" reference is taken instead.
                             int startIndex = curString.IndexOf("[$", startFrom) + 2;
-                            if (startIndex < 0)
+                            if (startIndex < 2)
                             {
                                 startIndex = curString.IndexOf("[#", startFrom) + 2;
                             }
 
-                            int len = curString.IndexOf("]", startFrom) - startIndex;
+                            int len = curString.IndexOf("]", startIndex) - startIndex;
                             startFrom = startIndex + len + 1;
                             string componentString = curString.Substring(startIndex, len);
                             componentString = componentString.TrimStart(new char[] { '#' }).TrimEnd(new char[] { '$' });

@@ -91,7 +91,8 @@ namespace IxtaBex
 		/// (a key keeps its periods, as in "readme.txt;"), searching from one past that start.
 		/// Example: "Table: 'File', Column" with "Table:" gives 'File' and then File once the quotes
 		/// are stripped.
-		/// Returns null when the message is null or keyName is absent.
+		/// Returns null when the message is null or keyName is absent or ends it with at most one
+		/// character after it.
 		/// </summary>
 		private string getValueOf(string thisMessage, string keyName, bool isKey)
 		{
@@ -99,7 +100,7 @@ namespace IxtaBex
 				return null;
 			string columnNameValue = null;
 			int at = thisMessage.IndexOf(keyName);
-			if(at >= 0)
+			if(at >= 0 && at + keyName.Length + 1 < thisMessage.Length)
 			{
 				// The extra 1 skips the separator after the label, normally a space.
 				at += (keyName.Length + 1);

@@ -158,6 +158,26 @@ namespace IxtaBex.Tests
             });
         }
 
+        [Fact]
+        public void NullValuesAndLaterReferencesAreReportedToTheEnd()
+        {
+            Ui.Run(delegate
+            {
+                Form1 form = Ui.Project();
+                AddComponent(form, "CompA", "{11111111-1111-1111-1111-111111111111}", 4, "RegA");
+                // A property before a component reference; a file reference after other text.
+                Add(form, "Registry", "RegA", 1, "Software\\Test", "a", "[ProductName] [$CompB]", "CompA");
+                Add(form, "Registry", "RegB", 1, "Software\\Test", "b", "\"[#CompA]\" %1", "CompA");
+                Add(form, "CustomAction", "Nested", 39, null, null);
+                Add(form, "Control", "Fatal_Error", "Group", "RadioButtonGroup", 1, 1, 10, 10, 3, null, null, null, null);
+                List<string> rows = Validate(form);
+                Assert.Contains("ICE11|error|CustomAction: Nested is a nested install of an advertised MSI.  The 'Source' must contain a valid MSI product code.  Current:  Table: CustomAction, Column: Action, Key(s): Nested;", rows);
+                Assert.Contains("ICE34|error|Control Fatal_Error.Group must have a property because it is of type RadioButtonGroup. Table: Control, Column: Control, Key(s): Fatal_Error;Group;", rows);
+                Assert.Equal(new[] { "ICE69|error|Mismatched component reference. Entry 'RegA' of the Registry table belongs to the component 'CompA'. However, the formatted string in column 'Value' references component 'CompB'. Table: Registry, Column: Value, Key(s): RegA;" }, rows.FindAll(r => r.StartsWith("ICE69|")));
+                Assert.Empty(form.GetValidationList().Items);
+            });
+        }
+
         [Theory]
         [InlineData("[ProductVersion]", "1.0.0")]
         [InlineData("a[\\[]b[\\]]c", "a[b]c")]
