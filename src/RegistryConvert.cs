@@ -121,10 +121,15 @@ namespace IxtaBex
             }
             catch (System.Threading.ThreadAbortException) { }
             catch (System.Threading.ThreadInterruptedException) { }
-            catch (Exception) { /* any other exceptions that might occur */ }
+            catch (Exception e)
+            {
+                // Any other failure stops the passes: it is listed with the errors and shown.
+                form1.ErrorGrid_AddError("Exception occurred converting the registry: " + e.Message, null, null, ERROR_TYPE.ERROR);
+                form1.ToggleOutput(true, true, true);
+            }
             finally
             {   
-                // This runs even after an abort or swallowed exception, so the text always reads
+                // This runs even after an abort or a listed exception, so the text always reads
                 // as finished.
                 callback.SetText("Finished Adding New Information");	
                 if (callback != null)
@@ -220,52 +225,57 @@ namespace IxtaBex
             // Redirect Registry So we can Register stuff
             // without clobbering the registry of the users machine
             RedirectRegistry();
-
-            Table fileSourceTable = form1.getTable("FileSourcePath");
-            
-            callback.SetTitleInvoker("Extract Registry Information From Files");
-            callback.SetGroupBoxInvoker("Extracting Info...Please Wait...");
-
-            // Begin working on progress bar
-            callback.Begin(0, fileSourceTable.Rows.Count);
-
-            // Deleted rows are excluded, so only files still in the package are registered.
-            foreach (DataRow file in fileTable.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged)) 
+            try
             {
-                if (callback.IsAborting)
-                    break;
+                Table fileSourceTable = form1.getTable("FileSourcePath");
+            
+                callback.SetTitleInvoker("Extract Registry Information From Files");
+                callback.SetGroupBoxInvoker("Extracting Info...Please Wait...");
 
-                callback.Increment(1);
-                // Only the first FileSourcePath row is used for each file; a file without one is
-                // skipped. The rows are looked up in the table, since a FileSourcePath table made
-                // after the package was loaded has no relation to the File table.
-                DataRow[] FileSourcePaths = fileSourceTable.Select("File_='" + ((string)file["File"]).Replace("'", "''") + "'");
-                if (FileSourcePaths.Length > 0 && FileSourcePaths[0]["SourcePath"] != DBNull.Value)
+                // Begin working on progress bar
+                callback.Begin(0, fileSourceTable.Rows.Count);
+
+                // Deleted rows are excluded, so only files still in the package are registered.
+                foreach (DataRow file in fileTable.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged)) 
                 {
-                    DataRow thisRow = FileSourcePaths[0];
+                    if (callback.IsAborting)
+                        break;
 
-                    string filePath = (string)thisRow["SourcePath"];
-                    callback.SetText("Extracting registry info from " + filePath );
+                    callback.Increment(1);
+                    // Only the first FileSourcePath row is used for each file; a file without one is
+                    // skipped. The rows are looked up in the table, since a FileSourcePath table made
+                    // after the package was loaded has no relation to the File table.
+                    DataRow[] FileSourcePaths = fileSourceTable.Select("File_='" + ((string)file["File"]).Replace("'", "''") + "'");
+                    if (FileSourcePaths.Length > 0 && FileSourcePaths[0]["SourcePath"] != DBNull.Value)
+                    {
+                        DataRow thisRow = FileSourcePaths[0];
 
-                    if (File.Exists(filePath))
-                    {                    
-                        // Only .dll and .ocx files, compared case-insensitively, are loaded and
-                        // asked to self-register.
-                        if ( Path.GetExtension(filePath).ToLower().Equals(".dll") ||
-                             Path.GetExtension(filePath).ToLower().Equals(".ocx") )  
-                        {    
-                            // A file that cannot be loaded or has no DllRegisterServer export
-                            // contributes no registry rows.
-                            if ( !RegisterFile(filePath) )
+                        string filePath = (string)thisRow["SourcePath"];
+                        callback.SetText("Extracting registry info from " + filePath );
+
+                        if (File.Exists(filePath))
+                        {                    
+                            // Only .dll and .ocx files, compared case-insensitively, are loaded and
+                            // asked to self-register.
+                            if ( Path.GetExtension(filePath).ToLower().Equals(".dll") ||
+                                 Path.GetExtension(filePath).ToLower().Equals(".ocx") )  
+                            {    
+                                // A file that cannot be loaded or has no DllRegisterServer export
+                                // contributes no registry rows.
+                                if ( !RegisterFile(filePath) )
+                                    continue;
+                                ReadInRegistryInfoForFile(thisRow, callback);
                                 continue;
-                            ReadInRegistryInfoForFile(thisRow, callback);
-                            continue;
+                            }
                         }
                     }
                 }
             }
-            // Put registry back to the way it was before processing
-            SetBackRegistry();
+            finally
+            {
+                // Put registry back to the way it was before processing, also after a failure
+                SetBackRegistry();
+            }
         }
         
         /// <summary>
@@ -372,8 +382,10 @@ namespace IxtaBex
                     if (addy != IntPtr.Zero)
                     {
                         DllRegisterServer(addy);
+                        FreeLibrary(libhand);
                         return true;
                     }  
+                    FreeLibrary(libhand);
                 }
             }
             catch (Exception) 

@@ -82,7 +82,9 @@ namespace IxtaBex
 				{					
 					try
 					{
-						subKeys.Add(new RegistryInfo(thisKey.OpenSubKey(subName), thisExclusionList, status));
+						RegistryKey subKey = thisKey.OpenSubKey(subName);
+						subKeys.Add(new RegistryInfo(subKey, thisExclusionList, status));
+						subKey.Close();
 					}
 					catch 
 					{
@@ -110,7 +112,7 @@ namespace IxtaBex
 				if (toCompare != null)
 				{
 					foreach (ValueKey valueKey in toCompare.valuePairs)
-						if (name == valueKey.name && (valueKey.obj == null || thisKey.GetValue(name).ToString() == valueKey.obj.ToString()))
+						if (name == valueKey.name && (valueKey.obj == null || StructuralComparisons.StructuralEqualityComparer.Equals(thisKey.GetValue(name), valueKey.obj)))
 						{
 							found = true;
 							break;
@@ -142,7 +144,9 @@ namespace IxtaBex
 						if (subKey.Name == (thisKey.Name + "\\" + name))
 					    {
 						    found = true;
-							getWhatIsDifferent(thisKey.OpenSubKey(name), subKey, ref differences, thisExclusionList, status);
+							RegistryKey subRegKey = thisKey.OpenSubKey(name);
+							getWhatIsDifferent(subRegKey, subKey, ref differences, thisExclusionList, status);
+							subRegKey.Close();
 							break;
 						}
 				}
@@ -153,7 +157,9 @@ namespace IxtaBex
 					differences.Add(new RegistryInfo(thisKey.Name + "\\" + name));
 					try
 					{
-						getWhatIsDifferent(thisKey.OpenSubKey(name), null, ref differences, thisExclusionList, status);
+						RegistryKey subRegKey = thisKey.OpenSubKey(name);
+						getWhatIsDifferent(subRegKey, null, ref differences, thisExclusionList, status);
+						subRegKey.Close();
 					}
 					catch 
 					{

@@ -161,6 +161,10 @@ namespace IxtaBex
 					return null;
 				}
 			}
+			// A key that does not exist (or an unknown root) has no subkeys
+			if (usedKey == null) {
+				return new string[0];
+			}
 			
 			// Return the subkeys
 			return usedKey.GetSubKeyNames();
@@ -185,6 +189,11 @@ namespace IxtaBex
 					rootKey.Close();
 					return new KeyValue[0];
 				}
+			}
+			// A key that does not exist has no values
+			if (usedKey == null) {
+				rootKey.Close();
+				return new KeyValue[0];
 			}
 			
 			// Return the subkeys

@@ -269,7 +269,7 @@ namespace IxtaBex
 
 		public void ConvertRowToRegistry(DataRow thisRow, Form1 form1)
 		{
-			string version = GetVersionFromRow((int)thisRow["Version"]);
+			string version = GetVersionFromRow(Convert.ToInt32(thisRow["Version"]));
 			string key;
             // The win32 subkey's default value points at the component's key file.
             key = "TypeLib\\" + thisRow["LibID"] + "\\" + version + "\\" + thisRow["Language"] + "\\win32";
@@ -278,7 +278,8 @@ namespace IxtaBex
 			T_File fileTable = (T_File)form1.getTable("File");
 			string fileKey = compTable.getKeyFileFromComponent((string)thisRow["Component_"]);
 			DataRow compRow = fileTable.getDataRow(new string[]{fileKey});
-			string value = fileTable.getFullPathForRow(form1, compRow);
+			// A component without a key file (such as Misc_TyeLib) gives the key no path.
+			string value = compRow == null ? null : fileTable.getFullPathForRow(form1, compRow);
 			regTable.AddRegistryKey(form1, "0", key, "", value, "Registry", (string)thisRow["Component_"]);
 
 			// Description and Directory_ are optional and are written back only when set.

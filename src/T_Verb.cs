@@ -25,12 +25,12 @@ namespace IxtaBex
 		}
 
 		/// <summary>
-		/// Gives the new row a Sequence one higher than any existing row for the same extension and
-		/// verb, so the first one gets 1.
+		/// Gives the new row a Sequence one higher than any existing row for the same extension, so
+		/// the first one gets 1.
 		/// </summary>
 		public void AddRow(DataRow thisRow)
 		{
-			DataRow[] dr = Select("Extension_='"+((string)thisRow["Extension_"]).Replace("'", "''")+"' AND Verb='"+((string)thisRow["Verb"]).Replace("'", "''")+"'");
+			DataRow[] dr = Select("Extension_='"+((string)thisRow["Extension_"]).Replace("'", "''")+"'");
 			int highestSeq = 0;
 			foreach (DataRow row in dr)
 			{

@@ -102,6 +102,10 @@ namespace IxtaBex.Tests
                 foreach (string table in new string[] { "TypeLib", "Class", "ProgId", "Extension", "Verb", "AppId", "Component", "Registry" })
                     Assert.Equal(Current(form, table).Length, Ui.Tool("msiinfo", "export \"" + msi + "\" " + table).Split('\n').Length - 4);
                 Assert.Contains(Cls + "\tInprocServer32\tApp\tApp.Doc\tApp Class", Ui.Tool("msiinfo", "export \"" + msi + "\" Class"));
+                // Opened again (Version is then a long), the COM tables go back to the registry.
+                Form1 opened = Ui.Project(msi);
+                opened.ConvertRegistry(false, false, true);
+                Assert.Empty(Current(opened, "TypeLib"));
             });
         }
 
@@ -111,6 +115,8 @@ namespace IxtaBex.Tests
             Ui.Run(delegate
             {
                 Form1 form = Package();
+                // A library that no package file names goes to Misc_TyeLib, a component without a key file.
+                Reg(form, 0, "TypeLib\\{5}\\1.0\\0\\win32", "", "C:\\Other\\other.tlb");
                 form.ConvertRegistry(true, false, false);
                 form.ConvertRegistry(false, false, true);
                 foreach (string table in new string[] { "TypeLib", "Class", "ProgId", "Extension", "Verb", "AppId" })
@@ -128,6 +134,7 @@ namespace IxtaBex.Tests
                 Assert.Contains("CLSID\\" + Cls + "|AppID|" + App + "|App", rows);
                 Assert.Contains("TypeLib\\" + Lib + "\\1.0||App Library|App", rows);
                 Assert.Contains(rows, r => r.StartsWith("TypeLib\\" + Lib + "\\1.0\\0\\win32||") && r.EndsWith("app.exe|App"));
+                Assert.Contains("TypeLib\\{5}\\1.0\\0\\win32|||Misc_TyeLib", rows);
             });
         }
 
@@ -210,10 +217,12 @@ int DllRegisterServer(void)
             {
                 Form1 form = Package();
                 Registry.CurrentUser.CreateSubKey(key).SetValue("Old", "1");
+                Registry.CurrentUser.CreateSubKey(key).SetValue("Bin", new byte[] { 1 });
                 typeof(Form1).GetMethod("mICapture_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
                 Form dialog = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Capture Registry Changes");
                 dialog.Controls.OfType<TextBox>().Single().Text = key;
                 dialog.Controls.OfType<Button>().Single(b => b.Text == "Snapshot").PerformClick();
+                Registry.CurrentUser.CreateSubKey(key).SetValue("Bin", new byte[] { 2 });
                 RegistryKey sub = Registry.CurrentUser.CreateSubKey(key + "\\Sub");
                 sub.SetValue("Path", "C:\\App");
                 Registry.CurrentUser.CreateSubKey(key + "\\Empty");
@@ -223,7 +232,7 @@ int DllRegisterServer(void)
                 string[] rows = Current(form, "Registry").Where(r => r["Component_"].Equals("Captured"))
                     .Select(r => (r["Root"] + "|" + r["Key"] + "|" + r["Name"] + "|" + r["Value"]).ToLower()).OrderBy(s => s).ToArray();
                 // Mono's registry keeps key names in lower case.
-                Assert.Equal(new string[] { ("1|" + key + "\\Empty|+|").ToLower(), ("1|" + key + "\\Sub|Path|C:\\App").ToLower() }, rows);
+                Assert.Equal(new string[] { "1|" + key + "|Bin|#x02", "1|" + key + "\\Empty|+|", "1|" + key + "\\Sub|Path|C:\\App" }.Select(r => r.ToLower()).OrderBy(s => s), rows);
             });
         }
 

@@ -115,6 +115,13 @@ namespace IxtaBex.Tests
                     typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<ListView>(panel, "listViewProject"),
                         new object[] { new DragEventArgs(new DataObject(system.SelectedItems[0]), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
                     Assert.Equal(new[] { "3||d|#10" }, Rows(form));
+                    // A key deleted after its node was listed shows no values and no subkeys.
+                    TreeNode gone = Child(top.SelectedNode, "Sub");
+                    Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + name + @"\Sub");
+                    top.SelectedNode = gone;
+                    typeof(RegistryPanel).GetMethod("FillFoldersInTree", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { gone });
+                    Assert.Empty(system.Items);
+                    Assert.Empty(gone.Nodes);
                 });
             }
             finally
