@@ -162,6 +162,7 @@ namespace IxtaBex
             AdvtExecuteSequence.Rows.Add(new object[] {"CostFinalize", "", "1000"});
             AdvtExecuteSequence.Rows.Add(new object[] {"CostInitialize", "", "800"});
             AdvtExecuteSequence.Rows.Add(new object[] {"InstallValidate", "", "1400"});
+            AdvtExecuteSequence.Rows.Add(new object[] {"InstallInitialize", "", "1500"});
             AdvtExecuteSequence.Rows.Add(new object[] {"PublishFeatures", "", "6232"});
             AdvtExecuteSequence.Rows.Add(new object[] {"PublishProduct", "", "6400"});
             AdvtExecuteSequence.Rows.Add(new object[] {"InstallFinalize", "", "6600"});
@@ -279,7 +280,7 @@ namespace IxtaBex
             Directory.Rows.Add(     new object[] { "WindowsFolder", "TARGETDIR", ".:Windows" });
             Directory.Rows.Add(     new object[] { "WinSxS", "WindowsFolder", ".:WinSxS" });
             Directory.Rows.Add(     new object[] { "WWWROOT", "TARGETDIR", ".:wwwroot" });
-            Directory.Rows.Add(     new object[] { "INSTALLDIR", "", "TARGETDIR" });
+            Directory.Rows.Add(     new object[] { "INSTALLDIR", "TARGETDIR", "." });
 
             // Columns are Feature, parent, title, description, display, level, directory and
             // attributes. Level 3 matches INSTALLLEVEL, and the feature installs into INSTALLDIR.

@@ -156,9 +156,9 @@ namespace IxtaBex
             v.Rows.Add("TextStyle", "TextStyle", "N", null, null, "", null, "Identifier", "", "Name of the style. The primary key of this table. This name is embedded in the texts to indicate a style change.");
             v.Rows.Add("TextStyle", "FaceName", "N", null, null, "", null, "Text", "", "A string indicating the name of the font used. Required. The string must be at most 31 characters long.");
             // The color packs three bytes as R + 256*G + 65536*B. Pure red is 255, pure blue is
-            // 65536*255 = 16711680, and white is 255 + 65280 + 16711680 = 16777215. Even the
-            // largest value fits well below Int32.MaxValue.
-            v.Rows.Add("TextStyle", "Color", "Y", 0, Int32.MaxValue, "", null, "", "", "A long integer indicating the color of the string in the RGB format (Red, Green, Blue each 0-255, RGB = R + 256*G + 256^2*B).");
+            // 65536*255 = 16711680, and white is 255 + 65280 + 16711680 = 16777215, the largest
+            // value.
+            v.Rows.Add("TextStyle", "Color", "Y", 0, 16777215, "", null, "", "", "A long integer indicating the color of the string in the RGB format (Red, Green, Blue each 0-255, RGB = R + 256*G + 256^2*B).");
             // StyleBits runs from 0 to 15, which covers every combination of four single-bit
             // flags: 1 + 2 + 4 + 8 = 15.
             v.Rows.Add("TextStyle", "StyleBits", "Y", 0, 15, "", null, "", "", "A combination of style bits.");
@@ -185,10 +185,10 @@ namespace IxtaBex
             // KeyColumn runs from 1 to 32. Because it is 1-based, 0 is never a valid index. The
             // rows above use 1 or 2, or null when the column is not a foreign key.
             v.Rows.Add("_Validation", "KeyColumn", "Y", 1, 32, "", null, "", "", "Column to which foreign key connects");
-            // This set is the closed list of string categories. Some Category values used in this
-            // method, such as "DefaultDir", are not on the list. Adding a new category name
-            // elsewhere means deciding whether this set must grow too.
-            v.Rows.Add("_Validation", "Category", "Y", null, null, "", null, "", "Text;Formatted;Template;Condition;Guid;Path;Version;Language;Identifier;Binary;UpperCase;LowerCase;Filename;Paths;AnyPath;WildCardFilename;RegPath;KeyFormatted;CustomSource;Property;Cabinet;Shortcut;URL", "String category");
+            // This set is the closed list of string categories, and every Category value used in
+            // this method is on it. Adding a new category name elsewhere means deciding whether
+            // this set must grow too.
+            v.Rows.Add("_Validation", "Category", "Y", null, null, "", null, "", "Text;Formatted;Template;Condition;Guid;Path;Version;Language;Identifier;Binary;UpperCase;LowerCase;Filename;Paths;AnyPath;WildCardFilename;RegPath;KeyFormatted;CustomSource;Property;Cabinet;Shortcut;URL;DefaultDir", "String category");
             v.Rows.Add("_Validation", "Set", "Y", null, null, "", null, "Text", "", "Set of values that are permitted");
             // File sequence starts at 1, while Media.LastSequence below may be 0. A media entry
             // whose last sequence is 0 therefore covers no files.

@@ -161,8 +161,9 @@ namespace IxtaBex
 				{
 					bRes = parentForm.SaveFromInvoker();
 				}
-				catch (System.Exception )
+				catch (System.Exception e)
 				{
+					ExceptionString = e.Message;
 				}
 			
 				// Checking and building run only after a successful table save, and never for
@@ -532,7 +533,7 @@ namespace IxtaBex
 		/// <summary>
 		/// Sets buildRequired as a side effect. Returns false when any File row lacks a source row,
 		/// a source path is empty or missing, or a source file cannot be opened. Returns false on
-		/// abort.
+		/// abort or when the checks throw.
 		/// </summary>
 		public bool CheckTheTables(Form1 form)
 		{
@@ -628,7 +629,7 @@ namespace IxtaBex
 
 					if (drPath.RowState != DataRowState.Deleted)
 					{
-						if (drPath["SourcePath"].Equals(""))
+						if (drPath["SourcePath"].Equals("") || drPath["SourcePath"] == DBNull.Value)
 						{
 							sources.Add(new string[]{(string)drPath["File_"],(string)drPath["File_"]});
 							form.ErrorGrid_AddError("The FileSourcePath table does not contain an entry for this file.",
@@ -682,10 +683,10 @@ namespace IxtaBex
 			}
 			catch (System.Exception e)
 			{
-				// The exception is only logged and the method falls through to return true.
+				// The exception is logged and the tables count as not checked.
 				parentForm.Output_AddRow("Exception... " + e.ToString(),null,null,0);
 			}
-			return true;
+			return false;
 		}
 		
 		private bool FileAccessible(string filePath)

@@ -128,7 +128,8 @@ namespace IxtaBex
             }
             catch
             {
-                // The empty temp file created above is left on disk when extraction fails.
+                // The temp file created above is removed when extraction fails.
+                System.IO.File.Delete(tempFileName);
                 tempFileName = null;
             }
             return tempFileName;

@@ -181,14 +181,18 @@ namespace IxtaBex
         public void DeleteRow(DataRow thisRow)
         {
             // Every row matched by the generated SELECT is deleted.
-            string sDel = CreateSelectStatementFromRow(thisRow);
-            _executeModifyCommand(sDel, Msidb.MSIMODIFY.MSIMODIFY_DELETE);
+            IntPtr param = Msidb.MsiCreateRecord(thisRow.Table.Columns.Count);
+            string sDel = CreateSelectStatementFromRow(thisRow, param);
+            _executeModifyCommand(sDel, Msidb.MSIMODIFY.MSIMODIFY_DELETE, param);
+            Msidb.MsiCloseHandle(param);
         }
 
         public void DeleteRow(DataRowView thisRow)
         {
-            string sDel = CreateSelectStatementFromRow(thisRow);
-            _executeModifyCommand(sDel, Msidb.MSIMODIFY.MSIMODIFY_DELETE);
+            IntPtr param = Msidb.MsiCreateRecord(thisRow.Row.Table.Columns.Count);
+            string sDel = CreateSelectStatementFromRow(thisRow, param);
+            _executeModifyCommand(sDel, Msidb.MSIMODIFY.MSIMODIFY_DELETE, param);
+            Msidb.MsiCloseHandle(param);
         }
 
 
@@ -275,6 +279,7 @@ namespace IxtaBex
 			version = new string(' ',size);
 			// Fields 1 and 3 of the first ModuleSignature row go to name and version.
 			Msidb.MsiRecordGetString(rec, 1, name, ref size);
+			size = 255;
 			Msidb.MsiRecordGetString(rec, 3, version, ref size);
 			// The description comes from summary property 3 when that row exists, not from
 			// ModuleSignature.
@@ -424,7 +429,7 @@ namespace IxtaBex
             }
             
             //Write to file
-            FileStream fout = new FileStream(fileName, FileMode.OpenOrCreate);
+            FileStream fout = new FileStream(fileName, FileMode.Create);
             BinaryWriter writer = new BinaryWriter(fout);
             // If no stream matched, bData is still null and BinaryWriter.Write throws
             // ArgumentNullException.
@@ -434,9 +439,6 @@ namespace IxtaBex
             Msidb.MsiRecordClearData(rec);
             Msidb.MsiCloseHandle(rec);
             Msidb.MsiCloseHandle(handle);
-            // MsiCloseAllHandles closes every installer handle opened by the process, not only
-            // those opened in this method.
-            Msidb.MsiCloseAllHandles();
             return true;
         }
 
@@ -624,7 +626,7 @@ namespace IxtaBex
                 if(((MsiDataColumn)thisTable.Columns[i]).IsBinary
                     || myRow[i].GetType() == typeof(object))
                 {
-                    string fileName = (string)myRow[i];
+                    string fileName = myRow[i] as string;
                     if (fileName != null && fileName != "")
                     {
                         if (System.IO.File.Exists(fileName))
@@ -672,8 +674,9 @@ namespace IxtaBex
         /// <param name="thisRow"></param>
         /// <returns></returns>
 
-        private string CreateSelectStatementFromRow(DataRow thisRow) 
+        private string CreateSelectStatementFromRow(DataRow thisRow, IntPtr param) 
         {
+            int n = 0;
             string rSelect = "SELECT * FROM `" + thisRow.Table.TableName + "` WHERE ";
             // Only the first PrimaryKey.Length columns go into the WHERE clause, which relies on
             // the key columns leading the table. A table without a key is matched on every column.
@@ -687,22 +690,21 @@ namespace IxtaBex
                     || thisRow.Table.Columns[j].DataType.FullName == "System.Int32"
                     || thisRow.Table.Columns[j].DataType.FullName == "System.Int64")
                 {
-                    // Integer values are written unquoted and strings in single quotes. A string
-                    // that is DBNull or contains an apostrophe is left out, so the match uses
+                    // Integer values are written unquoted and strings are bound to the parameter
+                    // record in order. A string that is DBNull is left out, so the match uses
                     // fewer columns.
                     rSelect += "`" + thisRow.Table.Columns[j].ColumnName + "`= " + thisRow[j] + " AND";
                 }
                 else if (thisRow[j] != DBNull.Value)
                 {
-                    //Make sure there isn't an '
-                    if (((string)thisRow[j]).IndexOf("'") < 0)
-                        rSelect += "`" + thisRow.Table.Columns[j].ColumnName + "`= '" + thisRow[j] + "' AND";
+                    Msidb.MsiRecordSetString(param, ++n, (string)thisRow[j]);
+                    rSelect += "`" + thisRow.Table.Columns[j].ColumnName + "`= ? AND";
                 }
             }
             rSelect.Trim();
             // This drops the last three characters, the "AND" of the final condition, and keeps
-            // the space before it. For example, "... WHERE `File`= 'a.dll' AND" becomes "... WHERE
-            // `File`= 'a.dll' ".
+            // the space before it. For example, "... WHERE `File`= ? AND" becomes "... WHERE
+            // `File`= ? ".
             rSelect = rSelect.Remove(rSelect.Length - 3, 3);
             return rSelect;
         }
@@ -710,8 +712,9 @@ namespace IxtaBex
         /// <summary>
         /// Same rules as the DataRow overload, with values read through the view.
         /// </summary>
-        private string CreateSelectStatementFromRow(DataRowView thisRow)
+        private string CreateSelectStatementFromRow(DataRowView thisRow, IntPtr param)
         {
+            int n = 0;
             string rSelect = "SELECT * FROM `" + thisRow.Row.Table.TableName + "` WHERE ";
             int end = thisRow.Row.Table.PrimaryKey.Length;
             if (end <= 0)
@@ -727,9 +730,8 @@ namespace IxtaBex
                 }
                 else if (thisRow[j] != DBNull.Value)
                 {
-                    //Make sure there isn't an '
-                    if (((string)thisRow[j]).IndexOf("'") < 0)
-                        rSelect += "`" + thisRow.Row.Table.Columns[j].ColumnName + "`= '" + thisRow[j] + "' AND";
+                    Msidb.MsiRecordSetString(param, ++n, (string)thisRow[j]);
+                    rSelect += "`" + thisRow.Row.Table.Columns[j].ColumnName + "`= ? AND";
                 }
             }
             rSelect.Trim();
@@ -742,14 +744,15 @@ namespace IxtaBex
         /// such as a DELETE.
         /// </summary>
         /// <param name="cmd">The DELETE statemetn to execute.</param>
+        /// <param name="param">The record with the values of the statement's ? markers.</param>
         /// <returns>True on success, else false.</returns>
         
-        private bool _executeModifyCommand(string cmd, Msidb.MSIMODIFY modType)
+        private bool _executeModifyCommand(string cmd, Msidb.MSIMODIFY modType, IntPtr param)
         {
             IntPtr handle = IntPtr.Zero;
             if (Msidb.MsiDatabaseOpenView(msidb, cmd, ref handle) != 0)
                 return false;
-            if (Msidb.MsiViewExecute(handle, IntPtr.Zero) != 0)
+            if (Msidb.MsiViewExecute(handle, param) != 0)
                 return false;
 
             IntPtr record = IntPtr.Zero;

@@ -68,8 +68,10 @@ namespace IxtaBex.Tests
             {
                 string dir = Ui.TempDir();
                 Form1 form = Project(dir, 2, 1000);
+                form.getTable("Component").getDataRow("Main")["Directory_"] = "INSTALLDIR";
                 Build(form, BuildType.compressInside, Build_Size.NO_LIMIT);
                 string msi = Path.Combine(dir, "app.msi");
+                Assert.Equal("f0.bin\nf1.bin\n", Ui.Tool("msiextract", "-l \"" + msi + "\""));
                 Assert.Contains("appF1.cab", Ui.Tool("msiinfo", "streams \"" + msi + "\""));
                 Assert.Contains("#appF1.cab", Ui.Tool("msiinfo", "export \"" + msi + "\" Media"));
                 Assert.Empty(Directory.GetFiles(dir, "*.cab"));
@@ -101,10 +103,28 @@ namespace IxtaBex.Tests
                 string dir = Ui.TempDir();
                 Form1 form = Project(dir, 2, 1000);
                 File.Delete(Path.Combine(dir, "src", "f1.bin"));
+                form.getTable("FileSourcePath").getDataRow("f0")["SourcePath"] = DBNull.Value;
                 Build(form, BuildType.compressOutside, Build_Size.NO_LIMIT);
                 Assert.Empty(Directory.GetFiles(dir, "*.cab"));
                 Assert.Contains(form.GetErrorList().Items.Cast<System.Windows.Forms.ListViewItem>(),
                     item => item.SubItems[1].Text.StartsWith("The file does not exist.") && item.SubItems[1].Text.Contains("Key(s): f1"));
+                Assert.Contains(form.GetErrorList().Items.Cast<System.Windows.Forms.ListViewItem>(),
+                    item => item.SubItems[1].Text.StartsWith("The FileSourcePath table does not contain") && item.SubItems[1].Text.Contains("Key(s): f0"));
+            });
+        }
+
+        [Fact]
+        public void ChecksThatFailStopTheBuild()
+        {
+            Ui.Run(delegate
+            {
+                string dir = Ui.TempDir();
+                Form1 form = Project(dir, 1, 100);
+                form.getTable("FileSourcePath").getDataRow("f0")["DateModified"] = "2026-12-14";
+                Build(form, BuildType.compressOutside, Build_Size.NO_LIMIT, FileCompressorWorker.SaveType.SaveOnly);
+                Build(form, BuildType.compressOutside, Build_Size.NO_LIMIT);
+                Assert.DoesNotContain(form.GetErrorList().Items.Cast<System.Windows.Forms.ListViewItem>(),
+                    item => item.SubItems[1].Text == "The save has been completed.");
             });
         }
             [Fact]

@@ -147,6 +147,22 @@ namespace IxtaBex.Tests
         }
 
         [Fact]
+        public void StreamWrittenOverALargerFileLeavesTheDatabaseOpen()
+        {
+            string dir = Ui.TempDir();
+            MsiDatabase db = new MsiDatabase(Ui.Package(dir));
+            string copy = Path.Combine(dir, "logo.bin");
+            File.WriteAllBytes(copy, new byte[100]);
+            Assert.True(db.Open(Msidb.MSIDBOPEN.READONLY));
+            db.WriteStreamToFile("Binary.Logo", copy);
+            Assert.Equal(new byte[] { 104, 105, 0, 1, 2, 255 }, File.ReadAllBytes(copy));
+            Table tables = new Table("Tables");
+            db.CreateTablesList(ref tables);
+            db.Close();
+            Assert.Equal(4, tables.Rows.Count);
+        }
+
+        [Fact]
         public void MultilineEditGoesBackIntoTheCell()
         {
             Ui.Run(delegate

@@ -81,6 +81,24 @@ namespace IxtaBex.Tests
         }
 
         [Fact]
+        public void SaveWritesAChangedRowWhoseKeyHasAnApostropheAndANullStream()
+        {
+            Ui.Run(delegate
+            {
+                string msi = Ui.Package(Ui.TempDir());
+                Form1 form = Ui.Project(msi);
+                Table property = form.getTable("Property");
+                property.Rows.Add("Bob's", "1");
+                form.getTable("MsiDigitalSignature").Rows.Add("Media", "1", "Cert", null);
+                Assert.True(form.SaveFromInvoker());
+                property.getDataRow("Bob's")["Value"] = "2";
+                Assert.True(form.SaveFromInvoker());
+                Assert.Contains("Bob's\t2", Ui.Tool("msiinfo", "export \"" + msi + "\" Property"));
+                Assert.Contains("Media\t1\tCert\t", Ui.Tool("msiinfo", "export \"" + msi + "\" MsiDigitalSignature"));
+            });
+        }
+
+        [Fact]
         public void GridEditsCopiesPastesDeletesAndFinds()
         {
             Ui.Run(delegate
