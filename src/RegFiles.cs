@@ -42,49 +42,50 @@ namespace IxtaBex {
 			// This could take a while so change to wait cursor
 			Cursor.Current = Cursors.WaitCursor;
 
-			StreamReader thisReader = new StreamReader(file);
-			string thisLine = thisReader.ReadLine();
-			// Used to check for a change in key
-			string prevKey = null;
-			string prevRoot = null;
-			while(thisLine != null) {
-				// See if we have a new key
-				string thiskey;
-				string root;
-				string subKey;
-				if (thisLine.StartsWith("[")) {
-					// Remove the [ and ]
-					thiskey = thisLine.TrimStart('[').TrimEnd(']');
-					root = T_Registry.getRootKeyFromPath("\\" + thiskey, true);
-					subKey= T_Registry.getSubKeyFromPath("\\" + thiskey);
-					// Check to see if we need to add this key
-					if (prevRoot == null || prevKey == null || !root.Equals(prevRoot) || !subKey.Equals(prevKey)) {
-						prevRoot = root;
-						prevKey = subKey;
-						// Root, Key, new Key, Value, Name, Keyid, Component
-						regTable.AddRegistryKey(form1, root, subKey, "+", null, "Registry" + valueNum++, null);
-					}
-				}
-				else if (!thisLine.Equals("")) {
-					// Also have a name
-					string[] lineParts = thisLine.Split(new char[] {'='}, 2);
-					// See if this is a key with a value
-					if (lineParts.Length>1) {
-						string thisName = lineParts[0];
-						if (thisName.Equals("@")) {
-							thisName = null;
+			using (StreamReader thisReader = new StreamReader(file)) {
+				string thisLine = thisReader.ReadLine();
+				// Used to check for a change in key
+				string prevKey = null;
+				string prevRoot = null;
+				while(thisLine != null) {
+					// See if we have a new key
+					string thiskey;
+					string root;
+					string subKey;
+					if (thisLine.StartsWith("[")) {
+						// Remove the [ and ]
+						thiskey = thisLine.TrimStart('[').TrimEnd(']');
+						root = T_Registry.getRootKeyFromPath("\\" + thiskey, true);
+						subKey= T_Registry.getSubKeyFromPath("\\" + thiskey);
+						// Check to see if we need to add this key
+						if (prevRoot == null || prevKey == null || !root.Equals(prevRoot) || !subKey.Equals(prevKey)) {
+							prevRoot = root;
+							prevKey = subKey;
+							// Root, Key, new Key, Value, Name, Keyid, Component
+							regTable.AddRegistryKey(form1, root, subKey, "+", null, "Registry" + valueNum++, null);
 						}
-						else {
-							// Remove any quotes
-							thisName = thisName.Trim('\"');
-						}
-						string thisValue = GetValueFromFile(lineParts[1]);
-						// Table, Root, Key, Name, Value, Keyid, Component
-						regTable.AddRegistryKey(form1, prevRoot, prevKey, thisName, thisValue, "Registry" + valueNum++, null);
 					}
+					else if (!thisLine.Equals("")) {
+						// Also have a name
+						string[] lineParts = thisLine.Split(new char[] {'='}, 2);
+						// See if this is a key with a value
+						if (lineParts.Length>1) {
+							string thisName = lineParts[0];
+							if (thisName.Equals("@")) {
+								thisName = null;
+							}
+							else {
+								// Remove any quotes
+								thisName = thisName.Trim('\"');
+							}
+							string thisValue = GetValueFromFile(lineParts[1]);
+							// Table, Root, Key, Name, Value, Keyid, Component
+							regTable.AddRegistryKey(form1, prevRoot, prevKey, thisName, thisValue, "Registry" + valueNum++, null);
+						}
+					}
+					// Get the next line
+					thisLine = GetNextLine(thisReader);
 				}
-				// Get the next line
-				thisLine = GetNextLine(thisReader);
 			}
 			Cursor.Current = Cursors.Default;
 		}
@@ -145,6 +146,7 @@ namespace IxtaBex {
 			string prevKey = null;
 			// This might take a while cursor
 			Cursor.Current = Cursors.WaitCursor;
+			StreamWriter thisWriter = null;
 
 			try {
 				// Check to see if we already have a file
@@ -153,7 +155,7 @@ namespace IxtaBex {
 					exists = true;
 				}
 				// Now open the file for writing
-				StreamWriter thisWriter = new StreamWriter(fileName, true);
+				thisWriter = new StreamWriter(fileName, true);
 				// See if we already had a file
 				if (!exists) {
 					// Write the header
@@ -195,6 +197,9 @@ namespace IxtaBex {
 				thisWriter.Close();
 			}
 			catch {
+				if (thisWriter != null) {
+					thisWriter.Close();
+				}
 				// Show the file open or exists
 				MessageBox.Show("The file " + fileName + " could not be accessed. Make sure that it is not in use.", "Error Accessing File", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
@@ -261,7 +266,7 @@ namespace IxtaBex {
 				thisValue = thisValue.ToString().Remove(0,2);
 				writer.WriteLine(name + "=" + thisValue);
 			}
-			else if (thisValue.ToString().StartsWith("#")) {
+			else if (thisValue.ToString().StartsWith("#") && !thisValue.StartsWith("##")) {
 				// Remove the # and write the decimal value as 8 hex digits
 				thisValue = Convert.ToInt32(thisValue.Remove(0,1)).ToString("x8");
 				// Now add the dword and write it out
@@ -269,10 +274,14 @@ namespace IxtaBex {
 				writer.WriteLine(name + "=" + thisValue);
 			}
 			else {
-				// First of all enclose in quotes
+				// A string starting with # is stored with one more # in front
+				if (thisValue.StartsWith("##")) {
+					thisValue = thisValue.Remove(0,1);
+				}
+				// First of all replace \ in string by \\ and " by \"
+				thisValue = thisValue.Replace("\\", "\\\\").Replace("\"", "\\\"");
+				// Then enclose in quotes
 				thisValue = "\"" + thisValue + "\"";
-				// Replace \ in string by \\
-				thisValue = thisValue.Replace("\\", "\\\\");
 				writer.WriteLine(name + "=" + thisValue);
 			}
 			return thisValue;
@@ -289,10 +298,6 @@ namespace IxtaBex {
 				// Remove the word hex: and the commas, leaving only the hex digits
 				return "#x" + fileValue.Remove(0, 4).Replace(",", "");
 			}
-			// Remove the double slash
-			fileValue = fileValue.Replace("\\\\", "\\");
-			// Remove double quotes with slash
-			fileValue = fileValue.Replace("\\\"", "\"");
 			// Remove the leading quote
 			if (fileValue.StartsWith("\"")) {
 				fileValue = fileValue.Remove(0,1);
@@ -301,7 +306,12 @@ namespace IxtaBex {
 			if (fileValue.EndsWith("\"")) {
 				fileValue = fileValue.Remove(fileValue.Length - 1, 1);
 			}
-			return fileValue;
+			// Remove the double slash
+			fileValue = fileValue.Replace("\\\\", "\\");
+			// Remove double quotes with slash
+			fileValue = fileValue.Replace("\\\"", "\"");
+			// A string starting with # takes one more # in front
+			return fileValue.StartsWith("#") ? "#" + fileValue : fileValue;
 		}
 
 		public string GetNextLine(StreamReader afterReader) {

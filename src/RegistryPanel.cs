@@ -901,14 +901,14 @@ namespace IxtaBex
 		private void treeViewTop_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
 			// The "My Computer" node has no registry path, so there are no values to list for it.
-			if (e.Node==treeViewTop.TopNode) return;
+			if (e.Node==treeViewTop.Nodes[0]) return;
 			PopulateListView(listViewSystem, e.Node.FullPath);
 			currentTopNode=e.Node;
 		}
 		private void FillFoldersInTree(TreeNode thisNode)
 		{
 			// The root node is never refilled, because clearing it would drop the five hive nodes.
-			if (thisNode==treeViewTop.TopNode) return;
+			if (thisNode==treeViewTop.Nodes[0]) return;
 			thisNode.Nodes.Clear();
 			String pathString=thisNode.FullPath;
 			String[] newNodeStrings=RegistryMsi.getSubKeyNames(getRootKeyFromPath(pathString,false), getSubKeyFromPath(pathString));
@@ -1209,6 +1209,7 @@ namespace IxtaBex
 				{
 					AddAllValuesAndSubKeys(rootStr,subkeyStr+"\\"+subkeyName,toRoot,toSubKey+"\\"+subkeyName,ref keyNo); 					
 				}				
+				thisKey.Close();
 			}
 			catch {}
 		}
@@ -1394,6 +1395,7 @@ namespace IxtaBex
 				TreeNode nodeWhereMouseAt =((TreeView) sender).GetNodeAt (CursorPosition);
 				
 				TreeNode draggedNode =(TreeNode) e.Data.GetData ("System.Windows.Forms.TreeNode");
+				if (nodeWhereMouseAt==null) return;
 
 				// Only nodes tagged "RegKey" are copied. The bottom tree's own nodes take their
 				// tag from RegTreeView.
@@ -1406,10 +1408,10 @@ namespace IxtaBex
 						return;
 					}
 					// Removing 11 characters leaves a leading backslash on the source path.
-					// Removing 12 drops "My Computer\" from the target path.
+					// The target path starts at its hive.
 					if (MessageBox.Show("Are you sure you wish to copy the registry key "+draggedNode.FullPath.Remove(0,11)+ 
 						" and all its subdirectories to "+
-						nodeWhereMouseAt.FullPath.Remove(0,12)+"?","Add Registry Key",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes) 
+						nodeWhereMouseAt.FullPath+"?","Add Registry Key",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes) 
 					{
 						Cursor.Current = Cursors.WaitCursor;
 						String fromRoot=getRootKeyFromPath(draggedNode.FullPath,false);
@@ -1435,7 +1437,7 @@ namespace IxtaBex
 				TreeNode nodeWhereMouseAt =((TreeView) sender).GetNodeAt (CursorPosition);
 				// Only items tagged "RegEntry", which come from the live value list, are copied.
 				// Project items carry a table key instead.
-				if (dragItem.Tag.ToString().Equals("RegEntry")) 
+				if (nodeWhereMouseAt!=null && dragItem.Tag.ToString().Equals("RegEntry")) 
 				{				
 					addCurrentRegEntry(getRootKeyFromPath(nodeWhereMouseAt.FullPath,true),getSubKeyFromPath(nodeWhereMouseAt.FullPath));
 					treeViewBottom.PopulateListView();
@@ -1507,8 +1509,8 @@ namespace IxtaBex
 			{
 				if( toExportRow["Registry"]!=null)
 				{
-					// A row is chosen by a plain prefix match on Key within the same root.
-					if ( ((string)toExportRow["Key"]).StartsWith(fromKey))
+					// A row is chosen when its Key is the key or one of its subkeys within the same root.
+					if ( fromKey=="" || (((string)toExportRow["Key"])+"\\").StartsWith(fromKey+"\\"))
 						toExportRows.Add(toExportRow);
 				}				
 			}

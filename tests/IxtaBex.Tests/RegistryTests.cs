@@ -92,7 +92,12 @@ namespace IxtaBex.Tests
                     RegistryPanel panel = OpenPanel(form);
                     TreeView top = Get<TreeView>(panel, "treeViewTop");
                     ListView system = Get<ListView>(panel, "listViewSystem");
-                    top.SelectedNode = Child(Child(top.Nodes[0].Nodes[1], "Software"), name);
+                    top.Dock = DockStyle.None;
+                    top.Height = 40;
+                    top.TopNode = top.Nodes[0].Nodes[1];
+                    top.TopNode = Child(Child(top.Nodes[0].Nodes[1], "Software"), name);
+                    top.SelectedNode = top.TopNode;
+                    Assert.Equal(3, system.Items.Count);
                     foreach (string value in new[] { "(Default)", "d" })
                     {
                         system.SelectedItems.Clear();
@@ -114,6 +119,14 @@ namespace IxtaBex.Tests
                     bottom.SelectedNode = bottom.Nodes[3];
                     typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<ListView>(panel, "listViewProject"),
                         new object[] { new DragEventArgs(new DataObject(system.SelectedItems[0]), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                    Assert.Equal(new[] { "3||d|#10" }, Rows(form));
+                    MethodInfo drop = typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
+                    foreach (System.Drawing.Point at in new[] { new System.Drawing.Point(5, bottom.Height - 5), bottom.Nodes[3].Bounds.Location })
+                    {
+                        Ui.Soon(delegate { Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "MessageBoxForm").Close(); });
+                        System.Drawing.Point screen = bottom.PointToScreen(at);
+                        drop.Invoke(bottom, new object[] { new DragEventArgs(new DataObject(top.SelectedNode), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+                    }
                     Assert.Equal(new[] { "3||d|#10" }, Rows(form));
                 });
             }
@@ -173,16 +186,27 @@ namespace IxtaBex.Tests
             string file = Path.Combine(dir, "in.reg");
             string longHex = string.Join(",", Enumerable.Range(0, 40).Select(i => i.ToString("x2")));
             File.WriteAllText(file, "Windows Registry Editor Version 5.00\r\n\r\n[HKEY_LOCAL_MACHINE\\SOFTWARE\\Ixta]\r\n@=\"def\"\r\n"
-                + "\"s\"=\"C:\\\\dir a=b\"\r\n\"d\"=dword:0000001a\r\n\"b\"=hex:01,02,ff\r\n\"long\"=hex:" + longHex.Substring(0, 60) + "\\\r\n  " + longHex.Substring(60) + "\r\n");
+                + "\"s\"=\"C:\\\\dir a=b\\\\\"\r\n\"q\"=\"say \\\"hi\\\"\"\r\n\"c\"=\"#1\"\r\n\"d\"=dword:0000001a\r\n\"b\"=hex:01,02,ff\r\n\"long\"=hex:"
+                + longHex.Substring(0, 60) + "\\\r\n  " + longHex.Substring(60) + "\r\n\r\n[HKEY_LOCAL_MACHINE\\SOFTWARE\\IxtaB]\r\n\"o\"=\"x\"\r\n");
             Ui.Run(delegate
             {
                 Form1 form = Ui.Project();
                 new RegFiles().ReadIn(file, form);
-                string[] rows = Rows(form);
-                Assert.Equal(Sorted(@"2|SOFTWARE\Ixta||def", @"2|SOFTWARE\Ixta|+|", @"2|SOFTWARE\Ixta|b|#x0102ff", @"2|SOFTWARE\Ixta|d|#26",
-                    @"2|SOFTWARE\Ixta|long|#x" + longHex.Replace(",", ""), @"2|SOFTWARE\Ixta|s|C:\dir a=b"), rows);
+                File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                string[] rows = Rows(form).Where(r => !r.Contains("IxtaB")).ToArray();
+                Assert.Equal(Sorted(@"2|SOFTWARE\Ixta||def", @"2|SOFTWARE\Ixta|+|", @"2|SOFTWARE\Ixta|b|#x0102ff", @"2|SOFTWARE\Ixta|d|#26", @"2|SOFTWARE\Ixta|c|##1",
+                    @"2|SOFTWARE\Ixta|long|#x" + longHex.Replace(",", ""), @"2|SOFTWARE\Ixta|s|C:\dir a=b\", @"2|SOFTWARE\Ixta|q|say ""hi"""), rows);
+                RegTreeView bottom = Get<RegTreeView>(OpenPanel(form), "treeViewBottom");
+                bottom.SelectedNode = Child(Child(bottom.Nodes[2], "SOFTWARE"), "Ixta");
                 string exported = Path.Combine(dir, "out.reg");
-                new RegFiles().Write(exported, new ArrayList(form.getTable("Registry").Select(null, "Key")));
+                Ui.Soon(delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Select Registry File To Write To");
+                    object owner = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = exported;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                });
+                Get<Button>(bottom.Parent.Parent, "buttonExport").PerformClick();
                 string text = File.ReadAllText(exported);
                 Assert.Contains("\"d\"=dword:0000001a", text);
                 Assert.Contains("\"b\"=hex:01,02,ff", text);
