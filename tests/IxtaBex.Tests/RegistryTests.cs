@@ -117,13 +117,14 @@ namespace IxtaBex.Tests
                     form.getTable("Registry").Clear();
                     RegTreeView bottom = Get<RegTreeView>(panel, "treeViewBottom");
                     bottom.SelectedNode = bottom.Nodes[3];
-                    typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<ListView>(panel, "listViewProject"),
+                    MethodInfo drop = typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
+                    drop.Invoke(Get<ListView>(panel, "listViewProject"),
                         new object[] { new DragEventArgs(new DataObject(system.SelectedItems[0]), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
                     Assert.Equal(new[] { "3||d|#10" }, Rows(form));
-                    MethodInfo drop = typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
                     foreach (System.Drawing.Point at in new[] { new System.Drawing.Point(5, bottom.Height - 5), bottom.Nodes[3].Bounds.Location })
                     {
-                        Ui.Soon(delegate { Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "MessageBoxForm").Close(); });
+                        if (bottom.GetNodeAt(at) != null)
+                            Ui.Soon(delegate { Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "MessageBoxForm").Close(); });
                         System.Drawing.Point screen = bottom.PointToScreen(at);
                         drop.Invoke(bottom, new object[] { new DragEventArgs(new DataObject(top.SelectedNode), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
                     }
