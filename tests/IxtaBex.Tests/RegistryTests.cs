@@ -211,6 +211,7 @@ namespace IxtaBex.Tests
                 string text = File.ReadAllText(exported);
                 Assert.Contains("\"d\"=dword:0000001a", text);
                 Assert.Contains("\"b\"=hex:01,02,ff", text);
+                Assert.Contains("\"q\"=\"say \\\"hi\\\"\"", text);
                 Form1 other = Ui.Project();
                 new RegFiles().ReadIn(exported, other);
                 Assert.Equal(rows, Rows(other));
