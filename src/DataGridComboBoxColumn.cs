@@ -103,8 +103,7 @@ namespace IxtaBex
         protected override bool Commit( CurrencyManager dataSource, int rowNum )
         {
             
-            // Any failure while writing the value is swallowed and Commit still reports success,
-            // so the grid never stays stuck in edit mode.
+            // A value the column or table rejects reports failure, so the grid keeps the edit.
             try
             {
                 if (m_isEditing)
@@ -128,6 +127,7 @@ namespace IxtaBex
             }
             catch
             {
+                return false;
             }
 
             return true;

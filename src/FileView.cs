@@ -468,10 +468,9 @@ namespace IxtaBex
 			if(!sName.Equals(sPath))
 				sName = sPath+"|"+sName;
 			string newDirKey = ((T_Directory)dataSet.getTable("Directory")).addDirectory((string)toNode.Tag, sName );
-			// getNode never returns null once the root matches. If the new folder is not in the
-			// project tree yet, thisToNode is the deepest ancestor that does exist, and child
-			// folders are added under that node's Tag.
-			TreeNode thisToNode = getNode(toNode.FullPath+"\\"+di.Name);
+			// The new folder's node, found by its key (node names are directory keys), so child
+			// folders are added under the new directory even where folders share a name.
+			TreeNode thisToNode = this.treeViewProject.Nodes.Find(newDirKey, true)[0];
 			//search through the files and adding them to the component
 			FileInfo[] files = di.GetFiles();
 			foreach(FileInfo curfile in files)

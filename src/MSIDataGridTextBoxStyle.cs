@@ -207,11 +207,11 @@ namespace IxtaBex
                     // ignored so the row paints with the grid's own brush.
                     DataRowM dataRow = (DataRowM)((DataRowView)Source.List[RowNum]).Row;
                     if (dataRow.isTransformAddRow)
-                        BackBrush = new SolidBrush(System.Drawing.Color.LightBlue);
+                        BackBrush = System.Drawing.Brushes.LightBlue;
                     else if (dataRow.isTransformModRow)
-                        BackBrush = new SolidBrush(System.Drawing.Color.Yellow);
+                        BackBrush = System.Drawing.Brushes.Yellow;
                     else if (dataRow.isTransfomDelRow)
-                        BackBrush = new SolidBrush(System.Drawing.Color.Red);
+                        BackBrush = System.Drawing.Brushes.Red;
                 }
                 catch { }
             }

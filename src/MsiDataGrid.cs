@@ -133,10 +133,9 @@ namespace IxtaBex
         public void delete()
         {
             TextBox currentTextBox = GetCurrentTextBox();
-            while (currentTextBox != null)
+            if (currentTextBox != null)
             {
                 currentTextBox.Cut();
-                currentTextBox = GetCurrentTextBox();
             }
         }
 
@@ -180,7 +179,7 @@ namespace IxtaBex
                     // Walks from the end so indexes collected first are the highest; removing them
                     // in that order keeps lower indexes valid. For selected rows 2 and 5, row 5 is
                     // removed before row 2.
-                    for (int i = current.Count ; i >= 0; i--)
+                    for (int i = current.Count - 1; i >= 0; i--)
                     {
                         if (IsSelected(i))
                         {
@@ -643,7 +642,8 @@ namespace IxtaBex
             float width = 20;
             try
             {
-                System.Drawing.Graphics myGraphics = System.Drawing.Graphics.FromHwnd(this.Handle);
+                using (System.Drawing.Graphics myGraphics = System.Drawing.Graphics.FromHwnd(this.Handle))
+                {
                 width = myGraphics.MeasureString(headerText, this.Font).Width + 5;
                 SizeF size;
                 int rowCount = ((DataSet)this.DataSource).Tables[tableName].Rows.Count; 
@@ -655,7 +655,7 @@ namespace IxtaBex
                     if (size.Width > width)
                         width = size.Width + 5;
                 }
-                myGraphics.Dispose();
+                }
             }
             catch (System.Exception) { }
             return Convert.ToInt32(width);

@@ -821,8 +821,7 @@ namespace IxtaBex
 			if (dirSelect.ShowDialog(this) == DialogResult.OK)
 			{
 				textBoxDest.Text = dirSelect.getFullPath();
-				// Directory_ is taken only from this key, so text typed into textBoxDest without
-				// browsing does not change it.
+				// Directory_ is taken from this key; OK looks up a folder typed without browsing.
 				destinationDirKey = dirSelect.getKey();
 			}
 		}
@@ -887,6 +886,14 @@ namespace IxtaBex
 				return ;
 			}
 			if (((System.Windows.Forms.Control)textBoxDest).Text.Equals(""))
+			{
+				System.Windows.Forms.MessageBox.Show("Please select a valid distination directory.");
+				return ;
+			}
+			// A folder typed instead of browsed is looked up in the Directory table.
+			if (destinationDirKey == null)
+				destinationDirKey = ((T_Directory) thisForm.getTable("Directory")).getKeyFromFullPath(((System.Windows.Forms.Control)textBoxDest).Text);
+			if (destinationDirKey == null)
 			{
 				System.Windows.Forms.MessageBox.Show("Please select a valid distination directory.");
 				return ;

@@ -154,10 +154,7 @@ namespace IxtaBex
 		/// <returns></returns>
 		public ArrayList getListOfDirectories()
 		{
-			// The list is built once and then reused. Nothing in this class resets it, so later
-			// changes to the table do not show up here.
-			if(dirList != null)
-				return dirList;
+			// The list is built afresh on each call, so it follows changes to the table.
 			dirList = new ArrayList();
 			string value;
 			foreach(DataRow row in this.Rows)
@@ -627,11 +624,11 @@ namespace IxtaBex
 					parentRow = child;
 					while(stop)
 					{
-						if((parentRow["Directory"] == dirRow["Directory"]) ||
-							(parentRow["Directory_Parent"] == dirRow["Directory_Parent"]) ||
-							(parentRow["DefaultDir"] == dirRow["DefaultDir"]))
+						if((parentRow["Directory"].Equals(dirRow["Directory"])) ||
+							(parentRow["Directory_Parent"].Equals(dirRow["Directory_Parent"])) ||
+							(parentRow["DefaultDir"].Equals(dirRow["DefaultDir"])))
 						{
-							if((parentRow["Directory"] == dirRow["Directory"]) || 
+							if((parentRow["Directory"].Equals(dirRow["Directory"])) || 
 								(dirRow["Directory_Parent"] == DBNull.Value) ||
 								dirRow["Directory_Parent"].ToString().Equals("SourceDir"))
 							{
@@ -640,7 +637,11 @@ namespace IxtaBex
 							}
 							else
 							{
-								parentRow = this.getDataRow(parentRow["Directory_Parent"]);
+								DataRow upRow = this.getDataRow(parentRow["Directory_Parent"]);
+								// A parent without a row of its own, or a root parented to itself,
+								// ends the walk.
+								stop = upRow != null && upRow != parentRow;
+								parentRow = upRow;
 							}
 						}
 						else
@@ -724,7 +725,7 @@ namespace IxtaBex
 
 
 			// The short form is also tried, so that 8.3 paths given by the caller are still
-			// recognised. Only the long form is replaced.
+			// recognised, and replaced as the long form is.
 			string shortShellDir = ShellPathNameConvert.Convert.ToShortPathName(shellDir.ToUpper());
 			// for the short name, we check to see if the directory is already part of a path
 			// because the short name can sometimes be partial of a long name.
@@ -734,6 +735,7 @@ namespace IxtaBex
 				)
 			{
 				fullPath = MsiLibrary.CReplace(fullPath, shellDir, stringToAdd);
+				fullPath = MsiLibrary.CReplace(fullPath, shortShellDir, stringToAdd);
 				return true;
 			}
 			return false;
@@ -850,7 +852,7 @@ namespace IxtaBex
 			{
 				return propPath;
 			}
-			if(ReplaceString(ref propPath, "[ProgramFile64Folder]", FolderBrowser.FolderID.CSIDL_PROGRAM_FILES))
+			if(ReplaceString(ref propPath, "[ProgramFiles64Folder]", FolderBrowser.FolderID.CSIDL_PROGRAM_FILES))
 			{
 				return propPath;
 			}

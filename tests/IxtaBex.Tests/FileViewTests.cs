@@ -160,10 +160,11 @@ namespace IxtaBex.Tests
                 string dir = Folder();
                 TreeNode folder = SystemNode(panel, Path.Combine(dir, "My Folder"));
                 folder.Nodes[0].Expand();
-                TreeViewProject tree = SelectDirectory(panel, "ProgramFilesFolder");
+                // Its name, Application Data, is also CommonAppDataFolder's.
+                TreeViewProject tree = SelectDirectory(panel, "LocalAppDataFolder");
                 panel.AddAllValuesForNode(folder, form.getDataSet(), tree.SelectedNode);
                 T_Directory dirs = (T_Directory)form.getTable("Directory");
-                string my = dirs.GetKeyForDirectoryName("My Folder", "ProgramFilesFolder");
+                string my = dirs.GetKeyForDirectoryName("My Folder", "LocalAppDataFolder");
                 string sub = dirs.GetKeyForDirectoryName("Sub Dir", my);
                 Assert.Equal("MYFOLD~1|My Folder", dirs.getDataRow(my)["DefaultDir"]);
                 Assert.Equal("SUBDIR~1|Sub Dir", dirs.getDataRow(sub)["DefaultDir"]);
@@ -277,6 +278,26 @@ namespace IxtaBex.Tests
                 DataRow comp = form.getTable("Component").getDataRow(files.getDataRow(a)["Component_"]);
                 files.getDataRow(a).Delete();
                 Assert.Equal(shared ? (object)b : System.DBNull.Value, comp["KeyPath"]);
+            });
+        }
+
+        [Fact]
+        public void DirectoryListsFollowTheTableAndCompareValues()
+        {
+            Ui.Run(delegate
+            {
+                T_Directory dirs = (T_Directory)Ui.Project().getTable("Directory");
+                int count = dirs.getListOfDirectories().Count;
+                dirs.addDirectory("ProgramFilesFolder", "App");
+                Assert.Equal(count + 1, dirs.getListOfDirectories().Count);
+                // Values read from a package are strings of their own.
+                dirs.Rows.Add("A", "SourceDir", "Data");
+                dirs.Rows.Add("B", new string("SourceDir".ToCharArray()), new string("Data".ToCharArray()));
+                Assert.Contains("B", dirs.GetSameDirectories("A").Cast<string>());
+                // Siblings under a parent key that has no row.
+                dirs.Rows.Add("C", "Gone", "X");
+                dirs.Rows.Add("D", "Gone", "Y");
+                Assert.Equal(new object[] { "C" }, dirs.GetSameDirectories("C").ToArray());
             });
         }
 

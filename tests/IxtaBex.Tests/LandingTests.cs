@@ -105,9 +105,9 @@ namespace IxtaBex.Tests
                 Field<TextBox>(dialog, "textBoxName").Text = "My App";
                 Field<TextBox>(dialog, "textBoxTargetFile").Text = "[INSTALLDIR]app.exe";
                 Field<TextBox>(dialog, "textBoxArguments").Text = "/quiet";
-                Field<TextBox>(dialog, "textBoxDest").Text = @"C:\Programs";
+                // A folder typed, not browsed.
+                Field<TextBox>(dialog, "textBoxDest").Text = @"C:\Program Files";
                 Field<ComboBox>(dialog, "comboBoxWindow").SelectedIndex = 1;
-                typeof(Shortcut_NewCL).GetField("destinationDirKey", Private).SetValue(dialog, "ProgramMenuFolder");
                 typeof(Shortcut_NewCL).GetField("iconFileName", Private).SetValue(dialog, icon);
                 typeof(Shortcut_NewCL).GetMethod("buttonOK_Click", Private).Invoke(dialog, new object[] { null, null });
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
@@ -117,11 +117,11 @@ namespace IxtaBex.Tests
                 Assert.Equal("[INSTALLDIR]app.exe", form.getTable("Property").getDataRow("SHORTCUT")["Value"]);
                 Assert.Equal((short)3, row["ShowCmd"]);
                 Assert.Equal("app.ico", row["Icon_"]);
-                Assert.NotNull(form.getTable("Component").getDataRow(row["Component_"]));
+                Assert.Equal("ProgramFilesFolder", form.getTable("Component").getDataRow(row["Component_"])["Directory_"]);
                 string msi = Path.Combine(dir, "shortcut.msi");
                 Assert.True(form.DoSaveAsStuff(msi, true));
                 Assert.True(form.SaveFromInvoker());
-                Assert.Contains("My_App\tProgramMenuFolder\tMy App", Ui.Tool("msiinfo", "export \"" + msi + "\" Shortcut"));
+                Assert.Contains("My_App\tProgramFilesFolder\tMy App", Ui.Tool("msiinfo", "export \"" + msi + "\" Shortcut"));
                 Assert.Contains("Icon.app.ico", Ui.Tool("msiinfo", "streams \"" + msi + "\""));
             });
         }

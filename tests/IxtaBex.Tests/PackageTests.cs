@@ -105,6 +105,11 @@ namespace IxtaBex.Tests
                 grid.DeleteSelectedRows();
                 Assert.Equal(2, property.Select().Length);
                 Assert.Equal("String(72), Key", form.getDataSet().getToolTipsText(0));
+                // Delete in a text cell ends (on a thread of its own, so a loop fails the test).
+                System.Threading.Thread delete = new System.Threading.Thread(grid.delete);
+                delete.IsBackground = true;
+                delete.Start();
+                Assert.True(delete.Join(5000));
             });
         }
 
