@@ -492,7 +492,7 @@ namespace IxtaBex
 			if(MessageBox.Show("Do you wish to remove all unused directories from the directory table. \r\nThis will remove standard directories as well as created directories that are not used.\r\nIt is only recommended that you do this if you no longer require system directories.","Remove Unused Directories",MessageBoxButtons.YesNo,MessageBoxIcon.Question) ==DialogResult.Yes)
 			{
 				T_Directory t = (T_Directory)thisForm.getTable("Directory");
-				t.RemoveUsedDirs();
+				t.RemoveUnusedDirs();
 			}
 		}
 		//a typical addFileToDataSet method.

@@ -180,7 +180,7 @@ namespace IxtaBex
 				new MenuItem("&Convert Registry to COM Tables...", new EventHandler(this.mIConvertRegistry_Click)),
 				new MenuItem("&Move Registry to File Components", new EventHandler(this.mIMoveRegistry_Click)),
 				new MenuItem("C&apture Registry Changes...", new EventHandler(this.mICapture_Click)),
-				new MenuItem("&Purge Unused Directories", delegate { ((T_Directory)getTable("Directory")).RemoveUsedDirs(); }),
+				new MenuItem("&Purge Unused Directories", delegate { ((T_Directory)getTable("Directory")).RemoveUnusedDirs(); }),
 				new MenuItem("&Default Directory...", new EventHandler(this.mIDefaultDir_Click)),
 				new MenuItem("&Options...", new EventHandler(this.mIOptions_Click)) });
 			this.mainMenu1.MenuItems.AddRange(new MenuItem[] { menuFile, menuEdit, menuAdd, menuTools });

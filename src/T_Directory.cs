@@ -50,7 +50,7 @@ namespace IxtaBex
 		/// <summary>
 		/// removes directories that arnt being used
 		/// </summary>
-		public void RemoveUsedDirs()
+		public void RemoveUnusedDirs()
 		{
 			DataRow[] dirArray = this.Select("","",DataViewRowState.CurrentRows);
 			foreach(DataRow thisDir in dirArray)
@@ -234,21 +234,21 @@ namespace IxtaBex
 
 		public string addDirectory(string parentKey, string newName)
 		{
-			string sKeyName = null;
+			string keyName = null;
 			// An empty parent key makes this the root row, keyed TARGETDIR. Any other folder gets
 			// a key derived from its long name.
 			if(parentKey.Equals(""))
 			{
-				sKeyName = "TARGETDIR";
+				keyName = "TARGETDIR";
 			}
 			else
 			{
-				sKeyName = MsiLibrary.GetLongFileName(newName);
+				keyName = MsiLibrary.GetLongFileName(newName);
 			}
 
-			System.Data.DataRow tempRow = this.NewRow();
+			System.Data.DataRow newRow = this.NewRow();
 
-			String keyValue = CreateKeyValue(sKeyName);
+			String keyValue = CreateKeyValue(keyName);
 
 			// check to see if we already have this directory
 			try
@@ -266,13 +266,13 @@ namespace IxtaBex
 			}
 			catch{}
 			
-			tempRow["Directory"] = keyValue;
-			tempRow["Directory_Parent"] = parentKey;
-			tempRow["DefaultDir"] = newName;
+			newRow["Directory"] = keyValue;
+			newRow["Directory_Parent"] = parentKey;
+			newRow["DefaultDir"] = newName;
 			// A failed add is ignored, and the generated key is still returned to the caller.
 			try
 			{
-				this.Rows.Add(tempRow);
+				this.Rows.Add(newRow);
 			}
 			catch{}
 			return keyValue;	// return the key of the new directory
@@ -286,8 +286,8 @@ namespace IxtaBex
 		{
 			try
 			{
-				DataView thisDirV = new DataView(this, "", "Directory", DataViewRowState.CurrentRows);
-				foreach(DataRowView thisDir in thisDirV)
+				DataView dirView = new DataView(this, "", "Directory", DataViewRowState.CurrentRows);
+				foreach(DataRowView thisDir in dirView)
 				{
 					// The first child of ProgramFilesFolder in key order, other than
 					// CommonFilesFolder, becomes the default install directory. Only one is set.
@@ -354,13 +354,13 @@ namespace IxtaBex
 			// and the result is "C:\a\b".
 			if(fullPath.StartsWith(@"\\"))
 			{
-				string[] thisArray = fullPath.Split(@"\".ToCharArray());
-				if(thisArray.Length > 3)//machine./share
+				string[] pathParts = fullPath.Split(@"\".ToCharArray());
+				if(pathParts.Length > 3)//machine./share
 				{
-					string firstTwo = @"\\" + thisArray[2] + @"\" + thisArray[3];
-					fullPath = fullPath.Replace(firstTwo, "");
-					string newFullPath = System.IO.Path.GetPathRoot(GetSpecialFolder(FolderBrowser.FolderID.CSIDL_WINDOWS));
-					fullPath = newFullPath + fullPath.TrimStart(@"\".ToCharArray());
+					string machineAndShare = @"\\" + pathParts[2] + @"\" + pathParts[3];
+					fullPath = fullPath.Replace(machineAndShare, "");
+					string windowsRoot = System.IO.Path.GetPathRoot(GetSpecialFolder(FolderBrowser.FolderID.CSIDL_WINDOWS));
+					fullPath = windowsRoot + fullPath.TrimStart(@"\".ToCharArray());
 				}
 			}
 			
@@ -408,7 +408,7 @@ namespace IxtaBex
 			// Only a row keyed exactly INSTALLDIR counts as the default directory.
 			if(!this.Rows.Contains("INSTALLDIR"))
 			{
-				form1.ErrorGrid_AddError("There is not default directory specified for this package. Go to the product details panel and select the default directory.", "Directory", "", 2);
+				form1.ErrorGrid_AddError("There is not default directory specified for this package. Go to the product details panel and select the default directory.", "Directory", "", ERROR_TYPE.INFORMATION);
 			}
 
 			foreach(DataRow dirRow in this.Select("","",DataViewRowState.CurrentRows))
@@ -418,7 +418,7 @@ namespace IxtaBex
 				if((dirRow["Directory_Parent"] != DBNull.Value) && !this.Rows.Contains(dirRow["Directory_Parent"])
 					&& !dirRow["Directory_Parent"].Equals("SourceDir"))
 				{
-					form1.ErrorGrid_AddError("The parent directory: " + (string)dirRow["Directory_Parent"] + " does not exist in the directory table.", "Directory", (string)dirRow["Directory"], 1);
+					form1.ErrorGrid_AddError("The parent directory: " + (string)dirRow["Directory_Parent"] + " does not exist in the directory table.", "Directory", (string)dirRow["Directory"], ERROR_TYPE.WARNING);
 				}
 			}
 		}
@@ -598,10 +598,10 @@ namespace IxtaBex
 		{
 			// Rows are only marked deleted here. They stay in the table until changes are
 			// accepted.
-			DataRow[] dirs = iniTable.Select("DirProperty='" + thisDir + "'","",DataViewRowState.CurrentRows);
-			foreach(DataRow d in dirs)
+			DataRow[] iniRows = iniTable.Select("DirProperty='" + thisDir + "'","",DataViewRowState.CurrentRows);
+			foreach(DataRow iniRow in iniRows)
 			{
-				d.Delete();
+				iniRow.Delete();
 			}
 		}
 
@@ -619,10 +619,10 @@ namespace IxtaBex
 			{
 				foreach(DataRow child in this.Select("","",DataViewRowState.CurrentRows))
 				{
-					bool stop = true;
+					bool walking = true;
 					string key = (string)child["Directory"];
 					parentRow = child;
-					while(stop)
+					while(walking)
 					{
 						if((parentRow["Directory"].Equals(dirRow["Directory"])) ||
 							(parentRow["Directory_Parent"].Equals(dirRow["Directory_Parent"])) ||
@@ -633,20 +633,20 @@ namespace IxtaBex
 								dirRow["Directory_Parent"].ToString().Equals("SourceDir"))
 							{
 								returnArray.Add(key);
-								stop = false;
+								walking = false;
 							}
 							else
 							{
 								DataRow upRow = this.getDataRow(parentRow["Directory_Parent"]);
 								// A parent without a row of its own, or a root parented to itself,
 								// ends the walk.
-								stop = upRow != null && upRow != parentRow;
+								walking = upRow != null && upRow != parentRow;
 								parentRow = upRow;
 							}
 						}
 						else
 						{
-							stop = false;
+							walking = false;
 						}
 					}
 				}
@@ -665,16 +665,16 @@ namespace IxtaBex
 			// is taken from the "short|long" form.
 			string[] names = defaultDirEntry.Split(':');
 
-			string temp = MsiLibrary.GetLongFileName(names[names.Length - 1]);
+			string longName = MsiLibrary.GetLongFileName(names[names.Length - 1]);
 			// "." means "same as the parent", so it is returned as an empty name, letting callers
 			// join paths without an extra segment.
-			if(temp.Equals("."))
+			if(longName.Equals("."))
 			{
 				return "";
 			}
 			else
 			{
-				return temp;
+				return longName;
 			}
 		}
 
@@ -689,7 +689,7 @@ namespace IxtaBex
 			
 			IntPtr dirPIDLPtr = IntPtr.Zero;
 			
-			int success = Win32API.Shell32.SHGetSpecialFolderLocation(handle, (int)thisFolder, out dirPIDLPtr);	//get the list of files
+			Win32API.Shell32.SHGetSpecialFolderLocation(handle, (int)thisFolder, out dirPIDLPtr);	//get the list of files
 
 			// SHGetPathFromIDList writes into a caller buffer of at least MAX_PATH characters, so
 			// the capacity has to be 260.
@@ -785,16 +785,16 @@ namespace IxtaBex
 		private void MoveChildDirectories(string parentName)
 		{
 			DataRow[] childArray = this.Select("Directory_Parent='" + parentName + "'", "", DataViewRowState.CurrentRows);
-			foreach(DataRow tempChild in childArray)
+			foreach(DataRow childRow in childArray)
 			{
 				// Ending an edit on each descendant touches every row under the moved folder, all
 				// the way down the subtree.
-				tempChild.BeginEdit();
-				tempChild.EndEdit();
+				childRow.BeginEdit();
+				childRow.EndEdit();
 				// A row that is its own parent would recurse forever, so it is not followed.
-				if(!(tempChild["Directory"].ToString().Equals(tempChild["Directory_Parent"].ToString())))
+				if(!(childRow["Directory"].ToString().Equals(childRow["Directory_Parent"].ToString())))
 				{
-					MoveChildDirectories((string)tempChild["Directory"]);
+					MoveChildDirectories((string)childRow["Directory"]);
 				}
 			}
 		}
