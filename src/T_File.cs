@@ -39,12 +39,12 @@ namespace IxtaBex
 		/// Gets all file names going to specifc component.
 		/// </summary>
 		public ArrayList getArrayOfFileNamesForComponent(DataRow compRow){
-			ArrayList array = new ArrayList();
+			ArrayList fileNames = new ArrayList();
 			DataRow[] fileRows = compRow.GetChildRows("File:Component");
 			foreach(DataRow fileRow in fileRows){
-				array.Add(fileRow["FileName"].ToString());
+				fileNames.Add(fileRow["FileName"].ToString());
 			}
-			return array;
+			return fileNames;
 		}
 
 		/// <summary>
@@ -82,10 +82,10 @@ namespace IxtaBex
 		}
 
 		public void ChangeAllComponents(string oldComp, string newComp){
-			DataRow[] pathRows = Select("Component_='" + oldComp + "'", "", DataViewRowState.CurrentRows 
+			DataRow[] fileRows = Select("Component_='" + oldComp + "'", "", DataViewRowState.CurrentRows 
 				| DataViewRowState.ModifiedCurrent);
-			foreach(DataRow pathRow in pathRows){
-				pathRow["Component_"] = newComp;
+			foreach(DataRow fileRow in fileRows){
+				fileRow["Component_"] = newComp;
 			}
 		}
 
@@ -102,8 +102,8 @@ namespace IxtaBex
 			return null;
 		}
 
-		public string getFileNameFromKey(string fileName){
-			DataView dv = new DataView(this, "File='" + fileName + "'", "File", DataViewRowState.CurrentRows 
+		public string getFileNameFromKey(string fileKey){
+			DataView dv = new DataView(this, "File='" + fileKey + "'", "File", DataViewRowState.CurrentRows 
 				| DataViewRowState.ModifiedCurrent);
 			if(dv.Count > 0){
 				return (string)dv[0]["FileName"];
@@ -176,12 +176,12 @@ namespace IxtaBex
 					DataRow parentRow = fileRow.GetParentRow("File:Component");
 					if(parentRow != null){
 						T_Component compTable = (T_Component)DataSet.Tables["Component"];
-						DataRow[] compRows = Select("Component_='" + fileRow["Component_"] + "'", "", DataViewRowState.CurrentRows 
+						DataRow[] compFileRows = Select("Component_='" + fileRow["Component_"] + "'", "", DataViewRowState.CurrentRows 
 							| DataViewRowState.ModifiedCurrent);
 						// More than one file shares this component, so moving the component's
 						// directory would move the others too; this file gets its own component
 						// instead. With a single file, the component itself is moved.
-						if(compRows.Length > 1){  /// If multiple files use component, need to create a new component.
+						if(compFileRows.Length > 1){  /// If multiple files use component, need to create a new component.
 							// Used as the extension when the file name cannot be parsed.
 							string extension = ".exe";
 							try{

@@ -240,26 +240,25 @@ namespace IxtaBex
 		/// Turns "major.minor" into major in the high byte and minor in the low byte, with both
 		/// parsed as hex; "1.0" gives 0x100 = 256 and "2.12" gives 0x212 = 530.
 		/// </summary>
-		private int GetVersionForTypeLib(string[] paths)
+		private int GetVersionForTypeLib(string[] parts)
 		{
-			string versionString = paths[2];
+			string versionString = parts[2];
 			string[] tokens = versionString.Split(new char[]{'.'});
-			string num1 = tokens[0];
-			string num2 = tokens[1];
+			string major = tokens[0];
+			string minor = tokens[1];
 			// Pads the minor part to two digits so "1.5" becomes "105" rather than "15".
-			if (num2.Length < 2)
-				num2 = "0" + num2;
-			string s = num1 + num2;
-			return Int32.Parse(s, System.Globalization.NumberStyles.HexNumber);
+			if (minor.Length < 2)
+				minor = "0" + minor;
+			return Int32.Parse(major + minor, System.Globalization.NumberStyles.HexNumber);
 		}
 
 		/// <summary>
 		/// Reverses the packing: the high byte and the low byte in hex, so 256 gives "1.0" and
 		/// 0x1600 gives "16.0".
 		/// </summary>
-		private string GetVersionFromRow(int integ)
+		private string GetVersionFromRow(int version)
 		{
-			return Convert.ToString(integ >> 8, 16) + "." + Convert.ToString(integ & 0xFF, 16);
+			return Convert.ToString(version >> 8, 16) + "." + Convert.ToString(version & 0xFF, 16);
 		}
 
 		public void ConvertAllToRegistry(Form1 form1, IxtaBex.Progress.IProgressCallback callback)
@@ -277,9 +276,9 @@ namespace IxtaBex
 			T_Component compTable = (T_Component)form1.getTable("Component");
 			T_File fileTable = (T_File)form1.getTable("File");
 			string fileKey = compTable.getKeyFileFromComponent((string)thisRow["Component_"]);
-			DataRow compRow = fileTable.getDataRow(new string[]{fileKey});
+			DataRow keyFileRow = fileTable.getDataRow(new string[]{fileKey});
 			// A component without a key file (such as Misc_TyeLib) gives the key no path.
-			string value = compRow == null ? null : fileTable.getFullPathForRow(form1, compRow);
+			string value = keyFileRow == null ? null : fileTable.getFullPathForRow(form1, keyFileRow);
 			regTable.AddRegistryKey(form1, "0", key, "", value, "Registry", (string)thisRow["Component_"]);
 
 			// Description and Directory_ are optional and are written back only when set.
