@@ -30,16 +30,16 @@ namespace IxtaBex
 		/// </summary>
 		public void AddRow(DataRow thisRow)
 		{
-			DataRow[] dr = Select("Extension_='"+((string)thisRow["Extension_"]).Replace("'", "''")+"'");
+			DataRow[] extensionVerbs = Select("Extension_='"+((string)thisRow["Extension_"]).Replace("'", "''")+"'");
 			int highestSeq = 0;
-			foreach (DataRow row in dr)
+			foreach (DataRow row in extensionVerbs)
 			{
 				try
 				{
 					// Rows whose Sequence cannot be read are ignored instead of stopping the
 					// count.
-					if (System.Convert.ToInt32((short)row["Sequence"]) > highestSeq)
-						highestSeq = System.Convert.ToInt32((short)row["Sequence"]);
+					if ((short)row["Sequence"] > highestSeq)
+						highestSeq = (short)row["Sequence"];
 				}
 				catch {}
 			}
@@ -60,11 +60,10 @@ namespace IxtaBex
 			if (extRow["ProgId_"] != System.DBNull.Value)
 			{
 				string key = (string)extRow["ProgId_"] + "\\shell\\" + (string)thisRow["Verb"] + "\\command";
-				string name = "";
 				// The command runs the key file of the extension's component with the argument.
 				string value = ("\"[#" + compTable.getKeyFileFromComponent((string)extRow["Component_"]) + "]\" " + thisRow["Argument"].ToString().Trim()).Trim();
 
-				registryTable.AddRegistryKey(form1, "0", key, name, value, "Registry", (string)extRow["Component_"]);
+				registryTable.AddRegistryKey(form1, "0", key, "", value, "Registry", (string)extRow["Component_"]);
 				thisRow.Delete();
 			}
 		}
@@ -123,9 +122,9 @@ namespace IxtaBex
 				{
 					//Format is ProgID\shell\Verb\command = filepath,value 
 					//sometimes without the "," or in quotes.
-					string[] componenents = SplitCommandString((string)thisRow["Value"]);
-                    string path = componenents[0].Trim(new char[] { '\\' });
-                    string argument = componenents[1];
+					string[] commandParts = SplitCommandString((string)thisRow["Value"]);
+                    string path = commandParts[0].Trim(new char[] { '\\' });
+                    string argument = commandParts[1];
 					
 					// The verb is lowercased so its key matches regardless of the registry's case.
 					string verb = parts[2].ToLower();
@@ -142,7 +141,7 @@ namespace IxtaBex
 							compKey = (string)thisRow["Component_"];
 						T_Extension extensionTable = (T_Extension)form1.getTable("Extension");
 						T_FeatureComponents featureComponentTable = (T_FeatureComponents)form1.getTable("FeatureComponents");
-						string feature = featureComponentTable.getFeatureForComponent(compKey); ;
+						string feature = featureComponentTable.getFeatureForComponent(compKey);
 						DataRow[] rows = extensionTable.Select("ProgId_='"+progID.Replace("'", "''")+"'", "", DataViewRowState.CurrentRows);
 						foreach (DataRow row in rows)
 						{
