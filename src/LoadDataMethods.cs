@@ -24,8 +24,8 @@ namespace IxtaBex
         public static int getMethod()
         {
             // A missing key gives null, and the editor then loads on demand.
-            object obj = RegistryMsi.getValue("Options", dataLoadRegValueName);
-            if (obj == null)
+            object storedValue = RegistryMsi.getValue("Options", dataLoadRegValueName);
+            if (storedValue == null)
             {
                 return AsClicked; //defult value
             }
@@ -34,7 +34,7 @@ namespace IxtaBex
             {
                 // A stored value that cannot be converted, such as non-numeric text, is caught and
                 // also falls back to AsClicked.
-                return Convert.ToInt32(obj);
+                return Convert.ToInt32(storedValue);
             }
             catch
             {

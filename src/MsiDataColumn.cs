@@ -38,22 +38,22 @@ namespace IxtaBex
         /// </summary>
         public string getToolTip()
         {
-            string text;
+            string toolTip;
             if (IsBinary)
-                text = "Binary";
+                toolTip = "Binary";
             else if (DataType == typeof(string))
-                text = "String(" + (max_length > 0 ? max_length.ToString() : "unlimited") + ")";
+                toolTip = "String(" + (max_length > 0 ? max_length.ToString() : "unlimited") + ")";
             else if (DataType == typeof(short))
-                text = "Short integer";
+                toolTip = "Short integer";
             else
-                text = "Long integer";
+                toolTip = "Long integer";
             if (AllowDBNull)
-                text += ", Nullable";
+                toolTip += ", Nullable";
             if (Localizable)
-                text += ", Localizable";
+                toolTip += ", Localizable";
             if (Table != null && Array.IndexOf(Table.PrimaryKey, this) >= 0)
-                text += ", Key";
-            return text;
+                toolTip += ", Key";
+            return toolTip;
         }
     }
 }
