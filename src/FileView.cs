@@ -77,7 +77,7 @@ namespace IxtaBex
 			dirTable = (T_Directory)thisForm.getTable("Directory");
 			selections.Clear();
 			//initialize the tree with the folders and files
-			treeViewProject.ImageList = thisForm.GetImageIndex();
+			treeViewProject.ImageList = thisForm.GetImageList();
 			treeViewProject.LabelEdit = false;
 			//explorer part
 			//show drives

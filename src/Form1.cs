@@ -294,7 +294,7 @@ namespace IxtaBex
 			return this.treeViewProject;
 		}
 
-		public ImageList GetImageIndex()
+		public ImageList GetImageList()
 		{
 			return this.imageList;
 		}
