@@ -720,7 +720,7 @@ namespace IxtaBex
 			bool bEc = mainForm.getDataSet().EnforceConstraints;
 			try
 			{
-				mainForm.EnforceContriantsInvoke( true);
+				mainForm.EnforceConstraintsInvoke( true);
 				callback.SetText("Checking tables...Please Wait");
 			}
 			catch (System.Exception)
@@ -756,7 +756,7 @@ namespace IxtaBex
 			}
 			try
 			{
-				mainForm.EnforceContriantsInvoke(bEc);
+				mainForm.EnforceConstraintsInvoke(bEc);
 			}
 			catch
 			{

@@ -752,7 +752,7 @@ namespace IxtaBex
 			return path;
 		}
 
-		public void EnforceContriantsInvoke(bool enforce)
+		public void EnforceConstraintsInvoke(bool enforce)
 		{
 			OnWindow(delegate { this.dataSet.EnforceConstraints = enforce; });
 		}
