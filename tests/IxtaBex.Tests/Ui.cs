@@ -89,12 +89,12 @@ namespace IxtaBex.Tests
             info.RedirectStandardError = true;
             if (dir != null)
                 info.WorkingDirectory = dir;
-            using (Process p = Process.Start(info))
+            using (Process process = Process.Start(info))
             {
-                string output = p.StandardOutput.ReadToEnd();
-                string error = p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                if (p.ExitCode != 0)
+                string output = process.StandardOutput.ReadToEnd();
+                string error = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
                     throw new Exception(file + " " + arguments + ": " + error);
                 return output;
             }
@@ -124,14 +124,14 @@ namespace IxtaBex.Tests
         /// </summary>
         public static string Wixl(string dir)
         {
-            string c = "";
+            string components = "";
             foreach (string name in new[] { "a", "b" })
             {
                 File.WriteAllText(Path.Combine(dir, name + ".txt"), name);
-                c += "<Component Id='" + name + "' Guid='*'><File Id='" + name + "' Name='" + name + ".txt' Source='" + name + ".txt' KeyPath='yes'/></Component>";
+                components += "<Component Id='" + name + "' Guid='*'><File Id='" + name + "' Name='" + name + ".txt' Source='" + name + ".txt' KeyPath='yes'/></Component>";
             }
             File.WriteAllText(Path.Combine(dir, "p.wxs"), "<Wix xmlns='http://schemas.microsoft.com/wix/2006/wi'><Product Id='*' Name='W' Language='1033' Version='1.0.0' Manufacturer='M' UpgradeCode='AAAAAAAA-1111-2222-3333-444444444444'>"
-                + "<Package Compressed='yes'/><Media Id='1' Cabinet='w.cab' EmbedCab='yes'/><Directory Id='TARGETDIR' Name='SourceDir'><Directory Id='INSTALLDIR' Name='W'>" + c
+                + "<Package Compressed='yes'/><Media Id='1' Cabinet='w.cab' EmbedCab='yes'/><Directory Id='TARGETDIR' Name='SourceDir'><Directory Id='INSTALLDIR' Name='W'>" + components
                 + "</Directory></Directory><Feature Id='F' Level='1'><ComponentRef Id='a'/><ComponentRef Id='b'/></Feature></Product></Wix>");
             Tool("wixl", "-o w.msi p.wxs", dir);
             return Path.Combine(dir, "w.msi");
