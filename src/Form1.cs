@@ -294,7 +294,7 @@ namespace IxtaBex
 			return this.treeViewProject;
 		}
 
-		public ImageList GetImageIndex()
+		public ImageList GetImageList()
 		{
 			return this.imageList;
 		}
@@ -752,7 +752,7 @@ namespace IxtaBex
 			return path;
 		}
 
-		public void EnforceContriantsInvoke(bool enforce)
+		public void EnforceConstraintsInvoke(bool enforce)
 		{
 			OnWindow(delegate { this.dataSet.EnforceConstraints = enforce; });
 		}
