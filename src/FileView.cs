@@ -107,11 +107,11 @@ namespace IxtaBex
 			this.Resize +=new EventHandler(Resized );
 			
 			int size = 8;
-			Font f = new System.Drawing.Font("Tahoma", size, FontStyle.Regular);
-			this.listViewSystem.Font =f;
-			this.listViewProject.Font =f;
-			this.treeViewSystem.Font =f;
-			this.treeViewProject.Font =f;
+			Font font = new System.Drawing.Font("Tahoma", size, FontStyle.Regular);
+			this.listViewSystem.Font =font;
+			this.listViewProject.Font =font;
+			this.treeViewSystem.Font =font;
+			this.treeViewProject.Font =font;
 			this.listViewProject.Sorting = System.Windows.Forms.SortOrder.Ascending;
 			this.listViewSystem.Sorting = System.Windows.Forms.SortOrder.Ascending;
 			this.treeViewProject.AllowDrop = true;
@@ -460,22 +460,22 @@ namespace IxtaBex
 				MessageBox.Show("Select a folder from the bottom list where the folder will go.","Select Distination Folder",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				return;
 			}
-			DirectoryInfo di = new DirectoryInfo(thisNode.FullPath);
-			string sPath = T_File.GetShortNameFromFullPath(thisNode.FullPath);
-			String sName = di.Name;
+			DirectoryInfo folder = new DirectoryInfo(thisNode.FullPath);
+			string shortName = T_File.GetShortNameFromFullPath(thisNode.FullPath);
+			String dirName = folder.Name;
 			// Short and long names are stored together as "short|long" only when they differ. For
 			// example, "PROGRA~1" and "Program Files" give "PROGRA~1|Program Files".
-			if(!sName.Equals(sPath))
-				sName = sPath+"|"+sName;
-			string newDirKey = ((T_Directory)dataSet.getTable("Directory")).addDirectory((string)toNode.Tag, sName );
+			if(!dirName.Equals(shortName))
+				dirName = shortName+"|"+dirName;
+			string newDirKey = ((T_Directory)dataSet.getTable("Directory")).addDirectory((string)toNode.Tag, dirName );
 			// The new folder's node, found by its key (node names are directory keys), so child
 			// folders are added under the new directory even where folders share a name.
-			TreeNode thisToNode = this.treeViewProject.Nodes.Find(newDirKey, true)[0];
+			TreeNode newDirNode = this.treeViewProject.Nodes.Find(newDirKey, true)[0];
 			//search through the files and adding them to the component
-			FileInfo[] files = di.GetFiles();
-			foreach(FileInfo curfile in files)
+			FileInfo[] files = folder.GetFiles();
+			foreach(FileInfo file in files)
 			{
-				AddFileToDataSet(di.FullName+"\\"+curfile.Name,curfile.Name ,newDirKey);
+				AddFileToDataSet(folder.FullName+"\\"+file.Name,file.Name ,newDirKey);
 			}
 
 			//look through the child nodes and do the same thing
@@ -483,7 +483,7 @@ namespace IxtaBex
 			{
 				// Child nodes with empty text are skipped and never treated as folders.
 				if(childNode.Text!="")
-					AddAllValuesForNode(childNode, dataSet, thisToNode);
+					AddAllValuesForNode(childNode, dataSet, newDirNode);
 			}
 		}
 		
@@ -491,8 +491,8 @@ namespace IxtaBex
 		{
 			if(MessageBox.Show("Do you wish to remove all unused directories from the directory table. \r\nThis will remove standard directories as well as created directories that are not used.\r\nIt is only recommended that you do this if you no longer require system directories.","Remove Unused Directories",MessageBoxButtons.YesNo,MessageBoxIcon.Question) ==DialogResult.Yes)
 			{
-				T_Directory t = (T_Directory)thisForm.getTable("Directory");
-				t.RemoveUsedDirs();
+				T_Directory directoryTable = (T_Directory)thisForm.getTable("Directory");
+				directoryTable.RemoveUsedDirs();
 			}
 		}
 		//a typical addFileToDataSet method.
@@ -535,29 +535,29 @@ namespace IxtaBex
 		}
 
 		//opens the given folder into the list view selected
-		public void OpenFolder(ListView lvw, string address,ESort order)
+		public void OpenFolder(ListView listView, string address,ESort order)
 		{
 			try
 			{
-				DirectoryInfo di = new DirectoryInfo(address);
+				DirectoryInfo folder = new DirectoryInfo(address);
 				// Clear also removes the columns, so they are re-added each time. Type is left out
 				// so the two subitems, size then date, line up with the three columns.
-				lvw.Clear();
-				lvw.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+				listView.Clear();
+				listView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
 																				 this.columnTopName,
 																				 this.columnTopSize,
 																				 this.columnTopDate});
-				FileInfo[] files = di.GetFiles();
+				FileInfo[] files = folder.GetFiles();
 				FileViewLibrary.Sort(files, order);
-				foreach(FileInfo fiTemp in files)
+				foreach(FileInfo file in files)
 				{
 						//add the file to the list view
-						ListViewItem lviTemp = new ListViewItem(fiTemp.Name);
-						lviTemp.ImageIndex	= _iconListManager.AddFileIcon(fiTemp.FullName);
+						ListViewItem item = new ListViewItem(file.Name);
+						item.ImageIndex	= _iconListManager.AddFileIcon(file.FullName);
 						// The size is shown as a raw byte count, not formatted.
-						lviTemp.SubItems.Add(Convert.ToString(fiTemp.Length));
-						lviTemp.SubItems.Add(fiTemp.LastWriteTime.ToString());
-						lvw.Items.Add(lviTemp);
+						item.SubItems.Add(Convert.ToString(file.Length));
+						item.SubItems.Add(file.LastWriteTime.ToString());
+						listView.Items.Add(item);
 				}
 			}
 			catch(Exception e)
@@ -594,7 +594,7 @@ namespace IxtaBex
 			//open all selected files
 			foreach(ListViewItem item in listViewSystem.SelectedItems)
 			{
-				bool files = false;
+				bool isFile = false;
 				if(!MelnevoIO.IsFolder(currentAddress+"\\"+item.Text))
 				{
 					// If one file fails to add, the method returns at once. Later selected items
@@ -602,14 +602,14 @@ namespace IxtaBex
 					// here.
 					if(AddFileToDataSet(currentAddress+"\\"+item.Text,item.Text,(string)treeViewProject.SelectedNode.Tag))
 					{
-						files = true;
+						isFile = true;
 					}
 					else
 						return;
 				}
 				// A folder is not added. Instead the view navigates into it by extending
 				// currentAddress and selecting the matching child in the system tree.
-				if(!files)
+				if(!isFile)
 				{
 					//if there are multiple files selected search through the items of the selected node
 					//and then folders.
@@ -661,12 +661,12 @@ namespace IxtaBex
 		{
 			foreach(ListViewItem item in listViewProject.SelectedItems)
 			{
-				Table t = thisForm.getTable("File");
+				Table files = thisForm.getTable("File");
 				// Item tags in the project list hold the File table key. getDataRow may return
 				// null, in which case the item is skipped.
-				DataRow dr = t.getDataRow(item.Tag.ToString());
-				if(dr!=null)
-					dr.Delete();
+				DataRow fileRow = files.getDataRow(item.Tag.ToString());
+				if(fileRow!=null)
+					fileRow.Delete();
 			}
 			// The list is rebuilt after deletion, so deleted rows disappear from view.
 			treeViewProject.listViewProject_GetFiles();
@@ -788,13 +788,13 @@ namespace IxtaBex
 				TreeNode draggedItem =   (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
 				
 				Point point = ((TreeView)sender).PointToClient(new Point(e.X,e.Y));
-				TreeNode treenode = ((TreeView)sender).GetNodeAt(point);
-				if(treenode == null)
+				TreeNode targetNode = ((TreeView)sender).GetNodeAt(point);
+				if(targetNode == null)
 					return;
 
 				// Dropping a folder onto itself or one of its descendants is refused before
 				// anything is moved or added.
-				if(treeViewProject.SearchForNode(treenode, draggedItem))
+				if(treeViewProject.SearchForNode(targetNode, draggedItem))
 				{
 					MessageBox.Show(this,"Can not move a parent directory to a child directory.","Can Not Move Directory",MessageBoxButtons.OK, MessageBoxIcon.Information);
 					return;
@@ -803,17 +803,17 @@ namespace IxtaBex
 				if(draggedItem.TreeView.GetType().Equals(typeof(TreeViewProject)))
 				{
 					//move the directory
-					this.dirTable.MoveDirectory(draggedItem.Tag.ToString(),treenode.Tag.ToString());
+					this.dirTable.MoveDirectory(draggedItem.Tag.ToString(),targetNode.Tag.ToString());
 				}
 				else
 				{
 					//add the tree view
-					if(MessageBox.Show("Are you sure you wish to add the contents of "+draggedItem.FullPath+ " to "+treenode.FullPath+"?","Add Folder",MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.Yes)
+					if(MessageBox.Show("Are you sure you wish to add the contents of "+draggedItem.FullPath+ " to "+targetNode.FullPath+"?","Add Folder",MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.Yes)
 					{
 						Cursor.Current = Cursors.WaitCursor; 
 						MsiDataSet dataSet = this.thisForm.getDataSet();
 						addAllNodes(draggedItem);
-						AddAllValuesForNode(draggedItem, dataSet,treenode);
+						AddAllValuesForNode(draggedItem, dataSet,targetNode);
 						Cursor.Current = Cursors.Default; 
 					}
 				}
@@ -824,8 +824,8 @@ namespace IxtaBex
 			
 				//get the  (in this case only one) selected file.
 				Point point = ((TreeView)sender).PointToClient(new Point(e.X,e.Y));
-				TreeNode treenode = ((TreeView)sender).GetNodeAt(point);
-				if(treenode == null)
+				TreeNode targetNode = ((TreeView)sender).GetNodeAt(point);
+				if(targetNode == null)
 					return;
 				// The source list is recognised by the Name set in the constructor. Any list not
 				// named "ListViewProject" counts as the disk view.
@@ -833,14 +833,14 @@ namespace IxtaBex
 				{
 					// The disk path is built from currentAddress, so the dragged item is taken to
 					// come from the folder currently open in listViewSystem.
-					this.thisForm.getDataSet().AddFile(draggedFile.Text,(string)treenode.Tag, currentAddress+"\\"+draggedFile.Text,false,0,null,feature);
+					this.thisForm.getDataSet().AddFile(draggedFile.Text,(string)targetNode.Tag, currentAddress+"\\"+draggedFile.Text,false,0,null,feature);
 					treeViewProject.listViewProject_GetFiles();
 				}
 				else
 				{
 					// Project list items carry their File key in Tag, so moving only changes the
 					// file's directory.
-					fileTable.MoveFile(draggedFile.Tag.ToString(),treenode.Tag.ToString());
+					fileTable.MoveFile(draggedFile.Tag.ToString(),targetNode.Tag.ToString());
 					treeViewProject.listViewProject_GetFiles();
 				}
 			}
