@@ -106,8 +106,7 @@ namespace IxtaBex
 			this.listViewSystem.DoubleClick +=new EventHandler(listViewSystem_DoubleClick);
 			this.Resize +=new EventHandler(Resized );
 			
-			int size = 8;
-			Font font = new System.Drawing.Font("Tahoma", size, FontStyle.Regular);
+			Font font = new System.Drawing.Font("Tahoma", 8, FontStyle.Regular);
 			this.listViewSystem.Font =font;
 			this.listViewProject.Font =font;
 			this.treeViewSystem.Font =font;
@@ -528,10 +527,9 @@ namespace IxtaBex
 		{
 			// 34 pixels of height are left out before the split between the two panels.
 			int totalHeight = this.Height - 34;
-			this.panelSystem.Height = (this.Height - 34)/2;
-			this.panelSystem.Height = (this.Height - 34)/2;
-			this.treeViewProject.Width= (int)((double)this.Width/2.0);
-			this.treeViewSystem.Width = (int)((double)this.Width/2.0);
+			this.panelSystem.Height = totalHeight/2;
+			this.treeViewProject.Width= (int)(this.Width/2.0);
+			this.treeViewSystem.Width = (int)(this.Width/2.0);
 		}
 
 		//opens the given folder into the list view selected
