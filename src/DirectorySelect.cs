@@ -14,7 +14,7 @@ namespace IxtaBex
 		private TreeViewProject treeDirectories;
 		private string key;
 
-		public DirectorySelect(Form1 form1, string type)
+		public DirectorySelect(Form1 form1, string dirKey)
 		{
 			this.form1 = form1;
 			this.Text = "Select Directory";
@@ -23,7 +23,7 @@ namespace IxtaBex
 			this.treeDirectories = new TreeViewProject(form1, new ListView(), null, null);
 			this.treeDirectories.HideSelection = false;
 			this.treeDirectories.SetBounds(10, 10, 300, 304);
-			TreeNode[] found = type == null ? new TreeNode[0] : this.treeDirectories.Nodes.Find(type, true);
+			TreeNode[] found = dirKey == null ? new TreeNode[0] : this.treeDirectories.Nodes.Find(dirKey, true);
 			if (found.Length > 0)
 			{
 				this.treeDirectories.SelectedNode = found[0];

@@ -816,8 +816,7 @@ namespace IxtaBex
 
 		private void buttonBrowseDestination_Click(System.Object sender, System.EventArgs e)
 		{
-			string type = "ProgramMenuFolder";
-			DirectorySelect dirSelect = new DirectorySelect(thisForm, type);
+			DirectorySelect dirSelect = new DirectorySelect(thisForm, "ProgramMenuFolder");
 			if (dirSelect.ShowDialog(this) == DialogResult.OK)
 			{
 				textBoxDest.Text = dirSelect.getFullPath();
@@ -864,7 +863,7 @@ namespace IxtaBex
 				System.Windows.Forms.MessageBox.Show("Please enter a valid shortcut name.");
 				return ;
 			}
-			if (((System.Windows.Forms.Control)textBoxName).Text.Equals(""))
+			if (textBoxName.Text.Equals(""))
 			{
 				System.Windows.Forms.MessageBox.Show("Please enter a valid shortcut name.");
 				return ;
@@ -875,7 +874,7 @@ namespace IxtaBex
 				System.Windows.Forms.MessageBox.Show("Please select a valid file in the installation as the target file.");
 				return ;
 			}
-			if (((System.Windows.Forms.Control)textBoxTargetFile).Text.Equals(""))
+			if (textBoxTargetFile.Text.Equals(""))
 			{
 				System.Windows.Forms.MessageBox.Show("Please select a valid file in the installation as the target file.");
 				return ;
@@ -885,14 +884,14 @@ namespace IxtaBex
 				System.Windows.Forms.MessageBox.Show("Please select a valid distination directory.");
 				return ;
 			}
-			if (((System.Windows.Forms.Control)textBoxDest).Text.Equals(""))
+			if (textBoxDest.Text.Equals(""))
 			{
 				System.Windows.Forms.MessageBox.Show("Please select a valid distination directory.");
 				return ;
 			}
 			// A folder typed instead of browsed is looked up in the Directory table.
 			if (destinationDirKey == null)
-				destinationDirKey = ((T_Directory) thisForm.getTable("Directory")).getKeyFromFullPath(((System.Windows.Forms.Control)textBoxDest).Text);
+				destinationDirKey = ((T_Directory) thisForm.getTable("Directory")).getKeyFromFullPath(textBoxDest.Text);
 			if (destinationDirKey == null)
 			{
 				System.Windows.Forms.MessageBox.Show("Please select a valid distination directory.");
@@ -903,12 +902,12 @@ namespace IxtaBex
 			T_Component componentTable = (T_Component) thisForm.getTable("Component");
 			T_Property propertyTable = (T_Property) thisForm.getTable("Property");
 			newRow = shortcutTable.NewRow();
-			newRow["Shortcut"] = shortcutTable.CreateKeyValue(((System.Windows.Forms.Control)textBoxName).Text);
+			newRow["Shortcut"] = shortcutTable.CreateKeyValue(textBoxName.Text);
 			newRow["Directory_"] = destinationDirKey;
-			newRow["Name"] = ((System.Windows.Forms.Control)textBoxName).Text;
+			newRow["Name"] = textBoxName.Text;
 			System.String targetKey = propertyTable.CreateKeyValue("SHORTCUT");
 			{
-				propertyTable.Rows.Add(new System.Object[] { targetKey, ((System.Windows.Forms.Control)textBoxTargetFile).Text });
+				propertyTable.Rows.Add(new System.Object[] { targetKey, textBoxTargetFile.Text });
 			}
 			
 			// Target refers to the Property row added just above by its key, so both must use the
@@ -917,9 +916,9 @@ namespace IxtaBex
 			newRow["Component_"] = componentTable.CreateNewComponent(thisForm, destinationDirKey, destinationDirKey, null, T_Component.CompKeyValue.fileKey, null);
 
 			if (textBoxArguments != null)
-				newRow["Arguments"] = ((System.Windows.Forms.Control)textBoxArguments).Text;
+				newRow["Arguments"] = textBoxArguments.Text;
 			if (textBoxDescription != null)
-				newRow["Description"] = ((System.Windows.Forms.Control)textBoxDescription).Text;
+				newRow["Description"] = textBoxDescription.Text;
 
 			if (!System.String.IsNullOrEmpty(iconFileName))
 			{
