@@ -72,7 +72,7 @@ static void stem(const char *name, char *base, char *ext)
 /* Short form of name inside folder dir (dir may not exist). */
 static void alias(const char *dir, const char *name, char *out, size_t cap)
 {
-	char base[8], ext[4], b2[8], e2[4], tilde[12];
+	char base[8], ext[4], other_base[8], other_ext[4], tilde[12];
 	struct dirent **list;
 	int n = 1, count;
 	if (is_short(name)) {
@@ -83,8 +83,8 @@ static void alias(const char *dir, const char *name, char *out, size_t cap)
 	count = scandir(*dir ? dir : ".", &list, NULL, alphasort);
 	for (int i = 0; i < count; i++) {
 		if (strcmp(list[i]->d_name, name) < 0 && !is_short(list[i]->d_name)) {
-			stem(list[i]->d_name, b2, e2);
-			n += strcmp(b2, base) == 0 && strcmp(e2, ext) == 0;
+			stem(list[i]->d_name, other_base, other_ext);
+			n += strcmp(other_base, base) == 0 && strcmp(other_ext, ext) == 0;
 		}
 		free(list[i]);
 	}
@@ -110,19 +110,19 @@ static int convert(const char *in, char *out, size_t cap, int toLong)
 		else if (!toLong)
 			alias(disk, part, conv, sizeof conv);
 		else {
-			DIR *dd = opendir(*disk ? disk : ".");
-			struct dirent *e;
+			DIR *folder = opendir(*disk ? disk : ".");
+			struct dirent *entry;
 			conv[0] = 0;
-			while (dd && (e = readdir(dd)) != NULL) {
-				char a[256];
-				alias(disk, e->d_name, a, sizeof a);
-				if (strcasecmp(e->d_name, part) == 0 || strcasecmp(a, part) == 0) {
-					snprintf(conv, sizeof conv, "%s", e->d_name);
+			while (folder && (entry = readdir(folder)) != NULL) {
+				char entry_alias[256];
+				alias(disk, entry->d_name, entry_alias, sizeof entry_alias);
+				if (strcasecmp(entry->d_name, part) == 0 || strcasecmp(entry_alias, part) == 0) {
+					snprintf(conv, sizeof conv, "%s", entry->d_name);
 					break;
 				}
 			}
-			if (dd)
-				closedir(dd);
+			if (folder)
+				closedir(folder);
 			if (!conv[0])
 				return -1;
 		}
