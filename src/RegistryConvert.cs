@@ -103,7 +103,7 @@ namespace IxtaBex
 
                 if (doExtractCom) 
                 {
-                    GetAllRegistInfo(callback);
+                    GetAllRegistryInfo(callback);
                     doneOne = true;
                 }
                 if (doConvertReg)
@@ -217,7 +217,7 @@ namespace IxtaBex
         /// The redirect area is emptied first so keys left from an earlier run are not captured as
         /// belonging to these files.
         /// </summary>
-        private void GetAllRegistInfo(IxtaBex.Progress.IProgressCallback callback)
+        private void GetAllRegistryInfo(IxtaBex.Progress.IProgressCallback callback)
         {
             // Get rid of excess register keys
             DeleteRedirectKey();
@@ -245,10 +245,10 @@ namespace IxtaBex
                     // Only the first FileSourcePath row is used for each file; a file without one is
                     // skipped. The rows are looked up in the table, since a FileSourcePath table made
                     // after the package was loaded has no relation to the File table.
-                    DataRow[] FileSourcePaths = fileSourceTable.Select("File_='" + ((string)file["File"]).Replace("'", "''") + "'");
-                    if (FileSourcePaths.Length > 0 && FileSourcePaths[0]["SourcePath"] != DBNull.Value)
+                    DataRow[] sourcePaths = fileSourceTable.Select("File_='" + ((string)file["File"]).Replace("'", "''") + "'");
+                    if (sourcePaths.Length > 0 && sourcePaths[0]["SourcePath"] != DBNull.Value)
                     {
-                        DataRow thisRow = FileSourcePaths[0];
+                        DataRow thisRow = sourcePaths[0];
 
                         string filePath = (string)thisRow["SourcePath"];
                         callback.SetText("Extracting registry info from " + filePath );
@@ -284,23 +284,23 @@ namespace IxtaBex
         /// </summary>
         private void ReadInRegistryInfoForFile(DataRow thisRow, IProgressCallback progressBar)
         {
-            RegistryKey regTest = Registry.CurrentUser.OpenSubKey("Software\\MSIPackager\\IxtaBex\\RegReader", false);
+            RegistryKey redirectKey = Registry.CurrentUser.OpenSubKey("Software\\MSIPackager\\IxtaBex\\RegReader", false);
             // The component comes from the File row; if that row is gone nothing is imported but
             // the area is still cleared.
             DataRow fileInfo = fileTable.getDataRow((string)thisRow["File_"]);
             if (fileInfo != null)
             {
                 string comp = (string) fileInfo["Component_"];
-                foreach (string s in regTest.GetSubKeyNames()) 
+                foreach (string hiveName in redirectKey.GetSubKeyNames()) 
                 {
                     if (progressBar.IsAborting)
                         break;
-                    RegistryKey regKey = regTest.OpenSubKey(s, false);
+                    RegistryKey regKey = redirectKey.OpenSubKey(hiveName, false);
                     AddAllValuesForKey(regKey.Name, regKey, comp, progressBar );
                     regKey.Close();
                 }
             }
-            regTest.Close();
+            redirectKey.Close();
             DeleteRedirectKey();
         }
 
@@ -314,12 +314,12 @@ namespace IxtaBex
             // the HKSOMETHING is gone...we need it to add stuff correctly
             // to the MSI record
 
-            string[] Bits = baseKey.Split('\\');  // the directories
+            string[] parts = baseKey.Split('\\');  // the directories
             // The last segment of baseKey names the root, so "...\RegReader\HKLM" gives "HKLM"
             // (in any case: Mono's registry keeps key names in lower case).
-            string HKEY = Bits[Bits.Length - 1 ].ToUpper();
+            string hive = parts[parts.Length - 1 ].ToUpper();
 
-            if (Bits.Length < 1)
+            if (parts.Length < 1)
                 return; 
 
             if (progressBar.IsAborting)
@@ -333,9 +333,9 @@ namespace IxtaBex
             // Root numbers follow the Windows Installer Registry table: 0 classes root, 1 current
             // user, 2 local machine; any other root folder is skipped.
             string root = null;                            //MSI ROOT VALUE
-            if      (HKEY.Equals("HKCR"))   root = "0";    //HKCR
-            else if (HKEY.Equals("HKCU"))   root = "1";    //HKCU
-            else if (HKEY.Equals("HKLM"))   root = "2";    //HKLM
+            if      (hive.Equals("HKCR"))   root = "0";    //HKCR
+            else if (hive.Equals("HKCU"))   root = "1";    //HKCU
+            else if (hive.Equals("HKLM"))   root = "2";    //HKLM
             else return; // Dont do anything for HK Users
 
             // Get the values
@@ -345,17 +345,17 @@ namespace IxtaBex
                 object value = thisKey.GetValue(name);
                 // A non-null return is treated as the added row's identifier and logged as
                 // information.
-                object obj = form1.AddRegistryKeyFromInvoker(root, key, name, value, null, compName);
-                if (obj != null)
-                    form1.ErrorGrid_AddError("Added registry key: " + obj, "Registry", (string) obj, ERROR_TYPE.INFORMATION);
+                object addedKey = form1.AddRegistryKeyFromInvoker(root, key, name, value, null, compName);
+                if (addedKey != null)
+                    form1.ErrorGrid_AddError("Added registry key: " + addedKey, "Registry", (string) addedKey, ERROR_TYPE.INFORMATION);
             }
 
             // loop for the sub keys (moving down the tree) until there are none left
             string[] keyNames = thisKey.GetSubKeyNames();
             RegistryKey newKey;
-            foreach (string names in keyNames)
+            foreach (string subKeyName in keyNames)
             {
-                newKey = thisKey.OpenSubKey(names);
+                newKey = thisKey.OpenSubKey(subKeyName);
                 AddAllValuesForKey(baseKey, newKey, compName, progressBar);
                 newKey.Close();
             }  
@@ -375,17 +375,17 @@ namespace IxtaBex
         {
             try
             {                   
-                IntPtr libhand = LoadLibrary(path);
-                if (libhand != IntPtr.Zero)
+                IntPtr library = LoadLibrary(path);
+                if (library != IntPtr.Zero)
                 {
-                    IntPtr addy = GetProcAddress(libhand, "DllRegisterServer");
-                    if (addy != IntPtr.Zero)
+                    IntPtr registerServer = GetProcAddress(library, "DllRegisterServer");
+                    if (registerServer != IntPtr.Zero)
                     {
-                        DllRegisterServer(addy);
-                        FreeLibrary(libhand);
+                        DllRegisterServer(registerServer);
+                        FreeLibrary(library);
                         return true;
                     }  
-                    FreeLibrary(libhand);
+                    FreeLibrary(library);
                 }
             }
             catch (Exception) 
@@ -435,17 +435,17 @@ namespace IxtaBex
             try 
             { 
                 RegistryKey regKey = Registry.CurrentUser.OpenSubKey("Software\\MSIPackager\\IxtaBex\\RegReader\\HKCR");
-                string[] subkeys3= regKey.GetSubKeyNames();
+                string[] subKeys= regKey.GetSubKeyNames();
                 
-                foreach (string sub1 in subkeys3)
-                    Registry.CurrentUser.DeleteSubKeyTree("Software\\MSIPackager\\IxtaBex\\RegReader\\HKCR\\" + sub1);
+                foreach (string subKey in subKeys)
+                    Registry.CurrentUser.DeleteSubKeyTree("Software\\MSIPackager\\IxtaBex\\RegReader\\HKCR\\" + subKey);
                 regKey.Close();
 
                 regKey = Registry.CurrentUser.OpenSubKey("Software\\MSIPackager\\IxtaBex\\RegReader\\HKLM");
-                subkeys3= regKey.GetSubKeyNames();
+                subKeys= regKey.GetSubKeyNames();
                 
-                foreach (string sub1 in subkeys3)
-                    Registry.CurrentUser.DeleteSubKeyTree("Software\\MSIPackager\\IxtaBex\\RegReader\\HKLM\\" + sub1);
+                foreach (string subKey in subKeys)
+                    Registry.CurrentUser.DeleteSubKeyTree("Software\\MSIPackager\\IxtaBex\\RegReader\\HKLM\\" + subKey);
                 regKey.Close();
             }
             catch (Exception) 
@@ -475,14 +475,14 @@ namespace IxtaBex
 
                 foreach (DataRow row in regKeys)
                 {
-                    string check = (string) row["Value"];
+                    string regValue = (string) row["Value"];
                     string path = "";
                     // Text before the first comma is treated as the path, so "C:\x\a.dll,1" yields
                     // "C:\x\a.dll"; a leading comma keeps the whole value.
-                    if (check.IndexOf(",") > 0)
-                        path = check.Substring(0, check.IndexOf(","));
+                    if (regValue.IndexOf(",") > 0)
+                        path = regValue.Substring(0, regValue.IndexOf(","));
                     else
-                        path = check;
+                        path = regValue;
                     path = path.Trim();
                     // Values already starting with "#" are skipped.
                     if (path.StartsWith("#"))
@@ -495,21 +495,21 @@ namespace IxtaBex
          
                     // Looks up the file table by the bare file name used as a key, so it only hits
                     // when a File key equals the file name.
-                    DataRow filehit = fileTable.Rows.Find(baseFile);
-                    if (filehit != null)
+                    DataRow fileRow = fileTable.Rows.Find(baseFile);
+                    if (fileRow != null)
                     {
                         // The hit must also match the row's long or short file name, compared
                         // without case.
-                        if (T_File.getLongFileName((string)filehit["FileName"]).ToLower().Equals(baseFile.ToLower()) || 
-                            T_File.getShortFileName((string)filehit["FileName"]).ToLower().Equals(baseFile.ToLower()))
+                        if (T_File.getLongFileName((string)fileRow["FileName"]).ToLower().Equals(baseFile.ToLower()) || 
+                            T_File.getShortFileName((string)fileRow["FileName"]).ToLower().Equals(baseFile.ToLower()))
                         {
                             // Only the path part is replaced, so "C:\x\a.dll,1" becomes
                             // "[#a.dll],1" when the File key is "a.dll".
-                            string newPath = check.Replace(path, "[#" + filehit["File"] + "]");
+                            string newPath = regValue.Replace(path, "[#" + fileRow["File"] + "]");
                             
                             form1.Output_AddInfo("Changing " + row["Registry"] + " from " + row["Value"] + " to " + newPath);
                             row["Value"] = newPath;
-                            row["Component_"] = filehit["Component_"];
+                            row["Component_"] = fileRow["Component_"];
                             string subkey = row["Key"].ToString();
                             if (    subkey.ToLower().StartsWith("clsid")
                                  || subkey.ToLower().StartsWith("typelib")
@@ -525,8 +525,8 @@ namespace IxtaBex
                                 subkey = subkey.TrimEnd('\\');
                                 // Single quotes are doubled to keep the filter expression valid;
                                 // the trailing * makes a prefix match.
-                                DataRow[] RegRows = regTable.Select("Key LIKE '" + subkey.Replace("'", "''") + "*'", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged);
-                                foreach (DataRow reg in RegRows)
+                                DataRow[] keyRows = regTable.Select("Key LIKE '" + subkey.Replace("'", "''") + "*'", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged);
+                                foreach (DataRow reg in keyRows)
                                 {
                                     if (!reg["Value"].Equals(DBNull.Value))
                                     {
@@ -536,16 +536,16 @@ namespace IxtaBex
                                         // component's [$Component] directory reference.
                                         if (DirectoryPathIsValid(val))
                                         {
-                                            string debug = (string)reg["Value"];
-                                            reg["Value"] = "[$" + filehit["Component_"] + "]";
-                                            form1.Output_AddInfo("Changing " + row["Registry"] + " from " + debug + " to " + reg["Value"]);
+                                            string oldValue = (string)reg["Value"];
+                                            reg["Value"] = "[$" + fileRow["Component_"] + "]";
+                                            form1.Output_AddInfo("Changing " + row["Registry"] + " from " + oldValue + " to " + reg["Value"]);
                                         }
                                     }                                    
                                     
-                                    form1.Output_AddInfo("Changing " + row["Registry"] + " comoponent to " + filehit["Component_"]);
-                                    reg["Component_"] = filehit["Component_"];
+                                    form1.Output_AddInfo("Changing " + row["Registry"] + " comoponent to " + fileRow["Component_"]);
+                                    reg["Component_"] = fileRow["Component_"];
                                 }
-                                form1.Output_AddInfo((string)filehit["File"]);
+                                form1.Output_AddInfo((string)fileRow["File"]);
                             }
                         }
                         else
@@ -553,16 +553,16 @@ namespace IxtaBex
                             // When the key matches but the file name does not, rows sharing the
                             // first six characters and a matching name are only listed, not
                             // changed.
-                            foreach (DataRow table in fileTable.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged))
+                            foreach (DataRow otherFile in fileTable.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged))
                             {
 
-                                string secName = table["FileName"].ToString().ToLower();
+                                string otherName = otherFile["FileName"].ToString().ToLower();
 
-                                if (secName.Length >= 6 && baseFile.Length >= 6 && secName.Substring(0,6).Equals(baseFile.ToLower().Substring(0, 6)))
-                                if (T_File.getLongFileName( secName ).Equals(baseFile.ToLower()) ||
-                                    T_File.getShortFileName( secName ).Equals(baseFile.ToLower()))
+                                if (otherName.Length >= 6 && baseFile.Length >= 6 && otherName.Substring(0,6).Equals(baseFile.ToLower().Substring(0, 6)))
+                                if (T_File.getLongFileName( otherName ).Equals(baseFile.ToLower()) ||
+                                    T_File.getShortFileName( otherName ).Equals(baseFile.ToLower()))
                                 {
-                                    form1.Output_AddInfo((string)table["File"]);
+                                    form1.Output_AddInfo((string)otherFile["File"]);
                                 }
                             }
                         }
@@ -581,10 +581,10 @@ namespace IxtaBex
         	
             bool precheck = false;
             string checkStr = @"^([a-zA-Z]\:)\\";
-            Regex re3 = new Regex(checkStr);
+            Regex drivePattern = new Regex(checkStr);
 
-            Match m3 = re3.Match(pathFile);
-            if (m3.Success)
+            Match match = drivePattern.Match(pathFile);
+            if (match.Success)
                 precheck = true;
             else
                 precheck = false;
@@ -614,10 +614,10 @@ namespace IxtaBex
             precheck = false;
             // Each path segment must start with a word character and holds only word characters
             // and spaces.
-            Regex re = new Regex( @"^(([a-zA-Z]:)|(\\{2}\w+)\$?)(\\(\w[\w ]*))+\.(" + regStr + ")$");
+            Regex pattern = new Regex( @"^(([a-zA-Z]:)|(\\{2}\w+)\$?)(\\(\w[\w ]*))+\.(" + regStr + ")$");
             
-            Match m = re.Match(pathfile);
-            if (m.Success)
+            Match match = pattern.Match(pathfile);
+            if (match.Success)
                 precheck = true;
             else
                 precheck = false;
