@@ -706,7 +706,7 @@ namespace IxtaBex
 			this.buttonExport.Text = resources.GetString("buttonExport.Text");
 			this.buttonExport.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("buttonExport.TextAlign")));
 			this.buttonExport.Visible = ((bool)(resources.GetObject("buttonExport.Visible")));
-			this.buttonExport.Click += new System.EventHandler(this.button2_Click);
+			this.buttonExport.Click += new System.EventHandler(this.buttonExport_Click);
 			// 
 			// buttonImport
 			// 
@@ -836,7 +836,6 @@ namespace IxtaBex
 		{
 			// 34 pixels are held back for the button strip, and the rest is split evenly between
 			// the two halves. For example, a height of 534 gives each panel (534-34)/2 = 250.
-			int thisHeight=this.Height;
 			panelProject.Height=(this.Height-34)/2;
 			panelSystem.Height=(this.Height-34)/2;
 			treeViewBottom.Width=this.Width/2;
@@ -931,16 +930,16 @@ namespace IxtaBex
 		}
 		ListViewItem AddItemToList(KeyValue thisValue,ListView thisList)
 		{
-			ListViewItem lvi=null;
+			ListViewItem item=null;
 			// An empty name is the key's default value, and it is shown as "(Default)".
 			// AddAllValuesForNode maps that text back to "".
 			if (thisValue.Name.Equals(""))
 			{
-				lvi= new ListViewItem("(Default)");
+				item= new ListViewItem("(Default)");
 			}
 			else			
 			{
-				lvi= new ListViewItem(thisValue.Name);
+				item= new ListViewItem(thisValue.Name);
 			}
 			String thisString=T_Registry.ConvertValueToString(thisValue.Value);
 			// A null string adds no data column, so the item has one subitem only.
@@ -951,28 +950,28 @@ namespace IxtaBex
 				// as "path" with image 3.
 				if (thisString.StartsWith("#x"))
 				{
-					thisString=thisString.ToString().Remove(0,2);
-					lvi.StateImageIndex=4;
+					thisString=thisString.Remove(0,2);
+					item.StateImageIndex=4;
 				}
 				else if (thisString.StartsWith("#%"))
 				{
-					thisString=thisString.ToString().Remove(0,2);
-					lvi.StateImageIndex=3;
+					thisString=thisString.Remove(0,2);
+					item.StateImageIndex=3;
 				}
 				else if (thisString.StartsWith("#"))
 				{
-					thisString=thisString.ToString().Remove(0,1);
-					lvi.StateImageIndex=4;
+					thisString=thisString.Remove(0,1);
+					item.StateImageIndex=4;
 				}
-				else lvi.StateImageIndex=3;
+				else item.StateImageIndex=3;
 				
-				lvi.SubItems.Add(thisString);
+				item.SubItems.Add(thisString);
 			}
 			// "RegEntry" marks the item as a value for treeViewBottom_DragDrop. Callers that store
 			// a table key overwrite this tag.
-			lvi.Tag="RegEntry";
-			thisList.Items.Add(lvi);
-			return lvi;
+			item.Tag="RegEntry";
+			thisList.Items.Add(item);
+			return item;
 		}
 		/// <summary>
 		/// The 11 characters removed are "My Computer". For example, "My
@@ -1038,17 +1037,16 @@ namespace IxtaBex
 			if (fullPath.IndexOf("\\")<0)
 				return "";
 			int pos= fullPath.IndexOf("\\",0);
-			String subkeyString=fullPath.Remove(0,pos+1);
-			return subkeyString;
+			return fullPath.Remove(0,pos+1);
 		}
 		/// <summary>
 		/// The lookup compares node text exactly, so it is case-sensitive.
 		/// </summary>
 		private TreeNode addOrGetNode(TreeNode parentNode,String childNodeString)
 		{
-			foreach (TreeNode tN in parentNode.Nodes) 
+			foreach (TreeNode existingNode in parentNode.Nodes) 
 			{
-				if (tN.Text==childNodeString) return tN;
+				if (existingNode.Text==childNodeString) return existingNode;
 			}
 			TreeNode childNode = new TreeNode(childNodeString, 1, 2);
 			parentNode.Nodes.Add(childNode);						
@@ -1089,11 +1087,11 @@ namespace IxtaBex
 						continue;
 					}
 					bool isThere=false;
-					foreach (TreeNode tN in thisNode.Nodes)
+					foreach (TreeNode child in thisNode.Nodes)
 					{
-						if (tN.Text.Equals(path)) 
+						if (child.Text.Equals(path)) 
 						{
-							thisNode=tN;
+							thisNode=child;
 							isThere=true;
 							break;
 						}						
@@ -1140,18 +1138,18 @@ namespace IxtaBex
 			if (treeViewBottom.SelectedNode==null || treeViewBottom==null) return;
 			if (treeViewBottom.TopNode.Equals(treeViewBottom.SelectedNode)) return;
 			((T_Registry)(mainForm.getTable("Registry"))).AddRegistryKey(mainForm,getRootKeyFromPath(treeViewBottom.SelectedNode.FullPath,true),
-				@getSubKeyFromPath(treeViewBottom.SelectedNode.FullPath+"\\New Key"),"+","",null, null);
+				getSubKeyFromPath(treeViewBottom.SelectedNode.FullPath+"\\New Key"),"+","",null, null);
 
 			treeViewBottom.SelectedNode.Expand();
 			// The new node is found by text after Expand has filled the children, and then it is
 			// opened for renaming.
-			foreach(TreeNode tN in treeViewBottom.SelectedNode.Nodes)
+			foreach(TreeNode newKeyNode in treeViewBottom.SelectedNode.Nodes)
 			{
-				if (tN.Text.Equals("New Key"))
+				if (newKeyNode.Text.Equals("New Key"))
 				{
-					treeViewBottom.SelectedNode=tN;
+					treeViewBottom.SelectedNode=newKeyNode;
 					treeViewBottom.LabelEdit=true;	
-					tN.BeginEdit();				
+					newKeyNode.BeginEdit();				
 				}
 			}
 		}
@@ -1180,9 +1178,9 @@ namespace IxtaBex
 				String fromKey=getSubKeyFromPath(thisNode.FullPath);
 				// Numbering starts from the table's highest existing key number so that new
 				// "registry" keys do not collide with existing ones.
-				int j=regTable.GetHighestValueRegKey();
+				int keyNo=regTable.GetHighestValueRegKey();
 
-				AddAllValuesAndSubKeys(fromRoot,fromKey,fromRoot,fromKey,ref j);
+				AddAllValuesAndSubKeys(fromRoot,fromKey,fromRoot,fromKey,ref keyNo);
 
 				this.bottomList_Goto(thisNode.FullPath);
 				Cursor.Current = Cursors.Default;
@@ -1215,9 +1213,9 @@ namespace IxtaBex
 		}
 		private void AddAllValuesForNode(TreeNode thisNode)
 		{
-			String ssPath= thisNode.FullPath;
-			String rootKeyString = getRootKeyFromPath(ssPath,false);
-			String subKeyString=getSubKeyFromPath(ssPath);
+			String fullPath= thisNode.FullPath;
+			String rootKeyString = getRootKeyFromPath(fullPath,false);
+			String subKeyString=getSubKeyFromPath(fullPath);
 			String valueName;
 			Object valueData;
 			foreach(ListViewItem item in listViewSystem.Items)
@@ -1233,9 +1231,9 @@ namespace IxtaBex
 			// The live tree is refilled first, so the recursion follows the current subkeys. It
 			// reads values from listViewSystem, not from each child's own key.
 			FillFoldersInTree(thisNode);			
-			foreach (TreeNode tN in thisNode.Nodes) 
+			foreach (TreeNode childNode in thisNode.Nodes) 
 			{
-				AddAllValuesForNode(tN);
+				AddAllValuesForNode(childNode);
 			}			
 		}
 		private void menuItemDeleteValue_Click(object sender, System.EventArgs e)
@@ -1274,15 +1272,15 @@ namespace IxtaBex
 				// rebuild the bottom view. Any exception, including no selection, is ignored.
 				try
 			{	
-				String path1 = treeViewBottom.SelectedNode.FullPath;
+				String selectedPath = treeViewBottom.SelectedNode.FullPath;
 				int selectedIndex = listViewProject.SelectedItems[0].Index;
 				RegistryKeyDetails regDetails=new RegistryKeyDetails(mainForm, regKey, isKey, path);
 				if (regDetails.ShowDialog()== DialogResult.OK) 
 				{
-					this.bottomList_Goto(path1);
+					this.bottomList_Goto(selectedPath);
 					// The item is updated only if navigation came back to the same key, so the
 					// saved index still points at the same list.
-					if (treeViewBottom.SelectedNode.FullPath.Equals(path1))
+					if (treeViewBottom.SelectedNode.FullPath.Equals(selectedPath))
 					{
 						listViewProject.Items[selectedIndex].Selected=true;
 						listViewProject.SelectedItems[0].Text=regDetails.GetName();
@@ -1337,9 +1335,9 @@ namespace IxtaBex
 				TreeNode thisNode=currentTopNode;
 				string fromRoot=getRootKeyFromPath(thisNode.FullPath,false);
 				String fromKey=getSubKeyFromPath(thisNode.FullPath);
-				int j=regTable.GetHighestValueRegKey();
+				int keyNo=regTable.GetHighestValueRegKey();
 
-				AddAllValuesAndSubKeys(fromRoot,fromKey,fromRoot,fromKey,ref j);
+				AddAllValuesAndSubKeys(fromRoot,fromKey,fromRoot,fromKey,ref keyNo);
 
 				this.bottomList_Goto(thisNode.FullPath);
 				Cursor.Current = Cursors.Default;
@@ -1390,9 +1388,9 @@ namespace IxtaBex
 		{
 			if (e.Data.GetDataPresent("System.Windows.Forms.TreeNode",false)) 
 			{
-				Point CursorPosition = ((TreeView) sender).PointToClient(new Point (e.X,e.Y));
+				Point cursorPosition = ((TreeView) sender).PointToClient(new Point (e.X,e.Y));
 				// gets the node where the mouse is at the time of drop
-				TreeNode nodeWhereMouseAt =((TreeView) sender).GetNodeAt (CursorPosition);
+				TreeNode nodeWhereMouseAt =((TreeView) sender).GetNodeAt (cursorPosition);
 				
 				TreeNode draggedNode =(TreeNode) e.Data.GetData ("System.Windows.Forms.TreeNode");
 				if (nodeWhereMouseAt==null) return;
@@ -1420,9 +1418,9 @@ namespace IxtaBex
 						// The dragged key keeps its own name under the drop target. TrimStart
 						// removes the backslash left when the target is a hive.
 						String toKey=getSubKeyFromPath(nodeWhereMouseAt.FullPath)+"\\"+draggedNode.Text;	
-						int j=regTable.GetHighestValueRegKey();
+						int keyNo=regTable.GetHighestValueRegKey();
 
-						AddAllValuesAndSubKeys(fromRoot,fromKey,toRoot,toKey.TrimStart('\\'),ref j);
+						AddAllValuesAndSubKeys(fromRoot,fromKey,toRoot,toKey.TrimStart('\\'),ref keyNo);
 
 						this.bottomList_Goto(nodeWhereMouseAt.FullPath);
 						Cursor.Current = Cursors.Default;
@@ -1432,9 +1430,9 @@ namespace IxtaBex
 			else if (e.Data.GetDataPresent("System.Windows.Forms.ListViewItem",false)) 
 			{
 				ListViewItem dragItem=(ListViewItem) e.Data.GetData("System.Windows.Forms.ListViewItem");				
-				Point CursorPosition = ((TreeView) sender).PointToClient(new Point (e.X,e.Y));
+				Point cursorPosition = ((TreeView) sender).PointToClient(new Point (e.X,e.Y));
 				// gets the node where the mouse is at the time of drop
-				TreeNode nodeWhereMouseAt =((TreeView) sender).GetNodeAt (CursorPosition);
+				TreeNode nodeWhereMouseAt =((TreeView) sender).GetNodeAt (cursorPosition);
 				// Only items tagged "RegEntry", which come from the live value list, are copied.
 				// Project items carry a table key instead.
 				if (nodeWhereMouseAt!=null && dragItem.Tag.ToString().Equals("RegEntry")) 
@@ -1449,7 +1447,7 @@ namespace IxtaBex
 			RegFiles regRead = new RegFiles();
 			regRead.Read(mainForm);
 		}
-		private void button2_Click(object sender, System.EventArgs e)
+		private void buttonExport_Click(object sender, System.EventArgs e)
 		{
 			this.ExportRegKey();
 		}
@@ -1502,10 +1500,10 @@ namespace IxtaBex
 			short fromRoot=Convert.ToInt16(getRootKeyFromPath(treeViewBottom.SelectedNode.FullPath,true));
 			String fromKey=getSubKeyFromPath(treeViewBottom.SelectedNode.FullPath);
 			// Rows are sorted by Key so that parent keys are written before their subkeys.
-			DataRow[] toExportRowVector=regTable.Select("Root='"+fromRoot+"'",
+			DataRow[] rootRows=regTable.Select("Root='"+fromRoot+"'",
 				"Key",DataViewRowState.CurrentRows);
 			ArrayList toExportRows = new ArrayList();
-			foreach (DataRow toExportRow in toExportRowVector) 
+			foreach (DataRow toExportRow in rootRows) 
 			{
 				if( toExportRow["Registry"]!=null)
 				{
@@ -1623,7 +1621,7 @@ namespace IxtaBex
 			String toKey = getSubKeyFromPath(treeViewBottom.SelectedNode.FullPath);
 			// These entries are added with null data, so their list items show no data column.
 			String keyName=regTable.AddRegistryKey(mainForm,toRoot,toKey,valueName,null,"Registry", null);
-			ListViewItem newItem=AddItemToList(new KeyValue(valueName,(string)null),listViewProject);
+			ListViewItem newItem=AddItemToList(new KeyValue(valueName,null),listViewProject);
 			newItem.Tag = keyName;
 		}
 
