@@ -49,14 +49,14 @@ namespace IxtaBex {
 				string prevRoot = null;
 				while(thisLine != null) {
 					// See if we have a new key
-					string thiskey;
+					string keyPath;
 					string root;
 					string subKey;
 					if (thisLine.StartsWith("[")) {
 						// Remove the [ and ]
-						thiskey = thisLine.TrimStart('[').TrimEnd(']');
-						root = T_Registry.getRootKeyFromPath("\\" + thiskey, true);
-						subKey= T_Registry.getSubKeyFromPath("\\" + thiskey);
+						keyPath = thisLine.TrimStart('[').TrimEnd(']');
+						root = T_Registry.getRootKeyFromPath("\\" + keyPath, true);
+						subKey= T_Registry.getSubKeyFromPath("\\" + keyPath);
 						// Check to see if we need to add this key
 						if (prevRoot == null || prevKey == null || !root.Equals(prevRoot) || !subKey.Equals(prevKey)) {
 							prevRoot = root;
@@ -131,13 +131,13 @@ namespace IxtaBex {
 			}
 		}
 		// Checks the values for a key and returns an arraylist of all values
-		private ArrayList CheckValuesForKey(StreamReader afterRead) {
+		private ArrayList CheckValuesForKey(StreamReader reader) {
 			// See if we have a new key
-			string keyName = GetNextKeyName(afterRead);
+			string keyName = GetNextKeyName(reader);
 			ArrayList keyNames = new ArrayList();
 			while(keyName != "") {
 				keyNames.Add(keyName);
-				keyName = GetNextKeyName(afterRead);
+				keyName = GetNextKeyName(reader);
 			}
 			return keyNames;
 		}
@@ -219,11 +219,11 @@ namespace IxtaBex {
 			}
 
 			// Have a binary value
-			if (thisValue.ToString().StartsWith("#x")) {
-				string thisVal = null;
+			if (thisValue.StartsWith("#x")) {
+				string line = null;
 				// Check for a long value (actually a string)
-				if (thisValue.ToString().Length > 60) {
-					thisVal = "hex:";
+				if (thisValue.Length > 60) {
+					line = "hex:";
 					// Remove the #x
 					thisValue = thisValue.Remove(0,2);
 					thisValue = System.Text.RegularExpressions.Regex.Replace(thisValue, "(..)(?!$)", "$1,");
@@ -231,42 +231,42 @@ namespace IxtaBex {
 					string[] splitString = thisValue.Split(',');
 					// Write 20 values per line (60 characters) then a return
 					for(i=0; i < 20; i++) {
-						thisVal = thisVal + splitString[i] + ",";
+						line = line + splitString[i] + ",";
 					}
-					writer.WriteLine(name + "=" + thisVal + "\\");
-					thisVal = "  ";
-					int j =0;
+					writer.WriteLine(name + "=" + line + "\\");
+					line = "  ";
+					int valuesOnLine =0;
 					for(; i < splitString.Length; i++) {
-						if (j == 25) {
-							j = 0;
-							writer.WriteLine(thisVal + "\\");
-							thisVal = "  " + splitString[i] + ",";
+						if (valuesOnLine == 25) {
+							valuesOnLine = 0;
+							writer.WriteLine(line + "\\");
+							line = "  " + splitString[i] + ",";
 						}
 						else {
-							thisVal = thisVal + splitString[i] + ",";
+							line = line + splitString[i] + ",";
 						}
-						j++;
+						valuesOnLine++;
 					}
-					writer.WriteLine(thisVal.TrimEnd(','));
+					writer.WriteLine(line.TrimEnd(','));
 					
 				}
 				else {
 					// Remove the #x
-					thisValue = thisValue.ToString().Remove(0,2);
+					thisValue = thisValue.Remove(0,2);
 					for(int i=2; i< thisValue.Length; i= i+3) {
 						// Insert a comma after every two
 						thisValue =thisValue.Insert(i, ",");
 					}
 	
-					writer.WriteLine(name + "=hex:" + thisValue.ToString());
+					writer.WriteLine(name + "=hex:" + thisValue);
 				}
 			}
-			else if (thisValue.ToString().StartsWith("#%")) {
+			else if (thisValue.StartsWith("#%")) {
 				// Remove the #%
-				thisValue = thisValue.ToString().Remove(0,2);
+				thisValue = thisValue.Remove(0,2);
 				writer.WriteLine(name + "=" + thisValue);
 			}
-			else if (thisValue.ToString().StartsWith("#") && !thisValue.StartsWith("##")) {
+			else if (thisValue.StartsWith("#") && !thisValue.StartsWith("##")) {
 				// Remove the # and write the decimal value as 8 hex digits
 				thisValue = Convert.ToInt32(thisValue.Remove(0,1)).ToString("x8");
 				// Now add the dword and write it out
@@ -314,8 +314,8 @@ namespace IxtaBex {
 			return fileValue.StartsWith("#") ? "#" + fileValue : fileValue;
 		}
 
-		public string GetNextLine(StreamReader afterReader) {
-			string thisLine = afterReader.ReadLine();
+		public string GetNextLine(StreamReader reader) {
+			string thisLine = reader.ReadLine();
 			string nextLine = null;
 			if (thisLine != null) {
 				nextLine = thisLine;
@@ -323,7 +323,7 @@ namespace IxtaBex {
 			// A backslash means carry on reading 
 			while (nextLine != null && nextLine.EndsWith("\\")) {
 				thisLine = thisLine.TrimEnd('\\');
-				nextLine = afterReader.ReadLine();
+				nextLine = reader.ReadLine();
 				if (nextLine != null) {
 					thisLine += nextLine.Trim();
 				}
@@ -339,9 +339,9 @@ namespace IxtaBex {
 		public string Key;			// External column only
 		public string Name;
 		public Object Value;
-		public KeyValue(string name, string thisvalue) {
+		public KeyValue(string name, string value) {
 			Name = name;
-			Value = thisvalue;
+			Value = value;
 			Key = null;
 		}
 		public KeyValue (string key, string name, string thisValue) {
