@@ -168,8 +168,8 @@ namespace IxtaBex
 				if (info.valuePairs != null)
 				{
 					withValues.Add(info.Name);
-					foreach (ValueKey value in info.valuePairs)
-						reg.Add(new RegInfo(info.Name, value.name, value.obj));
+					foreach (ValueKey pair in info.valuePairs)
+						reg.Add(new RegInfo(info.Name, pair.name, pair.data));
 				}
 			}
 			foreach (RegistryInfo info in differences)

@@ -8,10 +8,10 @@ namespace IxtaBex
 	public struct ValueKey
 	{
 		public string	name;
-		public object	obj;
+		public object	data;
 		
-		public ValueKey(string Name, object thisObj)
-		{ name = Name; obj = thisObj; }
+		public ValueKey(string valueName, object valueData)
+		{ name = valueName; data = valueData; }
 	}
 
 	public struct RegInfo
@@ -58,27 +58,27 @@ namespace IxtaBex
 		{
 			Name = thisKey.Name;
 
-			string[] getValueNames = thisKey.GetValueNames();
+			string[] valueNames = thisKey.GetValueNames();
 			valuePairs = new ArrayList();
 			status.Text = thisKey.Name;
 			status.Refresh();
-			foreach (string name in getValueNames)
+			foreach (string name in valueNames)
 				valuePairs.Add(new ValueKey(name, thisKey.GetValue(name)));
 
-			string[] getSubKeyNames = thisKey.GetSubKeyNames();
+			string[] subKeyNames = thisKey.GetSubKeyNames();
 			subKeys = new ArrayList();
-			foreach (string subName in getSubKeyNames)
+			foreach (string subName in subKeyNames)
 			{
-				bool right = false;
-				foreach (string test in thisExclusionList)
+				bool excluded = false;
+				foreach (string excludedPath in thisExclusionList)
 				{
-					if (test == (thisKey.Name + "\\" + subName))
+					if (excludedPath == (thisKey.Name + "\\" + subName))
 					{
-						right = true;
+						excluded = true;
 						break;
 					}
 				}
-				if (!right)
+				if (!excluded)
 				{					
 					try
 					{
@@ -112,7 +112,7 @@ namespace IxtaBex
 				if (toCompare != null)
 				{
 					foreach (ValueKey valueKey in toCompare.valuePairs)
-						if (name == valueKey.name && (valueKey.obj == null || StructuralComparisons.StructuralEqualityComparer.Equals(thisKey.GetValue(name), valueKey.obj)))
+						if (name == valueKey.name && (valueKey.data == null || StructuralComparisons.StructuralEqualityComparer.Equals(thisKey.GetValue(name), valueKey.data)))
 						{
 							found = true;
 							break;
@@ -131,8 +131,8 @@ namespace IxtaBex
                 
 				// Exclusion here is a substring test on the full path, unlike the exact match used
 				// when taking the snapshot.
-				foreach (string str in thisExclusionList)
-					if ((thisKey.Name + "\\" + name).IndexOf(str) >= 0)
+				foreach (string excludedPath in thisExclusionList)
+					if ((thisKey.Name + "\\" + name).IndexOf(excludedPath) >= 0)
 					{
 						found = true;
 						break;
