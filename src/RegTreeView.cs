@@ -58,10 +58,10 @@ namespace IxtaBex
 			foreach (string part in key.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries))
 			{
 				TreeNode child = null;
-				foreach (TreeNode tN in node.Nodes)
+				foreach (TreeNode existing in node.Nodes)
 				{
-					if (tN.Text == part)
-						child = tN;
+					if (existing.Text == part)
+						child = existing;
 				}
 				if (child == null)
 				{

@@ -87,15 +87,14 @@ namespace IxtaBex
 				return null;
 			}
 		}
-		public static string TransformGetLastFile(string tName) {
+		public static string TransformGetLastFile(string transformFile) {
 			RegistryKey savedTransformKey = null;
 			try {
 				RegistryKey currentUser = Registry.CurrentUser;
 				savedTransformKey = currentUser.OpenSubKey(TransformsKey);
 				if (savedTransformKey != null) {
 					// Try to find transform file
-					string tPath = (string)savedTransformKey.GetValue(tName);
-					return tPath;
+					return (string)savedTransformKey.GetValue(transformFile);
 				}
 			}
 			catch {
@@ -109,11 +108,11 @@ namespace IxtaBex
 		}
 
 		public static void WriteRecentTransform(string transformFile, string pathToMSI) {
-			RegistryKey hkLocalMachine = Registry.CurrentUser;
+			RegistryKey currentUser = Registry.CurrentUser;
 			RegistryKey transformKey = null;
 			// Open it, or create it
 			try {
-				transformKey = hkLocalMachine.CreateSubKey(TransformsKey);
+				transformKey = currentUser.CreateSubKey(TransformsKey);
 			}
 			catch {
 			}
@@ -199,18 +198,18 @@ namespace IxtaBex
 			// Return the subkeys
 			string[] names = usedKey.GetValueNames();
 			// Now fetch the values for each name
-			KeyValue[] kValues = new KeyValue[names.Length];
+			KeyValue[] keyValues = new KeyValue[names.Length];
 			int i=0;
 			// Just get the names and version numbers
 			foreach (string thisName in names) {
-				kValues[i].Name = thisName;			// Column name (or sub-key)
-				kValues[i].Value = usedKey.GetValue(thisName);		// Value column
+				keyValues[i].Name = thisName;			// Column name (or sub-key)
+				keyValues[i].Value = usedKey.GetValue(thisName);		// Value column
 				i++;
 			}
 			// Close all the open keys
 			usedKey.Close();
 			rootKey.Close();
-			return kValues;
+			return keyValues;
 		}
 
 		/// <summary>
