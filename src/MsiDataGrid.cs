@@ -47,13 +47,12 @@ namespace IxtaBex
 
         private void HandleMouseMove(object sender, MouseEventArgs e)
         {
-            HitTestInfo MouseDownLocation;
-            MouseDownLocation = HitTest(new Point(e.X, e.Y));
+            HitTestInfo hitInfo = HitTest(new Point(e.X, e.Y));
             // Tooltip text is only refetched when the pointer enters a different column (a cell or
             // its header), not on every mouse move.
-            if ((MouseDownLocation.Type == HitTestType.Cell || MouseDownLocation.Type == HitTestType.ColumnHeader) && MouseDownLocation.Column != hitCol)
+            if ((hitInfo.Type == HitTestType.Cell || hitInfo.Type == HitTestType.ColumnHeader) && hitInfo.Column != hitCol)
             {
-                hitCol = MouseDownLocation.Column;
+                hitCol = hitInfo.Column;
 
                 // Deactivating before setting the new text makes the tooltip show again for the
                 // new column; it is active again before the text is set, which starts the showing.
@@ -62,10 +61,10 @@ namespace IxtaBex
                     toolTip1.Active = false;
                 }
 
-                string resultString = dataSet.getToolTipsText(hitCol);
+                string toolTipText = dataSet.getToolTipsText(hitCol);
 
                 toolTip1.Active = true;
-                toolTip1.SetToolTip(this, resultString);
+                toolTip1.SetToolTip(this, toolTipText);
             }
         }
 
@@ -75,16 +74,14 @@ namespace IxtaBex
             gridMouseDownTime = DateTime.Now;
             if (me.Button == MouseButtons.Right)
             {
-                DataGridCell grdCell;
-                HitTestInfo daHit = HitTest(me.X, me.Y);
+                HitTestInfo hitInfo = HitTest(me.X, me.Y);
                 // A right click on a cell moves the current cell there and enables the context
                 // menu; anywhere else disables every menu item.
-                if (daHit.Column >= 0 & daHit.Row >= 0)
+                if (hitInfo.Column >= 0 & hitInfo.Row >= 0)
                 {
                     foreach (MenuItem mnuItem in ContextMenu.MenuItems)
                         mnuItem.Enabled = true;
-                    grdCell = new DataGridCell(daHit.Row, daHit.Column);
-                    CurrentCell = grdCell;
+                    CurrentCell = new DataGridCell(hitInfo.Row, hitInfo.Column);
                 }
                 else
                 {
@@ -98,8 +95,8 @@ namespace IxtaBex
         {
             // Assumes the current table's style holds a text box column at the current column
             // index; the cast fails otherwise, which the callers' empty catch blocks absorb.
-            DataGridTextBoxColumn col = (DataGridTextBoxColumn)TableStyles[dataSet.getCurrentTableName()].GridColumnStyles[CurrentCell.ColumnNumber];
-            return col.TextBox;
+            DataGridTextBoxColumn textBoxColumn = (DataGridTextBoxColumn)TableStyles[dataSet.getCurrentTableName()].GridColumnStyles[CurrentCell.ColumnNumber];
+            return textBoxColumn.TextBox;
         }
 
         public void undo()
@@ -175,7 +172,7 @@ namespace IxtaBex
                     // this way is more efficient
 
                     BindingManagerBase current = this.BindingContext[DataSource, DataMember];
-                    ArrayList arr = new ArrayList();
+                    ArrayList selectedRows = new ArrayList();
                     // Walks from the end so indexes collected first are the highest; removing them
                     // in that order keeps lower indexes valid. For selected rows 2 and 5, row 5 is
                     // removed before row 2.
@@ -183,16 +180,16 @@ namespace IxtaBex
                     {
                         if (IsSelected(i))
                         {
-                            arr.Add (i);
+                            selectedRows.Add (i);
                         }
                     }
                     // Mono's grid keeps the current cell on its row number, past the new end when
                     // the last rows go, so it moves first to the row above the lowest selected one.
-                    if (arr.Count > 0)
-                        CurrentRowIndex = Math.Max(0, (int)arr[arr.Count - 1] - 1);
-                    foreach (int v in arr)
+                    if (selectedRows.Count > 0)
+                        CurrentRowIndex = Math.Max(0, (int)selectedRows[selectedRows.Count - 1] - 1);
+                    foreach (int rowIndex in selectedRows)
                     {
-                        current.RemoveAt(v);
+                        current.RemoveAt(rowIndex);
                     }
 
                 }
@@ -219,23 +216,23 @@ namespace IxtaBex
             {
 
                 BindingManagerBase current = this.BindingContext[DataSource, DataMember];
-                ArrayList arr = new ArrayList();
+                ArrayList selectedRows = new ArrayList();
                 for (int i = 0; i < current.Count; i++)
                 {
                     if (IsSelected(i))
                     {
-                        arr.Add(i);
+                        selectedRows.Add(i);
                     }
                 }
                 ArrayList dataRows = new ArrayList();
-                DataRow oldRow;
-                foreach (int v in arr)
+                DataRow selectedRow;
+                foreach (int rowIndex in selectedRows)
                 {
                     // Moving the position makes each selected row current so its DataRow can be
                     // read; the current row is left at the last selected row.
-                    current.Position = v;
-                    oldRow = ((DataRowView)current.Current).Row;
-                    dataRows.Add(oldRow);
+                    current.Position = rowIndex;
+                    selectedRow = ((DataRowView)current.Current).Row;
+                    dataRows.Add(selectedRow);
                 }
                 if (dataRows.Count > 0)
                 {
@@ -261,9 +258,9 @@ namespace IxtaBex
             if (thisRow == null)
                 return null;
             string returnString = "";
-            foreach (object obj in thisRow.ItemArray)
+            foreach (object value in thisRow.ItemArray)
             {
-                returnString = returnString + Convert.ToString(obj) + "\t";
+                returnString = returnString + Convert.ToString(value) + "\t";
             }
             // Drops the trailing tab so a row of three values becomes "a\tb\tc\r\n".
             returnString = returnString.TrimEnd(new char[] { '\t' });
@@ -273,18 +270,18 @@ namespace IxtaBex
 
         public void pasteRow()
         {
-            IDataObject clpObj = Clipboard.GetDataObject();
+            IDataObject clipboardData = Clipboard.GetDataObject();
             Table tableToAddTo = dataSet.getCurrentTable();
-            clpObj.GetFormats();
-            string rowText = (string)clpObj.GetData(DataFormats.StringFormat);
+            clipboardData.GetFormats();
+            string rowText = (string)clipboardData.GetData(DataFormats.StringFormat);
             MsiDataRow[] rows = null;
 
             // The editor's own row format is preferred; text is only parsed when that format is
             // absent or unreadable.
-            if (clpObj.GetDataPresent(MsiDataRow.Format.Name))
+            if (clipboardData.GetDataPresent(MsiDataRow.Format.Name))
             {
                
-                rows = clpObj.GetData(MsiDataRow.Format.Name) as MsiDataRow[];
+                rows = clipboardData.GetData(MsiDataRow.Format.Name) as MsiDataRow[];
                 if (rows != null)
                 {
                     foreach (MsiDataRow aRow in rows)
@@ -298,22 +295,22 @@ namespace IxtaBex
                 }
             }
 
-            if (clpObj.GetDataPresent(DataFormats.StringFormat))
+            if (clipboardData.GetDataPresent(DataFormats.StringFormat))
             {
-                rowText = (string)clpObj.GetData(DataFormats.StringFormat);
+                rowText = (string)clipboardData.GetData(DataFormats.StringFormat);
                 if (rowText == null)
                     return;
                 // Splitting on both CR and LF yields empty strings between them, which the check
                 // below skips.
-                string[] ss = rowText.Split(new char[] { '\r', '\n' });
-                string[] s1;
-                foreach (string s in ss)
+                string[] lines = rowText.Split(new char[] { '\r', '\n' });
+                string[] fields;
+                foreach (string line in lines)
                 {
-                    if (s != null && s != "")
+                    if (line != null && line != "")
                     {
                         // Fields may be split on tabs or commas, so a comma inside a value splits
                         // it into two fields.
-                        s1 = s.Split(new char[] { '\t', ',' });
+                        fields = line.Split(new char[] { '\t', ',' });
                         DataRow newRow = dataSet.getCurrentTable().NewRow();
                         for (int i = 0; i < newRow.ItemArray.Length; i++)
                         {
@@ -321,7 +318,7 @@ namespace IxtaBex
                             // at its default instead of stopping the paste.
                             try
                             {
-                                newRow[i] = s1[i];
+                                newRow[i] = fields[i];
                                 if (newRow[i].GetType().Equals(typeof(System.String)))
                                 {
                                     // Strips surrounding double quotes from text fields, as
@@ -337,7 +334,7 @@ namespace IxtaBex
             }
         }
 
-        void Grid_CurCellChange(object sender, EventArgs ne)
+        void Grid_CurCellChange(object sender, EventArgs e)
         {
             ((Form1)this.Parent.Parent.Parent).setStatusBarText();
             // Records the position so setCurrentCell can return to this row when the table is
@@ -367,32 +364,31 @@ namespace IxtaBex
             if (thisTable == null)
                 return;
 
-            string[] s;
-            string temp = keyValues;
+            string[] keys;
             // Key values arrive separated by semicolons, with a trailing one allowed; the nth
             // value is compared with the nth grid column.
-            string temp1 = temp.TrimEnd(new char[] { ';' });
-            s = temp1.Split(new char[] { ';' });
+            string trimmedKeys = keyValues.TrimEnd(new char[] { ';' });
+            keys = trimmedKeys.Split(new char[] { ';' });
             
             CurrencyManager tableManager = (CurrencyManager)this.BindingContext[dataSet, thisTable.TableName];
             
             int rowCount = thisTable.Rows.Count;
-            bool lookForRow;
+            bool rowMatches;
             MsiDataGridTextBoxStyle cStyle;
             
             for (int r = 0; r < rowCount; r++)
             {
-                lookForRow = true;
-                for (int v = 0; v < s.Length; v++)
+                rowMatches = true;
+                for (int k = 0; k < keys.Length; k++)
                 {
-                    cStyle = (MsiDataGridTextBoxStyle)this.TableStyles[thisTable.TableName].GridColumnStyles[v];
-                    if (!s[v].Equals(cStyle.GetColumnValueAtRowPub(tableManager, r )))
+                    cStyle = (MsiDataGridTextBoxStyle)this.TableStyles[thisTable.TableName].GridColumnStyles[k];
+                    if (!keys[k].Equals(cStyle.GetColumnValueAtRowPub(tableManager, r )))
                     {
-                        lookForRow = false;
+                        rowMatches = false;
                         break;
                     }
                 }
-                if (lookForRow)
+                if (rowMatches)
                 {
                     this.CurrentRowIndex = r;
                     this.Select(r);
@@ -413,13 +409,13 @@ namespace IxtaBex
                 DataRowView row = (DataRowView)current.Current;
                 while (col < row.Row.ItemArray.Length)
                 {
-                    object o = row.Row.ItemArray[col];
+                    object cellValue = row.Row.ItemArray[col];
                     // Exact match always counts; case-insensitive and substring matches count only
                     // when their options are off.
-                    if ((o.ToString() == strToFind)
-                        || (!matchCase && o.ToString().ToLower() == strToFind.ToLower())
-                        || (!matchWhole && o.ToString().IndexOf(strToFind) >= 0)
-                        || (!matchWhole && !matchCase && o.ToString().ToLower().IndexOf(strToFind.ToLower()) >= 0) )
+                    if ((cellValue.ToString() == strToFind)
+                        || (!matchCase && cellValue.ToString().ToLower() == strToFind.ToLower())
+                        || (!matchWhole && cellValue.ToString().IndexOf(strToFind) >= 0)
+                        || (!matchWhole && !matchCase && cellValue.ToString().ToLower().IndexOf(strToFind.ToLower()) >= 0) )
                     {
                         #region Row found
                         // stop gridchanges that can occur when managed from an external wndProc as in this case when trapping 
@@ -468,8 +464,8 @@ namespace IxtaBex
         public void Replace(string strToFind, string strReplaceWith)
         {
             DataGridTableStyle tableStyle = this.TableStyles[dataSet.getCurrentTableName()];
-            string val = (string)((MsiDataGridTextBoxStyle)tableStyle.GridColumnStyles[CurrentCell.ColumnNumber]).getValueAt(dataSet, CurrentCell.RowNumber);
-            ((MsiDataGridTextBoxStyle)tableStyle.GridColumnStyles[CurrentCell.ColumnNumber]).setValueAt(dataSet, CurrentCell.RowNumber, MsiLibrary.CReplace(val, strToFind, strReplaceWith));
+            string cellText = (string)((MsiDataGridTextBoxStyle)tableStyle.GridColumnStyles[CurrentCell.ColumnNumber]).getValueAt(dataSet, CurrentCell.RowNumber);
+            ((MsiDataGridTextBoxStyle)tableStyle.GridColumnStyles[CurrentCell.ColumnNumber]).setValueAt(dataSet, CurrentCell.RowNumber, MsiLibrary.CReplace(cellText, strToFind, strReplaceWith));
         }
 
         private void GotFocusEventHandler(object sender, System.EventArgs e)
@@ -551,7 +547,7 @@ namespace IxtaBex
         {
             if (thisTable == null)
                 return;
-            ContextMenu thisM = ((Form1)this.Parent.Parent.Parent).contextMenu1;
+            ContextMenu contextMenu = ((Form1)this.Parent.Parent.Parent).contextMenu1;
             if (!this.TableStyles.Contains(thisTable.TableName))
             {
                 DataGridTableStyle style = new DataGridTableStyle();
@@ -563,7 +559,7 @@ namespace IxtaBex
                     colStyle = null;
                     if (col.IsBinary)
                     {
-                        colStyle = new DataGridBinaryColumnStyle(col.ColumnName, thisTable, thisM, (Form1)this.Parent.Parent.Parent, pos );
+                        colStyle = new DataGridBinaryColumnStyle(col.ColumnName, thisTable, contextMenu, (Form1)this.Parent.Parent.Parent, pos );
                     }
                     else
                     {
@@ -576,18 +572,18 @@ namespace IxtaBex
                             {
                                 try
                                 {
-                                    string DisplayMember = "";
-                                    string sourceTable = col.ColumnName.Remove(col.ColumnName.Length - 1, 1);
-                                    Table t = dataSet.getTable(sourceTable);
+                                    string displayMember = "";
+                                    string sourceTableName = col.ColumnName.Remove(col.ColumnName.Length - 1, 1);
+                                    Table sourceTable = dataSet.getTable(sourceTableName);
                                     // Lists the source table's column of the same name when it has
                                     // one, else its first column.
-                                    if (t.Columns.Contains(sourceTable))
-                                        DisplayMember = sourceTable;
+                                    if (sourceTable.Columns.Contains(sourceTableName))
+                                        displayMember = sourceTableName;
                                     else
-                                        DisplayMember = t.Columns[0].ColumnName;
+                                        displayMember = sourceTable.Columns[0].ColumnName;
                                     // The combo column is added here and the loop continues,
                                     // skipping the shared add below.
-                                    colStyle = new DataGridComboBoxColumn(col.ColumnName, thisTable, t, DisplayMember, DisplayMember, this, thisM, pos);
+                                    colStyle = new DataGridComboBoxColumn(col.ColumnName, thisTable, sourceTable, displayMember, displayMember, this, contextMenu, pos);
                                     style.GridColumnStyles.Add(colStyle);
                                     pos++;
                                     continue;
@@ -595,14 +591,14 @@ namespace IxtaBex
                                 catch (Exception)
                                 {
                                     // use plain old column 
-                                    colStyle = new MsiDataGridTextBoxStyle(col.ColumnName, thisTable, thisM, (Form1)this.Parent.Parent.Parent, pos);
+                                    colStyle = new MsiDataGridTextBoxStyle(col.ColumnName, thisTable, contextMenu, (Form1)this.Parent.Parent.Parent, pos);
                                     style.GridColumnStyles.Add(colStyle);
                                     pos++;
                                     continue;
                                 }
                             }
                         }
-                        colStyle = new MsiDataGridTextBoxStyle(col.ColumnName, thisTable, thisM, (Form1)this.Parent.Parent.Parent, pos);
+                        colStyle = new MsiDataGridTextBoxStyle(col.ColumnName, thisTable, contextMenu, (Form1)this.Parent.Parent.Parent, pos);
                     }
                     style.GridColumnStyles.Add(colStyle);
                     pos++;
@@ -613,26 +609,26 @@ namespace IxtaBex
 
         public void SetColsToMaxLength(string tableName, bool firstTime, bool largest)
         {
-            DataGridTableStyle styleTable = this.TableStyles[tableName];
+            DataGridTableStyle tableStyle = this.TableStyles[tableName];
             int width = 30;
             if (!largest)
             {
                 // Even mode splits the client width less 40 for the scrollbar and row header
                 // across all columns.
-                width = (this.ClientSize.Width - 40) / styleTable.GridColumnStyles.Count;
+                width = (this.ClientSize.Width - 40) / tableStyle.GridColumnStyles.Count;
             }
-                int colCnt = 0;
-                foreach (DataGridTextBoxColumn textBox in styleTable.GridColumnStyles)
+                int colIndex = 0;
+                foreach (DataGridTextBoxColumn columnStyle in tableStyle.GridColumnStyles)
                 {
                     if (!largest)
                     {
-                        textBox.Width = width;
+                        columnStyle.Width = width;
                     }
                     else
                     {
-                        textBox.Width = this.AutoSizeCol(colCnt, tableName, textBox.HeaderText );
+                        columnStyle.Width = this.AutoSizeCol(colIndex, tableName, columnStyle.HeaderText );
                     }
-                    colCnt++;
+                    colIndex++;
                 }
         }
         
@@ -673,16 +669,16 @@ namespace IxtaBex
                 try
                 {
                 string tableName = null;
-                bool switchfalse = false;
+                bool isRelation = false;
                 // A dotted data member means navigation to a child relation; the last part, before
                 // any colon, names the table, and the last used row is not restored.
                 if (this.DataMember.IndexOf(".") >= 0)
                 {
-                    string[] temp = this.DataMember.Split('.');
-                    tableName = temp[temp.Length - 1];
-                    string[] temp1 = tableName.Split(':');
-                    tableName = temp1[0];
-                    switchfalse = true;
+                    string[] memberParts = this.DataMember.Split('.');
+                    tableName = memberParts[memberParts.Length - 1];
+                    string[] tableParts = tableName.Split(':');
+                    tableName = tableParts[0];
+                    isRelation = true;
                 }
                 else
                     tableName = this.DataMember;
@@ -693,7 +689,7 @@ namespace IxtaBex
                 dataSet.setCurrentTable(tableName);
                 // The next column pointed at gets this table's tooltip text.
                 hitCol = -1;
-                if (!switchfalse)
+                if (!isRelation)
                     setCurrentCell();
                 }
                 finally
