@@ -18,15 +18,15 @@ namespace IxtaBex
         private Table dataSource;
         /// <summary>
         /// Set when the combo text differs from the starting value on entry; Commit then compares
-        /// against the text held in wrong instead of initialValue.
+        /// against the text held in textOnEntry instead of initialValue.
         /// </summary>
-        private bool shit = false;
-        private string wrong = null;
+        private bool textChangedOnEntry = false;
+        private string textOnEntry = null;
         private int currentRow = 0;
-        private CurrencyManager thisSource = null;
+        private CurrencyManager editSource = null;
 
 
-        public DataGridComboBoxColumn(string colName, Table tableName, Table DataSource, string DisplayMember, string ValueMember, MsiDataGrid dataGrid, ContextMenu conMenu, int y) : base(colName, tableName, conMenu, (Form1)dataGrid.Parent.Parent.Parent, y) 
+        public DataGridComboBoxColumn(string colName, Table table, Table DataSource, string DisplayMember, string ValueMember, MsiDataGrid dataGrid, ContextMenu conMenu, int columnIndex) : base(colName, table, conMenu, (Form1)dataGrid.Parent.Parent.Parent, columnIndex) 
         {
             ((Form1)dataGrid.Parent.Parent.Parent).getTable(DataSource.TableName);
 
@@ -39,7 +39,6 @@ namespace IxtaBex
 
         private void CreateCombo()
         {
-            MyCombo = null;
             MyCombo = new DataGridComboBox();
             MyCombo.Sorted = true;
             MyCombo.Leave += new EventHandler(LeaveComboBox);
@@ -55,18 +54,18 @@ namespace IxtaBex
             MyCombo.Enter += new EventHandler(MyCombo_Enter);
         }
 
-        protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly1, string instantText, bool cellIsVisible) 
+        protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string instantText, bool cellIsVisible) 
         {
             // The base class positions the text box first, so its location and text are read only
             // after this call.
-            base.Edit(source, rowNum, bounds, readOnly1, instantText, cellIsVisible);
+            base.Edit(source, rowNum, bounds, readOnly, instantText, cellIsVisible);
             MyCombo.Parent = TextBox.Parent;
-            Point thisPoint = TextBox.Location;
+            Point comboLocation = TextBox.Location;
             // Shifts the combo one pixel left and two up so its border lines up with the cell's
             // text box.
-            thisPoint.X -= 1;
-            thisPoint.Y -= 2;
-            MyCombo.Location = thisPoint;
+            comboLocation.X -= 1;
+            comboLocation.Y -= 2;
+            MyCombo.Location = comboLocation;
             MyCombo.Size = new Size(TextBox.Size.Width, MyCombo.Size.Height);
             // Kept so Commit can tell whether the text was changed without a list selection.
             initialValue = TextBox.Text;
@@ -82,13 +81,13 @@ namespace IxtaBex
             // Stored because LeaveComboBox has no row or source of its own and commits to the last
             // edited cell.
             currentRow = rowNum;
-            thisSource = source;
+            editSource = source;
         }
 
         private void LeaveComboBox(object sender, EventArgs e)
         {
             // Leaving the combo commits to the row recorded by the last Edit call.
-            Commit(thisSource, currentRow);
+            Commit(editSource, currentRow);
             MyCombo.Hide();
         }
 
@@ -111,17 +110,17 @@ namespace IxtaBex
                     m_isEditing = false;
                     SetColumnValueAtRow(dataSource, rowNum, MyCombo.Text);      
                 }
-                else if (!shit && !initialValue.Equals(MyCombo.Text))
+                else if (!textChangedOnEntry && !initialValue.Equals(MyCombo.Text))
                 {
                     SetColumnValueAtRow(dataSource, rowNum, MyCombo.Text);
                     initialValue = MyCombo.Text;
                 }
-                else if(shit && !wrong.Equals(MyCombo.Text))
+                else if(textChangedOnEntry && !textOnEntry.Equals(MyCombo.Text))
                 {
                     SetColumnValueAtRow(dataSource, rowNum, MyCombo.Text);
                     initialValue = MyCombo.Text;
-                    shit = false;
-                    wrong = null;
+                    textChangedOnEntry = false;
+                    textOnEntry = null;
                 }
 
             }
@@ -142,11 +141,11 @@ namespace IxtaBex
 
             if (!MyCombo.Text.Equals(initialValue))
             {
-                shit = true;
-                wrong = MyCombo.Text;
+                textChangedOnEntry = true;
+                textOnEntry = MyCombo.Text;
             }
             else
-                shit = false;
+                textChangedOnEntry = false;
         }   
 
     }

@@ -57,13 +57,13 @@ namespace IxtaBex
         {
             this.Constructor(columnName, thisTable, thisContext, thisForm);
         }
-        public MsiDataGridTextBoxStyle(String colName, Table thisTable, ContextMenu thisContext, Form1 thisForm, int number)
+        public MsiDataGridTextBoxStyle(String colName, Table thisTable, ContextMenu thisContext, Form1 thisForm, int columnIndex)
             : base()
         {
             this.Constructor(colName, thisTable, thisContext, thisForm);
             // The first PrimaryKey.Length columns are primary key columns and get a leading "*" in
             // their header.
-            if (number < thisTable.PrimaryKey.Length)
+            if (columnIndex < thisTable.PrimaryKey.Length)
                 this.HeaderText = "*" + colName;
         }
 
@@ -236,8 +236,8 @@ namespace IxtaBex
         private Table thisTable;
 
         public DataGridBinaryColumnStyle(String colName, Table table, ContextMenu conMenu, 
-            Form1 thisForm, int numb)
-            : base(colName, table, conMenu, thisForm, numb)
+            Form1 thisForm, int columnIndex)
+            : base(colName, table, conMenu, thisForm, columnIndex)
         {
             thisTable = table;
             // A second set of double-click and mouse-down handlers is added on top of those hooked
@@ -250,22 +250,22 @@ namespace IxtaBex
         } //end constructor
 
 
-        public void ByteTextBoxMouseDown(Object thisObj, MouseEventArgs theseArgs)
+        public void ByteTextBoxMouseDown(Object sender, MouseEventArgs e)
         {
             // Unlike the base handler, this one does not check parentForm for null.
             DateTime gridMouseDownTime = parentForm.getDataGrid().getGridMouseDownTime();
 
             if (DateTime.Now < gridMouseDownTime.AddMilliseconds(SystemInformation.DoubleClickTime))
-                TextBox_DoubleClick(thisObj, theseArgs);
+                TextBox_DoubleClick(sender, e);
         }
 
 
-        public void TextBox_DoubleClick(Object thisObj, EventArgs theseArgs) 
+        public void TextBox_DoubleClick(Object sender, EventArgs e) 
         {
             if (thisTable == null)
                 return;
 
-            String columnStr = "";
+            String rowName = "";
             bool isTransform = false;
             String value = "";
 
@@ -280,15 +280,14 @@ namespace IxtaBex
             // The first column of the grid is read as the row's name; when its header ends with
             // "Name" its value for the current row is passed on, otherwise the edit is never
             // treated as a transform.
-            object thisCell = this.DataGridTableStyle.GridColumnStyles[0];
-            MsiDataGridTextBoxStyle dgStyle = (MsiDataGridTextBoxStyle)thisCell;
-            if (dgStyle.HeaderText.EndsWith("Name"))
-                columnStr = (String)dgStyle.getValueAt(parentForm.getDataSet(), parentForm.getDataGrid().CurrentCell.RowNumber);
+            MsiDataGridTextBoxStyle firstColumnStyle = (MsiDataGridTextBoxStyle)this.DataGridTableStyle.GridColumnStyles[0];
+            if (firstColumnStyle.HeaderText.EndsWith("Name"))
+                rowName = (String)firstColumnStyle.getValueAt(parentForm.getDataSet(), parentForm.getDataGrid().CurrentCell.RowNumber);
             else
                 isTransform = false;
 
-            DataGridTextBox dataGridTextBoxCell = (DataGridTextBox)thisObj;
-            BinaryForm binForm = new BinaryForm(parentForm, thisTable.TableName, columnStr, parentForm.getDataGrid().CurrentCell.ColumnNumber, isTransform, dataGridTextBoxCell, value);
+            DataGridTextBox dataGridTextBoxCell = (DataGridTextBox)sender;
+            BinaryForm binForm = new BinaryForm(parentForm, thisTable.TableName, rowName, parentForm.getDataGrid().CurrentCell.ColumnNumber, isTransform, dataGridTextBoxCell, value);
             binForm.ShowDialog();
         } //end method
     }//end class DataGridBinaryColumnStyle
