@@ -32,7 +32,7 @@ namespace IxtaBex
 			this.gridMouseDownTime = DateTime.Now;
 		}
 
-		private void valGridDoubleClick(object sender, EventArgs ne) 
+		private void valGridDoubleClick(object sender, EventArgs e) 
 		{
 			if(this.SelectedItems.Count > 0)
 			{			
@@ -58,18 +58,18 @@ namespace IxtaBex
 		{
 			try
 			{
-				ListViewItem lviT = new ListViewItem(ice);
+				ListViewItem item = new ListViewItem(ice);
 				// Anything not "warning" (case-insensitive) gets the error icon at index 0.
 				if(type.ToLower().Equals("warning"))
 				{
-					lviT.ImageIndex = 1;
+					item.ImageIndex = ERROR_TYPE.WARNING;
 				}
 				else
 				{
-					lviT.ImageIndex = 0;
+					item.ImageIndex = ERROR_TYPE.ERROR;
 				}
-				lviT.SubItems.Add(message);
-				this.Items.Add(lviT);
+				item.SubItems.Add(message);
+				this.Items.Add(item);
 			}
 			catch
 			{
@@ -79,11 +79,11 @@ namespace IxtaBex
 		public delegate void AddRowInvoker(string ice, string type, string message);
 		public void AddRow(string ice, string type, string message)
 		{
-			AddRowInvoker ari = new AddRowInvoker(AddARow);
-			Object[] os = { ice, type, message};
+			AddRowInvoker invoker = new AddRowInvoker(AddARow);
+			Object[] args = { ice, type, message};
 			// Marshals to the UI thread so rows can be added from a worker thread; Invoke blocks
 			// until the row is added.
-			this.Invoke(ari, os);
+			this.Invoke(invoker, args);
 		}
 
 		/// <summary>
@@ -98,45 +98,45 @@ namespace IxtaBex
 		{
 			if(thisMessage == null)
 				return null;
-			string columnNameValue = null;
-			int at = thisMessage.IndexOf(keyName);
-			if(at >= 0 && at + keyName.Length + 1 < thisMessage.Length)
+			string value = null;
+			int start = thisMessage.IndexOf(keyName);
+			if(start >= 0 && start + keyName.Length + 1 < thisMessage.Length)
 			{
 				// The extra 1 skips the separator after the label, normally a space.
-				at += (keyName.Length + 1);
-				int ix = -1;
+				start += (keyName.Length + 1);
+				int end = -1;
 				if(isKey)
-					ix = thisMessage.IndexOfAny(new char[] {(char)',', (char)' '}, at + 1);
+					end = thisMessage.IndexOfAny(new char[] {',', ' '}, start + 1);
 				else
-					ix = thisMessage.IndexOfAny(new char[] {(char)',', (char)' '}, at + 1);
+					end = thisMessage.IndexOfAny(new char[] {',', ' '}, start + 1);
 				// With no delimiter the value runs to the end of the message.
-				if(ix < 0) 
-					ix = thisMessage.Length;
-				columnNameValue = thisMessage.Substring(at, ix - at);
+				if(end < 0) 
+					end = thisMessage.Length;
+				value = thisMessage.Substring(start, end - start);
 			}
-			if(columnNameValue != null) 
+			if(value != null) 
 			{
-				if(columnNameValue.EndsWith("'"))
-					columnNameValue = columnNameValue.Remove(columnNameValue.Length - 1, 1);
-				if(columnNameValue.StartsWith("'"))
-					columnNameValue = columnNameValue.Remove(0, 1);
+				if(value.EndsWith("'"))
+					value = value.Remove(value.Length - 1, 1);
+				if(value.StartsWith("'"))
+					value = value.Remove(0, 1);
 			}
-			return columnNameValue;
+			return value;
 		}
 		/// <summary>
 		/// Labeled "Table:", "Column:" and "Key(s):" fields take priority; the pattern checks below
 		/// run only when no table was found, in this order, and the first match returns. Outputs
 		/// stay null when nothing matches.
 		/// </summary>
-		private void getTableInfoFromString(string ice, string thisMessage, ref string thisTable, ref string columnName, ref string key)
+		private void getTableInfoFromString(string ice, string thisMessage, ref string tableName, ref string columnName, ref string key)
 		{
 			//Table/Column/Key(s) == ',' is important. Make sure it is added before being sent here.
-			thisTable = getValueOf(thisMessage, "Table:", false);
+			tableName = getValueOf(thisMessage, "Table:", false);
 			columnName = getValueOf(thisMessage, "Column:", false);
 			key = getValueOf(thisMessage, "Key(s):", true);
 
 			//Try some known patterns					
-			if(thisTable == null)
+			if(tableName == null)
 			{
 				if(thisMessage == null)
 					return;
@@ -144,11 +144,11 @@ namespace IxtaBex
 				//ICE18 
 				if(ice.Equals("ICE18") && thisMessage.StartsWith("KeyPath for Component:"))
 				{
-					thisTable = "Component"; 
-					string[] s = thisMessage.Split(' ');
+					tableName = "Component"; 
+					string[] parts = thisMessage.Split(' ');
 					columnName = "Component";
-					if(s.Length > 3)
-						key = s[3].Trim('\'');
+					if(parts.Length > 3)
+						key = parts[3].Trim('\'');
 					return;
 				}
 				//ICE19
@@ -156,7 +156,7 @@ namespace IxtaBex
 				{
 					try
 					{
-						thisTable = "Extension"; 
+						tableName = "Extension"; 
 						columnName = "Extension";
 						key = thisMessage.Split(' ')[1].Trim('\'');
 					}
@@ -168,23 +168,23 @@ namespace IxtaBex
 				//ICE30
 				if(ice.Equals("ICE30"))
 				{
-					thisTable = "File"; 
+					tableName = "File"; 
 					// Splitting on the quote puts the sixth quoted-segment piece at index 5, so
 					// fewer than six pieces leaves key null.
-					string[] s = thisMessage.Split('\'');
+					string[] parts = thisMessage.Split('\'');
 					columnName = "File";
-					if(s.Length > 5)
-						key = s[5];
+					if(parts.Length > 5)
+						key = parts[5];
 					return;
 				}
 				//ICE33
 				if(ice.Equals("ICE33") && thisMessage.StartsWith("Reg key"))
 				{
-					thisTable = "Registry"; 
-					string[] s = thisMessage.Split(' ');
+					tableName = "Registry"; 
+					string[] parts = thisMessage.Split(' ');
 					columnName = "Registry";
-					if(s.Length > 2)
-						key = s[2];
+					if(parts.Length > 2)
+						key = parts[2];
 					return;
 				}
 				//ICE36
@@ -192,7 +192,7 @@ namespace IxtaBex
 				{
 					try
 					{
-						thisTable = "Icon"; 
+						tableName = "Icon"; 
 						columnName = "Name";
 						key = thisMessage.Split(' ')[3];
 					}
@@ -204,11 +204,11 @@ namespace IxtaBex
 				//ICE91
 				if(ice.Equals("ICE91") && thisMessage.StartsWith("The file '"))
 				{
-					string[] s = thisMessage.Split('\'');
-					thisTable = "File"; 
+					string[] parts = thisMessage.Split('\'');
+					tableName = "File"; 
 					columnName = "File";
-					if(s.Length > 1)
-						key = s[1];
+					if(parts.Length > 1)
+						key = parts[1];
 					return;
 				}
 				//ICE60
@@ -216,7 +216,7 @@ namespace IxtaBex
 				{
 					try
 					{
-						thisTable = "File"; 
+						tableName = "File"; 
 						columnName = "File";
 						key = thisMessage.Split(' ')[2];
 					}
@@ -230,7 +230,7 @@ namespace IxtaBex
 				{
 					try
 					{
-						thisTable = "Registry"; 
+						tableName = "Registry"; 
 						columnName = "Registry";
 						key = thisMessage.Split(' ')[2].Trim('\'');
 					}
@@ -242,61 +242,61 @@ namespace IxtaBex
 				//ICE30
 				if(thisMessage.IndexOf("Upgrade.") >= 0)
 				{
-					thisTable = "Upgrade";
+					tableName = "Upgrade";
 					return;
 				}
 				//ICE5, 48
 				if(thisMessage.IndexOf("'Property' table") >= 0 || thisMessage.IndexOf("Property table") >= 0) 
 				{
-					thisTable = "Property";
+					tableName = "Property";
 					return;
 				}
 				//ICE02
-				thisTable = getValueOf(thisMessage, "in the table", false);
+				tableName = getValueOf(thisMessage, "in the table", false);
 				key = getValueOf(thisMessage, "This action", false);
 				if(key != null)
 					columnName = "Action";
-				if(thisTable != null)
+				if(tableName != null)
 					return;
 				//QC5
-				thisTable = getValueOf(thisMessage, "does not have an event defined in the", false);
-				if(thisTable != null)
+				tableName = getValueOf(thisMessage, "does not have an event defined in the", false);
+				if(tableName != null)
 					return;
 				//QC10
-				thisTable = getValueOf(thisMessage, "Complete functionality of the", false);
-				if(thisTable != null)
+				tableName = getValueOf(thisMessage, "Complete functionality of the", false);
+				if(tableName != null)
 					return;
 				//ICE42
 				if(thisMessage.IndexOf("The Media table requires") >= 0)
 				{
-					thisTable = "Media";
+					tableName = "Media";
 					return;
 				}
 				//ICE13
 				if(thisMessage.StartsWith("Component:"))
 				{
-					thisTable = "Component";
+					tableName = "Component";
 					columnName = "Component";
-					string[] s = thisMessage.Split(' ');
-					if(s.Length > 1)
-						key = s[1];
+					string[] parts = thisMessage.Split(' ');
+					if(parts.Length > 1)
+						key = parts[1];
 					return;
 				}
 				//ICE 15
 				key = getValueOf(thisMessage, "Component", false);
 				if(key != null)
 				{
-					thisTable = "Component";
+					tableName = "Component";
 					columnName = "Component";
 					return;
 				}
 
-				thisTable = getValueOf(thisMessage, "but is not listed in the", false);
-				if(thisTable != null)
+				tableName = getValueOf(thisMessage, "but is not listed in the", false);
+				if(tableName != null)
 					return;
 				//ICE03
-				thisTable = getValueOf(thisMessage, "not found in", false);
-				if(thisTable != null)
+				tableName = getValueOf(thisMessage, "not found in", false);
+				if(tableName != null)
 					return;
 			}
 		}
