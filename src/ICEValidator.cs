@@ -41,7 +41,7 @@ namespace IxtaBex
         /// <summary>
         /// Directory names that ICE88 accepts as a DirProperty even when no table defines them.
         /// </summary>
-        private static readonly string[] ICE89Dirs = { "ProgramFilesFolder", "CommonFilesFolder", "SystemFolder", "ProgramFiles64Folder", "CommonFiles64Folder", "System64Folder" };
+        private static readonly string[] ICE88Dirs = { "ProgramFilesFolder", "CommonFilesFolder", "SystemFolder", "ProgramFiles64Folder", "CommonFiles64Folder", "System64Folder" };
         /// <summary>
         /// Keeps the form so every check can read tables from it and report findings through it.
         /// </summary>
@@ -355,14 +355,14 @@ namespace IxtaBex
                     if (row["KeyPath"] != DBNull.Value)
                     {
 
-                        DataRow curRow = null;
+                        DataRow keyRow = null;
                         // get the keypath file row. this could belong to anothe row in the component or another component
                         try
                         {
-                            // Resolution failures are reported and curRow stays null, so the
+                            // Resolution failures are reported and keyRow stays null, so the
                             // comparison below is skipped for that component instead of aborting
                             // the whole check.
-                            curRow = (DataRow)componentTable.getKeyFileRow(row, fileTable, registryTable, odbcTable);
+                            keyRow = componentTable.getKeyFileRow(row, fileTable, registryTable, odbcTable);
                         }
                         catch(Exception exc)
                         {
@@ -371,15 +371,15 @@ namespace IxtaBex
                         
                         try
                         {
-                            if ((row != null) && (curRow != null))
+                            if ((row != null) && (keyRow != null))
                             {
-                                if (!curRow["Component_"].ToString().Equals(row["Component"].ToString()))
+                                if (!keyRow["Component_"].ToString().Equals(row["Component"].ToString()))
                                 {
                                     try
                                     {
-                                        // curRow[0] is cast to string, which assumes the first
+                                        // keyRow[0] is cast to string, which assumes the first
                                         // column of the key table is its string primary key.
-                                        form1.AddInLineErrorInvoke("2", curRow.Table.TableName + " '" + (string)curRow[0] + "' cannot be the key file for Component: '" + (string)row["Component"] + "'. The file belongs to Component: '" + curRow["Component_"] + "'", curRow.Table.TableName, GetPrimaryKey(curRow), "Component_", 0);
+                                        form1.AddInLineErrorInvoke("2", keyRow.Table.TableName + " '" + (string)keyRow[0] + "' cannot be the key file for Component: '" + (string)row["Component"] + "'. The file belongs to Component: '" + keyRow["Component_"] + "'", keyRow.Table.TableName, GetPrimaryKey(keyRow), "Component_", 0);
                                     }
                                     catch (Exception)
                                     {
@@ -4027,7 +4027,7 @@ namespace IxtaBex
                             while ((startFrom + 1 < condition.Length) && condition.IndexOfAny(new char[] { '&', '$' }, startFrom + 1) >= 0)
                             {
                                 startFrom = condition.IndexOfAny(new char[] { '&', '$' }, startFrom + 1);
-                                string ident = ICEValidator.GetNextIndentifier(condition, startFrom);
+                                string ident = ICEValidator.GetNextIdentifier(condition, startFrom);
                                 char ch = condition[startFrom];
                                 if (ch.Equals('&'))
                                 {
@@ -4061,7 +4061,7 @@ namespace IxtaBex
         /// Returns the run of letters, digits, '_' and '.' that follows the marker at index. For
         /// "&amp;Main.1=3" with index 0 it returns "Main.1".
         /// </summary>
-        private static string GetNextIndentifier(string condition, int index)
+        private static string GetNextIdentifier(string condition, int index)
         {
             index++;
             for (int i = index; i < condition.Length; i++)
@@ -4270,7 +4270,7 @@ namespace IxtaBex
             }
         }
         /// <summary>
-        /// Each IniFile DirProperty must come from Directory, AppSearch, Property, the ICE89Dirs
+        /// Each IniFile DirProperty must come from Directory, AppSearch, Property, the ICE88Dirs
         /// list, or a type 51 custom action setting it.
         /// </summary>
         private static void ICE88(Form1 form1)
@@ -4284,7 +4284,7 @@ namespace IxtaBex
             {
                 return;
             }
-            ArrayList dirList = new ArrayList(ICE89Dirs);
+            ArrayList dirList = new ArrayList(ICE88Dirs);
             foreach (DataRow row in iniTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 if (row["DirProperty"] != DBNull.Value)
