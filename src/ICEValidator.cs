@@ -784,21 +784,19 @@ namespace IxtaBex
         /// "1033,1031" passes. "1033," fails because the empty part does not parse. Any part
         /// outside the Int32 range also fails.
         /// </summary>
-        private static bool IsValidLanguageString(string version)
+        private static bool IsValidLanguageString(string languages)
         {
-            bool retVal;
-            string[] strArr = version.Split(new char[] { ',' });
+            string[] strArr = languages.Split(new char[] { ',' });
             try
             {
-                foreach (string str in strArr)
+                foreach (string language in strArr)
                 {
-                    Convert.ToInt32(str);
+                    Convert.ToInt32(language);
                 }
             }
             catch
             {
-                retVal = false;
-                return retVal;
+                return false;
             }
             return true;
         }
@@ -825,24 +823,24 @@ namespace IxtaBex
 					string[] strArr = ((string)row[colName]).Split(new char[] { ':' });
 
                     bool foundError = false;
-                    foreach (string str in strArr)
+                    foreach (string segment in strArr)
                     {
                         // An empty segment, as in "a::b" or a trailing ':', is always an error.
-                        if (str.Equals(""))
+                        if (segment.Equals(""))
                         {
                             foundError = true;
                         }
-                        else if (!str.Equals("."))
+                        else if (!segment.Equals("."))
                         {
                             if (useDirKey)
                             {
-                                foundError = !IsValidIdentifier(str);
+                                foundError = !IsValidIdentifier(segment);
                             }
                             else
                             {
 
                                 // The generic filename keyt of the DefaultDir column cannot have '|'.
-                                foundError = !IsValidFileName(str, false);
+                                foundError = !IsValidFileName(segment, false);
                             }
                             // Stops at the first bad segment, so a later valid segment cannot
                             // clear foundError.
@@ -1003,12 +1001,12 @@ namespace IxtaBex
                     {
                         string[] strArr = ((string)row[colName]).Split(new char[] { ';' });
 
-                        foreach (string str in strArr)
+                        foreach (string path in strArr)
                         {
-                            string str2 = propTable.EvaluateFormattedString(form1, str);
+                            string expandedPath = propTable.EvaluateFormattedString(form1, path);
                             // IndexOf("\\\\") > 1 allows "\\server\share" (match at 0) but rejects
                             // "C:\dir\\x".
-                            if (str2.IndexOfAny(Path.InvalidPathChars) >= 0 || str2.IndexOf("\\\\") > 1)
+                            if (expandedPath.IndexOfAny(Path.InvalidPathChars) >= 0 || expandedPath.IndexOf("\\\\") > 1)
                             {
                                 form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, 0);
                             }
@@ -1018,10 +1016,10 @@ namespace IxtaBex
                     {
                         string[] strArr = ((string)row[colName]).Split(new char[] { '|' });
 
-                        foreach (string str in strArr)
+                        foreach (string path in strArr)
                         {
-                            string str2 = propTable.EvaluateFormattedString(form1, str);
-                            if (str2.IndexOfAny(Path.InvalidPathChars) >= 0 || str2.IndexOf("\\\\") > 1)
+                            string expandedPath = propTable.EvaluateFormattedString(form1, path);
+                            if (expandedPath.IndexOfAny(Path.InvalidPathChars) >= 0 || expandedPath.IndexOf("\\\\") > 1)
                             {
                                 form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, 0);
                             }
@@ -1030,8 +1028,8 @@ namespace IxtaBex
 
                     else
                     {
-                        string str2 = propTable.EvaluateFormattedString(form1, (string)row[colName]);
-                        if (str2.IndexOfAny(Path.InvalidPathChars) >= 0)
+                        string expandedPath = propTable.EvaluateFormattedString(form1, (string)row[colName]);
+                        if (expandedPath.IndexOfAny(Path.InvalidPathChars) >= 0)
                         {
                             form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, 0);
                         }
@@ -1089,7 +1087,7 @@ namespace IxtaBex
         }
 
         /// <summary>
-        /// retVal means "invalid" and is inverted on return. A value is invalid if its first
+        /// invalid is inverted on return. A value is invalid if its first
         /// character is neither a letter nor '_', or if any character is not a letter, digit, '_'
         /// or '.'. "_Abc.1" is valid and "1abc" is not. The empty string passes, because both tests
         /// skip it.
@@ -1097,25 +1095,25 @@ namespace IxtaBex
         private static bool IsValidIdentifier(string identifier)
         {
 
-            bool retVal = false;
+            bool invalid = false;
             if ((identifier.Length > 0) && (!char.IsLetter(identifier, 0)))
             {
                 if (!identifier[0].Equals('_'))
                 {
-                    retVal = true;
+                    invalid = true;
                 }
             }
-            if (!retVal)
+            if (!invalid)
             {
                 foreach (char curChar in identifier)
                 {
                     if ((!char.IsLetterOrDigit(curChar)) && (!curChar.Equals('_')) && (!curChar.Equals('.')))
                     {
-                        retVal = true;
+                        invalid = true;
                     }
                 }
             }
-            return !retVal;
+            return !invalid;
         }
         private static bool CheckTemplateString(Form1 form1, string thisStr)
         {
@@ -1140,13 +1138,13 @@ namespace IxtaBex
             }
         }
         /// <summary>
-        /// retValue means "invalid". After stripping outer braces the text must be upper-case hex
+        /// invalid is inverted on return. After stripping outer braces the text must be upper-case hex
         /// in 8-4-4-4-12 groups, so "{00000000-0000-0000-0000-000000000000}" has the right shape
         /// while a lower-case 'a' fails.
         /// </summary>
         private static bool IsValidGuid(string guid)
         {
-            bool retValue = false;
+            bool invalid = false;
             if (!guid.StartsWith("{") || !guid.EndsWith("}"))
                 return false;
             string noBraces = guid.Substring(1, guid.Length - 2);
@@ -1154,21 +1152,21 @@ namespace IxtaBex
             {
                 if (char.IsLower(c) || (!(c.Equals('-') || Uri.IsHexDigit(c))))
                 {
-                    retValue = true;
+                    invalid = true;
                     break;
                 }
             }
-            if (!retValue)
+            if (!invalid)
             {
                 string[] split = noBraces.Split(new char[] { '-' });
                 if (split.Length != 5 || split[0].Length != 8 || split[1].Length != 4 || split[2].Length != 4 || split[3].Length != 4 || split[4].Length != 12)
                 {
-                    retValue = true;
+                    invalid = true;
                 }
 
             }
 
-            return !retValue;
+            return !invalid;
         }
 
 
@@ -1180,8 +1178,8 @@ namespace IxtaBex
         {
             foreach (DataRow row in form1.getTable(thisTable).Select("", "", DataViewRowState.CurrentRows))
             {
-                string str = row[colName].ToString();
-                foreach (char c in str)
+                string value = row[colName].ToString();
+                foreach (char c in value)
                 {
                     if (char.IsLower(c))
                     {
@@ -1211,20 +1209,19 @@ namespace IxtaBex
                 }
             }
         }
-        private static bool IsValidVersionString(string thisString)
+        private static bool IsValidVersionString(string version)
         {
-            bool retValue;
-            string[] strArr = thisString.Split(new char[] { '.' });
+            string[] strArr = version.Split(new char[] { '.' });
             try
             {
                 if (strArr.Length > 4)
                 {
                     throw new Exception();
                 }
-                foreach (string str in strArr)
+                foreach (string part in strArr)
                 {
 
-                    int curInt = Convert.ToInt32(str);
+                    int curInt = Convert.ToInt32(part);
                     if (curInt > 65535)
                     {
                         throw new Exception();
@@ -1234,8 +1231,7 @@ namespace IxtaBex
             }
             catch
             {
-                retValue = false;
-                return retValue;
+                return false;
             }
             return true;
         }
@@ -1252,26 +1248,26 @@ namespace IxtaBex
                 {
                     return;
                 }
-                string[] arr = values.Split(new char[] { ';' });
-                bool DoSQL = true;
-                foreach (string s in arr)
+                string[] setValues = values.Split(new char[] { ';' });
+                bool allAreTables = true;
+                foreach (string value in setValues)
                 {
-                    Table searchTable = GetThisTable(form1, s);
+                    Table searchTable = GetThisTable(form1, value);
                     if (searchTable == null)
                     {
-                        DoSQL = false;
+                        allAreTables = false;
                         break;
                     }
                 }
-                if (DoSQL)
+                if (allAreTables)
                 {
                     return;
                 }
                 string strCriteria = "";
-                foreach (string s in arr)
+                foreach (string value in setValues)
                 {
 
-                    strCriteria = strCriteria + colName + "<>'" + s + "' AND ";
+                    strCriteria = strCriteria + colName + "<>'" + value + "' AND ";
                 }
                 // Removes the trailing "AND " (4 characters), leaving a space before the end of
                 // the expression.
@@ -1370,10 +1366,10 @@ namespace IxtaBex
                     {
                         if ((lastForeignKey == null) || !(lastForeignKey.Equals(row[colName])))
                         {
-                            bool hasError = false;
-                            foreach (string s in keyTables)
+                            bool keyFound = false;
+                            foreach (string keyTableName in keyTables)
                             {
-                                Table keyTable = GetThisTable(form1, s);
+                                Table keyTable = GetThisTable(form1, keyTableName);
                                 if (keyTable != null)
                                 {
                                     // KeyColumn is 1-based, so for example KeyColumn 1 is
@@ -1383,15 +1379,15 @@ namespace IxtaBex
                                     {
                                         if (keyTable.Select(colRefer + "='" + row[colName] + "'", "", DataViewRowState.CurrentRows).Length > 0)
                                         {
-                                            // hasError here means the key was found, so no error
+                                            // The key was found, so no error
                                             // is reported.
-                                            hasError = true;
+                                            keyFound = true;
                                             break;
                                         }
                                     }
                                 }
                             }
-                            if (!hasError)
+                            if (!keyFound)
                             {
                                 form1.AddInLineErrorInvoke("3", "Not A Valid Foreign Key: " + colName, childTable, GetPrimaryKey(row), colName, 0);
                             }
@@ -1423,8 +1419,7 @@ namespace IxtaBex
                 Table foundTable = form1.getTable(thisTable);
                 if (foundTable != null)
                 {
-                    DataRow[] rows = null;
-                    rows = foundTable.Select(colName + " is Null", "", DataViewRowState.CurrentRows);
+                    DataRow[] rows = foundTable.Select(colName + " is Null", "", DataViewRowState.CurrentRows);
                     foreach (DataRow row in rows)
                     {
                         form1.AddInLineErrorInvoke("3", "Not A Nullable Column", thisTable, GetPrimaryKey(row), colName, 0);
