@@ -1562,7 +1562,7 @@ namespace IxtaBex
 
             // Sorting by ComponentId makes duplicates adjacent, so comparing each ID with the
             // previous one finds them all in one pass.
-            DataView thisView = new DataView((DataTable)compTable, "", "ComponentId", DataViewRowState.CurrentRows);
+            DataView thisView = new DataView(compTable, "", "ComponentId", DataViewRowState.CurrentRows);
             // Bad default aponts to doop to start the search.
             string last = "_";
             foreach (DataRowView rowV in thisView)
@@ -1617,12 +1617,12 @@ namespace IxtaBex
                     DataRow parentRow = fTable.getDataRow(new object[] { row["Feature_Parent"] });
                     if (parentRow != null && parentRow["Attributes"] != DBNull.Value && row["Attributes"] != DBNull.Value)
                     {
-                        int pAtt = (int)Convert.ToInt32(parentRow["Attributes"]);
-                        int cAt = (int)Convert.ToInt32(row["Attributes"]);
-                        if (cAt != 0 && pAtt != 0)
+                        int parentAttributes = Convert.ToInt32(parentRow["Attributes"]);
+                        int childAttributes = Convert.ToInt32(row["Attributes"]);
+                        if (childAttributes != 0 && parentAttributes != 0)
                         {
                             // can't be favored at parent and disallowed at child
-                            if (((cAt & 4) > 0) && ((pAtt & 8) > 0) || ((cAt & 8) > 0) && ((pAtt & 4) > 0))
+                            if (((childAttributes & 4) > 0) && ((parentAttributes & 8) > 0) || ((childAttributes & 8) > 0) && ((parentAttributes & 4) > 0))
                             {
                                 string strError = "Conflicting states, one favors, one disallows. Child: " + (string)row["Feature"] + " differs in advertise state from Parent: " + (string)parentRow["Feature"];
                                 form1.AddInLineErrorInvoke("10", strError, "Feature", GetPrimaryKey(row), "Attributes", 0);
@@ -1674,21 +1674,21 @@ namespace IxtaBex
             DataRow[] rows = customActionTable.Select("Type=35 OR Type=51", "", DataViewRowState.CurrentRows);
             foreach (DataRow row in rows)
             {
-                foreach (string s in SequenceTables)
+                foreach (string sequenceTableName in SequenceTables)
                 {
-                    Table searchTable = GetThisTable(form1, s);
+                    Table searchTable = GetThisTable(form1, sequenceTableName);
                     if ((searchTable != null) && searchTable.Rows.Contains(row["Action"]))
                     {
                         // Without CostFinalize there is nothing to compare with, so only its
                         // absence is reported for that table.
                         if (searchTable.Rows.Contains("CostFinalize") == false)
                         {
-                            string strError = "For " + (string)row["Action"] + ", the table " + s + " table must contain the 'CostFinalize' action.";
-                            form1.AddInLineErrorInvoke("12", strError, s, null, "Action", 0);
+                            string strError = "For " + (string)row["Action"] + ", the table " + sequenceTableName + " table must contain the 'CostFinalize' action.";
+                            form1.AddInLineErrorInvoke("12", strError, sequenceTableName, null, "Action", 0);
                         }
                         else
                         {
-                            if (Convert.ToInt32(row["Type"]).Equals(Convert.ToInt32(35)))
+                            if (Convert.ToInt32(row["Type"]).Equals(35))
                             {
                                 int cfVal = Convert.ToInt32(searchTable.getDataRow(new object[] { "CostFinalize" })["Sequence"]);
                                 DataRow foundRow = searchTable.getDataRow(new object[] { row["Action"] });
@@ -1696,11 +1696,11 @@ namespace IxtaBex
                                 if (cfVal >= curVal)
                                 {
                                     string strError;
-                                    strError = "For, " + (string)row["Action"] + ", Sequence " + curVal.ToString() + " comes before CostFinalize in the " + s + " table. It must come after (CF@100)";
-                                    form1.AddInLineErrorInvoke("12", strError, s, GetPrimaryKey(foundRow), "Action", 0);
+                                    strError = "For, " + (string)row["Action"] + ", Sequence " + curVal.ToString() + " comes before CostFinalize in the " + sequenceTableName + " table. It must come after (CF@100)";
+                                    form1.AddInLineErrorInvoke("12", strError, sequenceTableName, GetPrimaryKey(foundRow), "Action", 0);
                                 }
                             }
-                            else if (Convert.ToInt32(row["Type"]).Equals(Convert.ToInt32(51)))
+                            else if (Convert.ToInt32(row["Type"]).Equals(51))
                             {
                                 // This throws if the Directory table is missing, and the exception
                                 // ends the whole validation run.
@@ -1712,8 +1712,8 @@ namespace IxtaBex
                                     if (cfVal <= curVal)
                                     {
                                         string strError;
-                                        strError = "For, " + (string)row["Action"] + ", Sequence " + curVal.ToString() + " comes after CostFinalize in the " + s + " table. It must come before (CF@100)";
-                                        form1.AddInLineErrorInvoke("12", strError, s, GetPrimaryKey(foundRow), "Action", 0);
+                                        strError = "For, " + (string)row["Action"] + ", Sequence " + curVal.ToString() + " comes after CostFinalize in the " + sequenceTableName + " table. It must come before (CF@100)";
+                                        form1.AddInLineErrorInvoke("12", strError, sequenceTableName, GetPrimaryKey(foundRow), "Action", 0);
                                     }
                                 }
                             }
@@ -1737,8 +1737,8 @@ namespace IxtaBex
                 string dialog = ((string)row["Dialog"]);
                 if (form1.getDataSet().Tables.Contains("InstallExecuteSequence"))
                 {
-                    Table compTable = form1.getTable("InstallExecuteSequence");
-                    if (compTable.Rows.Contains(dialog))
+                    Table sequenceTable = form1.getTable("InstallExecuteSequence");
+                    if (sequenceTable.Rows.Contains(dialog))
                     {
                         string strError = "The dialog " + dialog + " cannot appear in the InstallExecuteSequence table";
                         form1.AddInLineErrorInvoke("13", strError, "InstallExecuteSequence", dialog, "Action", 0);
@@ -1746,8 +1746,8 @@ namespace IxtaBex
                 }
                 if (form1.getDataSet().Tables.Contains("AdminExecuteSequence"))
                 {
-                    Table compTable = form1.getTable("AdminExecuteSequence");
-                    if (compTable.Rows.Contains(dialog))
+                    Table sequenceTable = form1.getTable("AdminExecuteSequence");
+                    if (sequenceTable.Rows.Contains(dialog))
                     {
                         string strError = "The dialog " + dialog + " cannot appear in the AdminExecuteSequence table";
                         form1.AddInLineErrorInvoke("13", strError, "AdminExecuteSequence", dialog, "Action", 0);
@@ -1755,8 +1755,8 @@ namespace IxtaBex
                 }
                 if (form1.getDataSet().Tables.Contains("AdvtExecuteSequence"))
                 {
-                    Table compTable = form1.getTable("AdvtExecuteSequence");
-                    if (compTable.Rows.Contains(dialog))
+                    Table sequenceTable = form1.getTable("AdvtExecuteSequence");
+                    if (sequenceTable.Rows.Contains(dialog))
                     {
                         string strError = "The dialog " + dialog + " cannot appear in the AdvtExecuteSequence table";
                         form1.AddInLineErrorInvoke("13", strError, "AdvtExecuteSequence", dialog, "Action", 0);
@@ -1780,8 +1780,8 @@ namespace IxtaBex
                 {
                     if (row["Attributes"] != DBNull.Value)
                     {
-                        int cAt = (int)Convert.ToInt32(row["Attributes"]);
-                        if (((cAt & 2) > 0))
+                        int attributes = Convert.ToInt32(row["Attributes"]);
+                        if (((attributes & 2) > 0))
                         {
                             string strError = "The root feature " + (string)row["Feature"] + " has the msidbFeatureAttributesFollowParent bit set.";
                             form1.AddInLineErrorInvoke("14", strError, "Feature", GetPrimaryKey(row), "Attributes", 0);
@@ -1927,8 +1927,8 @@ namespace IxtaBex
             {
                 return;
             }
-            DataRow[] pushButtonRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
-            foreach (DataRow row in pushButtonRows)
+            DataRow[] controlRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
+            foreach (DataRow row in controlRows)
             {
                 int curAttrib = Convert.ToInt32(row["Attributes"]);
                 // Bit 262144 (Bitmap) is tested together with bit 524288 (Icon); when both are set
@@ -1947,18 +1947,18 @@ namespace IxtaBex
         /// </summary>
         private static void ICE17_CheckBinaryPresent(bool checkProp, Form1 form1, T_Property propertyTable, Table controlTable, Table binaryTable, string controlName)
         {
-            DataRow[] pushButtonRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
-            foreach (DataRow row in pushButtonRows)
+            DataRow[] controlRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
+            foreach (DataRow row in controlRows)
             {
                 if (row["Text"] != DBNull.Value)
                 {
                     int curAttrib = Convert.ToInt32(row["Attributes"]);
                     if (!checkProp || ((curAttrib & 262144) != 0))
                     {
-                        string str = propertyTable.GetStringFromProperty((string)row["Text"]);
-                        if (!str.StartsWith("{"))
+                        string binaryName = propertyTable.GetStringFromProperty((string)row["Text"]);
+                        if (!binaryName.StartsWith("{"))
                         {
-                            DataRow[] foundRows = binaryTable == null ? new DataRow[0] : binaryTable.Select("Name='" + str + "'", "", DataViewRowState.CurrentRows);
+                            DataRow[] foundRows = binaryTable == null ? new DataRow[0] : binaryTable.Select("Name='" + binaryName + "'", "", DataViewRowState.CurrentRows);
                             if (foundRows.Length <= 0)
                             {
                                 if ((curAttrib & 65536) == 0)
@@ -1990,20 +1990,20 @@ namespace IxtaBex
                 return;
             }
 
-            DataRow[] pushButtonRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
-            foreach (DataRow row in pushButtonRows)
+            DataRow[] controlRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
+            foreach (DataRow row in controlRows)
             {
                 Table childTable = GetThisTable(form1, tableName);
                 if (row["Property"] != DBNull.Value && row["Attributes"] != DBNull.Value)
                 {
-                    string str = (string)row["Property"];
-                    DataRow[] foundRows = childTable == null ? new DataRow[0] : childTable.Select("Property='" + str + "'", "", DataViewRowState.CurrentRows);
+                    string property = (string)row["Property"];
+                    DataRow[] foundRows = childTable == null ? new DataRow[0] : childTable.Select("Property='" + property + "'", "", DataViewRowState.CurrentRows);
                     if (foundRows.Length <= 0)
                     {
                         int curAttrib = Convert.ToInt32(row["Attributes"]);
                         if ((curAttrib & 7) == 0)
                         {
-                            string errString = controlName + ": " + str + " of Control: " + row["Control"] + " of Dialog: " + row["Dialog_"] + " is not in the " + tableName + " table.";
+                            string errString = controlName + ": " + property + " of Control: " + row["Control"] + " of Dialog: " + row["Dialog_"] + " is not in the " + tableName + " table.";
                             form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", 1);
                         }
                     }
@@ -2091,23 +2091,23 @@ namespace IxtaBex
         /// </summary>
         public static void ICE19(Form1 form1)
         {
-            Table shortTable = GetThisTable(form1, "Shortcut");
+            Table shortcutTable = GetThisTable(form1, "Shortcut");
             Table featureTable = GetThisTable(form1, "Feature");
             Table compTable = GetThisTable(form1, "Component");
 
-            if (shortTable == null || featureTable == null || compTable == null)
+            if (shortcutTable == null || featureTable == null || compTable == null)
             {
                 return;
             }
-            foreach (DataRow row in shortTable.Select("", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in shortcutTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 if (featureTable.Rows.Contains(row["Target"]))
                 {
                     DataRow compRow = compTable.getDataRow(new object[] { row["Component_"] });
                     if (compRow != null)
                     {
-                        int cAt = (int)Convert.ToInt32(compRow["Attributes"]);
-                        if ((compRow["KeyPath"] != DBNull.Value && (cAt & 4) > 0) || ((cAt & 32) > 0))
+                        int attributes = Convert.ToInt32(compRow["Attributes"]);
+                        if ((compRow["KeyPath"] != DBNull.Value && (attributes & 4) > 0) || ((attributes & 32) > 0))
                         {
                             string strError = "Shortcut: '" + (string)row["Shortcut"] + "' advertises component: '" + (string)row["Component_"] + "'. This component can not be advertised because it's key path disallows it.";
                             form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
@@ -2128,7 +2128,7 @@ namespace IxtaBex
                     DataRow compRow = compTable.getDataRow(new object[] { row["Component_"] });
                     if (compRow != null)
                     {
-                        int cAt = (int)Convert.ToInt32(compRow["Attributes"]);
+                        int attributes = Convert.ToInt32(compRow["Attributes"]);
                         // For extensions a null KeyPath, meaning a directory key path, is reported
                         // first, so the attribute test below only runs on components with a file
                         // or registry key path.
@@ -2137,7 +2137,7 @@ namespace IxtaBex
                             string strError = "Extension: '" + (string)row["Extension"] + "' references component: '" + (string)row["Component_"] + "'  which references a directory as its KeyPath. The KeyPath is Null in the Component table.";
                             form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
                         }
-                        else if ((compRow["KeyPath"] != DBNull.Value && (cAt & 4) > 0) || ((cAt & 32) > 0))
+                        else if ((compRow["KeyPath"] != DBNull.Value && (attributes & 4) > 0) || ((attributes & 32) > 0))
                         {
                             string strError = "Extension: '" + (string)row["Extension"] + "' references component: '" + (string)row["Component_"] + "'. This component can not be advertised because it's key path disallows it.";
                             form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
