@@ -2440,30 +2440,30 @@ namespace IxtaBex
             {
                 seqTables.Add("InstallExecuteSequence");
             }
-            Table ca = GetThisTable(form1, "CustomAction");
-            Table dia = GetThisTable(form1, "Dialog");
-            ArrayList standardSequences = new ArrayList();
+            Table customActionTable = GetThisTable(form1, "CustomAction");
+            Table dialogTable = GetThisTable(form1, "Dialog");
+            ArrayList standardActions = new ArrayList();
             foreach (string act in AddActionForm.Actions)
             {
-                standardSequences.Add(act);
+                standardActions.Add(act);
             }
 
-            foreach (string aTable in seqTables)
+            foreach (string sequenceTableName in seqTables)
             {
-                Table thisTable = GetThisTable(form1, aTable);
+                Table thisTable = GetThisTable(form1, sequenceTableName);
                 if (thisTable != null)
                 {
                     foreach (DataRow row in thisTable.Select("", "", DataViewRowState.CurrentRows))
                     {
-                        string aAction = (string)row["Action"];
-                        if (!standardSequences.Contains(aAction))
+                        string action = (string)row["Action"];
+                        if (!standardActions.Contains(action))
                         {
-                            if (ca == null || !ca.Rows.Contains(aAction))
+                            if (customActionTable == null || !customActionTable.Rows.Contains(action))
                             {
-                                if (dia == null || !dia.Rows.Contains(aAction))
+                                if (dialogTable == null || !dialogTable.Rows.Contains(action))
                                 {
-                                    String strError = "Unknown action: '" + aAction + "' of " + aTable + " table. Not a standard action and not found in CustomAction or Dialog tables.";
-                                    form1.AddInLineErrorInvoke("27", strError, aTable, aAction, "Action", 0);
+                                    String strError = "Unknown action: '" + action + "' of " + sequenceTableName + " table. Not a standard action and not found in CustomAction or Dialog tables.";
+                                    form1.AddInLineErrorInvoke("27", strError, sequenceTableName, action, "Action", 0);
                                 }
                             }
                         }
@@ -2496,15 +2496,15 @@ namespace IxtaBex
                     {
                         string curDir = (string)row["Directory_"];
 
-                        ArrayList childDirs = dirTable.GetSameDirectories(curDir);
+                        ArrayList sameDirs = dirTable.GetSameDirectories(curDir);
 
                         ArrayList matchingComponents = new ArrayList();
-                        foreach (string childStr in childDirs)
+                        foreach (string sameDir in sameDirs)
                         {
-                            DataRow[] childDirs2 = compTable.Select("Directory_='" + childStr + "'", "", DataViewRowState.CurrentRows);
-                            foreach (DataRow row3 in childDirs2)
+                            DataRow[] sameDirComponents = compTable.Select("Directory_='" + sameDir + "'", "", DataViewRowState.CurrentRows);
+                            foreach (DataRow sameDirComponent in sameDirComponents)
                             {
-                                matchingComponents.Add(row3);
+                                matchingComponents.Add(sameDirComponent);
                             }
                         }
                         DataRow[] fileRows = row.GetChildRows("File:Component");
@@ -2525,8 +2525,8 @@ namespace IxtaBex
 
                                         if (shortName.Equals(matchShort) || longName.Equals(matchLong))
                                         {
-                                            string strError1 = "The file " + longName + " is installed into " + curDir + " by two different components.";
-                                            form1.AddInLineErrorInvoke("30", strError1, "File", (string)matchFile["File"], "FileName", 0);
+                                            string strError = "The file " + longName + " is installed into " + curDir + " by two different components.";
+                                            form1.AddInLineErrorInvoke("30", strError, "File", (string)matchFile["File"], "FileName", 0);
 
                                         }
                                     }
@@ -2545,12 +2545,12 @@ namespace IxtaBex
         /// </summary>
         public static void ICE32(Form1 form1)
         {
-            Table fkTable = GetThisTable(form1, "_Validation");
-            if (fkTable == null)
+            Table valTable = GetThisTable(form1, "_Validation");
+            if (valTable == null)
             {
                 return;
             }
-            foreach (DataRow row in fkTable.Select("NOT KeyTable is Null", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in valTable.Select("NOT KeyTable is Null", "", DataViewRowState.CurrentRows))
             {
                 if (row["KeyColumn"] != DBNull.Value)
                 {
@@ -2589,14 +2589,14 @@ namespace IxtaBex
             {
                 return;
             }
-            ArrayList unsupTables = new ArrayList();
-            unsupTables.Add("typelib");
-            unsupTables.Add("class");
-            unsupTables.Add("appid");
-            unsupTables.Add("interface");
-            foreach (string s in unsupTables)
+            ArrayList unsupportedKeys = new ArrayList();
+            unsupportedKeys.Add("typelib");
+            unsupportedKeys.Add("class");
+            unsupportedKeys.Add("appid");
+            unsupportedKeys.Add("interface");
+            foreach (string unsupportedKey in unsupportedKeys)
             {
-                DataRow[] rows = registryTable.Select("Key='" + s + "' AND Name='+'", "", DataViewRowState.CurrentRows);
+                DataRow[] rows = registryTable.Select("Key='" + unsupportedKey + "' AND Name='+'", "", DataViewRowState.CurrentRows);
 
                 foreach (DataRow row in rows)
                 {
@@ -2605,7 +2605,7 @@ namespace IxtaBex
                 }
             }
             DataRow[] regs;
-            string[] arr2;
+            string[] keySegments;
             // In a DataTable LIKE pattern, "[*]" matches a literal '*', so keys starting with '*'
             // are excluded from the ProgId-style tests.
             string strCriteria = "Root=0 AND NOT(Key LIKE 'typelib*' OR Key LIKE 'clsid*' OR Key LIKE 'Interface*' OR Key LIKE 'APPID*' OR Key LIKE 'SOFTWARE*' OR Key LIKE 'SYSTEMFILEASSOCIATIONS*' OR Key LIKE '[*]*' OR Key LIKE '.*' OR Key LIKE '*\\Shell\\')";
@@ -2613,10 +2613,10 @@ namespace IxtaBex
             foreach (DataRow row in regs)
             {
 
-                arr2 = ((string)row["Key"]).Split(new char[] { '\\' });
+                keySegments = ((string)row["Key"]).Split(new char[] { '\\' });
                 // A single-segment key under this root, such as "MyApp.Doc", is treated as a
                 // ProgId.
-                if (arr2.Length == 1)
+                if (keySegments.Length == 1)
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. ProgId should be registered via the ProgId table.";
                     form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
@@ -2678,10 +2678,10 @@ namespace IxtaBex
             foreach (DataRow row in regs)
             {
                 string key = (string)row["Key"];
-                string[] arr = key.Split(new char[] { '\\' });
+                string[] keyParts = key.Split(new char[] { '\\' });
                 // "CLSID\{...}" has exactly two segments. Deeper keys are left to the context
                 // check below.
-                if (key.EndsWith("}") && arr.Length == 2)
+                if (key.EndsWith("}") && keyParts.Length == 2)
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. CLSIDs should be registered via the Class table.";
                     form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
@@ -2702,11 +2702,11 @@ namespace IxtaBex
             foreach (DataRow row in regs)
             {
                 string key = (string)row["Key"];
-                string[] arr = key.Split(new char[] { '\\' });
-                if (key.EndsWith("}") && arr.Length == 2)
+                string[] keyParts = key.Split(new char[] { '\\' });
+                if (key.EndsWith("}") && keyParts.Length == 2)
                 {
                 }
-                else if (arr.Length == 3)
+                else if (keyParts.Length == 3)
                 {
                     if (key.ToLower().EndsWith("inprocserver") || key.ToLower().EndsWith("inprocserver32") || key.ToLower().EndsWith("localserver") || key.ToLower().EndsWith("localserver32"))
                     {
@@ -2740,11 +2740,11 @@ namespace IxtaBex
             {
                 try
                 {
-                    String[] arr = ((string)row["key"]).Split(new char[] { '\\' });
+                    String[] keyParts = ((string)row["key"]).Split(new char[] { '\\' });
                     // A type library key like "TypeLib\{guid}\1.0" (3 parts), "...\1.0\9" (4
                     // parts) or "...\1.0\0\win32" (5 parts) is reported. Parse failures are
                     // caught, so other shapes are skipped.
-                    if (((arr.Length == 5) && arr[4].Equals("win32")) || ((arr.Length == 3) && Convert.ToDouble(arr[2]) >= 0) || ((arr.Length == 4) && Convert.ToInt32(arr[3]) >= 0))
+                    if (((keyParts.Length == 5) && keyParts[4].Equals("win32")) || ((keyParts.Length == 3) && Convert.ToDouble(keyParts[2]) >= 0) || ((keyParts.Length == 4) && Convert.ToInt32(keyParts[3]) >= 0))
                     {
                         string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. TypeLib should be registered via the TypeLib table.";
                         form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
@@ -2842,24 +2842,24 @@ namespace IxtaBex
             }
             foreach (DataRow row in componentTable.Select("", "", DataViewRowState.CurrentRows))
             {
-                string component = (string)row["Directory_"];
-                while (component != null)
+                string directory = (string)row["Directory_"];
+                while (directory != null)
                 {
-                    if (component.Equals("StartMenuFolder") || component.Equals("DesktopFolder") || component.Equals("AppData") || component.Equals("AppDataFolder") || component.Equals("FavoritesFolder") || component.Equals("LocalAppDataFolder") || component.Equals("MyPicturesFolder") || component.Equals("PersonalFolder") || component.Equals("ProgramMenuFolder") || component.Equals("SendToFolder") || component.Equals("StartMenuFolder") || component.Equals("StartupFolder") || component.Equals("TemplateFolder"))
+                    if (directory.Equals("StartMenuFolder") || directory.Equals("DesktopFolder") || directory.Equals("AppData") || directory.Equals("AppDataFolder") || directory.Equals("FavoritesFolder") || directory.Equals("LocalAppDataFolder") || directory.Equals("MyPicturesFolder") || directory.Equals("PersonalFolder") || directory.Equals("ProgramMenuFolder") || directory.Equals("SendToFolder") || directory.Equals("StartMenuFolder") || directory.Equals("StartupFolder") || directory.Equals("TemplateFolder"))
                     {
                         Table fileTable = GetThisTable(form1, "File");
                         Table regTable = GetThisTable(form1, "Registry");
                         Table odbcTable = GetThisTable(form1, "ODBCDataSource");
-                        DataRow det = componentTable.getKeyFileRow(row, fileTable, regTable, odbcTable);
+                        DataRow keyRow = componentTable.getKeyFileRow(row, fileTable, regTable, odbcTable);
                         // getKeyPathType 1 is taken here as a registry key path; anything else is
                         // reported as not a registry key.
-                        if (componentTable.getKeyPathType(det) != 1)
+                        if (componentTable.getKeyPathType(keyRow) != (int)T_Component.CompKeyValue.registryKey)
                         {
                             string strError = "Component " + row["Component"] + " installs to the user profile. It must use a registry key under HKCU as its KeyPath, not a file.";
                             form1.AddInLineErrorInvoke("38", strError, "Component", GetPrimaryKey(row), "KeyPath", 0);
                             break;
                         }
-                        else if (det != null && det.Table.TableName.Equals("Registry") && (Convert.ToInt16(det["Root"]) == -1 || Convert.ToInt16(det["Root"]) == 1))
+                        else if (keyRow != null && keyRow.Table.TableName.Equals("Registry") && (Convert.ToInt16(keyRow["Root"]) == -1 || Convert.ToInt16(keyRow["Root"]) == 1))
                         {
                             break;
                         }
@@ -2874,7 +2874,7 @@ namespace IxtaBex
                     }
                     else
                     {
-                        component = directoryTable.GetParentDirectory(component);
+                        directory = directoryTable.GetParentDirectory(directory);
                     }
                 }
             }
@@ -2888,21 +2888,21 @@ namespace IxtaBex
             DataRow row = summTable.getDataRow(new object[] { 15 });
             if (row != null && row["Value"] != DBNull.Value)
             {
-                int setSumm = Convert.ToInt32(row["Value"]);
-                if (setSumm.Equals(2))
+                int wordCount = Convert.ToInt32(row["Value"]);
+                if (wordCount.Equals(2))
                 {
                     Table fileTable = GetThisTable(form1, "File");
                     if (fileTable != null)
                     {
-                        foreach (DataRow row2 in fileTable.Select("", "", DataViewRowState.CurrentRows))
+                        foreach (DataRow fileRow in fileTable.Select("", "", DataViewRowState.CurrentRows))
                         {
-                            if (row2["Attributes"] != DBNull.Value)
+                            if (fileRow["Attributes"] != DBNull.Value)
                             {
-                                int curVal = Convert.ToInt32(row2["Attributes"]);
-                                if ((curVal & 16384) > 0)
+                                int attributes = Convert.ToInt32(fileRow["Attributes"]);
+                                if ((attributes & 16384) > 0)
                                 {
-                                    string strError = "The compressed attribute of file " + row2["File"] + " is set as compressed.";
-                                    form1.AddInLineErrorInvoke("39", strError, "File", GetPrimaryKey(row2), "Attribute", 0);
+                                    string strError = "The compressed attribute of file " + fileRow["File"] + " is set as compressed.";
+                                    form1.AddInLineErrorInvoke("39", strError, "File", GetPrimaryKey(fileRow), "Attribute", 0);
                                 }
                             }
                         }
@@ -2916,21 +2916,21 @@ namespace IxtaBex
         /// </summary>
         public static void ICE40(Form1 form1)
         {
-            T_Property pTable = (T_Property)GetThisTable(form1, "Property");
-            if (pTable != null)
+            T_Property propTable = (T_Property)GetThisTable(form1, "Property");
+            if (propTable != null)
             {
-                string val = pTable.getProperty("REINSTALLMODE");
+                string val = propTable.getProperty("REINSTALLMODE");
                 if (!val.Equals(""))
                 {
                     String strError = "REINSTALLMODE is defined in the property table. This may cause errors.";
                     form1.AddInLineErrorInvoke("40", strError, "Property", "REINSTALLMODE", "Property", 0);
                 }
             }
-            Table rsTable = GetThisTable(form1, "RemoveIniFile");
-            if (rsTable != null)
+            Table removeIniTable = GetThisTable(form1, "RemoveIniFile");
+            if (removeIniTable != null)
             {
-                DataRow[] rsRows = rsTable.Select("Action=4 AND Value is Null", "", DataViewRowState.CurrentRows);
-                foreach (DataRow row in rsRows)
+                DataRow[] removeIniRows = removeIniTable.Select("Action=4 AND Value is Null", "", DataViewRowState.CurrentRows);
+                foreach (DataRow row in removeIniRows)
                 {
                     String strError = "RemoveIniFile entry " + row["RemoveIniFile"] + " must have a value, because the Action is \"DeleteTag\" (4)";
                     form1.AddInLineErrorInvoke("40", strError, "RemoveIniFile", GetPrimaryKey(row), "RemoveIniFile", 0);
@@ -2994,12 +2994,12 @@ namespace IxtaBex
                     if (compTable != null && row["Component_"] != DBNull.Value)
                     {
                         DataRow compRow = compTable.getDataRow(new object[] { row["Component_"] });
-                        if (compTable.getKeyPathType(compRow) == 0)
+                        if (compTable.getKeyPathType(compRow) == (int)T_Component.CompKeyValue.fileKey)
                         {
-                            DataRow fRow = fileTable.getDataRow(new object[] { compRow["KeyPath"] });
-                            if (fRow["FileName"].ToString().ToLower().IndexOf(".exe") >= 0)
+                            DataRow keyFileRow = fileTable.getDataRow(new object[] { compRow["KeyPath"] });
+                            if (keyFileRow["FileName"].ToString().ToLower().IndexOf(".exe") >= 0)
                             {
-                                string strError = "CLSID " + row["CLSID"] + " is an InProc server, but the implementing component '" + compRow["Component"] + "' has an EXE ('" + fRow["FileName"] + "' as its KeyFile.";
+                                string strError = "CLSID " + row["CLSID"] + " is an InProc server, but the implementing component '" + compRow["Component"] + "' has an EXE ('" + keyFileRow["FileName"] + "' as its KeyFile.";
                                 form1.AddInLineErrorInvoke("42", strError, "Class", GetPrimaryKey(row), "Component_", 0);
                             }
                         }
@@ -3018,17 +3018,17 @@ namespace IxtaBex
         /// </summary>
         public static void ICE43(Form1 form1)
         {
-            Table shortTable = GetThisTable(form1, "Shortcut");
+            Table shortcutTable = GetThisTable(form1, "Shortcut");
             Table featureTable = GetThisTable(form1, "Feature");
             Table fileTable = GetThisTable(form1, "File");
             Table regTable = GetThisTable(form1, "Registry");
             Table odbcTable = GetThisTable(form1, "ODBCDataSource");
             T_Component compTable = (T_Component)GetThisTable(form1, "Component");
-            if (shortTable == null)
+            if (shortcutTable == null)
             {
                 return;
             }
-            foreach (DataRow row in shortTable.Select("", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in shortcutTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 string target = (string)row["Target"];
                 if (!(featureTable.Rows.Contains(target)))
@@ -3049,7 +3049,7 @@ namespace IxtaBex
                     else
                     {
                         int keyPathType = compTable.getKeyPathType(keyFile);
-                        if (keyPathType.Equals(1))
+                        if (keyPathType.Equals((int)T_Component.CompKeyValue.registryKey))
                         {
                             if ((Convert.ToInt16(keyFile["Root"]).Equals(1)) || Convert.ToInt16(keyFile["Root"]).Equals(-1))
                             {
@@ -3057,7 +3057,7 @@ namespace IxtaBex
                             }
                         }
                         string strError = "Component '" + comp + "' has non-advertised shortcuts. It must use a registry key under HKCU as its KeyPath, not a file.";
-                        if (keyPathType.Equals(1))
+                        if (keyPathType.Equals((int)T_Component.CompKeyValue.registryKey))
                         {
                             strError = "Component '" + comp + "' has non-advertised shortcuts. Its KeyPath registry key must fall under HKCU.";
 
@@ -3114,9 +3114,9 @@ namespace IxtaBex
                     }
                     if ((row["Directory"] != DBNull.Value) && !sysProps.Contains((string)row["Directory"]))
                     {
-                        foreach (string str in sysProps)
+                        foreach (string sysProp in sysProps)
                         {
-                            if (str.ToUpper().Equals(((string)row["Directory"]).ToUpper()))
+                            if (sysProp.ToUpper().Equals(((string)row["Directory"]).ToUpper()))
                             {
                                 string strError = "Property " + row["Directory"] + " defined in " + row.Table.TableName + " table differs from another defined property only by case.";
                                 form1.AddInLineErrorInvoke("46", strError, row.Table.TableName, GetPrimaryKey(row), "Directory", 1);
@@ -3280,14 +3280,14 @@ namespace IxtaBex
             Table odbcTable = GetThisTable(form1, "ODBCDataSource");
             foreach (DataRow row in compTable.Select("", "", DataViewRowState.CurrentRows))
             {
-                DataRow det = compTable.getKeyFileRow(row, fileTable, regTable, odbcTable);
-                if (compTable.getKeyPathType(det) == 0)
+                DataRow keyRow = compTable.getKeyFileRow(row, fileTable, regTable, odbcTable);
+                if (compTable.getKeyPathType(keyRow) == (int)T_Component.CompKeyValue.fileKey)
                 {
-                    string kp = (string)row["KeyPath"];
-                    DataRow foundRow = fileTable.getDataRow(new object[] { kp });
+                    string keyPath = (string)row["KeyPath"];
+                    DataRow foundRow = fileTable.getDataRow(new object[] { keyPath });
                     if ((foundRow != null) && (foundRow["Version"] != DBNull.Value) && fileTable.Rows.Contains(foundRow["Version"]))
                     {
-                        String strError = "Component '" + row["Component"] + "' uses file '" + kp + "' as its KeyPath, but the file's version is provided by the file '" + foundRow["Version"] + "'";
+                        String strError = "Component '" + row["Component"] + "' uses file '" + keyPath + "' as its KeyPath, but the file's version is provided by the file '" + foundRow["Version"] + "'";
                         form1.AddInLineErrorInvoke("54", strError, "Component", GetPrimaryKey(row), "KeyPath", 1);
                     }
                 }
@@ -3342,10 +3342,10 @@ namespace IxtaBex
                 string component = (string)row["Component"];
                 bool user = false;
                 bool machine = false;
-                bool machine2 = false;
+                bool userOrMachine = false;
 
-                DataRow[] rRows = row.GetChildRows("Registry:Component");
-                foreach (DataRow regRow in rRows)
+                DataRow[] regRows = row.GetChildRows("Registry:Component");
+                foreach (DataRow regRow in regRows)
                 {
                     if (Convert.ToInt32(regRow["Root"]) == 1)
                     {
@@ -3353,7 +3353,7 @@ namespace IxtaBex
                     }
                     else if (Convert.ToInt32(regRow["Root"]) == -1)
                     {
-                        machine2 = true;
+                        userOrMachine = true;
                     }
                     else
                     {
@@ -3404,7 +3404,7 @@ namespace IxtaBex
 
                 }
                 bool hasError = false;
-                if (user || machine2)
+                if (user || userOrMachine)
                 {
                     if (machine)
                     {
@@ -3414,11 +3414,11 @@ namespace IxtaBex
                         // here.
                         DataRow keyRow = compTable.getKeyFileRow(row, fileTable, registryTable, null);
 
-                        int test = compTable.getKeyPathType(keyRow);
-                        if (test.Equals(1))
+                        int keyPathType = compTable.getKeyPathType(keyRow);
+                        if (keyPathType.Equals((int)T_Component.CompKeyValue.registryKey))
                         {
-                            int regVal = Convert.ToInt32(keyRow["Root"]);
-                            if (regVal.Equals(1))
+                            int root = Convert.ToInt32(keyRow["Root"]);
+                            if (root.Equals(1))
                             {
 
                                 String strError = "Component '" + row["Component"] + "' has both per-user and per-machine data with a HKCU KeyPath.";
@@ -3429,7 +3429,7 @@ namespace IxtaBex
                         }
                         if (!hasError)
                         {
-                            if (machine2)
+                            if (userOrMachine)
                             {
                                 string strError = "Component '" + row["Component"] + "' has a registry entry which can be either per-user or per-machine with a per-machine KeyPath.";
                                 form1.AddInLineErrorInvoke("57", strError, "Component", GetPrimaryKey(row), "Component", 1);
@@ -3451,24 +3451,24 @@ namespace IxtaBex
         private static bool IsUserDir(T_Directory dirTable, string dir, bool isSC)
         {
 
-            ArrayList aList = new ArrayList();
+            ArrayList userDirs = new ArrayList();
             if (isSC)
             {
                 foreach (string dirStr in SCUserDirectories)
                 {
-                    aList.Add(dirStr);
+                    userDirs.Add(dirStr);
                 }
             }
             else
             {
                 foreach (string dirStr in UserDirectories)
                 {
-                    aList.Add(dirStr);
+                    userDirs.Add(dirStr);
                 }
             }
             while (dir != null)
             {
-                if (aList.Contains(dir))
+                if (userDirs.Contains(dir))
                 {
                     return true;
                 }
@@ -3499,15 +3499,15 @@ namespace IxtaBex
         /// </summary>
         public static void ICE59(Form1 form1)
         {
-            Table shortTable = GetThisTable(form1, "Shortcut");
+            Table shortcutTable = GetThisTable(form1, "Shortcut");
             Table featureTable = GetThisTable(form1, "Feature");
             Table featComp = GetThisTable(form1, "FeatureComponents");
 
-            if (shortTable == null)
+            if (shortcutTable == null)
             {
                 return;
             }
-            foreach (DataRow row in shortTable.Select("", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in shortcutTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 if (featureTable.Rows.Contains(row["Target"]) && (featComp.Rows.Contains(new object[] { row["Target"], row["Component_"] }) == false))
                 {
@@ -3524,7 +3524,7 @@ namespace IxtaBex
         public static void ICE60(Form1 form1)
         {
             Table fileTable = GetThisTable(form1, "File");
-            Table fontFile = GetThisTable(form1, "Font");
+            Table fontTable = GetThisTable(form1, "Font");
             if (fileTable == null)
             {
                 return;
@@ -3533,7 +3533,7 @@ namespace IxtaBex
             {
                 if (!fileTable.Rows.Contains(row["Version"]))
                 {
-                    if ((fontFile == null) || (!fontFile.Rows.Contains(row["File"])))
+                    if ((fontTable == null) || (!fontTable.Rows.Contains(row["File"])))
                     {
 
                         String strError = "The file " + row["File"] + " is not a Font, and its version is not a companion file refernece. It should have a language specified in the Language column.";
@@ -3543,8 +3543,8 @@ namespace IxtaBex
             }
 
             // Hash check (hash should be null if file is versioned);
-            Table hashFile = GetThisTable(form1, "MsiFileHash");
-            if (hashFile != null)
+            Table hashTable = GetThisTable(form1, "MsiFileHash");
+            if (hashTable != null)
             {
                 foreach (DataRow row in fileTable.Select("NOT Version is Null", "", DataViewRowState.CurrentRows))
                 {
@@ -3564,13 +3564,13 @@ namespace IxtaBex
         /// </summary>
         public static void ICE61(Form1 form1)
         {
-            Table upTable = GetThisTable(form1, "Upgrade");
+            Table upgradeTable = GetThisTable(form1, "Upgrade");
             T_Property propertyTable = (T_Property)form1.getTable("Property");
-            if (upTable == null)
+            if (upgradeTable == null)
             {
                 return;
             }
-            foreach (DataRow row in upTable.Select("NOT ActionProperty  is Null", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in upgradeTable.Select("NOT ActionProperty  is Null", "", DataViewRowState.CurrentRows))
             {
                 string action = (string)row["ActionProperty"];
                 // The ';'-separated list is rebuilt for every row. Entries are matched exactly, so
@@ -3633,20 +3633,20 @@ namespace IxtaBex
             {
                 string app = (string)row["Component_Application"];
                 string shared = (string)row["Component_Shared"];
-                DataRow  row1 = compTable.getDataRow(new object[] { app });
-                DataRow row2 = compTable.getDataRow(new object[] { shared });
-                int compAt = Convert.ToInt32(row2["Attributes"]);
-                if (compTable.getKeyPathType(row1) != 0)
+                DataRow  appRow = compTable.getDataRow(new object[] { app });
+                DataRow sharedRow = compTable.getDataRow(new object[] { shared });
+                int sharedAttributes = Convert.ToInt32(sharedRow["Attributes"]);
+                if (compTable.getKeyPathType(appRow) != (int)T_Component.CompKeyValue.fileKey)
                 {
                     string strError = "The component '" + app + "' is listed as an isolated application component is the IsolatedComponent table, but the key path is not a file.";
                     form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);
                 }
-                else if ((compAt & 8) == 0)
+                else if ((sharedAttributes & 8) == 0)
                 {
                     string strError = "The component '" + shared + "' is listed as an isolated shared component is the IsolatedComponent table, but is not marked with the SharedDllRefCount attribute.";
                     form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);
                 }
-				else if(row2["Condition"] != DBNull.Value)
+				else if(sharedRow["Condition"] != DBNull.Value)
 				{
 					string strError = "The component '" + shared + "' is listed as an isolated shared component is the IsolatedComponent table, and is conditionalized. Isolated shared components conditions should never chnage from TRUE to FALSE";
 					form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);
