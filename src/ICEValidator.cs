@@ -3707,14 +3707,14 @@ namespace IxtaBex
         /// </summary>
         private static void ICE67(Form1 form1)
         {
-            Table shortTable = GetThisTable(form1, "Shortcut");
+            Table shortcutTable = GetThisTable(form1, "Shortcut");
             T_Property propertyTable = (T_Property)GetThisTable(form1, "Property");
             T_File fileTable = (T_File)GetThisTable(form1, "File");
-            if (shortTable == null)
+            if (shortcutTable == null)
             {
                 return;
             }
-            foreach (DataRow row in shortTable.Select("", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in shortcutTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 if (row["Target"].ToString().StartsWith("[") && row["Target"].ToString().EndsWith("]"))
                 {
@@ -3766,8 +3766,8 @@ namespace IxtaBex
             {
                 return;
             }
-            DataRow[] formRows = valTable.Select("Category='Formatted'", "", DataViewRowState.CurrentRows);
-            foreach (DataRow row in formRows)
+            DataRow[] formattedColumnRows = valTable.Select("Category='Formatted'", "", DataViewRowState.CurrentRows);
+            foreach (DataRow row in formattedColumnRows)
             {
                 Table searchTable = GetThisTable(form1,(string)row["Table"]);
                 string searchCol = (string)row["Column"];
@@ -3775,9 +3775,9 @@ namespace IxtaBex
                 {
                      
                     DataRow[] formattedRows = searchTable.Select("Not " + searchCol + " is Null", "", DataViewRowState.CurrentRows);
-                    foreach (DataRow row2 in formattedRows)
+                    foreach (DataRow formattedRow in formattedRows)
                     {
-                        string curString = (string)row2[searchCol];
+                        string curString = (string)formattedRow[searchCol];
                         int startFrom = 0;
                         while (((curString.IndexOf("[$", startFrom) >= 0) || (curString.IndexOf("[#", startFrom) >= 0)) && (curString.IndexOf("]") >= 0))
                         {
@@ -3793,10 +3793,10 @@ namespace IxtaBex
                             startFrom = startIndex + len + 1;
                             string componentString = curString.Substring(startIndex, len);
                             componentString = componentString.TrimStart(new char[] { '#' }).TrimEnd(new char[] { '$' });
-                            if (!componentString.Equals((string)row2["Component_"]))
+                            if (!componentString.Equals((string)formattedRow["Component_"]))
                             {
-                                string strError = "Mismatched component reference. Entry '" + row2[0] + "' of the " + searchTable.TableName + " table belongs to the component '" + row2["Component_"] + "'. However, the formatted string in column '" + searchCol + "' references component '" + componentString + "'.";
-                                form1.AddInLineErrorInvoke("69", strError, searchTable.TableName, GetPrimaryKey(row2), searchCol, 0);
+                                string strError = "Mismatched component reference. Entry '" + formattedRow[0] + "' of the " + searchTable.TableName + " table belongs to the component '" + formattedRow["Component_"] + "'. However, the formatted string in column '" + searchCol + "' references component '" + componentString + "'.";
+                                form1.AddInLineErrorInvoke("69", strError, searchTable.TableName, GetPrimaryKey(formattedRow), searchCol, 0);
                             }
                         }
                     }
@@ -3842,11 +3842,11 @@ namespace IxtaBex
             }
             foreach (DataRow row in advTable.Select("", "", DataViewRowState.CurrentRows))
             {
-                DataRow row2 = caTable.getDataRow(new object[] { row["Action"] });
-                if (row2 != null)
+                DataRow customActionRow = caTable.getDataRow(new object[] { row["Action"] });
+                if (customActionRow != null)
                 {
-                    int type = Convert.ToInt32(row2["Type"]);
-                    switch ((int)type)
+                    int type = Convert.ToInt32(customActionRow["Type"]);
+                    switch (type)
                     {
                         case 19: // Error.
                             break;
@@ -3921,26 +3921,26 @@ namespace IxtaBex
             DataRow[] caRows = caTable.Select("Type=17 OR Type=18 OR Type=21 OR Type=22", "", DataViewRowState.CurrentRows);
             foreach (DataRow row in caRows)
             {
-                string action_try = (string)row["Action"];
+                string action = (string)row["Action"];
                 foreach (string seqTable in seqTables)
                 {
                     Table curTable = GetThisTable(form1, seqTable);
                     if (curTable != null)
                     {
-                        DataRow foundRow = curTable.getDataRow(new object[] { action_try });
+                        DataRow foundRow = curTable.getDataRow(new object[] { action });
                         if (foundRow != null)
                         {
                             int thisSeq = Convert.ToInt32(foundRow["Sequence"]);
                             DataRow cfRow = curTable.getDataRow(new object[] { "CostFinalize" });
                             if (cfRow == null)
                             {
-                                string strError = "CostFinalize is missing from '" + seqTable + "'. " + action_try + " is a custom action whose source is an installed file. It must be sequenced after the CostFinalize action.";
-                                form1.AddInLineErrorInvoke("75", strError, seqTable, action_try, "Action", 0);
+                                string strError = "CostFinalize is missing from '" + seqTable + "'. " + action + " is a custom action whose source is an installed file. It must be sequenced after the CostFinalize action.";
+                                form1.AddInLineErrorInvoke("75", strError, seqTable, action, "Action", 0);
                             }
                             else if (Convert.ToInt32(cfRow["Sequence"]) >= thisSeq)
                             {
-                                string strError = action_try + " is a custom action whose source is an installed file.  It must be sequenced after the CostFinalize action in the " + seqTable + " table";
-                                form1.AddInLineErrorInvoke("75", strError, seqTable, action_try, "Action", 0);
+                                string strError = action + " is a custom action whose source is an installed file.  It must be sequenced after the CostFinalize action in the " + seqTable + " table";
+                                form1.AddInLineErrorInvoke("75", strError, seqTable, action, "Action", 0);
 
                             }
 
@@ -4181,9 +4181,9 @@ namespace IxtaBex
                 Table foundTable = GetThisTable(form1, seqTable);
                 if (foundTable != null)
                 {
-                    foreach (string action_try in mustBeUnconditional)
+                    foreach (string action in mustBeUnconditional)
                     {
-                        DataRow  foundRow = foundTable.getDataRow(new object[] { action_try });
+                        DataRow  foundRow = foundTable.getDataRow(new object[] { action });
                         if (foundRow != null)
                         {
                             if ((foundRow["Condition"] != DBNull.Value) && !foundRow["Condition"].ToString().Equals(""))
@@ -4191,7 +4191,7 @@ namespace IxtaBex
                                 // The message text is fixed, so the action and table are
                                 // identified only by the row and table arguments.
                                 string strError = "Action '[1]' found in %s table is a required action with a condition.";
-                                form1.AddInLineErrorInvoke("84", strError, seqTable, action_try, "Action", 1);
+                                form1.AddInLineErrorInvoke("84", strError, seqTable, action, "Action", 1);
                             }
                         }
                     }
@@ -4330,13 +4330,13 @@ namespace IxtaBex
         /// </summary>
         private static void ICE90(Form1 form1)
         {
-            Table shortTable = GetThisTable(form1, "Shortcut");
+            Table shortcutTable = GetThisTable(form1, "Shortcut");
             T_Directory dirTable = (T_Directory)GetThisTable(form1, "Directory");
-            if ((dirTable == null) || (shortTable == null))
+            if ((dirTable == null) || (shortcutTable == null))
             {
                 return;
             }
-            foreach (DataRow row in shortTable.Select("", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in shortcutTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 // be sure directory property is public and under user profile
                 if (row["Directory_"].ToString().Equals(row["Directory_"].ToString().ToUpper()) && IsUserDir(dirTable, (string)row["Directory_"], false))
@@ -4426,8 +4426,8 @@ namespace IxtaBex
             }
             foreach (DataRow row in compTable.Select("ComponentId is Null", "", DataViewRowState.CurrentRows))
             {
-                int cAt = (int)Convert.ToInt32(row["Attributes"]);
-                if ((cAt & 16) > 0)
+                int attributes = Convert.ToInt32(row["Attributes"]);
+                if ((attributes & 16) > 0)
                 {
                     string strError = "The Component '" + row["Component"] + "' has no ComponentId and is marked as permanent.";
                     form1.AddInLineErrorInvoke("92", strError, "Component", GetPrimaryKey(row), "ComponentId", 0);
@@ -4444,15 +4444,15 @@ namespace IxtaBex
             {
                 return;
             }
-            ArrayList sActList = new ArrayList();
+            ArrayList standardActions = new ArrayList();
             foreach (string act in AddActionForm.Actions)
             {
-                sActList.Add(act);
+                standardActions.Add(act);
             }
             foreach (DataRow row in caTable.Select("", "", DataViewRowState.CurrentRows))
             {
 
-                if (sActList.Contains(row["Action"]))
+                if (standardActions.Contains(row["Action"]))
                 {
                     string strError = "The Custom action '" + row["Action"] + "' uses the same name as a standard action.";
                     form1.AddInLineErrorInvoke("93", strError, "CustomAction", GetPrimaryKey(row), "Action", 0);
@@ -4524,28 +4524,28 @@ namespace IxtaBex
         /// part that fails to parse, or a first string with more parts than the second, gives 0
         /// through the catch.
         /// </summary>
-        private static int CompareVersionString(string str1, string str2)
+        private static int CompareVersionString(string version1, string version2)
         {
             try
             {
-                string[] arr, arr2;
+                string[] parts1, parts2;
 
-                arr = str1.Split(new char[] { '.' });
-                arr2 = str2.Split(new char[] { '.' });
-                int val = 0;
-                foreach (string s in arr)
+                parts1 = version1.Split(new char[] { '.' });
+                parts2 = version2.Split(new char[] { '.' });
+                int index = 0;
+                foreach (string part in parts1)
                 {
-                    if (Convert.ToInt32(s) > Convert.ToInt32(arr2[val]))
+                    if (Convert.ToInt32(part) > Convert.ToInt32(parts2[index]))
                     {
                         return 1;
                     }
-                    else if (Convert.ToInt32(s) < Convert.ToInt32(arr2[val]))
+                    else if (Convert.ToInt32(part) < Convert.ToInt32(parts2[index]))
                     {
                         return -1;
                     }
-                    val++;
+                    index++;
                 }
-                if (arr.Length == arr2.Length)
+                if (parts1.Length == parts2.Length)
                 {
                     return 0;
                 }
