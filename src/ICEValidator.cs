@@ -41,7 +41,7 @@ namespace IxtaBex
         /// <summary>
         /// Directory names that ICE88 accepts as a DirProperty even when no table defines them.
         /// </summary>
-        private static readonly string[] ICE89Dirs = { "ProgramFilesFolder", "CommonFilesFolder", "SystemFolder", "ProgramFiles64Folder", "CommonFiles64Folder", "System64Folder" };
+        private static readonly string[] ICE88Dirs = { "ProgramFilesFolder", "CommonFilesFolder", "SystemFolder", "ProgramFiles64Folder", "CommonFiles64Folder", "System64Folder" };
         /// <summary>
         /// Keeps the form so every check can read tables from it and report findings through it.
         /// </summary>
@@ -355,14 +355,14 @@ namespace IxtaBex
                     if (row["KeyPath"] != DBNull.Value)
                     {
 
-                        DataRow curRow = null;
+                        DataRow keyRow = null;
                         // get the keypath file row. this could belong to anothe row in the component or another component
                         try
                         {
-                            // Resolution failures are reported and curRow stays null, so the
+                            // Resolution failures are reported and keyRow stays null, so the
                             // comparison below is skipped for that component instead of aborting
                             // the whole check.
-                            curRow = (DataRow)componentTable.getKeyFileRow(row, fileTable, registryTable, odbcTable);
+                            keyRow = componentTable.getKeyFileRow(row, fileTable, registryTable, odbcTable);
                         }
                         catch(Exception exc)
                         {
@@ -371,15 +371,15 @@ namespace IxtaBex
                         
                         try
                         {
-                            if ((row != null) && (curRow != null))
+                            if ((row != null) && (keyRow != null))
                             {
-                                if (!curRow["Component_"].ToString().Equals(row["Component"].ToString()))
+                                if (!keyRow["Component_"].ToString().Equals(row["Component"].ToString()))
                                 {
                                     try
                                     {
-                                        // curRow[0] is cast to string, which assumes the first
+                                        // keyRow[0] is cast to string, which assumes the first
                                         // column of the key table is its string primary key.
-                                        form1.AddInLineErrorInvoke("2", curRow.Table.TableName + " '" + (string)curRow[0] + "' cannot be the key file for Component: '" + (string)row["Component"] + "'. The file belongs to Component: '" + curRow["Component_"] + "'", curRow.Table.TableName, GetPrimaryKey(curRow), "Component_", 0);
+                                        form1.AddInLineErrorInvoke("2", keyRow.Table.TableName + " '" + (string)keyRow[0] + "' cannot be the key file for Component: '" + (string)row["Component"] + "'. The file belongs to Component: '" + keyRow["Component_"] + "'", keyRow.Table.TableName, GetPrimaryKey(keyRow), "Component_", 0);
                                     }
                                     catch (Exception)
                                     {
@@ -784,21 +784,19 @@ namespace IxtaBex
         /// "1033,1031" passes. "1033," fails because the empty part does not parse. Any part
         /// outside the Int32 range also fails.
         /// </summary>
-        private static bool IsValidLanguageString(string version)
+        private static bool IsValidLanguageString(string languages)
         {
-            bool retVal;
-            string[] strArr = version.Split(new char[] { ',' });
+            string[] strArr = languages.Split(new char[] { ',' });
             try
             {
-                foreach (string str in strArr)
+                foreach (string language in strArr)
                 {
-                    Convert.ToInt32(str);
+                    Convert.ToInt32(language);
                 }
             }
             catch
             {
-                retVal = false;
-                return retVal;
+                return false;
             }
             return true;
         }
@@ -825,24 +823,24 @@ namespace IxtaBex
 					string[] strArr = ((string)row[colName]).Split(new char[] { ':' });
 
                     bool foundError = false;
-                    foreach (string str in strArr)
+                    foreach (string segment in strArr)
                     {
                         // An empty segment, as in "a::b" or a trailing ':', is always an error.
-                        if (str.Equals(""))
+                        if (segment.Equals(""))
                         {
                             foundError = true;
                         }
-                        else if (!str.Equals("."))
+                        else if (!segment.Equals("."))
                         {
                             if (useDirKey)
                             {
-                                foundError = !IsValidIdentifier(str);
+                                foundError = !IsValidIdentifier(segment);
                             }
                             else
                             {
 
                                 // The generic filename keyt of the DefaultDir column cannot have '|'.
-                                foundError = !IsValidFileName(str, false);
+                                foundError = !IsValidFileName(segment, false);
                             }
                             // Stops at the first bad segment, so a later valid segment cannot
                             // clear foundError.
@@ -1003,12 +1001,12 @@ namespace IxtaBex
                     {
                         string[] strArr = ((string)row[colName]).Split(new char[] { ';' });
 
-                        foreach (string str in strArr)
+                        foreach (string path in strArr)
                         {
-                            string str2 = propTable.EvaluateFormattedString(form1, str);
+                            string expandedPath = propTable.EvaluateFormattedString(form1, path);
                             // IndexOf("\\\\") > 1 allows "\\server\share" (match at 0) but rejects
                             // "C:\dir\\x".
-                            if (str2.IndexOfAny(Path.InvalidPathChars) >= 0 || str2.IndexOf("\\\\") > 1)
+                            if (expandedPath.IndexOfAny(Path.InvalidPathChars) >= 0 || expandedPath.IndexOf("\\\\") > 1)
                             {
                                 form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, 0);
                             }
@@ -1018,10 +1016,10 @@ namespace IxtaBex
                     {
                         string[] strArr = ((string)row[colName]).Split(new char[] { '|' });
 
-                        foreach (string str in strArr)
+                        foreach (string path in strArr)
                         {
-                            string str2 = propTable.EvaluateFormattedString(form1, str);
-                            if (str2.IndexOfAny(Path.InvalidPathChars) >= 0 || str2.IndexOf("\\\\") > 1)
+                            string expandedPath = propTable.EvaluateFormattedString(form1, path);
+                            if (expandedPath.IndexOfAny(Path.InvalidPathChars) >= 0 || expandedPath.IndexOf("\\\\") > 1)
                             {
                                 form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, 0);
                             }
@@ -1030,8 +1028,8 @@ namespace IxtaBex
 
                     else
                     {
-                        string str2 = propTable.EvaluateFormattedString(form1, (string)row[colName]);
-                        if (str2.IndexOfAny(Path.InvalidPathChars) >= 0)
+                        string expandedPath = propTable.EvaluateFormattedString(form1, (string)row[colName]);
+                        if (expandedPath.IndexOfAny(Path.InvalidPathChars) >= 0)
                         {
                             form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, 0);
                         }
@@ -1089,7 +1087,7 @@ namespace IxtaBex
         }
 
         /// <summary>
-        /// retVal means "invalid" and is inverted on return. A value is invalid if its first
+        /// invalid is inverted on return. A value is invalid if its first
         /// character is neither a letter nor '_', or if any character is not a letter, digit, '_'
         /// or '.'. "_Abc.1" is valid and "1abc" is not. The empty string passes, because both tests
         /// skip it.
@@ -1097,25 +1095,25 @@ namespace IxtaBex
         private static bool IsValidIdentifier(string identifier)
         {
 
-            bool retVal = false;
+            bool invalid = false;
             if ((identifier.Length > 0) && (!char.IsLetter(identifier, 0)))
             {
                 if (!identifier[0].Equals('_'))
                 {
-                    retVal = true;
+                    invalid = true;
                 }
             }
-            if (!retVal)
+            if (!invalid)
             {
                 foreach (char curChar in identifier)
                 {
                     if ((!char.IsLetterOrDigit(curChar)) && (!curChar.Equals('_')) && (!curChar.Equals('.')))
                     {
-                        retVal = true;
+                        invalid = true;
                     }
                 }
             }
-            return !retVal;
+            return !invalid;
         }
         private static bool CheckTemplateString(Form1 form1, string thisStr)
         {
@@ -1140,13 +1138,13 @@ namespace IxtaBex
             }
         }
         /// <summary>
-        /// retValue means "invalid". After stripping outer braces the text must be upper-case hex
+        /// invalid is inverted on return. After stripping outer braces the text must be upper-case hex
         /// in 8-4-4-4-12 groups, so "{00000000-0000-0000-0000-000000000000}" has the right shape
         /// while a lower-case 'a' fails.
         /// </summary>
         private static bool IsValidGuid(string guid)
         {
-            bool retValue = false;
+            bool invalid = false;
             if (!guid.StartsWith("{") || !guid.EndsWith("}"))
                 return false;
             string noBraces = guid.Substring(1, guid.Length - 2);
@@ -1154,21 +1152,21 @@ namespace IxtaBex
             {
                 if (char.IsLower(c) || (!(c.Equals('-') || Uri.IsHexDigit(c))))
                 {
-                    retValue = true;
+                    invalid = true;
                     break;
                 }
             }
-            if (!retValue)
+            if (!invalid)
             {
                 string[] split = noBraces.Split(new char[] { '-' });
                 if (split.Length != 5 || split[0].Length != 8 || split[1].Length != 4 || split[2].Length != 4 || split[3].Length != 4 || split[4].Length != 12)
                 {
-                    retValue = true;
+                    invalid = true;
                 }
 
             }
 
-            return !retValue;
+            return !invalid;
         }
 
 
@@ -1180,8 +1178,8 @@ namespace IxtaBex
         {
             foreach (DataRow row in form1.getTable(thisTable).Select("", "", DataViewRowState.CurrentRows))
             {
-                string str = row[colName].ToString();
-                foreach (char c in str)
+                string value = row[colName].ToString();
+                foreach (char c in value)
                 {
                     if (char.IsLower(c))
                     {
@@ -1211,20 +1209,19 @@ namespace IxtaBex
                 }
             }
         }
-        private static bool IsValidVersionString(string thisString)
+        private static bool IsValidVersionString(string version)
         {
-            bool retValue;
-            string[] strArr = thisString.Split(new char[] { '.' });
+            string[] strArr = version.Split(new char[] { '.' });
             try
             {
                 if (strArr.Length > 4)
                 {
                     throw new Exception();
                 }
-                foreach (string str in strArr)
+                foreach (string part in strArr)
                 {
 
-                    int curInt = Convert.ToInt32(str);
+                    int curInt = Convert.ToInt32(part);
                     if (curInt > 65535)
                     {
                         throw new Exception();
@@ -1234,8 +1231,7 @@ namespace IxtaBex
             }
             catch
             {
-                retValue = false;
-                return retValue;
+                return false;
             }
             return true;
         }
@@ -1252,26 +1248,26 @@ namespace IxtaBex
                 {
                     return;
                 }
-                string[] arr = values.Split(new char[] { ';' });
-                bool DoSQL = true;
-                foreach (string s in arr)
+                string[] setValues = values.Split(new char[] { ';' });
+                bool allAreTables = true;
+                foreach (string value in setValues)
                 {
-                    Table searchTable = GetThisTable(form1, s);
+                    Table searchTable = GetThisTable(form1, value);
                     if (searchTable == null)
                     {
-                        DoSQL = false;
+                        allAreTables = false;
                         break;
                     }
                 }
-                if (DoSQL)
+                if (allAreTables)
                 {
                     return;
                 }
                 string strCriteria = "";
-                foreach (string s in arr)
+                foreach (string value in setValues)
                 {
 
-                    strCriteria = strCriteria + colName + "<>'" + s + "' AND ";
+                    strCriteria = strCriteria + colName + "<>'" + value + "' AND ";
                 }
                 // Removes the trailing "AND " (4 characters), leaving a space before the end of
                 // the expression.
@@ -1370,10 +1366,10 @@ namespace IxtaBex
                     {
                         if ((lastForeignKey == null) || !(lastForeignKey.Equals(row[colName])))
                         {
-                            bool hasError = false;
-                            foreach (string s in keyTables)
+                            bool keyFound = false;
+                            foreach (string keyTableName in keyTables)
                             {
-                                Table keyTable = GetThisTable(form1, s);
+                                Table keyTable = GetThisTable(form1, keyTableName);
                                 if (keyTable != null)
                                 {
                                     // KeyColumn is 1-based, so for example KeyColumn 1 is
@@ -1383,15 +1379,15 @@ namespace IxtaBex
                                     {
                                         if (keyTable.Select(colRefer + "='" + row[colName] + "'", "", DataViewRowState.CurrentRows).Length > 0)
                                         {
-                                            // hasError here means the key was found, so no error
+                                            // The key was found, so no error
                                             // is reported.
-                                            hasError = true;
+                                            keyFound = true;
                                             break;
                                         }
                                     }
                                 }
                             }
-                            if (!hasError)
+                            if (!keyFound)
                             {
                                 form1.AddInLineErrorInvoke("3", "Not A Valid Foreign Key: " + colName, childTable, GetPrimaryKey(row), colName, 0);
                             }
@@ -1423,8 +1419,7 @@ namespace IxtaBex
                 Table foundTable = form1.getTable(thisTable);
                 if (foundTable != null)
                 {
-                    DataRow[] rows = null;
-                    rows = foundTable.Select(colName + " is Null", "", DataViewRowState.CurrentRows);
+                    DataRow[] rows = foundTable.Select(colName + " is Null", "", DataViewRowState.CurrentRows);
                     foreach (DataRow row in rows)
                     {
                         form1.AddInLineErrorInvoke("3", "Not A Nullable Column", thisTable, GetPrimaryKey(row), colName, 0);
@@ -1567,7 +1562,7 @@ namespace IxtaBex
 
             // Sorting by ComponentId makes duplicates adjacent, so comparing each ID with the
             // previous one finds them all in one pass.
-            DataView thisView = new DataView((DataTable)compTable, "", "ComponentId", DataViewRowState.CurrentRows);
+            DataView thisView = new DataView(compTable, "", "ComponentId", DataViewRowState.CurrentRows);
             // Bad default aponts to doop to start the search.
             string last = "_";
             foreach (DataRowView rowV in thisView)
@@ -1622,12 +1617,12 @@ namespace IxtaBex
                     DataRow parentRow = fTable.getDataRow(new object[] { row["Feature_Parent"] });
                     if (parentRow != null && parentRow["Attributes"] != DBNull.Value && row["Attributes"] != DBNull.Value)
                     {
-                        int pAtt = (int)Convert.ToInt32(parentRow["Attributes"]);
-                        int cAt = (int)Convert.ToInt32(row["Attributes"]);
-                        if (cAt != 0 && pAtt != 0)
+                        int parentAttributes = Convert.ToInt32(parentRow["Attributes"]);
+                        int childAttributes = Convert.ToInt32(row["Attributes"]);
+                        if (childAttributes != 0 && parentAttributes != 0)
                         {
                             // can't be favored at parent and disallowed at child
-                            if (((cAt & 4) > 0) && ((pAtt & 8) > 0) || ((cAt & 8) > 0) && ((pAtt & 4) > 0))
+                            if (((childAttributes & 4) > 0) && ((parentAttributes & 8) > 0) || ((childAttributes & 8) > 0) && ((parentAttributes & 4) > 0))
                             {
                                 string strError = "Conflicting states, one favors, one disallows. Child: " + (string)row["Feature"] + " differs in advertise state from Parent: " + (string)parentRow["Feature"];
                                 form1.AddInLineErrorInvoke("10", strError, "Feature", GetPrimaryKey(row), "Attributes", 0);
@@ -1679,21 +1674,21 @@ namespace IxtaBex
             DataRow[] rows = customActionTable.Select("Type=35 OR Type=51", "", DataViewRowState.CurrentRows);
             foreach (DataRow row in rows)
             {
-                foreach (string s in SequenceTables)
+                foreach (string sequenceTableName in SequenceTables)
                 {
-                    Table searchTable = GetThisTable(form1, s);
+                    Table searchTable = GetThisTable(form1, sequenceTableName);
                     if ((searchTable != null) && searchTable.Rows.Contains(row["Action"]))
                     {
                         // Without CostFinalize there is nothing to compare with, so only its
                         // absence is reported for that table.
                         if (searchTable.Rows.Contains("CostFinalize") == false)
                         {
-                            string strError = "For " + (string)row["Action"] + ", the table " + s + " table must contain the 'CostFinalize' action.";
-                            form1.AddInLineErrorInvoke("12", strError, s, null, "Action", 0);
+                            string strError = "For " + (string)row["Action"] + ", the table " + sequenceTableName + " table must contain the 'CostFinalize' action.";
+                            form1.AddInLineErrorInvoke("12", strError, sequenceTableName, null, "Action", 0);
                         }
                         else
                         {
-                            if (Convert.ToInt32(row["Type"]).Equals(Convert.ToInt32(35)))
+                            if (Convert.ToInt32(row["Type"]).Equals(35))
                             {
                                 int cfVal = Convert.ToInt32(searchTable.getDataRow(new object[] { "CostFinalize" })["Sequence"]);
                                 DataRow foundRow = searchTable.getDataRow(new object[] { row["Action"] });
@@ -1701,11 +1696,11 @@ namespace IxtaBex
                                 if (cfVal >= curVal)
                                 {
                                     string strError;
-                                    strError = "For, " + (string)row["Action"] + ", Sequence " + curVal.ToString() + " comes before CostFinalize in the " + s + " table. It must come after (CF@100)";
-                                    form1.AddInLineErrorInvoke("12", strError, s, GetPrimaryKey(foundRow), "Action", 0);
+                                    strError = "For, " + (string)row["Action"] + ", Sequence " + curVal.ToString() + " comes before CostFinalize in the " + sequenceTableName + " table. It must come after (CF@100)";
+                                    form1.AddInLineErrorInvoke("12", strError, sequenceTableName, GetPrimaryKey(foundRow), "Action", 0);
                                 }
                             }
-                            else if (Convert.ToInt32(row["Type"]).Equals(Convert.ToInt32(51)))
+                            else if (Convert.ToInt32(row["Type"]).Equals(51))
                             {
                                 // This throws if the Directory table is missing, and the exception
                                 // ends the whole validation run.
@@ -1717,8 +1712,8 @@ namespace IxtaBex
                                     if (cfVal <= curVal)
                                     {
                                         string strError;
-                                        strError = "For, " + (string)row["Action"] + ", Sequence " + curVal.ToString() + " comes after CostFinalize in the " + s + " table. It must come before (CF@100)";
-                                        form1.AddInLineErrorInvoke("12", strError, s, GetPrimaryKey(foundRow), "Action", 0);
+                                        strError = "For, " + (string)row["Action"] + ", Sequence " + curVal.ToString() + " comes after CostFinalize in the " + sequenceTableName + " table. It must come before (CF@100)";
+                                        form1.AddInLineErrorInvoke("12", strError, sequenceTableName, GetPrimaryKey(foundRow), "Action", 0);
                                     }
                                 }
                             }
@@ -1742,8 +1737,8 @@ namespace IxtaBex
                 string dialog = ((string)row["Dialog"]);
                 if (form1.getDataSet().Tables.Contains("InstallExecuteSequence"))
                 {
-                    Table compTable = form1.getTable("InstallExecuteSequence");
-                    if (compTable.Rows.Contains(dialog))
+                    Table sequenceTable = form1.getTable("InstallExecuteSequence");
+                    if (sequenceTable.Rows.Contains(dialog))
                     {
                         string strError = "The dialog " + dialog + " cannot appear in the InstallExecuteSequence table";
                         form1.AddInLineErrorInvoke("13", strError, "InstallExecuteSequence", dialog, "Action", 0);
@@ -1751,8 +1746,8 @@ namespace IxtaBex
                 }
                 if (form1.getDataSet().Tables.Contains("AdminExecuteSequence"))
                 {
-                    Table compTable = form1.getTable("AdminExecuteSequence");
-                    if (compTable.Rows.Contains(dialog))
+                    Table sequenceTable = form1.getTable("AdminExecuteSequence");
+                    if (sequenceTable.Rows.Contains(dialog))
                     {
                         string strError = "The dialog " + dialog + " cannot appear in the AdminExecuteSequence table";
                         form1.AddInLineErrorInvoke("13", strError, "AdminExecuteSequence", dialog, "Action", 0);
@@ -1760,8 +1755,8 @@ namespace IxtaBex
                 }
                 if (form1.getDataSet().Tables.Contains("AdvtExecuteSequence"))
                 {
-                    Table compTable = form1.getTable("AdvtExecuteSequence");
-                    if (compTable.Rows.Contains(dialog))
+                    Table sequenceTable = form1.getTable("AdvtExecuteSequence");
+                    if (sequenceTable.Rows.Contains(dialog))
                     {
                         string strError = "The dialog " + dialog + " cannot appear in the AdvtExecuteSequence table";
                         form1.AddInLineErrorInvoke("13", strError, "AdvtExecuteSequence", dialog, "Action", 0);
@@ -1785,8 +1780,8 @@ namespace IxtaBex
                 {
                     if (row["Attributes"] != DBNull.Value)
                     {
-                        int cAt = (int)Convert.ToInt32(row["Attributes"]);
-                        if (((cAt & 2) > 0))
+                        int attributes = Convert.ToInt32(row["Attributes"]);
+                        if (((attributes & 2) > 0))
                         {
                             string strError = "The root feature " + (string)row["Feature"] + " has the msidbFeatureAttributesFollowParent bit set.";
                             form1.AddInLineErrorInvoke("14", strError, "Feature", GetPrimaryKey(row), "Attributes", 0);
@@ -1932,8 +1927,8 @@ namespace IxtaBex
             {
                 return;
             }
-            DataRow[] pushButtonRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
-            foreach (DataRow row in pushButtonRows)
+            DataRow[] controlRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
+            foreach (DataRow row in controlRows)
             {
                 int curAttrib = Convert.ToInt32(row["Attributes"]);
                 // Bit 262144 (Bitmap) is tested together with bit 524288 (Icon); when both are set
@@ -1952,18 +1947,18 @@ namespace IxtaBex
         /// </summary>
         private static void ICE17_CheckBinaryPresent(bool checkProp, Form1 form1, T_Property propertyTable, Table controlTable, Table binaryTable, string controlName)
         {
-            DataRow[] pushButtonRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
-            foreach (DataRow row in pushButtonRows)
+            DataRow[] controlRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
+            foreach (DataRow row in controlRows)
             {
                 if (row["Text"] != DBNull.Value)
                 {
                     int curAttrib = Convert.ToInt32(row["Attributes"]);
                     if (!checkProp || ((curAttrib & 262144) != 0))
                     {
-                        string str = propertyTable.GetStringFromProperty((string)row["Text"]);
-                        if (!str.StartsWith("{"))
+                        string binaryName = propertyTable.GetStringFromProperty((string)row["Text"]);
+                        if (!binaryName.StartsWith("{"))
                         {
-                            DataRow[] foundRows = binaryTable == null ? new DataRow[0] : binaryTable.Select("Name='" + str + "'", "", DataViewRowState.CurrentRows);
+                            DataRow[] foundRows = binaryTable == null ? new DataRow[0] : binaryTable.Select("Name='" + binaryName + "'", "", DataViewRowState.CurrentRows);
                             if (foundRows.Length <= 0)
                             {
                                 if ((curAttrib & 65536) == 0)
@@ -1995,20 +1990,20 @@ namespace IxtaBex
                 return;
             }
 
-            DataRow[] pushButtonRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
-            foreach (DataRow row in pushButtonRows)
+            DataRow[] controlRows = controlTable.Select("Type='" + controlName + "'", "", DataViewRowState.CurrentRows);
+            foreach (DataRow row in controlRows)
             {
                 Table childTable = GetThisTable(form1, tableName);
                 if (row["Property"] != DBNull.Value && row["Attributes"] != DBNull.Value)
                 {
-                    string str = (string)row["Property"];
-                    DataRow[] foundRows = childTable == null ? new DataRow[0] : childTable.Select("Property='" + str + "'", "", DataViewRowState.CurrentRows);
+                    string property = (string)row["Property"];
+                    DataRow[] foundRows = childTable == null ? new DataRow[0] : childTable.Select("Property='" + property + "'", "", DataViewRowState.CurrentRows);
                     if (foundRows.Length <= 0)
                     {
                         int curAttrib = Convert.ToInt32(row["Attributes"]);
                         if ((curAttrib & 7) == 0)
                         {
-                            string errString = controlName + ": " + str + " of Control: " + row["Control"] + " of Dialog: " + row["Dialog_"] + " is not in the " + tableName + " table.";
+                            string errString = controlName + ": " + property + " of Control: " + row["Control"] + " of Dialog: " + row["Dialog_"] + " is not in the " + tableName + " table.";
                             form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", 1);
                         }
                     }
@@ -2096,23 +2091,23 @@ namespace IxtaBex
         /// </summary>
         public static void ICE19(Form1 form1)
         {
-            Table shortTable = GetThisTable(form1, "Shortcut");
+            Table shortcutTable = GetThisTable(form1, "Shortcut");
             Table featureTable = GetThisTable(form1, "Feature");
             Table compTable = GetThisTable(form1, "Component");
 
-            if (shortTable == null || featureTable == null || compTable == null)
+            if (shortcutTable == null || featureTable == null || compTable == null)
             {
                 return;
             }
-            foreach (DataRow row in shortTable.Select("", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in shortcutTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 if (featureTable.Rows.Contains(row["Target"]))
                 {
                     DataRow compRow = compTable.getDataRow(new object[] { row["Component_"] });
                     if (compRow != null)
                     {
-                        int cAt = (int)Convert.ToInt32(compRow["Attributes"]);
-                        if ((compRow["KeyPath"] != DBNull.Value && (cAt & 4) > 0) || ((cAt & 32) > 0))
+                        int attributes = Convert.ToInt32(compRow["Attributes"]);
+                        if ((compRow["KeyPath"] != DBNull.Value && (attributes & 4) > 0) || ((attributes & 32) > 0))
                         {
                             string strError = "Shortcut: '" + (string)row["Shortcut"] + "' advertises component: '" + (string)row["Component_"] + "'. This component can not be advertised because it's key path disallows it.";
                             form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
@@ -2133,7 +2128,7 @@ namespace IxtaBex
                     DataRow compRow = compTable.getDataRow(new object[] { row["Component_"] });
                     if (compRow != null)
                     {
-                        int cAt = (int)Convert.ToInt32(compRow["Attributes"]);
+                        int attributes = Convert.ToInt32(compRow["Attributes"]);
                         // For extensions a null KeyPath, meaning a directory key path, is reported
                         // first, so the attribute test below only runs on components with a file
                         // or registry key path.
@@ -2142,7 +2137,7 @@ namespace IxtaBex
                             string strError = "Extension: '" + (string)row["Extension"] + "' references component: '" + (string)row["Component_"] + "'  which references a directory as its KeyPath. The KeyPath is Null in the Component table.";
                             form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
                         }
-                        else if ((compRow["KeyPath"] != DBNull.Value && (cAt & 4) > 0) || ((cAt & 32) > 0))
+                        else if ((compRow["KeyPath"] != DBNull.Value && (attributes & 4) > 0) || ((attributes & 32) > 0))
                         {
                             string strError = "Extension: '" + (string)row["Extension"] + "' references component: '" + (string)row["Component_"] + "'. This component can not be advertised because it's key path disallows it.";
                             form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
@@ -2445,30 +2440,30 @@ namespace IxtaBex
             {
                 seqTables.Add("InstallExecuteSequence");
             }
-            Table ca = GetThisTable(form1, "CustomAction");
-            Table dia = GetThisTable(form1, "Dialog");
-            ArrayList standardSequences = new ArrayList();
+            Table customActionTable = GetThisTable(form1, "CustomAction");
+            Table dialogTable = GetThisTable(form1, "Dialog");
+            ArrayList standardActions = new ArrayList();
             foreach (string act in AddActionForm.Actions)
             {
-                standardSequences.Add(act);
+                standardActions.Add(act);
             }
 
-            foreach (string aTable in seqTables)
+            foreach (string sequenceTableName in seqTables)
             {
-                Table thisTable = GetThisTable(form1, aTable);
+                Table thisTable = GetThisTable(form1, sequenceTableName);
                 if (thisTable != null)
                 {
                     foreach (DataRow row in thisTable.Select("", "", DataViewRowState.CurrentRows))
                     {
-                        string aAction = (string)row["Action"];
-                        if (!standardSequences.Contains(aAction))
+                        string action = (string)row["Action"];
+                        if (!standardActions.Contains(action))
                         {
-                            if (ca == null || !ca.Rows.Contains(aAction))
+                            if (customActionTable == null || !customActionTable.Rows.Contains(action))
                             {
-                                if (dia == null || !dia.Rows.Contains(aAction))
+                                if (dialogTable == null || !dialogTable.Rows.Contains(action))
                                 {
-                                    String strError = "Unknown action: '" + aAction + "' of " + aTable + " table. Not a standard action and not found in CustomAction or Dialog tables.";
-                                    form1.AddInLineErrorInvoke("27", strError, aTable, aAction, "Action", 0);
+                                    String strError = "Unknown action: '" + action + "' of " + sequenceTableName + " table. Not a standard action and not found in CustomAction or Dialog tables.";
+                                    form1.AddInLineErrorInvoke("27", strError, sequenceTableName, action, "Action", 0);
                                 }
                             }
                         }
@@ -2501,15 +2496,15 @@ namespace IxtaBex
                     {
                         string curDir = (string)row["Directory_"];
 
-                        ArrayList childDirs = dirTable.GetSameDirectories(curDir);
+                        ArrayList sameDirs = dirTable.GetSameDirectories(curDir);
 
                         ArrayList matchingComponents = new ArrayList();
-                        foreach (string childStr in childDirs)
+                        foreach (string sameDir in sameDirs)
                         {
-                            DataRow[] childDirs2 = compTable.Select("Directory_='" + childStr + "'", "", DataViewRowState.CurrentRows);
-                            foreach (DataRow row3 in childDirs2)
+                            DataRow[] sameDirComponents = compTable.Select("Directory_='" + sameDir + "'", "", DataViewRowState.CurrentRows);
+                            foreach (DataRow sameDirComponent in sameDirComponents)
                             {
-                                matchingComponents.Add(row3);
+                                matchingComponents.Add(sameDirComponent);
                             }
                         }
                         DataRow[] fileRows = row.GetChildRows("File:Component");
@@ -2530,8 +2525,8 @@ namespace IxtaBex
 
                                         if (shortName.Equals(matchShort) || longName.Equals(matchLong))
                                         {
-                                            string strError1 = "The file " + longName + " is installed into " + curDir + " by two different components.";
-                                            form1.AddInLineErrorInvoke("30", strError1, "File", (string)matchFile["File"], "FileName", 0);
+                                            string strError = "The file " + longName + " is installed into " + curDir + " by two different components.";
+                                            form1.AddInLineErrorInvoke("30", strError, "File", (string)matchFile["File"], "FileName", 0);
 
                                         }
                                     }
@@ -2550,12 +2545,12 @@ namespace IxtaBex
         /// </summary>
         public static void ICE32(Form1 form1)
         {
-            Table fkTable = GetThisTable(form1, "_Validation");
-            if (fkTable == null)
+            Table valTable = GetThisTable(form1, "_Validation");
+            if (valTable == null)
             {
                 return;
             }
-            foreach (DataRow row in fkTable.Select("NOT KeyTable is Null", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in valTable.Select("NOT KeyTable is Null", "", DataViewRowState.CurrentRows))
             {
                 if (row["KeyColumn"] != DBNull.Value)
                 {
@@ -2594,14 +2589,14 @@ namespace IxtaBex
             {
                 return;
             }
-            ArrayList unsupTables = new ArrayList();
-            unsupTables.Add("typelib");
-            unsupTables.Add("class");
-            unsupTables.Add("appid");
-            unsupTables.Add("interface");
-            foreach (string s in unsupTables)
+            ArrayList unsupportedKeys = new ArrayList();
+            unsupportedKeys.Add("typelib");
+            unsupportedKeys.Add("class");
+            unsupportedKeys.Add("appid");
+            unsupportedKeys.Add("interface");
+            foreach (string unsupportedKey in unsupportedKeys)
             {
-                DataRow[] rows = registryTable.Select("Key='" + s + "' AND Name='+'", "", DataViewRowState.CurrentRows);
+                DataRow[] rows = registryTable.Select("Key='" + unsupportedKey + "' AND Name='+'", "", DataViewRowState.CurrentRows);
 
                 foreach (DataRow row in rows)
                 {
@@ -2610,7 +2605,7 @@ namespace IxtaBex
                 }
             }
             DataRow[] regs;
-            string[] arr2;
+            string[] keySegments;
             // In a DataTable LIKE pattern, "[*]" matches a literal '*', so keys starting with '*'
             // are excluded from the ProgId-style tests.
             string strCriteria = "Root=0 AND NOT(Key LIKE 'typelib*' OR Key LIKE 'clsid*' OR Key LIKE 'Interface*' OR Key LIKE 'APPID*' OR Key LIKE 'SOFTWARE*' OR Key LIKE 'SYSTEMFILEASSOCIATIONS*' OR Key LIKE '[*]*' OR Key LIKE '.*' OR Key LIKE '*\\Shell\\')";
@@ -2618,10 +2613,10 @@ namespace IxtaBex
             foreach (DataRow row in regs)
             {
 
-                arr2 = ((string)row["Key"]).Split(new char[] { '\\' });
+                keySegments = ((string)row["Key"]).Split(new char[] { '\\' });
                 // A single-segment key under this root, such as "MyApp.Doc", is treated as a
                 // ProgId.
-                if (arr2.Length == 1)
+                if (keySegments.Length == 1)
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. ProgId should be registered via the ProgId table.";
                     form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
@@ -2683,10 +2678,10 @@ namespace IxtaBex
             foreach (DataRow row in regs)
             {
                 string key = (string)row["Key"];
-                string[] arr = key.Split(new char[] { '\\' });
+                string[] keyParts = key.Split(new char[] { '\\' });
                 // "CLSID\{...}" has exactly two segments. Deeper keys are left to the context
                 // check below.
-                if (key.EndsWith("}") && arr.Length == 2)
+                if (key.EndsWith("}") && keyParts.Length == 2)
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. CLSIDs should be registered via the Class table.";
                     form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
@@ -2707,11 +2702,11 @@ namespace IxtaBex
             foreach (DataRow row in regs)
             {
                 string key = (string)row["Key"];
-                string[] arr = key.Split(new char[] { '\\' });
-                if (key.EndsWith("}") && arr.Length == 2)
+                string[] keyParts = key.Split(new char[] { '\\' });
+                if (key.EndsWith("}") && keyParts.Length == 2)
                 {
                 }
-                else if (arr.Length == 3)
+                else if (keyParts.Length == 3)
                 {
                     if (key.ToLower().EndsWith("inprocserver") || key.ToLower().EndsWith("inprocserver32") || key.ToLower().EndsWith("localserver") || key.ToLower().EndsWith("localserver32"))
                     {
@@ -2745,11 +2740,11 @@ namespace IxtaBex
             {
                 try
                 {
-                    String[] arr = ((string)row["key"]).Split(new char[] { '\\' });
+                    String[] keyParts = ((string)row["key"]).Split(new char[] { '\\' });
                     // A type library key like "TypeLib\{guid}\1.0" (3 parts), "...\1.0\9" (4
                     // parts) or "...\1.0\0\win32" (5 parts) is reported. Parse failures are
                     // caught, so other shapes are skipped.
-                    if (((arr.Length == 5) && arr[4].Equals("win32")) || ((arr.Length == 3) && Convert.ToDouble(arr[2]) >= 0) || ((arr.Length == 4) && Convert.ToInt32(arr[3]) >= 0))
+                    if (((keyParts.Length == 5) && keyParts[4].Equals("win32")) || ((keyParts.Length == 3) && Convert.ToDouble(keyParts[2]) >= 0) || ((keyParts.Length == 4) && Convert.ToInt32(keyParts[3]) >= 0))
                     {
                         string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. TypeLib should be registered via the TypeLib table.";
                         form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
@@ -2847,24 +2842,24 @@ namespace IxtaBex
             }
             foreach (DataRow row in componentTable.Select("", "", DataViewRowState.CurrentRows))
             {
-                string component = (string)row["Directory_"];
-                while (component != null)
+                string directory = (string)row["Directory_"];
+                while (directory != null)
                 {
-                    if (component.Equals("StartMenuFolder") || component.Equals("DesktopFolder") || component.Equals("AppData") || component.Equals("AppDataFolder") || component.Equals("FavoritesFolder") || component.Equals("LocalAppDataFolder") || component.Equals("MyPicturesFolder") || component.Equals("PersonalFolder") || component.Equals("ProgramMenuFolder") || component.Equals("SendToFolder") || component.Equals("StartMenuFolder") || component.Equals("StartupFolder") || component.Equals("TemplateFolder"))
+                    if (directory.Equals("StartMenuFolder") || directory.Equals("DesktopFolder") || directory.Equals("AppData") || directory.Equals("AppDataFolder") || directory.Equals("FavoritesFolder") || directory.Equals("LocalAppDataFolder") || directory.Equals("MyPicturesFolder") || directory.Equals("PersonalFolder") || directory.Equals("ProgramMenuFolder") || directory.Equals("SendToFolder") || directory.Equals("StartMenuFolder") || directory.Equals("StartupFolder") || directory.Equals("TemplateFolder"))
                     {
                         Table fileTable = GetThisTable(form1, "File");
                         Table regTable = GetThisTable(form1, "Registry");
                         Table odbcTable = GetThisTable(form1, "ODBCDataSource");
-                        DataRow det = componentTable.getKeyFileRow(row, fileTable, regTable, odbcTable);
+                        DataRow keyRow = componentTable.getKeyFileRow(row, fileTable, regTable, odbcTable);
                         // getKeyPathType 1 is taken here as a registry key path; anything else is
                         // reported as not a registry key.
-                        if (componentTable.getKeyPathType(det) != 1)
+                        if (componentTable.getKeyPathType(keyRow) != (int)T_Component.CompKeyValue.registryKey)
                         {
                             string strError = "Component " + row["Component"] + " installs to the user profile. It must use a registry key under HKCU as its KeyPath, not a file.";
                             form1.AddInLineErrorInvoke("38", strError, "Component", GetPrimaryKey(row), "KeyPath", 0);
                             break;
                         }
-                        else if (det != null && det.Table.TableName.Equals("Registry") && (Convert.ToInt16(det["Root"]) == -1 || Convert.ToInt16(det["Root"]) == 1))
+                        else if (keyRow != null && keyRow.Table.TableName.Equals("Registry") && (Convert.ToInt16(keyRow["Root"]) == -1 || Convert.ToInt16(keyRow["Root"]) == 1))
                         {
                             break;
                         }
@@ -2879,7 +2874,7 @@ namespace IxtaBex
                     }
                     else
                     {
-                        component = directoryTable.GetParentDirectory(component);
+                        directory = directoryTable.GetParentDirectory(directory);
                     }
                 }
             }
@@ -2893,21 +2888,21 @@ namespace IxtaBex
             DataRow row = summTable.getDataRow(new object[] { 15 });
             if (row != null && row["Value"] != DBNull.Value)
             {
-                int setSumm = Convert.ToInt32(row["Value"]);
-                if (setSumm.Equals(2))
+                int wordCount = Convert.ToInt32(row["Value"]);
+                if (wordCount.Equals(2))
                 {
                     Table fileTable = GetThisTable(form1, "File");
                     if (fileTable != null)
                     {
-                        foreach (DataRow row2 in fileTable.Select("", "", DataViewRowState.CurrentRows))
+                        foreach (DataRow fileRow in fileTable.Select("", "", DataViewRowState.CurrentRows))
                         {
-                            if (row2["Attributes"] != DBNull.Value)
+                            if (fileRow["Attributes"] != DBNull.Value)
                             {
-                                int curVal = Convert.ToInt32(row2["Attributes"]);
-                                if ((curVal & 16384) > 0)
+                                int attributes = Convert.ToInt32(fileRow["Attributes"]);
+                                if ((attributes & 16384) > 0)
                                 {
-                                    string strError = "The compressed attribute of file " + row2["File"] + " is set as compressed.";
-                                    form1.AddInLineErrorInvoke("39", strError, "File", GetPrimaryKey(row2), "Attribute", 0);
+                                    string strError = "The compressed attribute of file " + fileRow["File"] + " is set as compressed.";
+                                    form1.AddInLineErrorInvoke("39", strError, "File", GetPrimaryKey(fileRow), "Attribute", 0);
                                 }
                             }
                         }
@@ -2921,21 +2916,21 @@ namespace IxtaBex
         /// </summary>
         public static void ICE40(Form1 form1)
         {
-            T_Property pTable = (T_Property)GetThisTable(form1, "Property");
-            if (pTable != null)
+            T_Property propTable = (T_Property)GetThisTable(form1, "Property");
+            if (propTable != null)
             {
-                string val = pTable.getProperty("REINSTALLMODE");
+                string val = propTable.getProperty("REINSTALLMODE");
                 if (!val.Equals(""))
                 {
                     String strError = "REINSTALLMODE is defined in the property table. This may cause errors.";
                     form1.AddInLineErrorInvoke("40", strError, "Property", "REINSTALLMODE", "Property", 0);
                 }
             }
-            Table rsTable = GetThisTable(form1, "RemoveIniFile");
-            if (rsTable != null)
+            Table removeIniTable = GetThisTable(form1, "RemoveIniFile");
+            if (removeIniTable != null)
             {
-                DataRow[] rsRows = rsTable.Select("Action=4 AND Value is Null", "", DataViewRowState.CurrentRows);
-                foreach (DataRow row in rsRows)
+                DataRow[] removeIniRows = removeIniTable.Select("Action=4 AND Value is Null", "", DataViewRowState.CurrentRows);
+                foreach (DataRow row in removeIniRows)
                 {
                     String strError = "RemoveIniFile entry " + row["RemoveIniFile"] + " must have a value, because the Action is \"DeleteTag\" (4)";
                     form1.AddInLineErrorInvoke("40", strError, "RemoveIniFile", GetPrimaryKey(row), "RemoveIniFile", 0);
@@ -2999,12 +2994,12 @@ namespace IxtaBex
                     if (compTable != null && row["Component_"] != DBNull.Value)
                     {
                         DataRow compRow = compTable.getDataRow(new object[] { row["Component_"] });
-                        if (compTable.getKeyPathType(compRow) == 0)
+                        if (compTable.getKeyPathType(compRow) == (int)T_Component.CompKeyValue.fileKey)
                         {
-                            DataRow fRow = fileTable.getDataRow(new object[] { compRow["KeyPath"] });
-                            if (fRow["FileName"].ToString().ToLower().IndexOf(".exe") >= 0)
+                            DataRow keyFileRow = fileTable.getDataRow(new object[] { compRow["KeyPath"] });
+                            if (keyFileRow["FileName"].ToString().ToLower().IndexOf(".exe") >= 0)
                             {
-                                string strError = "CLSID " + row["CLSID"] + " is an InProc server, but the implementing component '" + compRow["Component"] + "' has an EXE ('" + fRow["FileName"] + "' as its KeyFile.";
+                                string strError = "CLSID " + row["CLSID"] + " is an InProc server, but the implementing component '" + compRow["Component"] + "' has an EXE ('" + keyFileRow["FileName"] + "' as its KeyFile.";
                                 form1.AddInLineErrorInvoke("42", strError, "Class", GetPrimaryKey(row), "Component_", 0);
                             }
                         }
@@ -3023,17 +3018,17 @@ namespace IxtaBex
         /// </summary>
         public static void ICE43(Form1 form1)
         {
-            Table shortTable = GetThisTable(form1, "Shortcut");
+            Table shortcutTable = GetThisTable(form1, "Shortcut");
             Table featureTable = GetThisTable(form1, "Feature");
             Table fileTable = GetThisTable(form1, "File");
             Table regTable = GetThisTable(form1, "Registry");
             Table odbcTable = GetThisTable(form1, "ODBCDataSource");
             T_Component compTable = (T_Component)GetThisTable(form1, "Component");
-            if (shortTable == null)
+            if (shortcutTable == null)
             {
                 return;
             }
-            foreach (DataRow row in shortTable.Select("", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in shortcutTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 string target = (string)row["Target"];
                 if (!(featureTable.Rows.Contains(target)))
@@ -3054,7 +3049,7 @@ namespace IxtaBex
                     else
                     {
                         int keyPathType = compTable.getKeyPathType(keyFile);
-                        if (keyPathType.Equals(1))
+                        if (keyPathType.Equals((int)T_Component.CompKeyValue.registryKey))
                         {
                             if ((Convert.ToInt16(keyFile["Root"]).Equals(1)) || Convert.ToInt16(keyFile["Root"]).Equals(-1))
                             {
@@ -3062,7 +3057,7 @@ namespace IxtaBex
                             }
                         }
                         string strError = "Component '" + comp + "' has non-advertised shortcuts. It must use a registry key under HKCU as its KeyPath, not a file.";
-                        if (keyPathType.Equals(1))
+                        if (keyPathType.Equals((int)T_Component.CompKeyValue.registryKey))
                         {
                             strError = "Component '" + comp + "' has non-advertised shortcuts. Its KeyPath registry key must fall under HKCU.";
 
@@ -3119,9 +3114,9 @@ namespace IxtaBex
                     }
                     if ((row["Directory"] != DBNull.Value) && !sysProps.Contains((string)row["Directory"]))
                     {
-                        foreach (string str in sysProps)
+                        foreach (string sysProp in sysProps)
                         {
-                            if (str.ToUpper().Equals(((string)row["Directory"]).ToUpper()))
+                            if (sysProp.ToUpper().Equals(((string)row["Directory"]).ToUpper()))
                             {
                                 string strError = "Property " + row["Directory"] + " defined in " + row.Table.TableName + " table differs from another defined property only by case.";
                                 form1.AddInLineErrorInvoke("46", strError, row.Table.TableName, GetPrimaryKey(row), "Directory", 1);
@@ -3285,14 +3280,14 @@ namespace IxtaBex
             Table odbcTable = GetThisTable(form1, "ODBCDataSource");
             foreach (DataRow row in compTable.Select("", "", DataViewRowState.CurrentRows))
             {
-                DataRow det = compTable.getKeyFileRow(row, fileTable, regTable, odbcTable);
-                if (compTable.getKeyPathType(det) == 0)
+                DataRow keyRow = compTable.getKeyFileRow(row, fileTable, regTable, odbcTable);
+                if (compTable.getKeyPathType(keyRow) == (int)T_Component.CompKeyValue.fileKey)
                 {
-                    string kp = (string)row["KeyPath"];
-                    DataRow foundRow = fileTable.getDataRow(new object[] { kp });
+                    string keyPath = (string)row["KeyPath"];
+                    DataRow foundRow = fileTable.getDataRow(new object[] { keyPath });
                     if ((foundRow != null) && (foundRow["Version"] != DBNull.Value) && fileTable.Rows.Contains(foundRow["Version"]))
                     {
-                        String strError = "Component '" + row["Component"] + "' uses file '" + kp + "' as its KeyPath, but the file's version is provided by the file '" + foundRow["Version"] + "'";
+                        String strError = "Component '" + row["Component"] + "' uses file '" + keyPath + "' as its KeyPath, but the file's version is provided by the file '" + foundRow["Version"] + "'";
                         form1.AddInLineErrorInvoke("54", strError, "Component", GetPrimaryKey(row), "KeyPath", 1);
                     }
                 }
@@ -3347,10 +3342,10 @@ namespace IxtaBex
                 string component = (string)row["Component"];
                 bool user = false;
                 bool machine = false;
-                bool machine2 = false;
+                bool userOrMachine = false;
 
-                DataRow[] rRows = row.GetChildRows("Registry:Component");
-                foreach (DataRow regRow in rRows)
+                DataRow[] regRows = row.GetChildRows("Registry:Component");
+                foreach (DataRow regRow in regRows)
                 {
                     if (Convert.ToInt32(regRow["Root"]) == 1)
                     {
@@ -3358,7 +3353,7 @@ namespace IxtaBex
                     }
                     else if (Convert.ToInt32(regRow["Root"]) == -1)
                     {
-                        machine2 = true;
+                        userOrMachine = true;
                     }
                     else
                     {
@@ -3409,7 +3404,7 @@ namespace IxtaBex
 
                 }
                 bool hasError = false;
-                if (user || machine2)
+                if (user || userOrMachine)
                 {
                     if (machine)
                     {
@@ -3419,11 +3414,11 @@ namespace IxtaBex
                         // here.
                         DataRow keyRow = compTable.getKeyFileRow(row, fileTable, registryTable, null);
 
-                        int test = compTable.getKeyPathType(keyRow);
-                        if (test.Equals(1))
+                        int keyPathType = compTable.getKeyPathType(keyRow);
+                        if (keyPathType.Equals((int)T_Component.CompKeyValue.registryKey))
                         {
-                            int regVal = Convert.ToInt32(keyRow["Root"]);
-                            if (regVal.Equals(1))
+                            int root = Convert.ToInt32(keyRow["Root"]);
+                            if (root.Equals(1))
                             {
 
                                 String strError = "Component '" + row["Component"] + "' has both per-user and per-machine data with a HKCU KeyPath.";
@@ -3434,7 +3429,7 @@ namespace IxtaBex
                         }
                         if (!hasError)
                         {
-                            if (machine2)
+                            if (userOrMachine)
                             {
                                 string strError = "Component '" + row["Component"] + "' has a registry entry which can be either per-user or per-machine with a per-machine KeyPath.";
                                 form1.AddInLineErrorInvoke("57", strError, "Component", GetPrimaryKey(row), "Component", 1);
@@ -3456,24 +3451,24 @@ namespace IxtaBex
         private static bool IsUserDir(T_Directory dirTable, string dir, bool isSC)
         {
 
-            ArrayList aList = new ArrayList();
+            ArrayList userDirs = new ArrayList();
             if (isSC)
             {
                 foreach (string dirStr in SCUserDirectories)
                 {
-                    aList.Add(dirStr);
+                    userDirs.Add(dirStr);
                 }
             }
             else
             {
                 foreach (string dirStr in UserDirectories)
                 {
-                    aList.Add(dirStr);
+                    userDirs.Add(dirStr);
                 }
             }
             while (dir != null)
             {
-                if (aList.Contains(dir))
+                if (userDirs.Contains(dir))
                 {
                     return true;
                 }
@@ -3504,15 +3499,15 @@ namespace IxtaBex
         /// </summary>
         public static void ICE59(Form1 form1)
         {
-            Table shortTable = GetThisTable(form1, "Shortcut");
+            Table shortcutTable = GetThisTable(form1, "Shortcut");
             Table featureTable = GetThisTable(form1, "Feature");
             Table featComp = GetThisTable(form1, "FeatureComponents");
 
-            if (shortTable == null)
+            if (shortcutTable == null)
             {
                 return;
             }
-            foreach (DataRow row in shortTable.Select("", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in shortcutTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 if (featureTable.Rows.Contains(row["Target"]) && (featComp.Rows.Contains(new object[] { row["Target"], row["Component_"] }) == false))
                 {
@@ -3529,7 +3524,7 @@ namespace IxtaBex
         public static void ICE60(Form1 form1)
         {
             Table fileTable = GetThisTable(form1, "File");
-            Table fontFile = GetThisTable(form1, "Font");
+            Table fontTable = GetThisTable(form1, "Font");
             if (fileTable == null)
             {
                 return;
@@ -3538,7 +3533,7 @@ namespace IxtaBex
             {
                 if (!fileTable.Rows.Contains(row["Version"]))
                 {
-                    if ((fontFile == null) || (!fontFile.Rows.Contains(row["File"])))
+                    if ((fontTable == null) || (!fontTable.Rows.Contains(row["File"])))
                     {
 
                         String strError = "The file " + row["File"] + " is not a Font, and its version is not a companion file refernece. It should have a language specified in the Language column.";
@@ -3548,8 +3543,8 @@ namespace IxtaBex
             }
 
             // Hash check (hash should be null if file is versioned);
-            Table hashFile = GetThisTable(form1, "MsiFileHash");
-            if (hashFile != null)
+            Table hashTable = GetThisTable(form1, "MsiFileHash");
+            if (hashTable != null)
             {
                 foreach (DataRow row in fileTable.Select("NOT Version is Null", "", DataViewRowState.CurrentRows))
                 {
@@ -3569,13 +3564,13 @@ namespace IxtaBex
         /// </summary>
         public static void ICE61(Form1 form1)
         {
-            Table upTable = GetThisTable(form1, "Upgrade");
+            Table upgradeTable = GetThisTable(form1, "Upgrade");
             T_Property propertyTable = (T_Property)form1.getTable("Property");
-            if (upTable == null)
+            if (upgradeTable == null)
             {
                 return;
             }
-            foreach (DataRow row in upTable.Select("NOT ActionProperty  is Null", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in upgradeTable.Select("NOT ActionProperty  is Null", "", DataViewRowState.CurrentRows))
             {
                 string action = (string)row["ActionProperty"];
                 // The ';'-separated list is rebuilt for every row. Entries are matched exactly, so
@@ -3638,20 +3633,20 @@ namespace IxtaBex
             {
                 string app = (string)row["Component_Application"];
                 string shared = (string)row["Component_Shared"];
-                DataRow  row1 = compTable.getDataRow(new object[] { app });
-                DataRow row2 = compTable.getDataRow(new object[] { shared });
-                int compAt = Convert.ToInt32(row2["Attributes"]);
-                if (compTable.getKeyPathType(row1) != 0)
+                DataRow  appRow = compTable.getDataRow(new object[] { app });
+                DataRow sharedRow = compTable.getDataRow(new object[] { shared });
+                int sharedAttributes = Convert.ToInt32(sharedRow["Attributes"]);
+                if (compTable.getKeyPathType(appRow) != (int)T_Component.CompKeyValue.fileKey)
                 {
                     string strError = "The component '" + app + "' is listed as an isolated application component is the IsolatedComponent table, but the key path is not a file.";
                     form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);
                 }
-                else if ((compAt & 8) == 0)
+                else if ((sharedAttributes & 8) == 0)
                 {
                     string strError = "The component '" + shared + "' is listed as an isolated shared component is the IsolatedComponent table, but is not marked with the SharedDllRefCount attribute.";
                     form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);
                 }
-				else if(row2["Condition"] != DBNull.Value)
+				else if(sharedRow["Condition"] != DBNull.Value)
 				{
 					string strError = "The component '" + shared + "' is listed as an isolated shared component is the IsolatedComponent table, and is conditionalized. Isolated shared components conditions should never chnage from TRUE to FALSE";
 					form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);
@@ -3712,14 +3707,14 @@ namespace IxtaBex
         /// </summary>
         private static void ICE67(Form1 form1)
         {
-            Table shortTable = GetThisTable(form1, "Shortcut");
+            Table shortcutTable = GetThisTable(form1, "Shortcut");
             T_Property propertyTable = (T_Property)GetThisTable(form1, "Property");
             T_File fileTable = (T_File)GetThisTable(form1, "File");
-            if (shortTable == null)
+            if (shortcutTable == null)
             {
                 return;
             }
-            foreach (DataRow row in shortTable.Select("", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in shortcutTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 if (row["Target"].ToString().StartsWith("[") && row["Target"].ToString().EndsWith("]"))
                 {
@@ -3771,8 +3766,8 @@ namespace IxtaBex
             {
                 return;
             }
-            DataRow[] formRows = valTable.Select("Category='Formatted'", "", DataViewRowState.CurrentRows);
-            foreach (DataRow row in formRows)
+            DataRow[] formattedColumnRows = valTable.Select("Category='Formatted'", "", DataViewRowState.CurrentRows);
+            foreach (DataRow row in formattedColumnRows)
             {
                 Table searchTable = GetThisTable(form1,(string)row["Table"]);
                 string searchCol = (string)row["Column"];
@@ -3780,9 +3775,9 @@ namespace IxtaBex
                 {
                      
                     DataRow[] formattedRows = searchTable.Select("Not " + searchCol + " is Null", "", DataViewRowState.CurrentRows);
-                    foreach (DataRow row2 in formattedRows)
+                    foreach (DataRow formattedRow in formattedRows)
                     {
-                        string curString = (string)row2[searchCol];
+                        string curString = (string)formattedRow[searchCol];
                         int startFrom = 0;
                         while (((curString.IndexOf("[$", startFrom) >= 0) || (curString.IndexOf("[#", startFrom) >= 0)) && (curString.IndexOf("]") >= 0))
                         {
@@ -3798,10 +3793,10 @@ namespace IxtaBex
                             startFrom = startIndex + len + 1;
                             string componentString = curString.Substring(startIndex, len);
                             componentString = componentString.TrimStart(new char[] { '#' }).TrimEnd(new char[] { '$' });
-                            if (!componentString.Equals((string)row2["Component_"]))
+                            if (!componentString.Equals((string)formattedRow["Component_"]))
                             {
-                                string strError = "Mismatched component reference. Entry '" + row2[0] + "' of the " + searchTable.TableName + " table belongs to the component '" + row2["Component_"] + "'. However, the formatted string in column '" + searchCol + "' references component '" + componentString + "'.";
-                                form1.AddInLineErrorInvoke("69", strError, searchTable.TableName, GetPrimaryKey(row2), searchCol, 0);
+                                string strError = "Mismatched component reference. Entry '" + formattedRow[0] + "' of the " + searchTable.TableName + " table belongs to the component '" + formattedRow["Component_"] + "'. However, the formatted string in column '" + searchCol + "' references component '" + componentString + "'.";
+                                form1.AddInLineErrorInvoke("69", strError, searchTable.TableName, GetPrimaryKey(formattedRow), searchCol, 0);
                             }
                         }
                     }
@@ -3847,11 +3842,11 @@ namespace IxtaBex
             }
             foreach (DataRow row in advTable.Select("", "", DataViewRowState.CurrentRows))
             {
-                DataRow row2 = caTable.getDataRow(new object[] { row["Action"] });
-                if (row2 != null)
+                DataRow customActionRow = caTable.getDataRow(new object[] { row["Action"] });
+                if (customActionRow != null)
                 {
-                    int type = Convert.ToInt32(row2["Type"]);
-                    switch ((int)type)
+                    int type = Convert.ToInt32(customActionRow["Type"]);
+                    switch (type)
                     {
                         case 19: // Error.
                             break;
@@ -3926,26 +3921,26 @@ namespace IxtaBex
             DataRow[] caRows = caTable.Select("Type=17 OR Type=18 OR Type=21 OR Type=22", "", DataViewRowState.CurrentRows);
             foreach (DataRow row in caRows)
             {
-                string action_try = (string)row["Action"];
+                string action = (string)row["Action"];
                 foreach (string seqTable in seqTables)
                 {
                     Table curTable = GetThisTable(form1, seqTable);
                     if (curTable != null)
                     {
-                        DataRow foundRow = curTable.getDataRow(new object[] { action_try });
+                        DataRow foundRow = curTable.getDataRow(new object[] { action });
                         if (foundRow != null)
                         {
                             int thisSeq = Convert.ToInt32(foundRow["Sequence"]);
                             DataRow cfRow = curTable.getDataRow(new object[] { "CostFinalize" });
                             if (cfRow == null)
                             {
-                                string strError = "CostFinalize is missing from '" + seqTable + "'. " + action_try + " is a custom action whose source is an installed file. It must be sequenced after the CostFinalize action.";
-                                form1.AddInLineErrorInvoke("75", strError, seqTable, action_try, "Action", 0);
+                                string strError = "CostFinalize is missing from '" + seqTable + "'. " + action + " is a custom action whose source is an installed file. It must be sequenced after the CostFinalize action.";
+                                form1.AddInLineErrorInvoke("75", strError, seqTable, action, "Action", 0);
                             }
                             else if (Convert.ToInt32(cfRow["Sequence"]) >= thisSeq)
                             {
-                                string strError = action_try + " is a custom action whose source is an installed file.  It must be sequenced after the CostFinalize action in the " + seqTable + " table";
-                                form1.AddInLineErrorInvoke("75", strError, seqTable, action_try, "Action", 0);
+                                string strError = action + " is a custom action whose source is an installed file.  It must be sequenced after the CostFinalize action in the " + seqTable + " table";
+                                form1.AddInLineErrorInvoke("75", strError, seqTable, action, "Action", 0);
 
                             }
 
@@ -4027,7 +4022,7 @@ namespace IxtaBex
                             while ((startFrom + 1 < condition.Length) && condition.IndexOfAny(new char[] { '&', '$' }, startFrom + 1) >= 0)
                             {
                                 startFrom = condition.IndexOfAny(new char[] { '&', '$' }, startFrom + 1);
-                                string ident = ICEValidator.GetNextIndentifier(condition, startFrom);
+                                string ident = ICEValidator.GetNextIdentifier(condition, startFrom);
                                 char ch = condition[startFrom];
                                 if (ch.Equals('&'))
                                 {
@@ -4061,7 +4056,7 @@ namespace IxtaBex
         /// Returns the run of letters, digits, '_' and '.' that follows the marker at index. For
         /// "&amp;Main.1=3" with index 0 it returns "Main.1".
         /// </summary>
-        private static string GetNextIndentifier(string condition, int index)
+        private static string GetNextIdentifier(string condition, int index)
         {
             index++;
             for (int i = index; i < condition.Length; i++)
@@ -4186,9 +4181,9 @@ namespace IxtaBex
                 Table foundTable = GetThisTable(form1, seqTable);
                 if (foundTable != null)
                 {
-                    foreach (string action_try in mustBeUnconditional)
+                    foreach (string action in mustBeUnconditional)
                     {
-                        DataRow  foundRow = foundTable.getDataRow(new object[] { action_try });
+                        DataRow  foundRow = foundTable.getDataRow(new object[] { action });
                         if (foundRow != null)
                         {
                             if ((foundRow["Condition"] != DBNull.Value) && !foundRow["Condition"].ToString().Equals(""))
@@ -4196,7 +4191,7 @@ namespace IxtaBex
                                 // The message text is fixed, so the action and table are
                                 // identified only by the row and table arguments.
                                 string strError = "Action '[1]' found in %s table is a required action with a condition.";
-                                form1.AddInLineErrorInvoke("84", strError, seqTable, action_try, "Action", 1);
+                                form1.AddInLineErrorInvoke("84", strError, seqTable, action, "Action", 1);
                             }
                         }
                     }
@@ -4270,7 +4265,7 @@ namespace IxtaBex
             }
         }
         /// <summary>
-        /// Each IniFile DirProperty must come from Directory, AppSearch, Property, the ICE89Dirs
+        /// Each IniFile DirProperty must come from Directory, AppSearch, Property, the ICE88Dirs
         /// list, or a type 51 custom action setting it.
         /// </summary>
         private static void ICE88(Form1 form1)
@@ -4284,7 +4279,7 @@ namespace IxtaBex
             {
                 return;
             }
-            ArrayList dirList = new ArrayList(ICE89Dirs);
+            ArrayList dirList = new ArrayList(ICE88Dirs);
             foreach (DataRow row in iniTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 if (row["DirProperty"] != DBNull.Value)
@@ -4335,13 +4330,13 @@ namespace IxtaBex
         /// </summary>
         private static void ICE90(Form1 form1)
         {
-            Table shortTable = GetThisTable(form1, "Shortcut");
+            Table shortcutTable = GetThisTable(form1, "Shortcut");
             T_Directory dirTable = (T_Directory)GetThisTable(form1, "Directory");
-            if ((dirTable == null) || (shortTable == null))
+            if ((dirTable == null) || (shortcutTable == null))
             {
                 return;
             }
-            foreach (DataRow row in shortTable.Select("", "", DataViewRowState.CurrentRows))
+            foreach (DataRow row in shortcutTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 // be sure directory property is public and under user profile
                 if (row["Directory_"].ToString().Equals(row["Directory_"].ToString().ToUpper()) && IsUserDir(dirTable, (string)row["Directory_"], false))
@@ -4431,8 +4426,8 @@ namespace IxtaBex
             }
             foreach (DataRow row in compTable.Select("ComponentId is Null", "", DataViewRowState.CurrentRows))
             {
-                int cAt = (int)Convert.ToInt32(row["Attributes"]);
-                if ((cAt & 16) > 0)
+                int attributes = Convert.ToInt32(row["Attributes"]);
+                if ((attributes & 16) > 0)
                 {
                     string strError = "The Component '" + row["Component"] + "' has no ComponentId and is marked as permanent.";
                     form1.AddInLineErrorInvoke("92", strError, "Component", GetPrimaryKey(row), "ComponentId", 0);
@@ -4449,15 +4444,15 @@ namespace IxtaBex
             {
                 return;
             }
-            ArrayList sActList = new ArrayList();
+            ArrayList standardActions = new ArrayList();
             foreach (string act in AddActionForm.Actions)
             {
-                sActList.Add(act);
+                standardActions.Add(act);
             }
             foreach (DataRow row in caTable.Select("", "", DataViewRowState.CurrentRows))
             {
 
-                if (sActList.Contains(row["Action"]))
+                if (standardActions.Contains(row["Action"]))
                 {
                     string strError = "The Custom action '" + row["Action"] + "' uses the same name as a standard action.";
                     form1.AddInLineErrorInvoke("93", strError, "CustomAction", GetPrimaryKey(row), "Action", 0);
@@ -4529,28 +4524,28 @@ namespace IxtaBex
         /// part that fails to parse, or a first string with more parts than the second, gives 0
         /// through the catch.
         /// </summary>
-        private static int CompareVersionString(string str1, string str2)
+        private static int CompareVersionString(string version1, string version2)
         {
             try
             {
-                string[] arr, arr2;
+                string[] parts1, parts2;
 
-                arr = str1.Split(new char[] { '.' });
-                arr2 = str2.Split(new char[] { '.' });
-                int val = 0;
-                foreach (string s in arr)
+                parts1 = version1.Split(new char[] { '.' });
+                parts2 = version2.Split(new char[] { '.' });
+                int index = 0;
+                foreach (string part in parts1)
                 {
-                    if (Convert.ToInt32(s) > Convert.ToInt32(arr2[val]))
+                    if (Convert.ToInt32(part) > Convert.ToInt32(parts2[index]))
                     {
                         return 1;
                     }
-                    else if (Convert.ToInt32(s) < Convert.ToInt32(arr2[val]))
+                    else if (Convert.ToInt32(part) < Convert.ToInt32(parts2[index]))
                     {
                         return -1;
                     }
-                    val++;
+                    index++;
                 }
-                if (arr.Length == arr2.Length)
+                if (parts1.Length == parts2.Length)
                 {
                     return 0;
                 }
