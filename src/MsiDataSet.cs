@@ -122,9 +122,9 @@ namespace IxtaBex
             return this.HasDatabaseAssigned;
         }
 
-        public static bool GenerateTransformFrom2(string d1, string d2, string tName)
+        public static bool GenerateTransformFrom2(string basePackage, string changedPackage, string transformName)
         {
-            return MsiDatabase.GenerateTransformFrom2(d1, d2, tName);
+            return MsiDatabase.GenerateTransformFrom2(basePackage, changedPackage, transformName);
         }
 
         public void GenerateTransform(string oldDatabase, string transformFileName)
@@ -194,11 +194,11 @@ namespace IxtaBex
             }
             if (standalone)
             {
-                foreach (ListViewItem item2 in new ArrayList(list.Items))
+                foreach (ListViewItem item in new ArrayList(list.Items))
                 {
-                    if (!tablesAffected.Contains(item2.Text))
+                    if (!tablesAffected.Contains(item.Text))
                     {
-                        item2.Remove();
+                        item.Remove();
                     }
                 }
             }
@@ -235,13 +235,13 @@ namespace IxtaBex
         /// </summary>
         private ArrayList AddChangesFromTransformTable(Table transTable, bool ViewDiff)
         {
-            ArrayList list = new ArrayList();
+            ArrayList tablesAffected = new ArrayList();
             try
             {
                 // INSERT rows carry the whole new row in "Row" as tab-separated values in column
                 // order, for example "Key1\tValue2" filling columns 0 and 1; an empty value is null.
-                DataRow[] rowArray = transTable.Select("Column='INSERT'", "", DataViewRowState.Unchanged | DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
-                foreach (DataRow row in rowArray)
+                DataRow[] insertRows = transTable.Select("Column='INSERT'", "", DataViewRowState.Unchanged | DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
+                foreach (DataRow row in insertRows)
                 {
                     Table table = this.getTable((string) row["Table"]);
                     if (table == null)
@@ -261,152 +261,152 @@ namespace IxtaBex
                         // message, but its table still counts as affected.
                         try
                         {
-                            string[] strArray = row["Row"].ToString().Split(new char[] { '\t' });
-                            for (int i = 0; i < strArray.Length; i++)
+                            string[] values = row["Row"].ToString().Split(new char[] { '\t' });
+                            for (int i = 0; i < values.Length; i++)
                             {
-                                newRow[i] = strArray[i].Length == 0 ? (object) DBNull.Value : strArray[i];
+                                newRow[i] = values[i].Length == 0 ? (object) DBNull.Value : values[i];
                             }
                             table.Rows.Add(newRow);
                         }
                         catch
                         {
                         }
-                        if (!list.Contains(table.TableName))
+                        if (!tablesAffected.Contains(table.TableName))
                         {
-                            list.Add(table.TableName);
+                            tablesAffected.Add(table.TableName);
                         }
                     }
                 }
                 // Every other row names a single column that changed: "Row" holds the primary key
                 // values, separated by tabs, and "Data" holds the new value. DELETE and DROP rows
                 // are left out here.
-                DataRow[] rowArray2 = transTable.Select("NOT Column='INSERT' AND NOT Column='DELETE' AND NOT Column='DROP' AND NOT Column='DROP'", "", DataViewRowState.Unchanged | DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
+                DataRow[] changeRows = transTable.Select("NOT Column='INSERT' AND NOT Column='DELETE' AND NOT Column='DROP' AND NOT Column='DROP'", "", DataViewRowState.Unchanged | DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
                 // Copies added in this pass, kept so that several column changes to one original
                 // row end up in the same copy.
-                ArrayList list2 = new ArrayList();
-                foreach (DataRow row3 in rowArray2)
+                ArrayList viewCopies = new ArrayList();
+                foreach (DataRow change in changeRows)
                 {
                     try
                     {
-                        string columnName = (string) row3["Column"];
-                        Table table2 = this.getTable((string) row3["Table"]);
-                        if (table2 != null)
+                        string columnName = (string) change["Column"];
+                        Table changedTable = this.getTable((string) change["Table"]);
+                        if (changedTable != null)
                         {
-                            string[] find = row3["Row"].ToString().Split(new char[] { '\t' });
-                            DataRowM row4 = (DataRowM) table2.getDataRow(find);
+                            string[] keyValues = change["Row"].ToString().Split(new char[] { '\t' });
+                            DataRowM targetRow = (DataRowM) changedTable.getDataRow(keyValues);
                             // A row not found by key is skipped, but its table still counts as
                             // affected.
-                            if (row4 != null)
+                            if (targetRow != null)
                             {
-                                DataRowM m3 = (DataRowM) table2.NewRow();
+                                DataRowM copyRow = (DataRowM) changedTable.NewRow();
                                 // In view mode an original row is not changed in place; a copy is
                                 // made so the old and new values can be shown next to each other.
                                 // Rows that came from the transform are changed directly.
-                                if ((ViewDiff && !row4.isTransformAddRow) && !row4.isTransformModRow)
+                                if ((ViewDiff && !targetRow.isTransformAddRow) && !targetRow.isTransformModRow)
                                 {
-                                    bool flag = false;
-                                    foreach (DataRowM m5 in list2)
+                                    bool copyFound = false;
+                                    foreach (DataRowM earlierCopy in viewCopies)
                                     {
                                         // Compares the primary key columns only. A copy matches
                                         // when every key column equals the original; the first
                                         // difference stops the loop with no match.
-                                        for (int i = 0; i < table2.PrimaryKey.Length; i++)
+                                        for (int i = 0; i < changedTable.PrimaryKey.Length; i++)
                                         {
-                                            if (!m5[i].Equals(row4[i]))
+                                            if (!earlierCopy[i].Equals(targetRow[i]))
                                             {
-                                                flag = false;
+                                                copyFound = false;
                                                 break;
                                             }
-                                            flag = true;
+                                            copyFound = true;
                                         }
-                                        if (flag)
+                                        if (copyFound)
                                         {
-                                            m3 = m5;
+                                            copyRow = earlierCopy;
                                             break;
                                         }
                                     }
-                                    if (!flag)
+                                    if (!copyFound)
                                     {
-                                        foreach (DataColumn column in table2.Columns)
+                                        foreach (DataColumn column in changedTable.Columns)
                                         {
-                                            m3[column] = row4[column];
+                                            copyRow[column] = targetRow[column];
                                         }
-                                        // From here row4 is the detached copy, which has neither
-                                        // transform flag, so the checks below write to m3.
-                                        row4 = m3;
+                                        // From here targetRow is the detached copy, which has neither
+                                        // transform flag, so the checks below write to copyRow.
+                                        targetRow = copyRow;
                                     }
                                 }
                                 // "Data" comes back as a string or an object and has to be
                                 // converted to the column type first; a null goes in as it is. A
                                 // short value that cannot be converted is dropped without a
                                 // message; int and long errors go to the handler below.
-                                if (row3["Data"] != DBNull.Value && table2.Columns[columnName].DataType == typeof(short))
+                                if (change["Data"] != DBNull.Value && changedTable.Columns[columnName].DataType == typeof(short))
                                 {
                                     try
                                     {
-                                        if ((ViewDiff && !row4.isTransformAddRow) && !row4.isTransformModRow)
+                                        if ((ViewDiff && !targetRow.isTransformAddRow) && !targetRow.isTransformModRow)
                                         {
-                                            m3[columnName] = Convert.ToInt16(row3["Data"]);
+                                            copyRow[columnName] = Convert.ToInt16(change["Data"]);
                                         }
                                         else
                                         {
-                                            row4[columnName] = Convert.ToInt16(row3["Data"]);
+                                            targetRow[columnName] = Convert.ToInt16(change["Data"]);
                                         }
                                     }
                                     catch
                                     {
                                     }
                                 }
-                                else if (row3["Data"] != DBNull.Value && table2.Columns[columnName].DataType == typeof(int))
+                                else if (change["Data"] != DBNull.Value && changedTable.Columns[columnName].DataType == typeof(int))
                                 {
-                                    if ((ViewDiff && !row4.isTransformAddRow) && !row4.isTransformModRow)
+                                    if ((ViewDiff && !targetRow.isTransformAddRow) && !targetRow.isTransformModRow)
                                     {
-                                        m3[columnName] = Convert.ToInt32(row3["Data"]);
+                                        copyRow[columnName] = Convert.ToInt32(change["Data"]);
                                     }
                                     else
                                     {
-                                        row4[columnName] = Convert.ToInt32(row3["Data"]);
+                                        targetRow[columnName] = Convert.ToInt32(change["Data"]);
                                     }
                                 }
-                                else if (row3["Data"] != DBNull.Value && table2.Columns[columnName].DataType == typeof(long))
+                                else if (change["Data"] != DBNull.Value && changedTable.Columns[columnName].DataType == typeof(long))
                                 {
-                                    if ((ViewDiff && !row4.isTransformAddRow) && !row4.isTransformModRow)
+                                    if ((ViewDiff && !targetRow.isTransformAddRow) && !targetRow.isTransformModRow)
                                     {
-                                        m3[columnName] = Convert.ToInt64(row3["Data"]);
+                                        copyRow[columnName] = Convert.ToInt64(change["Data"]);
                                     }
                                     else
                                     {
-                                        row4[columnName] = Convert.ToInt64(row3["Data"]);
+                                        targetRow[columnName] = Convert.ToInt64(change["Data"]);
                                     }
                                 }
-                                else if ((ViewDiff && !row4.isTransformAddRow) && !row4.isTransformModRow)
+                                else if ((ViewDiff && !targetRow.isTransformAddRow) && !targetRow.isTransformModRow)
                                 {
-                                    m3[columnName] = row3["Data"];
+                                    copyRow[columnName] = change["Data"];
                                 }
                                 else
                                 {
-                                    row4[columnName] = row3["Data"];
+                                    targetRow[columnName] = change["Data"];
                                 }
-                                if ((ViewDiff && !row4.isTransformAddRow) && !row4.isTransformModRow)
+                                if ((ViewDiff && !targetRow.isTransformAddRow) && !targetRow.isTransformModRow)
                                 {
-                                    m3.isTransformModRow = true;
+                                    copyRow.isTransformModRow = true;
                                     // A copy is added to the table only once, when it is still
                                     // detached; later changes to the same row are made on the copy
                                     // already in the table.
-                                    if (m3.RowState == DataRowState.Detached)
+                                    if (copyRow.RowState == DataRowState.Detached)
                                     {
-                                        table2.Rows.Add(m3);
-                                        list2.Add(m3);
+                                        changedTable.Rows.Add(copyRow);
+                                        viewCopies.Add(copyRow);
                                     }
                                 }
                                 else
                                 {
-                                    row4.isTransformModRow = true;
+                                    targetRow.isTransformModRow = true;
                                 }
                             }
-                            if (!list.Contains(table2.TableName))
+                            if (!tablesAffected.Contains(changedTable.TableName))
                             {
-                                list.Add(table2.TableName);
+                                tablesAffected.Add(changedTable.TableName);
                             }
                         }
                     }
@@ -414,35 +414,35 @@ namespace IxtaBex
                     {
                         // An error on one change is written to the output window and the loop goes
                         // on with the next change.
-                        this.currentForm.Output_AddRow("An error occurred reading transform rows from the transform: " + exception.Message, null, null, 0);
+                        this.currentForm.Output_AddRow("An error occurred reading transform rows from the transform: " + exception.Message, null, null, ERROR_TYPE.ERROR);
                     }
                 }
-                DataRow[] rowArray3 = transTable.Select("Column='DELETE'", "", DataViewRowState.Unchanged | DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
-                foreach (DataRow row2 in rowArray3)
+                DataRow[] deleteRows = transTable.Select("Column='DELETE'", "", DataViewRowState.Unchanged | DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
+                foreach (DataRow deleteChange in deleteRows)
                 {
-                    DataTable table3 = base.Tables[(string) row2["Table"]];
-                    if (table3 != null)
+                    DataTable deleteTable = base.Tables[(string) deleteChange["Table"]];
+                    if (deleteTable != null)
                     {
                         // Rows.Find needs the table's primary key to match the number of
                         // tab-separated values in "Row"; otherwise it throws and the outer handler
                         // ends the read.
-                        DataRowM m4 = (DataRowM) table3.Rows.Find((object[]) row2["Row"].ToString().Split(new char[] { '\t' }));
-                        if (m4 != null)
+                        DataRowM deletedRow = (DataRowM) deleteTable.Rows.Find(deleteChange["Row"].ToString().Split(new char[] { '\t' }));
+                        if (deletedRow != null)
                         {
                             if (ViewDiff)
                             {
                                 // In view mode the row is only flagged, so it stays visible and
                                 // can be shown as deleted.
-                                m4.isTransfomDelRow = true;
+                                deletedRow.isTransfomDelRow = true;
                             }
                             else
                             {
-                                m4.Delete();
+                                deletedRow.Delete();
                             }
                         }
-                        if (!list.Contains(table3.TableName))
+                        if (!tablesAffected.Contains(deleteTable.TableName))
                         {
-                            list.Add(table3.TableName);
+                            tablesAffected.Add(deleteTable.TableName);
                         }
                     }
                 }
@@ -453,7 +453,7 @@ namespace IxtaBex
             }
             // Returns the list even after an error, holding whatever was gathered so far; the null
             // check in the caller never fires for this method.
-            return list;
+            return tablesAffected;
         }
 
         public bool ImportTable(string fileName, string folderName)
@@ -567,9 +567,9 @@ namespace IxtaBex
                     }
                     // LoadTable skips tables already loaded unless reload is set, so the early
                     // FeatureComponents load is not read twice.
-                    foreach (DataRow row2 in tablesTable.Rows)
+                    foreach (DataRow row in tablesTable.Rows)
                     {
-                        thisTable = ((string) row2[0]).Trim().TrimEnd(new char[] { '\0' });
+                        thisTable = ((string) row[0]).Trim().TrimEnd(new char[] { '\0' });
                         this.LoadTable(this.db, thisTable, reload);
                     }
                 }
@@ -606,12 +606,12 @@ namespace IxtaBex
                             int count = 0;
                             // count becomes the position of the matching column plus one; for
                             // example a match at index 2 gives count 3.
-                            foreach (DataColumn column3 in base.Tables[tableName].Columns)
+                            foreach (DataColumn parentColumn in base.Tables[tableName].Columns)
                             {
-                                if (column3.DataType.Equals(column.DataType) && column3.MaxLength.Equals(column.MaxLength))
+                                if (parentColumn.DataType.Equals(column.DataType) && parentColumn.MaxLength.Equals(column.MaxLength))
                                 {
                                     count++;
-                                    toColumn = column3.ColumnName;
+                                    toColumn = parentColumn.ColumnName;
                                     break;
                                 }
                                 count++;
@@ -630,14 +630,14 @@ namespace IxtaBex
                                 // "_" column itself.
                                 if (count > 1)
                                 {
-                                    DataColumn[] columnArray = new DataColumn[count];
-                                    DataColumn[] columnArray2 = new DataColumn[count];
+                                    DataColumn[] parentColumns = new DataColumn[count];
+                                    DataColumn[] childColumns = new DataColumn[count];
                                     for (int i = 0; i < count; i++)
                                     {
-                                        columnArray[i] = base.Tables[tableName].Columns[i];
-                                        columnArray2[i] = table.Columns[i];
+                                        parentColumns[i] = base.Tables[tableName].Columns[i];
+                                        childColumns[i] = table.Columns[i];
                                     }
-                                    ForeignKeyConstraint constraint = new ForeignKeyConstraint(table.TableName + "." + tableName, columnArray, columnArray2);
+                                    ForeignKeyConstraint constraint = new ForeignKeyConstraint(table.TableName + "." + tableName, parentColumns, childColumns);
                                     // Cascade means deleting a parent row in the data set also
                                     // deletes the rows that depend on it.
                                     constraint.DeleteRule = Rule.Cascade;
@@ -645,9 +645,9 @@ namespace IxtaBex
                                 }
                                 else if (base.Tables[tableName].PrimaryKey.Length <= 1)
                                 {
-                                    ForeignKeyConstraint constraint2 = new ForeignKeyConstraint(table.TableName + "." + tableName, base.Tables[tableName].Columns[0], column);
-                                    constraint2.DeleteRule = Rule.Cascade;
-                                    table.Constraints.Add(constraint2);
+                                    ForeignKeyConstraint constraint = new ForeignKeyConstraint(table.TableName + "." + tableName, base.Tables[tableName].Columns[0], column);
+                                    constraint.DeleteRule = Rule.Cascade;
+                                    table.Constraints.Add(constraint);
                                 }
                                 try
                                 {
@@ -656,17 +656,17 @@ namespace IxtaBex
                                     // next column is tried.
                                     base.Relations.Add(table.TableName + ":" + tableName, base.Tables[tableName].Columns[toColumn], column, false);
                                 }
-                                catch (Exception exception3)
+                                catch (Exception exception)
                                 {
-                                    object[] objArray = new object[] { "Table: ", table, " Column:", column.ColumnName, "\n", exception3.Message };
-                                    MessageBox.Show(string.Concat(objArray), "Data Relation Exception", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                    object[] messageParts = new object[] { "Table: ", table, " Column:", column.ColumnName, "\n", exception.Message };
+                                    MessageBox.Show(string.Concat(messageParts), "Data Relation Exception", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 }
                             }
                         }
                         catch (Exception exception)
                         {
-                            object[] objArray2 = new object[] { "Table: ", table, " Column:", column.ColumnName, "\n", exception.Message };
-                            MessageBox.Show(string.Concat(objArray2), "Data Relation Exception", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            object[] messageParts = new object[] { "Table: ", table, " Column:", column.ColumnName, "\n", exception.Message };
+                            MessageBox.Show(string.Concat(messageParts), "Data Relation Exception", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
                 }
@@ -804,59 +804,59 @@ namespace IxtaBex
                         this.db.DeleteTable((string) row[0]);
                     }
                 }
-                foreach (Table table2 in base.Tables)
+                foreach (Table table in base.Tables)
                 {
-                    int num;
+                    int rowCount;
                     // An empty new table is not created; it only reaches the database once it has
                     // rows.
-                    if (!((table2.Rows.Count <= 0) || tablesTable.Rows.Contains(table2.TableName)))
+                    if (!((table.Rows.Count <= 0) || tablesTable.Rows.Contains(table.TableName)))
                     {
-                        this.db.AddTable(table2);
+                        this.db.AddTable(table);
                     }
-                    if (!table2.HasChanges())
+                    if (!table.HasChanges())
                     {
                         continue;
                     }
                     // Writing rows back should not be counted as user deletes.
-                    table2.addToRecycle = false;
-                    DataRow[] rowArray3 = table2.Select(null, null, DataViewRowState.Deleted);
-                    num = 1;
-                    foreach (DataRow row2 in rowArray3)
+                    table.addToRecycle = false;
+                    DataRow[] deletedRows = table.Select(null, null, DataViewRowState.Deleted);
+                    rowCount = 1;
+                    foreach (DataRow deletedRow in deletedRows)
                     {
                         // A deleted row's values can no longer be read, so the row is restored to
                         // get its key for the database delete and then marked deleted again.
-                        row2.RejectChanges();
-                        this.db.DeleteRow(row2);
-                        row2.Delete();
+                        deletedRow.RejectChanges();
+                        this.db.DeleteRow(deletedRow);
+                        deletedRow.Delete();
                         // Commits every 500 rows, so a large delete is not held in one open
                         // transaction.
-                        if ((num++ % 500) == 0)
+                        if ((rowCount++ % 500) == 0)
                         {
                             this.db.Commit();
                         }
                     }
-                    DataRow[] newRows = table2.Select(null, null, DataViewRowState.Added);
+                    DataRow[] newRows = table.Select(null, null, DataViewRowState.Added);
                     if (newRows.Length > 0)
                     {
-                        this.db.AddRows(table2.TableName, newRows, this.currentForm);
+                        this.db.AddRows(table.TableName, newRows, this.currentForm);
                     }
-                    DataRow[] rowArray5 = table2.Select(null, null, DataViewRowState.ModifiedCurrent);
+                    DataRow[] modifiedRows = table.Select(null, null, DataViewRowState.ModifiedCurrent);
                     // Modified rows are written as a delete of the original row followed by an add
                     // of the current row, which also covers changes to the primary key.
-                    DataView view = new DataView(table2, "", "", DataViewRowState.ModifiedOriginal);
-                    num = 1;
-                    foreach (DataRowView view2 in view)
+                    DataView originalRows = new DataView(table, "", "", DataViewRowState.ModifiedOriginal);
+                    rowCount = 1;
+                    foreach (DataRowView originalRow in originalRows)
                     {
-                        this.db.DeleteRow(view2);
-                        if ((num++ % 500) == 0)
+                        this.db.DeleteRow(originalRow);
+                        if ((rowCount++ % 500) == 0)
                         {
                             this.db.Commit();
                         }
                     }
-                    this.db.AddRows(table2.TableName, rowArray5, this.currentForm);
+                    this.db.AddRows(table.TableName, modifiedRows, this.currentForm);
                     // AcceptChanges drops the rows marked deleted and resets the rest to
                     // Unchanged, so the next Update does not write them again.
-                    table2.AcceptChanges();
+                    table.AcceptChanges();
                     if (this.db.Commit() != 0)
                     {
                         MessageBox.Show("An error occurred updating the database. Some chnages may have been lost.", "Error Committing Database", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1037,36 +1037,36 @@ namespace IxtaBex
         public string AddFile(string fileName, string dirName, string sourcePath, bool capture, short seq, string guid, string feature)
         {
             string shortNameFromFullPath = T_File.GetShortNameFromFullPath(sourcePath);
-            string oldFileName = fileName;
+            string fileNameEntry = fileName;
             if (!shortNameFromFullPath.Equals(fileName))
             {
                 // When the long name differs from the short name, FileName holds both as
                 // "short|long"; for example "README~1.TXT|Readme file.txt".
-                oldFileName = shortNameFromFullPath + "|" + fileName;
+                fileNameEntry = shortNameFromFullPath + "|" + fileName;
             }
             T_File table = (T_File) this.getTable("File");
             T_Component component = (T_Component) this.getTable("Component");
-            T_FeatureComponents components = (T_FeatureComponents) this.getTable("FeatureComponents");
+            T_FeatureComponents featureComponents = (T_FeatureComponents) this.getTable("FeatureComponents");
             if (!capture)
             {
-                DataView view = new DataView(this.getTable("Component"));
-                view.Sort = "Component";
+                DataView componentView = new DataView(this.getTable("Component"));
+                componentView.Sort = "Component";
                 try
                 {
                     // Single quotes are doubled to escape them in the DataView filter.
-                    DataView view2 = new DataView(table, "FileName='" + oldFileName.Replace("'", "''") + "'", "File", DataViewRowState.Unchanged | DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
-                    foreach (DataRowView view3 in view2)
+                    DataView sameNameView = new DataView(table, "FileName='" + fileNameEntry.Replace("'", "''") + "'", "File", DataViewRowState.Unchanged | DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
+                    foreach (DataRowView fileRow in sameNameView)
                     {
-                        DataRowView[] viewArray = view.FindRows(view3["Component_"]);
+                        DataRowView[] componentRows = componentView.FindRows(fileRow["Component_"]);
                         // Only the first Component row found is checked; a missing component
                         // throws, and the handler ends the search and goes on to add a new row.
-                        if (viewArray[0]["Directory_"].ToString() == dirName)
+                        if (componentRows[0]["Directory_"].ToString() == dirName)
                         {
-                            if ((feature != null) && !components.Rows.Contains(new object[] { feature, view3["Component_"] }))
+                            if ((feature != null) && !featureComponents.Rows.Contains(new object[] { feature, fileRow["Component_"] }))
                             {
                                 continue;
                             }
-                            return (string) view3["File"];
+                            return (string) fileRow["File"];
                         }
                     }
                 }
@@ -1075,29 +1075,29 @@ namespace IxtaBex
                 }
             }
             DataRow row = table.NewRow();
-            string str4 = null;
+            string fileKey = null;
             if (guid != null)
             {
                 // The guid is added to the name to make the key unique, for example
                 // "setup.exe.{guid}", before CreateKeyValue builds the final key.
-                str4 = table.CreateKeyValue(fileName + "." + guid);
+                fileKey = table.CreateKeyValue(fileName + "." + guid);
             }
             else
             {
-                str4 = table.CreateKeyValue(fileName);
+                fileKey = table.CreateKeyValue(fileName);
             }
             string componentForPath = null;
             string extension = Path.GetExtension(fileName);
             // A file joins a component that already matches its extension and directory; otherwise
             // a new component keyed on the file is created.
-            componentForPath = component.GetComponentForPath(extension, str4, dirName);
+            componentForPath = component.GetComponentForPath(extension, fileKey, dirName);
             if (componentForPath == null)
             {
-                componentForPath = component.CreateNewComponent(this.currentForm, str4, dirName, str4, T_Component.CompKeyValue.fileKey, feature);
+                componentForPath = component.CreateNewComponent(this.currentForm, fileKey, dirName, fileKey, T_Component.CompKeyValue.fileKey, feature);
             }
-            row["File"] = str4;
+            row["File"] = fileKey;
             row["Component_"] = componentForPath;
-            row["FileName"] = oldFileName;
+            row["FileName"] = fileNameEntry;
             row["FileSize"] = (double) msi.GetFileSize(sourcePath);
             row["Version"] = msi.GetFileVersion(sourcePath);
             row["Language"] = msi.GetFileLanguage(sourcePath);
@@ -1109,7 +1109,7 @@ namespace IxtaBex
             }
             catch
             {
-                MessageBox.Show("Could not add the file: " + oldFileName + " to the file table.");
+                MessageBox.Show("Could not add the file: " + fileNameEntry + " to the file table.");
                 return null;
             }
             // Double backslashes are collapsed to one except at the start of a UNC path, so
@@ -1124,10 +1124,10 @@ namespace IxtaBex
                 T_FileSourcePath path = (T_FileSourcePath) this.currentForm.getTable("FileSourcePath");
                 if (path != null)
                 {
-                    path.Add(str4, sourcePath);
+                    path.Add(fileKey, sourcePath);
                 }
             }
-            return str4;
+            return fileKey;
         }
 
         /// <summary>
@@ -1137,17 +1137,17 @@ namespace IxtaBex
         public string AddFile(string fileName, string sourcePath, short seq, string compName)
         {
             string shortNameFromFullPath = T_File.GetShortNameFromFullPath(sourcePath);
-            string oldFileName = fileName;
+            string fileNameEntry = fileName;
             if (!shortNameFromFullPath.Equals(fileName))
             {
-                oldFileName = shortNameFromFullPath + "|" + fileName;
+                fileNameEntry = shortNameFromFullPath + "|" + fileName;
             }
             T_File table = (T_File) this.getTable("File");
             DataRow row = table.NewRow();
-            string str3 = table.CreateKeyValue(fileName);
-            row["File"] = str3;
+            string fileKey = table.CreateKeyValue(fileName);
+            row["File"] = fileKey;
             row["Component_"] = compName;
-            row["FileName"] = oldFileName;
+            row["FileName"] = fileNameEntry;
             row["FileSize"] = (double) msi.GetFileSize(sourcePath);
             row["Version"] = msi.GetFileVersion(sourcePath);
             row["Language"] = msi.GetFileLanguage(sourcePath);
@@ -1159,7 +1159,7 @@ namespace IxtaBex
             }
             catch
             {
-                MessageBox.Show("Could not add the file: " + oldFileName + " to the file table.");
+                MessageBox.Show("Could not add the file: " + fileNameEntry + " to the file table.");
                 return null;
             }
             // Collapses every double backslash, including a UNC prefix; the other overload keeps
@@ -1168,9 +1168,9 @@ namespace IxtaBex
             T_FileSourcePath path = (T_FileSourcePath) this.currentForm.getTable("FileSourcePath");
             if (path != null)
             {
-                path.Add(str3, sourcePath);
+                path.Add(fileKey, sourcePath);
             }
-            return str3;
+            return fileKey;
         }
 
         public void addCapturedInfo(ArrayList filesAdd, ArrayList iniEntries, ArrayList regEntries)
