@@ -29,7 +29,7 @@ namespace IxtaBex
         private const string m_sDeleteStreams = "SELECT `Name`,`Data` FROM _Streams WHERE `Name`= '?'";
         private const string m_sAddStream = "SELECT `Name`,`Data` FROM _Streams";
        private const string m_sModulesignature = "SELECT * FROM `ModuleSignature`";
-        private const string m_sModuleDepenencies = "SELECT `RequiredID` FROM `ModuleDependency`";
+        private const string m_sModuleDependencies = "SELECT `RequiredID` FROM `ModuleDependency`";
 
         private const string m_sGetProductName = "SELECT * FROM `Property` WHERE `Property`='ProductName'";
         // All the table names available in the instalelr
@@ -296,7 +296,7 @@ namespace IxtaBex
 		{
 			System.Collections.ArrayList list = new System.Collections.ArrayList();
 			IntPtr handle = IntPtr.Zero;
-			Msidb.MsiDatabaseOpenView(msidb, m_sModuleDepenencies, ref handle);
+			Msidb.MsiDatabaseOpenView(msidb, m_sModuleDependencies, ref handle);
 			Msidb.MsiViewExecute(handle, IntPtr.Zero);
 			IntPtr rec = IntPtr.Zero;
 			while(Msidb.MsiViewFetch(handle, ref rec) == 0)
@@ -315,36 +315,36 @@ namespace IxtaBex
         /// <summary>
         /// Generates a transform file using the difference in the values of the two databases.
         /// </summary>
-        /// <param name="d1">Database 1 -previous.</param>
-        /// <param name="d2">Database 2 -current.</param>
+        /// <param name="basePackage">Database 1 -previous.</param>
+        /// <param name="changedPackage">Database 2 -current.</param>
         /// <param name="transName">The name of the transform file.</param>
         /// <returns>True on successi, else false.</returns>
         
-        public static bool GenerateTransformFrom2(string d1, string d2, string transName)
+        public static bool GenerateTransformFrom2(string basePackage, string changedPackage, string transName)
         {
-            IntPtr msiDb2 = IntPtr.Zero;
-            Msidb.MsiOpenDatabase(d2, Msidb.MSIDBOPEN.READONLY, ref msiDb2);
-            IntPtr msiDb1 = IntPtr.Zero;
-            Msidb.MsiOpenDatabase(d1, Msidb.MSIDBOPEN.READONLY, ref msiDb1);
+            IntPtr changedHandle = IntPtr.Zero;
+            Msidb.MsiOpenDatabase(changedPackage, Msidb.MSIDBOPEN.READONLY, ref changedHandle);
+            IntPtr baseHandle = IntPtr.Zero;
+            Msidb.MsiOpenDatabase(basePackage, Msidb.MSIDBOPEN.READONLY, ref baseHandle);
 
             // Both databases must open, or nothing is generated.
-            if (msiDb1 == IntPtr.Zero || msiDb2 == IntPtr.Zero)
+            if (baseHandle == IntPtr.Zero || changedHandle == IntPtr.Zero)
                 return false;
 
             // Summary info is only added to a transform that was generated. If either step fails,
             // the partial file is deleted and any delete error is ignored.
-            if (Msidb.MsiDatabaseGenerateTransform(msiDb2, msiDb1, transName, 0, 0) != 0
-                || Msidb.MsiCreateTransformSummaryInfo(msiDb2, msiDb1, transName, 0, 0) != 0)
+            if (Msidb.MsiDatabaseGenerateTransform(changedHandle, baseHandle, transName, 0, 0) != 0
+                || Msidb.MsiCreateTransformSummaryInfo(changedHandle, baseHandle, transName, 0, 0) != 0)
             {
-                Msidb.MsiCloseHandle(msiDb1);
-                Msidb.MsiCloseHandle(msiDb2);
+                Msidb.MsiCloseHandle(baseHandle);
+                Msidb.MsiCloseHandle(changedHandle);
                 try { System.IO.File.Delete(transName); }
                 catch { }
                 return false;
             }
 
-            Msidb.MsiCloseHandle(msiDb1);
-            Msidb.MsiCloseHandle(msiDb2);
+            Msidb.MsiCloseHandle(baseHandle);
+            Msidb.MsiCloseHandle(changedHandle);
             return true;
         }
 
@@ -365,14 +365,14 @@ namespace IxtaBex
                 catch { }
             }
 
-            IntPtr msiDb2 = IntPtr.Zero;
-            Msidb.MsiOpenDatabase(oldMsi, Msidb.MSIDBOPEN.READONLY, ref msiDb2);
+            IntPtr oldHandle = IntPtr.Zero;
+            Msidb.MsiOpenDatabase(oldMsi, Msidb.MSIDBOPEN.READONLY, ref oldHandle);
 
-            int ret = Msidb.MsiDatabaseGenerateTransform(msidb, msiDb2, transformFilename, 0, 0);
+            int ret = Msidb.MsiDatabaseGenerateTransform(msidb, oldHandle, transformFilename, 0, 0);
             if (ret != 0)
                 return false;
 
-            Msidb.MsiCreateTransformSummaryInfo(msidb, msiDb2, transformFilename, 0, 0);
+            Msidb.MsiCreateTransformSummaryInfo(msidb, oldHandle, transformFilename, 0, 0);
 
             return true;
         }
@@ -382,14 +382,14 @@ namespace IxtaBex
         /// </summary>
         /// 
         /// <param name="fileName">The msi filename.</param>
-        /// <param name="folerName">Folder in which the idt file exists.</param>
+        /// <param name="folderName">Folder in which the idt file exists.</param>
         /// 
         /// <returns>True on success, else false.</returns>
         
-        public bool ImportTable(String fileName, String folerName)
+        public bool ImportTable(String fileName, String folderName)
         {
             // MsiDatabaseImport takes the folder first, then a file name inside that folder.
-            if (Msidb.MsiDatabaseImport(msidb, folerName, fileName) == 0)
+            if (Msidb.MsiDatabaseImport(msidb, folderName, fileName) == 0)
                 return true;
 
             return false;
@@ -422,10 +422,10 @@ namespace IxtaBex
                 // The stream's bytes are read into a string buffer and copied out as they are.
                 // If several rows match, only the last one is kept.
                 int iSize = Msidb.MsiRecordDataSize(rec, 2);
-                string sn = new string(' ', iSize);
-                Msidb.MsiRecordReadStream(rec, 2, sn, ref iSize);
+                string buffer = new string(' ', iSize);
+                Msidb.MsiRecordReadStream(rec, 2, buffer, ref iSize);
                 bData = new byte[iSize];
-                Buffer.BlockCopy(sn.ToCharArray(), 0, bData, 0, iSize);
+                Buffer.BlockCopy(buffer.ToCharArray(), 0, bData, 0, iSize);
             }
             
             //Write to file
@@ -449,16 +449,16 @@ namespace IxtaBex
             if(!thistable.HasChanges() && !force)
                 return;
             // Get a hanlde to the summary info
-            IntPtr sH = IntPtr.Zero;
+            IntPtr summaryHandle = IntPtr.Zero;
             // The update count is the number of rows, which is the most properties this handle may
             // change.
-            MsiState.MsiGetSummaryInformation(msidb, null, thistable.Rows.Count, ref sH);
+            MsiState.MsiGetSummaryInformation(msidb, null, thistable.Rows.Count, ref summaryHandle);
             // Cycle each row and set the summary info
             foreach (DataRow r in thistable.Rows)
             {
                 int ptype = 0;
                 MsiState.FILETIME pftval = new MsiState.FILETIME();
-                object obj = null;
+                object stringValue = null;
                 int pival = 0;
                 // Null values are skipped, so this method cannot clear a property.
                 if (r["Value"].Equals(System.DBNull.Value) == false)
@@ -469,30 +469,30 @@ namespace IxtaBex
                     if (r["Value"].GetType().Equals(typeof(string)))
                     {
                         ptype = (int)MsiState.VT.VT_LPSTR;
-                        obj = ((string)r["Value"]).Trim();
+                        stringValue = ((string)r["Value"]).Trim();
                     }
                     else if (r["Value"].GetType().Equals(typeof(Int16)))
                     {
                         ptype = (int)MsiState.VT.VT_I2;
                         pival = (Int16)r["Value"];
-                        obj = pival.ToString();
+                        stringValue = pival.ToString();
                     }
                     else if (r["Value"].GetType().Equals(typeof(Int32)))
                     {
                         ptype = (int)MsiState.VT.VT_I4;
                         pival = (Int32)r["Value"];
-                        obj = pival.ToString();
+                        stringValue = pival.ToString();
                     }
                     else if (r["Value"].GetType().Equals(typeof(MsiState.FILETIME)))
                     {
                         ptype = (int)MsiState.VT.VT_FILETIME;
                         pftval = (MsiState.FILETIME)r["Value"];
                     }
-                    MsiState.MsiSummaryInfoSetProperty(sH, (int)r["Property"], ptype, pival, ref pftval, (string)obj);
+                    MsiState.MsiSummaryInfoSetProperty(summaryHandle, (int)r["Property"], ptype, pival, ref pftval, (string)stringValue);
                 }
             }
-            MsiState.MsiSummaryInfoPersist(sH);
-            Msidb.MsiCloseHandle(sH);
+            MsiState.MsiSummaryInfoPersist(summaryHandle);
+            Msidb.MsiCloseHandle(summaryHandle);
             thistable.AcceptChanges();
         }
 
@@ -507,11 +507,11 @@ namespace IxtaBex
             thistable.PrimaryKey = new DataColumn[] { thistable.Columns[0] };
 
             // Open the summary info from the database
-            IntPtr sH = IntPtr.Zero;
-            MsiState.MsiGetSummaryInformation(msidb, null, 0, ref sH);
+            IntPtr summaryHandle = IntPtr.Zero;
+            MsiState.MsiGetSummaryInformation(msidb, null, 0, ref summaryHandle);
 
             // Summary info is read for a static set of 20 property ids
-            uint max = (uint)20;
+            uint max = 20;
             // Property ids 0 through 19 (Security) are read.
             for (int i = 0; i < max; i++)
             {
@@ -520,7 +520,7 @@ namespace IxtaBex
                 MsiState.FILETIME pftValue = new MsiState.FILETIME();
                 int pcchValueBuf = 255;
                 string szValueBuf = new string(' ', pcchValueBuf);
-                MsiState.MsiSummaryInfoGetProperty(sH, i, ref puiDataType,
+                MsiState.MsiSummaryInfoGetProperty(summaryHandle, i, ref puiDataType,
                                 ref iValue, ref pftValue, szValueBuf, ref pcchValueBuf);
                 switch ((MsiState.VT)puiDataType)
                 {
@@ -550,7 +550,7 @@ namespace IxtaBex
             // Loaded rows are marked unchanged, so SetSummaryInfo without force writes nothing
             // until an edit.
             thistable.AcceptChanges();
-            Msidb.MsiCloseHandle(sH);
+            Msidb.MsiCloseHandle(summaryHandle);
         }
 
         /// <summary>
@@ -569,10 +569,10 @@ namespace IxtaBex
             Msidb.MsiDatabaseOpenView(msidb, sSel, ref handle);
             Msidb.MsiViewExecute(handle, IntPtr.Zero);
             int i = 1;
-            foreach (DataRow theseRow in theseRows)
+            foreach (DataRow row in theseRows)
             {
-                // CreateRow can show message boxes and clears binary path cells on theseRow.
-                IntPtr rec = CreateRow(theseRow);
+                // CreateRow can show message boxes and clears binary path cells on row.
+                IntPtr rec = CreateRow(row);
                 //Add the row
                 if(Msidb.MsiViewModify(handle, Msidb.MSIMODIFY.MSIMODIFY_INSERT, rec) != 0)
                 {
@@ -580,7 +580,7 @@ namespace IxtaBex
                     // form1 together with the row's key.
                     if (form1 != null)
                     {
-                        form1.Output_AddRow("Row was not added to the project.", tableName, ((Table)theseRow.Table).GetKeyForRow(theseRow), 0);
+                        form1.Output_AddRow("Row was not added to the project.", tableName, ((Table)row.Table).GetKeyForRow(row), ERROR_TYPE.ERROR);
                     }
                     else
                     {
@@ -644,9 +644,7 @@ namespace IxtaBex
                 }
                 else if (myRow[i].GetType() == typeof(string))
                 {
-                    string str = (string)myRow[i];
-                                        
-                    Msidb.MsiRecordSetString(record, i + 1, str);
+                    Msidb.MsiRecordSetString(record, i + 1, (string)myRow[i]);
                 }
                 else if (myRow[i].GetType() == typeof(Int64)
                     || myRow[i].GetType() == typeof(Int32)
@@ -810,11 +808,11 @@ namespace IxtaBex
             Msidb.MsiViewFetch(handle, ref rec);
 
             int iSize = Msidb.MsiRecordDataSize(rec, column + 1);
-            string sn = new string(' ', iSize);
-            Msidb.MsiRecordReadStream(rec, column + 1, sn, ref iSize);
+            string buffer = new string(' ', iSize);
+            Msidb.MsiRecordReadStream(rec, column + 1, buffer, ref iSize);
             
             byte[] bData = new byte[iSize];
-            Buffer.BlockCopy(sn.ToCharArray(), 0, bData, 0, iSize);
+            Buffer.BlockCopy(buffer.ToCharArray(), 0, bData, 0, iSize);
 
             Msidb.MsiCloseHandle(rec);
             Msidb.MsiCloseHandle(handle);
@@ -1036,8 +1034,8 @@ namespace IxtaBex
         private void _resultsetCreateColumn(ref Table thisTable,
             string name, Type type, int maxSize, bool allowNull, bool local, bool binary)
         {
-            string disName = name.Trim();
-            MsiDataColumn col = new MsiDataColumn(disName.TrimEnd(new char[] { '\0' }), type, local);
+            string trimmedName = name.Trim();
+            MsiDataColumn col = new MsiDataColumn(trimmedName.TrimEnd(new char[] { '\0' }), type, local);
             if (maxSize > 0)
             {
                 col.max_length = maxSize;
@@ -1101,7 +1099,7 @@ namespace IxtaBex
                             if (iVal != Int32.MaxValue && iVal !=
                                 Int32.MinValue)
                             {
-                                thisRow[i] = (Int32)iVal;
+                                thisRow[i] = iVal;
                             }
 
                         }
