@@ -247,21 +247,20 @@ namespace IxtaBex
 		private bool doBuild(Form1 parentForm)
 		{
 			// Maximum cabinet size in bytes, passed to the compressor. Zero means no limit.
-			int iLongestPath = 0;
-			Build_Size x = buildType.BuildSize;
-			switch (x)
+			int iMaxCabSize = 0;
+			switch (buildType.BuildSize)
 			{
 				case Build_Size.FLOPPY:
-					iLongestPath = 1440000;
+					iMaxCabSize = 1440000;
 					break;
 				case Build_Size.CDROM:
-					iLongestPath = 675946240;
+					iMaxCabSize = 675946240;
 					break;
 				case Build_Size.NO_LIMIT:
-					iLongestPath = 0;
+					iMaxCabSize = 0;
 					break;
 				default:
-					iLongestPath = 775946240; // just set it high
+					iMaxCabSize = 775946240; // just set it high
 					break;
 			}
 
@@ -315,20 +314,20 @@ namespace IxtaBex
 					if (IsMergeModuleGUID((string)thisRow["File"]))
 					{
 						string sComp = (string)thisRow["Component_"];
-						Table t = parentForm.getTable("ModuleComponents");
-						DataRow dr = t.getDataRow(sComp);
-						if (dr != null)
+						Table moduleComponents = parentForm.getTable("ModuleComponents");
+						DataRow moduleComponentRow = moduleComponents.getDataRow(sComp);
+						if (moduleComponentRow != null)
 						{
 							Table modSource =  parentForm.getTable("ModuleSourcePath");
-							DataRow drSource = modSource.getDataRow((string)dr["ModuleID"]);
+							DataRow drSource = modSource.getDataRow((string)moduleComponentRow["ModuleID"]);
 							if (drSource != null)
 							{
-								string sMod = (string)drSource["Path"];
-								if (!sLastModule.Equals(sMod))
+								string sModPath = (string)drSource["Path"];
+								if (!sLastModule.Equals(sModPath))
 								{
 									if (buildType.buildType == BuildType.noCompress)
 									{
-										msi.ExtractFile(sMod, path);
+										msi.ExtractFile(sModPath, path);
 									}
 									else
 									{
@@ -337,27 +336,27 @@ namespace IxtaBex
 										if (sLastModule.Length>0)
 											// write the last cabs entry to the media table.
 											lastMediaEntry = parentForm.AddEntryForMediaTable(lastMediaEntry,iLastSequence,mediaCabName + "M" + iModCabCounter + ".cab", 1,iModCabCounter);
-										sLastModule = sMod;
+										sLastModule = sModPath;
 										iCabPageCount = 0;
 										iModCabCounter ++;
 										// Each module gets its own cab, numbered 1, 2, 3 and so
 										// on, named base + "M" + number.
-										string s1 = msi.ExtractCab(sMod);
+										string sModCab = msi.ExtractCab(sModPath);
 										if (buildType.buildType == BuildType.compressInside)
-											AddCabFile(parentForm,cabName + "M" + iModCabCounter + ".cab", s1);
+											AddCabFile(parentForm,cabName + "M" + iModCabCounter + ".cab", sModCab);
 										else
 										{
 											try
 											{
 												string sFile = path + "\\" + mediaCabName + "M" + iModCabCounter + ".cab";
-												File.Move(s1,sFile);
+												File.Move(sModCab,sFile);
 											}
 											catch
 											{}
 										}
 										try
 										{
-											File.Delete(s1);
+											File.Delete(sModCab);
 										}
 										catch
 										{}
@@ -400,7 +399,7 @@ namespace IxtaBex
 							// UpdateFile receives the next sequence number and returns the source
 							// path to pack or copy.
 							string sPath = parentForm.UpdateFile(thisRow,++iLastSequence);
-							short iAttec = (short)thisRow["Attributes"];
+							short iAttributes = (short)thisRow["Attributes"];
 							if (buildType.buildType != BuildType.noCompress)
 							{
 								filesToAdd[iFileArrayPtr] = sPath;
@@ -435,7 +434,7 @@ namespace IxtaBex
 							{
 								callback.SetText((string)thisRow["File"]);
 								string sPath = parentForm.UpdateFile(thisRow,++iLastSequence);
-								short iAttec = (short)thisRow["Attributes"];
+								short iAttributes = (short)thisRow["Attributes"];
 								if (buildType.buildType != BuildType.noCompress)
 								{
 									filesToAdd[iFileArrayPtr] = sPath;
@@ -453,12 +452,12 @@ namespace IxtaBex
 
 			// copy the array to one that is the right size so that the native methods don't have to cope with empties.
 
-			string[] toComp = new String[iFileArrayPtr];
+			string[] filesToCompress = new String[iFileArrayPtr];
 			string[] keys = new String[iFileArrayPtr];
 
 			for (int i=0;i<iFileArrayPtr;i++)
 			{
-				toComp[i] = filesToAdd[i];
+				filesToCompress[i] = filesToAdd[i];
 				keys[i] = keysToAdd[i];
 			}
 
@@ -466,10 +465,10 @@ namespace IxtaBex
 			{
 				// now we have all the stuff setup now call native dll to create cabinets accordingly.
 				callback.SetGroupBoxInvoker("Creating Cabs.");
-				callback.Begin(0,toComp.Length);
+				callback.Begin(0,filesToCompress.Length);
 				// Called back from native code once per file. The delegate is held in a local for
 				// the duration of the native call.
-				ThisCallback post = new ThisCallback(Callback);
+				ThisCallback onFileAdded = new ThisCallback(Callback);
 
 				try
 				{
@@ -480,7 +479,7 @@ namespace IxtaBex
 					// The helper receives the resolved function pointer first, then the real
 					// arguments. All three helper imports share the same entry point for this
 					// reason.
-					CompressFiles(pFunc, path, cabName + "F", toComp, keys, iFileArrayPtr, iLongestPath, post);
+					CompressFiles(pFunc, path, cabName + "F", filesToCompress, keys, iFileArrayPtr, iMaxCabSize, onFileAdded);
 					FreeLibrary(hLib);
 					this.callback.EnableButton();
 				}
