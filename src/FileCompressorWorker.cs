@@ -538,24 +538,24 @@ namespace IxtaBex
 		{
 			try
 			{
-				T_File FileTable = (T_File) form.getTable("File");
+				T_File fileTable = (T_File) form.getTable("File");
 				Table fileSources = form.getTable("FileSourcePath");
 				// A noCompress build, or File and FileSourcePath tables with different row counts,
 				// always force a rebuild.
-				if (buildType.buildType == BuildType.noCompress || FileTable.Rows.Count != fileSources.Rows.Count)
+				if (buildType.buildType == BuildType.noCompress || fileTable.Rows.Count != fileSources.Rows.Count)
 					buildRequired = true;
-				Table compTable = null;
+				Table moduleSourceTable = null;
 				try
 				{
-					compTable = form.getTable("ModuleSourcePath");
+					moduleSourceTable = form.getTable("ModuleSourcePath");
 				}
 				catch (Exception)
 				{
 					//oh well no module info in the table
 				}
-				Table compModTable = form.getTable("ModuleComponents");
-				callback.SetRange(0,FileTable.Rows.Count);
-				foreach (DataRow dr in FileTable.Select("","",DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged | DataViewRowState.Added))
+				Table moduleComponentsTable = form.getTable("ModuleComponents");
+				callback.SetRange(0,fileTable.Rows.Count);
+				foreach (DataRow dr in fileTable.Select("","",DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged | DataViewRowState.Added))
 				{
 					callback.Increment(1);
 					if (callback.IsAborting)
@@ -563,28 +563,28 @@ namespace IxtaBex
 					if (dr["File"] != DBNull.Value && IsMergeModuleGUID((string)dr["File"]))
 					{
 						string sComp = (string)dr["Component_"];
-						DataRow dr1 = compModTable.getDataRow(sComp);
-						if (dr1 == null)
+						DataRow moduleComponentRow = moduleComponentsTable.getDataRow(sComp);
+						if (moduleComponentRow == null)
 							form.ErrorGrid_AddError("The ModuleComponents Table does not contain an entry for:"+sComp,"File",(string)dr["File"],0);
 						else
 						{
-							string sMod = (string)dr1["ModuleID"];
-							DataRow dr2 = compTable.getDataRow(sMod);
-							if (dr2 == null)
+							string sMod = (string)moduleComponentRow["ModuleID"];
+							DataRow moduleSourceRow = moduleSourceTable.getDataRow(sMod);
+							if (moduleSourceRow == null)
 							{
 								// the module table does not contain this guid
 								// but we can search for it in the default places
-								MergeModuleSearch mms = new MergeModuleSearch(form,false);
-								string sModPath =  mms.FindModule(sMod);
+								MergeModuleSearch moduleSearch = new MergeModuleSearch(form,false);
+								string sModPath =  moduleSearch.FindModule(sMod);
 								if (sModPath == null)
 									form.ErrorGrid_AddError("The Module:"+sMod+" could not be found in any module.","ModuleComponents",sMod,0);
 								else
 								{
 									// we found the module at another location and so add it to the table.
-									DataRow newModRow = compTable.NewRow();
+									DataRow newModRow = moduleSourceTable.NewRow();
 									newModRow["ModuleID"] = sMod;
 									newModRow["Path"] = sModPath;
-									compTable.Rows.Add(newModRow);
+									moduleSourceTable.Rows.Add(newModRow);
 									buildRequired = true;
 								}
 								
@@ -594,9 +594,9 @@ namespace IxtaBex
 				}
 
 				// now check to see if the file rows are in the source path table
-				ArrayList fileNameColl = new ArrayList();
-				callback.SetRange(0,FileTable.Rows.Count);
-				foreach (DataRow drFile in FileTable.Select("","",DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged | DataViewRowState.Added ))
+				ArrayList filesWithoutSource = new ArrayList();
+				callback.SetRange(0,fileTable.Rows.Count);
+				foreach (DataRow drFile in fileTable.Select("","",DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged | DataViewRowState.Added ))
 				{
 					callback.Increment(1);
 					if (callback.IsAborting)
@@ -608,7 +608,7 @@ namespace IxtaBex
 						{
 							if (!fileSources.Rows.Contains(drFile["File"]))
 							{
-								fileNameColl.Add(new string[]{drFile["File"].ToString(),drFile["File"].ToString()});
+								filesWithoutSource.Add(new string[]{drFile["File"].ToString(),drFile["File"].ToString()});
 								form.ErrorGrid_AddError("The FileSourcePath table does not contain an entry for this file.",
 									"FileSourcePath",(string)drFile["File"],0);
 							}
@@ -617,9 +617,9 @@ namespace IxtaBex
 				}
 				
 				// now check to see if the file names in the FileSourcePath exist if not add them to the error grid
-				ArrayList sources = new ArrayList();
+				ArrayList missingSources = new ArrayList();
 				ArrayList fileInUse = new ArrayList();
-				callback.SetRange(0,FileTable.Rows.Count);
+				callback.SetRange(0,fileTable.Rows.Count);
 				foreach (DataRow drPath in fileSources.Select("","",DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged | DataViewRowState.Added))
 				{
 					callback.Increment(1);
@@ -630,13 +630,13 @@ namespace IxtaBex
 					{
 						if (drPath["SourcePath"].Equals("") || drPath["SourcePath"] == DBNull.Value)
 						{
-							sources.Add(new string[]{(string)drPath["File_"],(string)drPath["File_"]});
+							missingSources.Add(new string[]{(string)drPath["File_"],(string)drPath["File_"]});
 							form.ErrorGrid_AddError("The FileSourcePath table does not contain an entry for this file.",
 								"FileSourcePath",(string)drPath["File_"],0);
 						}
 						else if	(drPath["SourcePath"] != DBNull.Value && !File.Exists((string)drPath["SourcePath"]))
 						{
-							sources.Add(new string[]{(string)drPath["SourcePath"],(string)drPath["File_"]});
+							missingSources.Add(new string[]{(string)drPath["SourcePath"],(string)drPath["File_"]});
 							form.ErrorGrid_AddError("The file does not exist. Make sure the path in the FileSourcePath table is correct.",
 								"FileSourcePath",(string)drPath["File_"],0);
 						}
@@ -648,7 +648,7 @@ namespace IxtaBex
 						}
 						else if	(drPath["SourcePath"] != DBNull.Value)
 						{
-							DateTime d = File.GetLastWriteTime((string)drPath["SourcePath"]);
+							DateTime lastWrite = File.GetLastWriteTime((string)drPath["SourcePath"]);
 							if (!buildRequired)
 							{
 								if (drPath["DateModified"] != DBNull.Value )
@@ -656,7 +656,7 @@ namespace IxtaBex
 										// DateModified holds the file time as a string of FILETIME
 										// ticks. Any difference from the file's last write time
 										// forces a rebuild.
-										if ( d.ToFileTime().CompareTo(Convert.ToInt64((string)drPath["DateModified"])) != 0)
+										if ( lastWrite.ToFileTime().CompareTo(Convert.ToInt64((string)drPath["DateModified"])) != 0)
 										{
 											buildRequired = true;
 										}
@@ -675,7 +675,7 @@ namespace IxtaBex
 				propTable.CheckForErrors(form);
 				T_Directory dirTable = (T_Directory)form.getTable("Directory");
 				dirTable.CheckForErrors(form);
-				if (sources.Count > 0 || fileNameColl.Count > 0 || fileInUse.Count >0)
+				if (missingSources.Count > 0 || filesWithoutSource.Count > 0 || fileInUse.Count >0)
 					return false;
 				else
 					return true;
@@ -716,7 +716,7 @@ namespace IxtaBex
 				}
 			}
 			
-			bool bEc = mainForm.getDataSet().EnforceConstraints;
+			bool bEnforceConstraints = mainForm.getDataSet().EnforceConstraints;
 			try
 			{
 				mainForm.EnforceContriantsInvoke( true);
@@ -727,7 +727,7 @@ namespace IxtaBex
 				// ignore it, it just means that we cannot enforce constraints
 			}
 
-			Table val = mainForm.getTable("_Validation");
+			Table validationTable = mainForm.getTable("_Validation");
 
 			// now add the constraint errors to the grid
 			foreach (Table dt in mainForm.getDataSet().Tables)
@@ -738,16 +738,15 @@ namespace IxtaBex
 					{
 						if (dr.HasErrors)
 						{
-							string szError = dr.RowError;
 							if (dr.RowError != null && ! dr.RowError.StartsWith("ForeignKeyConstraint Feature.Directory"))
 							{
 								mainForm.ErrorGrid_AddError(dr.RowError,dt.TableName,dt.GetKeyForRow(dr),1);
 							}
 							foreach (DataColumn dc in dr.GetColumnsInError())
 							{
-								string s = dr.GetColumnError(dc);
-								if (s !=null)
-									mainForm.ErrorGrid_AddError(s,dt.TableName,dt.GetKeyForRow(dr),1);
+								string sColumnError = dr.GetColumnError(dc);
+								if (sColumnError !=null)
+									mainForm.ErrorGrid_AddError(sColumnError,dt.TableName,dt.GetKeyForRow(dr),1);
 							}
 						}
 					}
@@ -755,7 +754,7 @@ namespace IxtaBex
 			}
 			try
 			{
-				mainForm.EnforceContriantsInvoke(bEc);
+				mainForm.EnforceContriantsInvoke(bEnforceConstraints);
 			}
 			catch
 			{
@@ -770,10 +769,9 @@ namespace IxtaBex
 		{
 			try
 			{
-				T_File f = fileTable;
-				DataRow frow = f.getDataRow(fileKey);
-				DataRow crow = compTable.getDataRow(frow["Component_"]);
-				string sPath = dirTable.getFullPathFromKey((string)crow["Directory_"]);
+				DataRow fileRow = fileTable.getDataRow(fileKey);
+				DataRow componentRow = compTable.getDataRow(fileRow["Component_"]);
+				string sPath = dirTable.getFullPathFromKey((string)componentRow["Directory_"]);
 				if (!sPath.EndsWith(@"\"))
 					sPath += @"\";
 				// remove root i.e. after first \
