@@ -154,12 +154,12 @@ namespace IxtaBex
 				if (!parentForm.IsTransform())
 					parentForm.DeleteEmptyComponents();
 
-				bool bRes = false;
+				bool bTablesSaved = false;
 				callback.SetGroupBoxInvoker("Saving Tables");
 				callback.SetText("Please wait while the original tables are updated");
 				try
 				{
-					bRes = parentForm.SaveFromInvoker();
+					bTablesSaved = parentForm.SaveFromInvoker();
 				}
 				catch (System.Exception e)
 				{
@@ -168,7 +168,7 @@ namespace IxtaBex
 			
 				// Checking and building run only after a successful table save, and never for
 				// SaveOnly. Transforms are saved but skip this whole check and build path.
-				if (bRes && (saveType != SaveType.SaveOnly))
+				if (bTablesSaved && (saveType != SaveType.SaveOnly))
 				{
 					try
 					{
@@ -216,7 +216,7 @@ namespace IxtaBex
 						}
 					}
 				}
-				if (bRes && !bErrorOccurred)
+				if (bTablesSaved && !bErrorOccurred)
 				{
 					parentForm.AddLineToError("The save has been completed.");
 				}
@@ -835,9 +835,9 @@ namespace IxtaBex
 					// The returned count of files in the cab is added to the running last
 					// sequence. For example, with module files ending at 10 and a cab of 25 files,
 					// that row ends at 35.
-					ushort iCabSize = GetCabInfo(pFunc, sFile);
+					ushort iCabFileCount = GetCabInfo(pFunc, sFile);
 					FreeLibrary(hLib);
-					lastMediaEntry += iCabSize;
+					lastMediaEntry += iCabFileCount;
 					// The same disk id is passed twice, and cabNumber is incremented only after
 					// both arguments are evaluated.
 					lastMediaEntry = parentForm.AddEntryForMediaTable(lastMediaEntry,
@@ -853,17 +853,17 @@ namespace IxtaBex
 		/// Stores the cab as a stream in the package and then deletes the file on disk, whether or
 		/// not adding the stream succeeded.
 		/// </summary>
-		private void AddCabFile(Form1 thisForm, string baseName, string firstCab)
+		private void AddCabFile(Form1 thisForm, string streamName, string cabPath)
 		{
 			callback.SetText("Adding Cab Files..");
-			if (!thisForm.getDataSet().AddStream(baseName,firstCab))
+			if (!thisForm.getDataSet().AddStream(streamName,cabPath))
 			{
-				thisForm.ErrorGrid_AddError("An error occured adding the cab file " + baseName,
+				thisForm.ErrorGrid_AddError("An error occured adding the cab file " + streamName,
 					"","",0);
 			}
 			try
 			{
-				File.Delete(firstCab);
+				File.Delete(cabPath);
 			}
 			catch
 			{
@@ -878,12 +878,12 @@ namespace IxtaBex
 		public static bool IsMergeModuleGUID(string thisKey)
 		{
 			// this is a feture as guids are fixed lengths probably this will be changed to be smarter
-			string[] typeSplit = thisKey.Split(new char[]{'.'});
-			if (typeSplit.Length > 1)
+			string[] dotParts = thisKey.Split(new char[]{'.'});
+			if (dotParts.Length > 1)
 			{
-				string[] gSplit = typeSplit[typeSplit.Length -1 ].Split(new char[]{'_'});
-				if (gSplit.Length == 5 && gSplit[0].Length == 8 && gSplit[1].Length == 4 && gSplit[2].Length == 4 && gSplit[3].Length == 4
-					&& gSplit[4].Length == 12)
+				string[] guidParts = dotParts[dotParts.Length -1 ].Split(new char[]{'_'});
+				if (guidParts.Length == 5 && guidParts[0].Length == 8 && guidParts[1].Length == 4 && guidParts[2].Length == 4 && guidParts[3].Length == 4
+					&& guidParts[4].Length == 12)
 					return true;
 			}
 			return false;
@@ -931,12 +931,12 @@ namespace IxtaBex
 			try
 			{
 				// copy setup.exe to the path of the msi
-				string s = Application.StartupPath + @"\setup.exe";
-				string s1 = Application.StartupPath + @"\CreateSetup.dll";
-				string str = parentForm.getDataSet().GetFileName();
-				string str2 = Path.GetDirectoryName(str) + @"\";
-				string sTargetExe = str2 + "setup.exe";
-					if (!File.Exists(s) || !File.Exists(s1))
+				string sSetupTemplate = Application.StartupPath + @"\setup.exe";
+				string sCreateSetupDll = Application.StartupPath + @"\CreateSetup.dll";
+				string sPackage = parentForm.getDataSet().GetFileName();
+				string sPackageDir = Path.GetDirectoryName(sPackage) + @"\";
+				string sTargetExe = sPackageDir + "setup.exe";
+					if (!File.Exists(sSetupTemplate) || !File.Exists(sCreateSetupDll))
 					{
 						MessageBox.Show("Could not find required files setup.exe and CreateSetup.dll",
 							"Application Not Installed Correctly", MessageBoxButtons.OK,MessageBoxIcon.Stop);
@@ -945,8 +945,8 @@ namespace IxtaBex
 					try
 					{
 						if (File.Exists(sTargetExe))
-							File.Delete(str2 + @"\setup.exe");
-						File.Copy(s,sTargetExe);
+							File.Delete(sPackageDir + @"\setup.exe");
+						File.Copy(sSetupTemplate,sTargetExe);
 					}
 					catch (System.Exception e)
 					{
@@ -956,7 +956,7 @@ namespace IxtaBex
 
 					string sProductName = ((T_Property)parentForm.getTable("Property")).getProperty("ProductName");
 					const int iIcon = 200;
-					string sName = Path.GetFileName(str);
+					string sName = Path.GetFileName(sPackage);
 					string args ;
 					args = sTargetExe + " /n \"" + sProductName + "\" /v " + iIcon;
 					if (!isInternal)
@@ -964,24 +964,24 @@ namespace IxtaBex
 					if (includeMSIRuntime)
 					{
 						args += " /a InstMsi.exe /w InstMsiW.exe";
-						CopyRuntimes(str2,isInternal,sTargetExe);
+						CopyRuntimes(sPackageDir,isInternal,sTargetExe);
 					}
 					try
 					{
-						string[] args1 = args.Split(new char[]{' '});
+						string[] argTokens = args.Split(new char[]{' '});
 						// The count is the number of space-separated tokens plus 2. Quoted names
 						// containing spaces split into several tokens here.
-						int iCount = args1.GetLength(0) + 2; // plus one for command and plus one for 
+						int iArgCount = argTokens.GetLength(0) + 2; // plus one for command and plus one for 
 
-						CreateExe(iCount,"4 " + args);
+						CreateExe(iArgCount,"4 " + args);
 						if (isInternal)
 						{
-							string sTTemp = Path.GetTempFileName();
+							string sTempPackage = Path.GetTempFileName();
 							// sName has no directory, so it resolves against the current
 							// directory, which doBuild set to the package folder.
-							File.Copy(sName,sTTemp,true);
-							InsertFile(sTargetExe,sTTemp,104);
-							File.Delete(sTTemp);
+							File.Copy(sName,sTempPackage,true);
+							InsertFile(sTargetExe,sTempPackage,104);
+							File.Delete(sTempPackage);
 						}
 					}
 					catch (System.Exception e)
@@ -1046,13 +1046,13 @@ namespace IxtaBex
 		{
 			try
 			{
-				T_Property t_prop = (T_Property)parentForm.getTable("Property");
-				if (t_prop.getProperty("CreateSignature").Equals("Y"))
+				T_Property propTable = (T_Property)parentForm.getTable("Property");
+				if (propTable.getProperty("CreateSignature").Equals("Y"))
 				{
 					
-					string sCredsFile = t_prop.getProperty("CredFile");
-					string sPkFile = t_prop.getProperty("PKFile");
-					string sSignName = t_prop.getProperty("SignName");
+					string sCredsFile = propTable.getProperty("CredFile");
+					string sPkFile = propTable.getProperty("PKFile");
+					string sSignName = propTable.getProperty("SignName");
 					if (!File.Exists(sCredsFile))
 					{
 						throw  new System.Exception("The credentials file does not exist. Make sure that it is present: " + sCredsFile);
@@ -1062,8 +1062,8 @@ namespace IxtaBex
 						throw  new System.Exception("The private key file does not exist. Make sure that it is present: " + sPkFile);
 					}
 					// get the path of SignCode
-					string sTPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-					string sSignCode = sTPath + @"\SignCode.exe";
+					string sExeDir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+					string sSignCode = sExeDir + @"\SignCode.exe";
 					if (!File.Exists(sSignCode))
 					{
 						throw new System.Exception("SignCode.exe does not exist on the path. It is part of the ActiveX SDK, please make sure that it is on the path.");
