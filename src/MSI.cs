@@ -138,7 +138,7 @@ namespace IxtaBex
         public static string GetTableNameFromIDT(string fileName)
         {
             System.IO.StreamReader idtFile;
-            string str;
+            string line;
             string[] items;
             
             try
@@ -151,15 +151,15 @@ namespace IxtaBex
                     return null;
 
                 //skip the first 2 rows
-                str=idtFile.ReadLine();
-                // The third line is kept; a file with fewer lines leaves str null, so Split throws
+                line=idtFile.ReadLine();
+                // The third line is kept; a file with fewer lines leaves line null, so Split throws
                 // and null is returned.
-                str = idtFile.ReadLine();
-                str = idtFile.ReadLine();
+                line = idtFile.ReadLine();
+                line = idtFile.ReadLine();
                 idtFile.Close();
                 
                 //The 3rd row contains the name of the table
-                items = str.Split('\t');
+                items = line.Split('\t');
                 return items[0];
             }
             catch
