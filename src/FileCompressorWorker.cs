@@ -154,12 +154,12 @@ namespace IxtaBex
 				if (!parentForm.IsTransform())
 					parentForm.DeleteEmptyComponents();
 
-				bool bRes = false;
+				bool bTablesSaved = false;
 				callback.SetGroupBoxInvoker("Saving Tables");
 				callback.SetText("Please wait while the original tables are updated");
 				try
 				{
-					bRes = parentForm.SaveFromInvoker();
+					bTablesSaved = parentForm.SaveFromInvoker();
 				}
 				catch (System.Exception e)
 				{
@@ -168,7 +168,7 @@ namespace IxtaBex
 			
 				// Checking and building run only after a successful table save, and never for
 				// SaveOnly. Transforms are saved but skip this whole check and build path.
-				if (bRes && (saveType != SaveType.SaveOnly))
+				if (bTablesSaved && (saveType != SaveType.SaveOnly))
 				{
 					try
 					{
@@ -216,7 +216,7 @@ namespace IxtaBex
 						}
 					}
 				}
-				if (bRes && !bErrorOccurred)
+				if (bTablesSaved && !bErrorOccurred)
 				{
 					parentForm.AddLineToError("The save has been completed.");
 				}
@@ -247,21 +247,20 @@ namespace IxtaBex
 		private bool doBuild(Form1 parentForm)
 		{
 			// Maximum cabinet size in bytes, passed to the compressor. Zero means no limit.
-			int iLongestPath = 0;
-			Build_Size x = buildType.BuildSize;
-			switch (x)
+			int iMaxCabSize = 0;
+			switch (buildType.BuildSize)
 			{
 				case Build_Size.FLOPPY:
-					iLongestPath = 1440000;
+					iMaxCabSize = 1440000;
 					break;
 				case Build_Size.CDROM:
-					iLongestPath = 675946240;
+					iMaxCabSize = 675946240;
 					break;
 				case Build_Size.NO_LIMIT:
-					iLongestPath = 0;
+					iMaxCabSize = 0;
 					break;
 				default:
-					iLongestPath = 775946240; // just set it high
+					iMaxCabSize = 775946240; // just set it high
 					break;
 			}
 
@@ -315,20 +314,20 @@ namespace IxtaBex
 					if (IsMergeModuleGUID((string)thisRow["File"]))
 					{
 						string sComp = (string)thisRow["Component_"];
-						Table t = parentForm.getTable("ModuleComponents");
-						DataRow dr = t.getDataRow(sComp);
-						if (dr != null)
+						Table moduleComponents = parentForm.getTable("ModuleComponents");
+						DataRow moduleComponentRow = moduleComponents.getDataRow(sComp);
+						if (moduleComponentRow != null)
 						{
 							Table modSource =  parentForm.getTable("ModuleSourcePath");
-							DataRow drSource = modSource.getDataRow((string)dr["ModuleID"]);
+							DataRow drSource = modSource.getDataRow((string)moduleComponentRow["ModuleID"]);
 							if (drSource != null)
 							{
-								string sMod = (string)drSource["Path"];
-								if (!sLastModule.Equals(sMod))
+								string sModPath = (string)drSource["Path"];
+								if (!sLastModule.Equals(sModPath))
 								{
 									if (buildType.buildType == BuildType.noCompress)
 									{
-										msi.ExtractFile(sMod, path);
+										msi.ExtractFile(sModPath, path);
 									}
 									else
 									{
@@ -337,27 +336,27 @@ namespace IxtaBex
 										if (sLastModule.Length>0)
 											// write the last cabs entry to the media table.
 											lastMediaEntry = parentForm.AddEntryForMediaTable(lastMediaEntry,iLastSequence,mediaCabName + "M" + iModCabCounter + ".cab", 1,iModCabCounter);
-										sLastModule = sMod;
+										sLastModule = sModPath;
 										iCabPageCount = 0;
 										iModCabCounter ++;
 										// Each module gets its own cab, numbered 1, 2, 3 and so
 										// on, named base + "M" + number.
-										string s1 = msi.ExtractCab(sMod);
+										string sModCab = msi.ExtractCab(sModPath);
 										if (buildType.buildType == BuildType.compressInside)
-											AddCabFile(parentForm,cabName + "M" + iModCabCounter + ".cab", s1);
+											AddCabFile(parentForm,cabName + "M" + iModCabCounter + ".cab", sModCab);
 										else
 										{
 											try
 											{
 												string sFile = path + "\\" + mediaCabName + "M" + iModCabCounter + ".cab";
-												File.Move(s1,sFile);
+												File.Move(sModCab,sFile);
 											}
 											catch
 											{}
 										}
 										try
 										{
-											File.Delete(s1);
+											File.Delete(sModCab);
 										}
 										catch
 										{}
@@ -400,7 +399,7 @@ namespace IxtaBex
 							// UpdateFile receives the next sequence number and returns the source
 							// path to pack or copy.
 							string sPath = parentForm.UpdateFile(thisRow,++iLastSequence);
-							short iAttec = (short)thisRow["Attributes"];
+							short iAttributes = (short)thisRow["Attributes"];
 							if (buildType.buildType != BuildType.noCompress)
 							{
 								filesToAdd[iFileArrayPtr] = sPath;
@@ -435,7 +434,7 @@ namespace IxtaBex
 							{
 								callback.SetText((string)thisRow["File"]);
 								string sPath = parentForm.UpdateFile(thisRow,++iLastSequence);
-								short iAttec = (short)thisRow["Attributes"];
+								short iAttributes = (short)thisRow["Attributes"];
 								if (buildType.buildType != BuildType.noCompress)
 								{
 									filesToAdd[iFileArrayPtr] = sPath;
@@ -453,12 +452,12 @@ namespace IxtaBex
 
 			// copy the array to one that is the right size so that the native methods don't have to cope with empties.
 
-			string[] toComp = new String[iFileArrayPtr];
+			string[] filesToCompress = new String[iFileArrayPtr];
 			string[] keys = new String[iFileArrayPtr];
 
 			for (int i=0;i<iFileArrayPtr;i++)
 			{
-				toComp[i] = filesToAdd[i];
+				filesToCompress[i] = filesToAdd[i];
 				keys[i] = keysToAdd[i];
 			}
 
@@ -466,10 +465,10 @@ namespace IxtaBex
 			{
 				// now we have all the stuff setup now call native dll to create cabinets accordingly.
 				callback.SetGroupBoxInvoker("Creating Cabs.");
-				callback.Begin(0,toComp.Length);
+				callback.Begin(0,filesToCompress.Length);
 				// Called back from native code once per file. The delegate is held in a local for
 				// the duration of the native call.
-				ThisCallback post = new ThisCallback(Callback);
+				ThisCallback onFileAdded = new ThisCallback(Callback);
 
 				try
 				{
@@ -480,7 +479,7 @@ namespace IxtaBex
 					// The helper receives the resolved function pointer first, then the real
 					// arguments. All three helper imports share the same entry point for this
 					// reason.
-					CompressFiles(pFunc, path, cabName + "F", toComp, keys, iFileArrayPtr, iLongestPath, post);
+					CompressFiles(pFunc, path, cabName + "F", filesToCompress, keys, iFileArrayPtr, iMaxCabSize, onFileAdded);
 					FreeLibrary(hLib);
 					this.callback.EnableButton();
 				}
@@ -539,24 +538,24 @@ namespace IxtaBex
 		{
 			try
 			{
-				T_File FileTable = (T_File) form.getTable("File");
+				T_File fileTable = (T_File) form.getTable("File");
 				Table fileSources = form.getTable("FileSourcePath");
 				// A noCompress build, or File and FileSourcePath tables with different row counts,
 				// always force a rebuild.
-				if (buildType.buildType == BuildType.noCompress || FileTable.Rows.Count != fileSources.Rows.Count)
+				if (buildType.buildType == BuildType.noCompress || fileTable.Rows.Count != fileSources.Rows.Count)
 					buildRequired = true;
-				Table compTable = null;
+				Table moduleSourceTable = null;
 				try
 				{
-					compTable = form.getTable("ModuleSourcePath");
+					moduleSourceTable = form.getTable("ModuleSourcePath");
 				}
 				catch (Exception)
 				{
 					//oh well no module info in the table
 				}
-				Table compModTable = form.getTable("ModuleComponents");
-				callback.SetRange(0,FileTable.Rows.Count);
-				foreach (DataRow dr in FileTable.Select("","",DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged | DataViewRowState.Added))
+				Table moduleComponentsTable = form.getTable("ModuleComponents");
+				callback.SetRange(0,fileTable.Rows.Count);
+				foreach (DataRow dr in fileTable.Select("","",DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged | DataViewRowState.Added))
 				{
 					callback.Increment(1);
 					if (callback.IsAborting)
@@ -564,28 +563,28 @@ namespace IxtaBex
 					if (dr["File"] != DBNull.Value && IsMergeModuleGUID((string)dr["File"]))
 					{
 						string sComp = (string)dr["Component_"];
-						DataRow dr1 = compModTable.getDataRow(sComp);
-						if (dr1 == null)
+						DataRow moduleComponentRow = moduleComponentsTable.getDataRow(sComp);
+						if (moduleComponentRow == null)
 							form.ErrorGrid_AddError("The ModuleComponents Table does not contain an entry for:"+sComp,"File",(string)dr["File"],0);
 						else
 						{
-							string sMod = (string)dr1["ModuleID"];
-							DataRow dr2 = compTable.getDataRow(sMod);
-							if (dr2 == null)
+							string sMod = (string)moduleComponentRow["ModuleID"];
+							DataRow moduleSourceRow = moduleSourceTable.getDataRow(sMod);
+							if (moduleSourceRow == null)
 							{
 								// the module table does not contain this guid
 								// but we can search for it in the default places
-								MergeModuleSearch mms = new MergeModuleSearch(form,false);
-								string sModPath =  mms.FindModule(sMod);
+								MergeModuleSearch moduleSearch = new MergeModuleSearch(form,false);
+								string sModPath =  moduleSearch.FindModule(sMod);
 								if (sModPath == null)
 									form.ErrorGrid_AddError("The Module:"+sMod+" could not be found in any module.","ModuleComponents",sMod,0);
 								else
 								{
 									// we found the module at another location and so add it to the table.
-									DataRow newModRow = compTable.NewRow();
+									DataRow newModRow = moduleSourceTable.NewRow();
 									newModRow["ModuleID"] = sMod;
 									newModRow["Path"] = sModPath;
-									compTable.Rows.Add(newModRow);
+									moduleSourceTable.Rows.Add(newModRow);
 									buildRequired = true;
 								}
 								
@@ -595,9 +594,9 @@ namespace IxtaBex
 				}
 
 				// now check to see if the file rows are in the source path table
-				ArrayList fileNameColl = new ArrayList();
-				callback.SetRange(0,FileTable.Rows.Count);
-				foreach (DataRow drFile in FileTable.Select("","",DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged | DataViewRowState.Added ))
+				ArrayList filesWithoutSource = new ArrayList();
+				callback.SetRange(0,fileTable.Rows.Count);
+				foreach (DataRow drFile in fileTable.Select("","",DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged | DataViewRowState.Added ))
 				{
 					callback.Increment(1);
 					if (callback.IsAborting)
@@ -609,7 +608,7 @@ namespace IxtaBex
 						{
 							if (!fileSources.Rows.Contains(drFile["File"]))
 							{
-								fileNameColl.Add(new string[]{drFile["File"].ToString(),drFile["File"].ToString()});
+								filesWithoutSource.Add(new string[]{drFile["File"].ToString(),drFile["File"].ToString()});
 								form.ErrorGrid_AddError("The FileSourcePath table does not contain an entry for this file.",
 									"FileSourcePath",(string)drFile["File"],0);
 							}
@@ -618,9 +617,9 @@ namespace IxtaBex
 				}
 				
 				// now check to see if the file names in the FileSourcePath exist if not add them to the error grid
-				ArrayList sources = new ArrayList();
+				ArrayList missingSources = new ArrayList();
 				ArrayList fileInUse = new ArrayList();
-				callback.SetRange(0,FileTable.Rows.Count);
+				callback.SetRange(0,fileTable.Rows.Count);
 				foreach (DataRow drPath in fileSources.Select("","",DataViewRowState.ModifiedCurrent | DataViewRowState.Unchanged | DataViewRowState.Added))
 				{
 					callback.Increment(1);
@@ -631,13 +630,13 @@ namespace IxtaBex
 					{
 						if (drPath["SourcePath"].Equals("") || drPath["SourcePath"] == DBNull.Value)
 						{
-							sources.Add(new string[]{(string)drPath["File_"],(string)drPath["File_"]});
+							missingSources.Add(new string[]{(string)drPath["File_"],(string)drPath["File_"]});
 							form.ErrorGrid_AddError("The FileSourcePath table does not contain an entry for this file.",
 								"FileSourcePath",(string)drPath["File_"],0);
 						}
 						else if	(drPath["SourcePath"] != DBNull.Value && !File.Exists((string)drPath["SourcePath"]))
 						{
-							sources.Add(new string[]{(string)drPath["SourcePath"],(string)drPath["File_"]});
+							missingSources.Add(new string[]{(string)drPath["SourcePath"],(string)drPath["File_"]});
 							form.ErrorGrid_AddError("The file does not exist. Make sure the path in the FileSourcePath table is correct.",
 								"FileSourcePath",(string)drPath["File_"],0);
 						}
@@ -649,7 +648,7 @@ namespace IxtaBex
 						}
 						else if	(drPath["SourcePath"] != DBNull.Value)
 						{
-							DateTime d = File.GetLastWriteTime((string)drPath["SourcePath"]);
+							DateTime lastWrite = File.GetLastWriteTime((string)drPath["SourcePath"]);
 							if (!buildRequired)
 							{
 								if (drPath["DateModified"] != DBNull.Value )
@@ -657,7 +656,7 @@ namespace IxtaBex
 										// DateModified holds the file time as a string of FILETIME
 										// ticks. Any difference from the file's last write time
 										// forces a rebuild.
-										if ( d.ToFileTime().CompareTo(Convert.ToInt64((string)drPath["DateModified"])) != 0)
+										if ( lastWrite.ToFileTime().CompareTo(Convert.ToInt64((string)drPath["DateModified"])) != 0)
 										{
 											buildRequired = true;
 										}
@@ -676,7 +675,7 @@ namespace IxtaBex
 				propTable.CheckForErrors(form);
 				T_Directory dirTable = (T_Directory)form.getTable("Directory");
 				dirTable.CheckForErrors(form);
-				if (sources.Count > 0 || fileNameColl.Count > 0 || fileInUse.Count >0)
+				if (missingSources.Count > 0 || filesWithoutSource.Count > 0 || fileInUse.Count >0)
 					return false;
 				else
 					return true;
@@ -717,7 +716,7 @@ namespace IxtaBex
 				}
 			}
 			
-			bool bEc = mainForm.getDataSet().EnforceConstraints;
+			bool bEnforceConstraints = mainForm.getDataSet().EnforceConstraints;
 			try
 			{
 				mainForm.EnforceConstraintsInvoke( true);
@@ -728,7 +727,7 @@ namespace IxtaBex
 				// ignore it, it just means that we cannot enforce constraints
 			}
 
-			Table val = mainForm.getTable("_Validation");
+			Table validationTable = mainForm.getTable("_Validation");
 
 			// now add the constraint errors to the grid
 			foreach (Table dt in mainForm.getDataSet().Tables)
@@ -739,16 +738,15 @@ namespace IxtaBex
 					{
 						if (dr.HasErrors)
 						{
-							string szError = dr.RowError;
 							if (dr.RowError != null && ! dr.RowError.StartsWith("ForeignKeyConstraint Feature.Directory"))
 							{
 								mainForm.ErrorGrid_AddError(dr.RowError,dt.TableName,dt.GetKeyForRow(dr),1);
 							}
 							foreach (DataColumn dc in dr.GetColumnsInError())
 							{
-								string s = dr.GetColumnError(dc);
-								if (s !=null)
-									mainForm.ErrorGrid_AddError(s,dt.TableName,dt.GetKeyForRow(dr),1);
+								string sColumnError = dr.GetColumnError(dc);
+								if (sColumnError !=null)
+									mainForm.ErrorGrid_AddError(sColumnError,dt.TableName,dt.GetKeyForRow(dr),1);
 							}
 						}
 					}
@@ -756,7 +754,7 @@ namespace IxtaBex
 			}
 			try
 			{
-				mainForm.EnforceConstraintsInvoke(bEc);
+				mainForm.EnforceConstraintsInvoke(bEnforceConstraints);
 			}
 			catch
 			{
@@ -771,10 +769,9 @@ namespace IxtaBex
 		{
 			try
 			{
-				T_File f = fileTable;
-				DataRow frow = f.getDataRow(fileKey);
-				DataRow crow = compTable.getDataRow(frow["Component_"]);
-				string sPath = dirTable.getFullPathFromKey((string)crow["Directory_"]);
+				DataRow fileRow = fileTable.getDataRow(fileKey);
+				DataRow componentRow = compTable.getDataRow(fileRow["Component_"]);
+				string sPath = dirTable.getFullPathFromKey((string)componentRow["Directory_"]);
 				if (!sPath.EndsWith(@"\"))
 					sPath += @"\";
 				// remove root i.e. after first \
@@ -838,9 +835,9 @@ namespace IxtaBex
 					// The returned count of files in the cab is added to the running last
 					// sequence. For example, with module files ending at 10 and a cab of 25 files,
 					// that row ends at 35.
-					ushort iCabSize = GetCabInfo(pFunc, sFile);
+					ushort iCabFileCount = GetCabInfo(pFunc, sFile);
 					FreeLibrary(hLib);
-					lastMediaEntry += iCabSize;
+					lastMediaEntry += iCabFileCount;
 					// The same disk id is passed twice, and cabNumber is incremented only after
 					// both arguments are evaluated.
 					lastMediaEntry = parentForm.AddEntryForMediaTable(lastMediaEntry,
@@ -856,17 +853,17 @@ namespace IxtaBex
 		/// Stores the cab as a stream in the package and then deletes the file on disk, whether or
 		/// not adding the stream succeeded.
 		/// </summary>
-		private void AddCabFile(Form1 thisForm, string baseName, string firstCab)
+		private void AddCabFile(Form1 thisForm, string streamName, string cabPath)
 		{
 			callback.SetText("Adding Cab Files..");
-			if (!thisForm.getDataSet().AddStream(baseName,firstCab))
+			if (!thisForm.getDataSet().AddStream(streamName,cabPath))
 			{
-				thisForm.ErrorGrid_AddError("An error occured adding the cab file " + baseName,
+				thisForm.ErrorGrid_AddError("An error occured adding the cab file " + streamName,
 					"","",0);
 			}
 			try
 			{
-				File.Delete(firstCab);
+				File.Delete(cabPath);
 			}
 			catch
 			{
@@ -881,12 +878,12 @@ namespace IxtaBex
 		public static bool IsMergeModuleGUID(string thisKey)
 		{
 			// this is a feture as guids are fixed lengths probably this will be changed to be smarter
-			string[] typeSplit = thisKey.Split(new char[]{'.'});
-			if (typeSplit.Length > 1)
+			string[] dotParts = thisKey.Split(new char[]{'.'});
+			if (dotParts.Length > 1)
 			{
-				string[] gSplit = typeSplit[typeSplit.Length -1 ].Split(new char[]{'_'});
-				if (gSplit.Length == 5 && gSplit[0].Length == 8 && gSplit[1].Length == 4 && gSplit[2].Length == 4 && gSplit[3].Length == 4
-					&& gSplit[4].Length == 12)
+				string[] guidParts = dotParts[dotParts.Length -1 ].Split(new char[]{'_'});
+				if (guidParts.Length == 5 && guidParts[0].Length == 8 && guidParts[1].Length == 4 && guidParts[2].Length == 4 && guidParts[3].Length == 4
+					&& guidParts[4].Length == 12)
 					return true;
 			}
 			return false;
@@ -934,12 +931,12 @@ namespace IxtaBex
 			try
 			{
 				// copy setup.exe to the path of the msi
-				string s = Application.StartupPath + @"\setup.exe";
-				string s1 = Application.StartupPath + @"\CreateSetup.dll";
-				string str = parentForm.getDataSet().GetFileName();
-				string str2 = Path.GetDirectoryName(str) + @"\";
-				string sTargetExe = str2 + "setup.exe";
-					if (!File.Exists(s) || !File.Exists(s1))
+				string sSetupTemplate = Application.StartupPath + @"\setup.exe";
+				string sCreateSetupDll = Application.StartupPath + @"\CreateSetup.dll";
+				string sPackage = parentForm.getDataSet().GetFileName();
+				string sPackageDir = Path.GetDirectoryName(sPackage) + @"\";
+				string sTargetExe = sPackageDir + "setup.exe";
+					if (!File.Exists(sSetupTemplate) || !File.Exists(sCreateSetupDll))
 					{
 						MessageBox.Show("Could not find required files setup.exe and CreateSetup.dll",
 							"Application Not Installed Correctly", MessageBoxButtons.OK,MessageBoxIcon.Stop);
@@ -948,8 +945,8 @@ namespace IxtaBex
 					try
 					{
 						if (File.Exists(sTargetExe))
-							File.Delete(str2 + @"\setup.exe");
-						File.Copy(s,sTargetExe);
+							File.Delete(sPackageDir + @"\setup.exe");
+						File.Copy(sSetupTemplate,sTargetExe);
 					}
 					catch (System.Exception e)
 					{
@@ -959,7 +956,7 @@ namespace IxtaBex
 
 					string sProductName = ((T_Property)parentForm.getTable("Property")).getProperty("ProductName");
 					const int iIcon = 200;
-					string sName = Path.GetFileName(str);
+					string sName = Path.GetFileName(sPackage);
 					string args ;
 					args = sTargetExe + " /n \"" + sProductName + "\" /v " + iIcon;
 					if (!isInternal)
@@ -967,24 +964,24 @@ namespace IxtaBex
 					if (includeMSIRuntime)
 					{
 						args += " /a InstMsi.exe /w InstMsiW.exe";
-						CopyRuntimes(str2,isInternal,sTargetExe);
+						CopyRuntimes(sPackageDir,isInternal,sTargetExe);
 					}
 					try
 					{
-						string[] args1 = args.Split(new char[]{' '});
+						string[] argTokens = args.Split(new char[]{' '});
 						// The count is the number of space-separated tokens plus 2. Quoted names
 						// containing spaces split into several tokens here.
-						int iCount = args1.GetLength(0) + 2; // plus one for command and plus one for 
+						int iArgCount = argTokens.GetLength(0) + 2; // plus one for command and plus one for 
 
-						CreateExe(iCount,"4 " + args);
+						CreateExe(iArgCount,"4 " + args);
 						if (isInternal)
 						{
-							string sTTemp = Path.GetTempFileName();
+							string sTempPackage = Path.GetTempFileName();
 							// sName has no directory, so it resolves against the current
 							// directory, which doBuild set to the package folder.
-							File.Copy(sName,sTTemp,true);
-							InsertFile(sTargetExe,sTTemp,104);
-							File.Delete(sTTemp);
+							File.Copy(sName,sTempPackage,true);
+							InsertFile(sTargetExe,sTempPackage,104);
+							File.Delete(sTempPackage);
 						}
 					}
 					catch (System.Exception e)
@@ -1049,13 +1046,13 @@ namespace IxtaBex
 		{
 			try
 			{
-				T_Property t_prop = (T_Property)parentForm.getTable("Property");
-				if (t_prop.getProperty("CreateSignature").Equals("Y"))
+				T_Property propTable = (T_Property)parentForm.getTable("Property");
+				if (propTable.getProperty("CreateSignature").Equals("Y"))
 				{
 					
-					string sCredsFile = t_prop.getProperty("CredFile");
-					string sPkFile = t_prop.getProperty("PKFile");
-					string sSignName = t_prop.getProperty("SignName");
+					string sCredsFile = propTable.getProperty("CredFile");
+					string sPkFile = propTable.getProperty("PKFile");
+					string sSignName = propTable.getProperty("SignName");
 					if (!File.Exists(sCredsFile))
 					{
 						throw  new System.Exception("The credentials file does not exist. Make sure that it is present: " + sCredsFile);
@@ -1065,8 +1062,8 @@ namespace IxtaBex
 						throw  new System.Exception("The private key file does not exist. Make sure that it is present: " + sPkFile);
 					}
 					// get the path of SignCode
-					string sTPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-					string sSignCode = sTPath + @"\SignCode.exe";
+					string sExeDir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+					string sSignCode = sExeDir + @"\SignCode.exe";
 					if (!File.Exists(sSignCode))
 					{
 						throw new System.Exception("SignCode.exe does not exist on the path. It is part of the ActiveX SDK, please make sure that it is on the path.");
