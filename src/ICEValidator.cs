@@ -379,7 +379,7 @@ namespace IxtaBex
                                     {
                                         // keyRow[0] is cast to string, which assumes the first
                                         // column of the key table is its string primary key.
-                                        form1.AddInLineErrorInvoke("2", keyRow.Table.TableName + " '" + (string)keyRow[0] + "' cannot be the key file for Component: '" + (string)row["Component"] + "'. The file belongs to Component: '" + keyRow["Component_"] + "'", keyRow.Table.TableName, GetPrimaryKey(keyRow), "Component_", 0);
+                                        form1.AddInLineErrorInvoke("2", keyRow.Table.TableName + " '" + (string)keyRow[0] + "' cannot be the key file for Component: '" + (string)row["Component"] + "'. The file belongs to Component: '" + keyRow["Component_"] + "'", keyRow.Table.TableName, GetPrimaryKey(keyRow), "Component_", ERROR_TYPE.ERROR);
                                     }
                                     catch (Exception)
                                     {
@@ -560,7 +560,7 @@ namespace IxtaBex
                             // Has value
                             if ((row["Value"] != DBNull.Value) && (((string)row["Value"]).IndexOf("[") >= 0) && (((string)row["Value"]).IndexOf("]") < 0))
                             {
-                                form1.AddInLineErrorInvoke("3", "Invalid format string", "IniFile", GetPrimaryKey(row), "Value", 0);
+                                form1.AddInLineErrorInvoke("3", "Invalid format string", "IniFile", GetPrimaryKey(row), "Value", ERROR_TYPE.ERROR);
                             }
                         }
                     }
@@ -611,7 +611,7 @@ namespace IxtaBex
                     string catString = (string)row["Category"];
                     if (!validStrings.Contains(catString))
                     {
-                        form1.AddInLineErrorInvoke("3", "_Validation table: Invalid category string", "_Validation", GetPrimaryKey(row), "Category", 0);
+                        form1.AddInLineErrorInvoke("3", "_Validation table: Invalid category string", "_Validation", GetPrimaryKey(row), "Category", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -642,7 +642,7 @@ namespace IxtaBex
                                 // validation table the max chars allowed and compare to the actual length. 
                                 if ((column.max_length > 0) && (strLen > column.max_length))
                                 {
-                                    form1.AddInLineErrorInvoke("3", "String overflow (greater than length permitted in column)", table.TableName, GetPrimaryKey(row), column.ColumnName, 1);
+                                    form1.AddInLineErrorInvoke("3", "String overflow (greater than length permitted in column)", table.TableName, GetPrimaryKey(row), column.ColumnName, ERROR_TYPE.WARNING);
                                 }
                             }
                             catch
@@ -676,7 +676,7 @@ namespace IxtaBex
                     {
                         // The key passed is "Table;Column" built by hand, in the same
                         // ';'-separated form GetPrimaryKey produces.
-                        form1.AddInLineErrorInvoke("3", "Missing data in _Validation table or old Database", "_Validation", table + ";" + column.ColumnName, "", 0);
+                        form1.AddInLineErrorInvoke("3", "Missing data in _Validation table or old Database", "_Validation", table + ";" + column.ColumnName, "", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -698,7 +698,7 @@ namespace IxtaBex
                         // the rest of this _Validation row.
                         if ((!IsValidIdentifier(target)) || (!(GetThisTable(form1, "Feature").Rows.Contains(target))))
                         {
-                            form1.AddInLineErrorInvoke("3", "Bad shortcut target", thisTable, GetPrimaryKey(row), colName, 0);
+                            form1.AddInLineErrorInvoke("3", "Bad shortcut target", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -721,14 +721,14 @@ namespace IxtaBex
                         // TrimStart removes every leading '#', so "##x" is checked as "x".
                         if (!IsValidIdentifier(cabinet.TrimStart(new char[] { '#' })))
                         {
-                            form1.AddInLineErrorInvoke("3", "Bad cabinet syntax/name", thisTable, GetPrimaryKey(row), colName, 0);
+                            form1.AddInLineErrorInvoke("3", "Bad cabinet syntax/name", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                         }
                     }
                     else
                     {
                         if (!IsValidShortFilename(cabinet))
                         {
-                            form1.AddInLineErrorInvoke("3", "Bad cabinet syntax/name", thisTable, GetPrimaryKey(row), colName, 0);
+                            form1.AddInLineErrorInvoke("3", "Bad cabinet syntax/name", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -775,7 +775,7 @@ namespace IxtaBex
                 {
                     if (!IsValidLanguageString((string)row[colName]))
                     {
-                        form1.AddInLineErrorInvoke("3", "Invalid Language Id", thisTable, GetPrimaryKey(row), colName, 0);
+                        form1.AddInLineErrorInvoke("3", "Invalid Language Id", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -853,7 +853,7 @@ namespace IxtaBex
                     }
                     if (foundError)
                     {
-                        form1.AddInLineErrorInvoke("3", "Invalid 'DefaultDir' string", tableName, GetPrimaryKey(row), colName, 0);
+                        form1.AddInLineErrorInvoke("3", "Invalid 'DefaultDir' string", tableName, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
 
                     }
                 }
@@ -881,11 +881,11 @@ namespace IxtaBex
 
                         if (!customSource)
                         {
-                            form1.AddInLineErrorInvoke("3", "Invalid identifier", thisTable, GetPrimaryKey(row), colName, 0);
+                            form1.AddInLineErrorInvoke("3", "Invalid identifier", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                         }
                         else
                         {
-                            form1.AddInLineErrorInvoke("3", "Invalid CustomSource data", thisTable, GetPrimaryKey(row), colName, 0);
+                            form1.AddInLineErrorInvoke("3", "Invalid CustomSource data", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                         }
 
                     }
@@ -909,11 +909,11 @@ namespace IxtaBex
                     {
                         if (wildcard)
                         {
-                            form1.AddInLineErrorInvoke("3", "Invalid file name/usage of wildcards", thisTable, GetPrimaryKey(row), colName, 0);
+                            form1.AddInLineErrorInvoke("3", "Invalid file name/usage of wildcards", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                         }
                         else
                         {
-                            form1.AddInLineErrorInvoke("3", "Invalid file name", thisTable, GetPrimaryKey(row), colName, 0);
+                            form1.AddInLineErrorInvoke("3", "Invalid file name", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -1008,7 +1008,7 @@ namespace IxtaBex
                             // "C:\dir\\x".
                             if (expandedPath.IndexOfAny(Path.InvalidPathChars) >= 0 || expandedPath.IndexOf("\\\\") > 1)
                             {
-                                form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, 0);
+                                form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                             }
                         }
                     }
@@ -1021,7 +1021,7 @@ namespace IxtaBex
                             string expandedPath = propTable.EvaluateFormattedString(form1, path);
                             if (expandedPath.IndexOfAny(Path.InvalidPathChars) >= 0 || expandedPath.IndexOf("\\\\") > 1)
                             {
-                                form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, 0);
+                                form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                             }
                         }
                     }
@@ -1031,7 +1031,7 @@ namespace IxtaBex
                         string expandedPath = propTable.EvaluateFormattedString(form1, (string)row[colName]);
                         if (expandedPath.IndexOfAny(Path.InvalidPathChars) >= 0)
                         {
-                            form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, 0);
+                            form1.AddInLineErrorInvoke("3", "Invalid full path", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -1059,7 +1059,7 @@ namespace IxtaBex
                 {
                     if (((string)row[colName]).StartsWith("\\") || ((string)row[colName]).EndsWith("\\"))
                     {
-                        form1.AddInLineErrorInvoke("3", "Invalid registry path", thisTable, GetPrimaryKey(row), colName, 0);
+                        form1.AddInLineErrorInvoke("3", "Invalid registry path", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -1079,7 +1079,7 @@ namespace IxtaBex
                     string data = (string)row[colName];
                     if (!IsValidIdentifier(data) && !data.StartsWith("#"))
                     {
-                        form1.AddInLineErrorInvoke("3", "Invalid property string", thisTable, GetPrimaryKey(row), colName, 0);
+                        form1.AddInLineErrorInvoke("3", "Invalid property string", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -1132,7 +1132,7 @@ namespace IxtaBex
                 {
                     if (!IsValidGuid((string)row[colName]))
                     {
-                        form1.AddInLineErrorInvoke("3", "Invalid GUID string", thisTable, GetPrimaryKey(row), colName, 0);
+                        form1.AddInLineErrorInvoke("3", "Invalid GUID string", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -1183,7 +1183,7 @@ namespace IxtaBex
                 {
                     if (char.IsLower(c))
                     {
-                        form1.AddInLineErrorInvoke("3", "All UPPER case required", thisTable, GetPrimaryKey(row), colName, 0);
+                        form1.AddInLineErrorInvoke("3", "All UPPER case required", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -1203,7 +1203,7 @@ namespace IxtaBex
                     {
                         if (!IsValidVersionString((string)row[colName]))
                         {
-                            form1.AddInLineErrorInvoke("3", "Invalid version string", thisTable, GetPrimaryKey(row), colName, 0);
+                            form1.AddInLineErrorInvoke("3", "Invalid version string", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -1275,7 +1275,7 @@ namespace IxtaBex
 
                 foreach (DataRow row in form1.getTable(thisTable).Select(strCriteria, "", DataViewRowState.CurrentRows))
                 {
-                    form1.AddInLineErrorInvoke("3", "Value not a member of the set", thisTable, GetPrimaryKey(row), colName, 0);
+                    form1.AddInLineErrorInvoke("3", "Value not a member of the set", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                 }
             }
             catch (Exception exc)
@@ -1291,7 +1291,7 @@ namespace IxtaBex
         {
             if ((valRow["MaxValue"] != DBNull.Value) && (valRow["MinValue"] != DBNull.Value) && (Convert.ToInt32(valRow["MinValue"]) > (Convert.ToInt32(valRow["MaxValue"]))))
             {
-                form1.AddInLineErrorInvoke("3", "Validation Table: Value in MaxValue column < that in MinValue column", "_Validation", GetPrimaryKey(valRow), "MinValue", 0);
+                form1.AddInLineErrorInvoke("3", "Validation Table: Value in MaxValue column < that in MinValue column", "_Validation", GetPrimaryKey(valRow), "MinValue", ERROR_TYPE.ERROR);
             }
         }
         /// <summary>
@@ -1307,7 +1307,7 @@ namespace IxtaBex
                 {
                     foreach (DataRow row in form1.getTable(thisTable).Select(colName + " > " + maxValue.ToString(), "", DataViewRowState.CurrentRows))
                     {
-                        form1.AddInLineErrorInvoke("3", "Value exceeds MaxValue", thisTable, GetPrimaryKey(row), colName, 0);
+                        form1.AddInLineErrorInvoke("3", "Value exceeds MaxValue", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -1327,7 +1327,7 @@ namespace IxtaBex
                 {
                     foreach (DataRow row in foundTab.Select(colName + " < " + minValue.ToString(), "", DataViewRowState.CurrentRows))
                     {
-                        form1.AddInLineErrorInvoke("3", "Value below MinValue", thisTable, GetPrimaryKey(row), colName, 0);
+                        form1.AddInLineErrorInvoke("3", "Value below MinValue", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -1389,7 +1389,7 @@ namespace IxtaBex
                             }
                             if (!keyFound)
                             {
-                                form1.AddInLineErrorInvoke("3", "Not A Valid Foreign Key: " + colName, childTable, GetPrimaryKey(row), colName, 0);
+                                form1.AddInLineErrorInvoke("3", "Not A Valid Foreign Key: " + colName, childTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                             }
                             else
                             {
@@ -1422,7 +1422,7 @@ namespace IxtaBex
                     DataRow[] rows = foundTable.Select(colName + " is Null", "", DataViewRowState.CurrentRows);
                     foreach (DataRow row in rows)
                     {
-                        form1.AddInLineErrorInvoke("3", "Not A Nullable Column", thisTable, GetPrimaryKey(row), colName, 0);
+                        form1.AddInLineErrorInvoke("3", "Not A Nullable Column", thisTable, GetPrimaryKey(row), colName, ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -1456,7 +1456,7 @@ namespace IxtaBex
             DataRow[] rows = fileTable.Select("Sequence>" + maxSeq, "", DataViewRowState.CurrentRows);
             foreach (DataRow row in rows)
             {
-                form1.AddInLineErrorInvoke("4", "File: " + (string)row["File"] + ", Sequence: " + row["Sequence"].ToString() + " Greater Than Max Allowed by Media Table.", "File", GetPrimaryKey(row), "Sequence", 0);
+                form1.AddInLineErrorInvoke("4", "File: " + (string)row["File"] + ", Sequence: " + row["Sequence"].ToString() + " Greater Than Max Allowed by Media Table.", "File", GetPrimaryKey(row), "Sequence", ERROR_TYPE.ERROR);
             }
         }
         /// <summary>
@@ -1473,28 +1473,28 @@ namespace IxtaBex
             if (propTable.Rows.Contains("ProductName") == false)
             {
 
-                form1.AddInLineErrorInvoke("5", "'ProductName' is required in the 'Property' table", "Property", null, "Property", 0);
+                form1.AddInLineErrorInvoke("5", "'ProductName' is required in the 'Property' table", "Property", null, "Property", ERROR_TYPE.ERROR);
             }
             if (propTable.Rows.Contains("ProductLanguage") == false)
             {
 
-                form1.AddInLineErrorInvoke("5", "'ProductLanguage' is required in the 'Property' table", "Property", null, "Property", 0);
+                form1.AddInLineErrorInvoke("5", "'ProductLanguage' is required in the 'Property' table", "Property", null, "Property", ERROR_TYPE.ERROR);
             }
             if (propTable.Rows.Contains("ProductVersion") == false)
             {
 
-                form1.AddInLineErrorInvoke("5", "'ProductVersion' is required in the 'Property' table", "Property", null, "Property", 0);
+                form1.AddInLineErrorInvoke("5", "'ProductVersion' is required in the 'Property' table", "Property", null, "Property", ERROR_TYPE.ERROR);
             }
             if (propTable.Rows.Contains("ProductCode") == false)
             {
 
-                form1.AddInLineErrorInvoke("5", "'ProductCode' is required in the 'Property' table", "Property", null, "Property", 0);
+                form1.AddInLineErrorInvoke("5", "'ProductCode' is required in the 'Property' table", "Property", null, "Property", ERROR_TYPE.ERROR);
 
             }
             if (propTable.Rows.Contains("Manufacturer") == false)
             {
 
-                form1.AddInLineErrorInvoke("5", "'Manufacturer' is required in the 'Property' table", "Property", null, "Property", 0);
+                form1.AddInLineErrorInvoke("5", "'Manufacturer' is required in the 'Property' table", "Property", null, "Property", ERROR_TYPE.ERROR);
 
             }
         }
@@ -1517,7 +1517,7 @@ namespace IxtaBex
                 if (dataSet.Tables.Contains(tableName) && !dataSet.Tables[tableName].Columns.Contains(columnName))
                 {
 
-                    form1.AddInLineErrorInvoke("6", "Column: " + columnName + " of Table: " + tableName + " is not defined in database.", tableName, null, columnName, 0);
+                    form1.AddInLineErrorInvoke("6", "Column: " + columnName + " of Table: " + tableName + " is not defined in database.", tableName, null, columnName, ERROR_TYPE.ERROR);
 
                 }
             }
@@ -1541,7 +1541,7 @@ namespace IxtaBex
                         {
                             if (!compRow["Directory_"].ToString().Equals("FontsFolder"))
                             {
-                                form1.AddInLineErrorInvoke("7", "'" + (string)row["File_"] + "' is a Font and must be installed to the FontsFolder directory. Current Install Directory: '" + (string)compRow["Directory_"] + "'", "Font", GetPrimaryKey(row), "File_", 1);
+                                form1.AddInLineErrorInvoke("7", "'" + (string)row["File_"] + "' is a Font and must be installed to the FontsFolder directory. Current Install Directory: '" + (string)compRow["Directory_"] + "'", "Font", GetPrimaryKey(row), "File_", ERROR_TYPE.WARNING);
                             }
                         }
                     }
@@ -1571,7 +1571,7 @@ namespace IxtaBex
                 {
                     if (rowV["ComponentId"].ToString().Equals(last))
                     {
-                        form1.AddInLineErrorInvoke("8", "Duplicate Component ID's", "Component", GetPrimaryKey(rowV.Row), "ComponentId", 0);
+                        form1.AddInLineErrorInvoke("8", "Duplicate Component ID's", "Component", GetPrimaryKey(rowV.Row), "ComponentId", ERROR_TYPE.ERROR);
                     }
                     last = (string)rowV["ComponentId"];
                 }
@@ -1595,7 +1595,7 @@ namespace IxtaBex
                 int nAttributes = Convert.ToInt32(row["Attributes"]);
                 if (!((nAttributes & 16) > 0))
                 {
-                    form1.AddInLineErrorInvoke("9", "Component: " + (string)row["Component"] + " is a non-permanent system component.", "Component", GetPrimaryKey(row), "Attributes", 1);
+                    form1.AddInLineErrorInvoke("9", "Component: " + (string)row["Component"] + " is a non-permanent system component.", "Component", GetPrimaryKey(row), "Attributes", ERROR_TYPE.WARNING);
                 }
             }
 
@@ -1625,7 +1625,7 @@ namespace IxtaBex
                             if (((childAttributes & 4) > 0) && ((parentAttributes & 8) > 0) || ((childAttributes & 8) > 0) && ((parentAttributes & 4) > 0))
                             {
                                 string strError = "Conflicting states, one favors, one disallows. Child: " + (string)row["Feature"] + " differs in advertise state from Parent: " + (string)parentRow["Feature"];
-                                form1.AddInLineErrorInvoke("10", strError, "Feature", GetPrimaryKey(row), "Attributes", 0);
+                                form1.AddInLineErrorInvoke("10", strError, "Feature", GetPrimaryKey(row), "Attributes", ERROR_TYPE.ERROR);
                             }
                         }
                     }
@@ -1633,7 +1633,7 @@ namespace IxtaBex
                     {
 
                         string strError = "Parent feature: '" + (string)row["Feature_Parent"] + "' not found for child feature: '" + (string)row["Feature"] + "'. This error means that for the child feature 'Child', the feature 'Parent' is not listed in the Feature table.";
-                        form1.AddInLineErrorInvoke("10", strError, "Feature", GetPrimaryKey(row), "Attributes", 0);
+                        form1.AddInLineErrorInvoke("10", strError, "Feature", GetPrimaryKey(row), "Attributes", ERROR_TYPE.ERROR);
 
                     }
                 }
@@ -1656,7 +1656,7 @@ namespace IxtaBex
                 if (row["Source"] == DBNull.Value || !IsValidGuid((string)row["Source"]) || ((string)row["Source"]).Equals(productCode))
                 {
                     string strError = "CustomAction: " + (string)row["Action"] + " is a nested install of an advertised MSI.  The 'Source' must contain a valid MSI product code.  Current: " + row["Source"];
-                    form1.AddInLineErrorInvoke("11", strError, "CustomAction", GetPrimaryKey(row), "Action", 0);
+                    form1.AddInLineErrorInvoke("11", strError, "CustomAction", GetPrimaryKey(row), "Action", ERROR_TYPE.ERROR);
                 }
             }
 
@@ -1684,7 +1684,7 @@ namespace IxtaBex
                         if (searchTable.Rows.Contains("CostFinalize") == false)
                         {
                             string strError = "For " + (string)row["Action"] + ", the table " + sequenceTableName + " table must contain the 'CostFinalize' action.";
-                            form1.AddInLineErrorInvoke("12", strError, sequenceTableName, null, "Action", 0);
+                            form1.AddInLineErrorInvoke("12", strError, sequenceTableName, null, "Action", ERROR_TYPE.ERROR);
                         }
                         else
                         {
@@ -1697,7 +1697,7 @@ namespace IxtaBex
                                 {
                                     string strError;
                                     strError = "For, " + (string)row["Action"] + ", Sequence " + curVal.ToString() + " comes before CostFinalize in the " + sequenceTableName + " table. It must come after (CF@100)";
-                                    form1.AddInLineErrorInvoke("12", strError, sequenceTableName, GetPrimaryKey(foundRow), "Action", 0);
+                                    form1.AddInLineErrorInvoke("12", strError, sequenceTableName, GetPrimaryKey(foundRow), "Action", ERROR_TYPE.ERROR);
                                 }
                             }
                             else if (Convert.ToInt32(row["Type"]).Equals(51))
@@ -1713,7 +1713,7 @@ namespace IxtaBex
                                     {
                                         string strError;
                                         strError = "For, " + (string)row["Action"] + ", Sequence " + curVal.ToString() + " comes after CostFinalize in the " + sequenceTableName + " table. It must come before (CF@100)";
-                                        form1.AddInLineErrorInvoke("12", strError, sequenceTableName, GetPrimaryKey(foundRow), "Action", 0);
+                                        form1.AddInLineErrorInvoke("12", strError, sequenceTableName, GetPrimaryKey(foundRow), "Action", ERROR_TYPE.ERROR);
                                     }
                                 }
                             }
@@ -1741,7 +1741,7 @@ namespace IxtaBex
                     if (sequenceTable.Rows.Contains(dialog))
                     {
                         string strError = "The dialog " + dialog + " cannot appear in the InstallExecuteSequence table";
-                        form1.AddInLineErrorInvoke("13", strError, "InstallExecuteSequence", dialog, "Action", 0);
+                        form1.AddInLineErrorInvoke("13", strError, "InstallExecuteSequence", dialog, "Action", ERROR_TYPE.ERROR);
                     }
                 }
                 if (form1.getDataSet().Tables.Contains("AdminExecuteSequence"))
@@ -1750,7 +1750,7 @@ namespace IxtaBex
                     if (sequenceTable.Rows.Contains(dialog))
                     {
                         string strError = "The dialog " + dialog + " cannot appear in the AdminExecuteSequence table";
-                        form1.AddInLineErrorInvoke("13", strError, "AdminExecuteSequence", dialog, "Action", 0);
+                        form1.AddInLineErrorInvoke("13", strError, "AdminExecuteSequence", dialog, "Action", ERROR_TYPE.ERROR);
                     }
                 }
                 if (form1.getDataSet().Tables.Contains("AdvtExecuteSequence"))
@@ -1759,7 +1759,7 @@ namespace IxtaBex
                     if (sequenceTable.Rows.Contains(dialog))
                     {
                         string strError = "The dialog " + dialog + " cannot appear in the AdvtExecuteSequence table";
-                        form1.AddInLineErrorInvoke("13", strError, "AdvtExecuteSequence", dialog, "Action", 0);
+                        form1.AddInLineErrorInvoke("13", strError, "AdvtExecuteSequence", dialog, "Action", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -1784,7 +1784,7 @@ namespace IxtaBex
                         if (((attributes & 2) > 0))
                         {
                             string strError = "The root feature " + (string)row["Feature"] + " has the msidbFeatureAttributesFollowParent bit set.";
-                            form1.AddInLineErrorInvoke("14", strError, "Feature", GetPrimaryKey(row), "Attributes", 0);
+                            form1.AddInLineErrorInvoke("14", strError, "Feature", GetPrimaryKey(row), "Attributes", ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -1793,7 +1793,7 @@ namespace IxtaBex
                     if (row["Feature"].ToString().Equals(row["Feature_Parent"].ToString()))
                     {
                         string strError = "The feature " + (string)row["Feature"] + " has the same value in the Feature and Feature_Parent columns of the Feature table.";
-                        form1.AddInLineErrorInvoke("14", strError, "Feature", GetPrimaryKey(row), "Attributes", 0);
+                        form1.AddInLineErrorInvoke("14", strError, "Feature", GetPrimaryKey(row), "Attributes", ERROR_TYPE.ERROR);
                     }
                 }
 
@@ -1832,7 +1832,7 @@ namespace IxtaBex
                         if (workingRow["MIME_"] == DBNull.Value)
                         {
                             string errString = "The content type " + row["ContentType"] + " references the extension " + ext + ", but that extension has a Null entry in the MIME_ column of the Extension table.";
-                            form1.AddInLineErrorInvoke("15", errString, "Extension", GetPrimaryKey(workingRow), "MIME_", 0);
+                            form1.AddInLineErrorInvoke("15", errString, "Extension", GetPrimaryKey(workingRow), "MIME_", ERROR_TYPE.ERROR);
                         }
                         else if (!workingRow["MIME_"].ToString().Equals(row["ContentType"].ToString()))
                         {
@@ -1840,7 +1840,7 @@ namespace IxtaBex
                             if (!mimeTable.Rows.Contains(otherMIMEForExtension))
                             {
                                 string errString = "The content type " + row["ContentType"] + " in the MIME table references the extension " + ext + ", but that extension " + ext + " in the Extension table references " + (string)(workingRow["MIME_"]) + ". This is not reciprocal.";
-                                form1.AddInLineErrorInvoke("15", errString, "Extension", GetPrimaryKey(workingRow), "MIME_", 0);
+                                form1.AddInLineErrorInvoke("15", errString, "Extension", GetPrimaryKey(workingRow), "MIME_", ERROR_TYPE.ERROR);
                             }
                         }
                     }
@@ -1866,7 +1866,7 @@ namespace IxtaBex
                     if (val.Length > 61)
                     {
                         string strError = "'ProductName' is greater than 61 characters in length";
-                        form1.AddInLineErrorInvoke("16", strError, "Property", "ProductName", "Property", 0);
+                        form1.AddInLineErrorInvoke("16", strError, "Property", "ProductName", "Property", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -1898,7 +1898,7 @@ namespace IxtaBex
                         if (conditionTable.Select("Dialog_='" + row["Dialog_"] + "' AND Control_='" + row["Control"] + "'", "", DataViewRowState.CurrentRows).Length <= 0)
                         {
                             string errString = "PushButton: " + (string)row["Control"] + " of Dialog: " + row["Dialog_"] + " does not have an event defined in the ControlEvent table.";
-                            form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", 0);
+                            form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -1936,7 +1936,7 @@ namespace IxtaBex
                 if (((curAttrib & 262144) > 0) && (curAttrib & 524288) > 0)
                 {
                     string errString = "Picture Control: " + row["Control"] + " of Dialog: " + row["Dialog_"] + " has both the icon and bitmap attribute set.";
-                    form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", 0);
+                    form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", ERROR_TYPE.ERROR);
                 }
             }
 
@@ -1964,7 +1964,7 @@ namespace IxtaBex
                                 if ((curAttrib & 65536) == 0)
                                 {
                                     string errString = controlName + ": " + row["Control"] + " of Control: " + row["Control"] + " of Dialog: " + row["Dialog_"] + " is not in the Binary table.";
-                                    form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", 0);
+                                    form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", ERROR_TYPE.ERROR);
                                 }
                             }
                         }
@@ -2004,7 +2004,7 @@ namespace IxtaBex
                         if ((curAttrib & 7) == 0)
                         {
                             string errString = controlName + ": " + property + " of Control: " + row["Control"] + " of Dialog: " + row["Dialog_"] + " is not in the " + tableName + " table.";
-                            form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", 1);
+                            form1.AddInLineErrorInvoke("17", errString, "Control", GetPrimaryKey(row), "Control", ERROR_TYPE.WARNING);
                         }
                     }
                 }
@@ -2029,7 +2029,7 @@ namespace IxtaBex
                 if (featureComponents == null || featureComponents.getFeatureForComponent(comp).Equals(""))
                 {
                     string strError = "The component : " + comp + " does not belong to any feature";
-                    form1.AddInLineErrorInvoke("21", strError, "Component", comp, "Component", 0);
+                    form1.AddInLineErrorInvoke("21", strError, "Component", comp, "Component", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -2078,7 +2078,7 @@ namespace IxtaBex
                         if (!((string)row["Directory_"]).Equals("TARGETDIR"))
                         {
                             string errString = "KeyPath for Component: '" + (string)row["Component"] + "' is Directory: '" + (string)row["Directory_"] + "'. The Directory/Component pair should be listed in the CreateFolders table";
-                            form1.AddInLineErrorInvoke("18", errString, "Component", (string)row["Component"], "Directory_", 0);
+                            form1.AddInLineErrorInvoke("18", errString, "Component", (string)row["Component"], "Directory_", ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -2110,12 +2110,12 @@ namespace IxtaBex
                         if ((compRow["KeyPath"] != DBNull.Value && (attributes & 4) > 0) || ((attributes & 32) > 0))
                         {
                             string strError = "Shortcut: '" + (string)row["Shortcut"] + "' advertises component: '" + (string)row["Component_"] + "'. This component can not be advertised because it's key path disallows it.";
-                            form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
+                            form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", ERROR_TYPE.ERROR);
                         }
                         if (compRow["ComponentId"] == DBNull.Value)
                         {
                             string strError = "Shortcut: '" + (string)row["Shortcut"] + "' advertises component: '" + (string)row["Component_"] + "'. This component can not be advertised because it has no ComponentId.";
-                            form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
+                            form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -2135,17 +2135,17 @@ namespace IxtaBex
                         if (compRow["KeyPath"] == DBNull.Value)
                         {
                             string strError = "Extension: '" + (string)row["Extension"] + "' references component: '" + (string)row["Component_"] + "'  which references a directory as its KeyPath. The KeyPath is Null in the Component table.";
-                            form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
+                            form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", ERROR_TYPE.ERROR);
                         }
                         else if ((compRow["KeyPath"] != DBNull.Value && (attributes & 4) > 0) || ((attributes & 32) > 0))
                         {
                             string strError = "Extension: '" + (string)row["Extension"] + "' references component: '" + (string)row["Component_"] + "'. This component can not be advertised because it's key path disallows it.";
-                            form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
+                            form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", ERROR_TYPE.ERROR);
                         }
                         if (compRow["ComponentId"] == DBNull.Value)
                         {
                             string strError = "Extension: '" + (string)row["Extension"] + "' references component: '" + (string)row["Component_"] + "'. which does not have a ComponentId specified in the component table.";
-                            form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", 0);
+                            form1.AddInLineErrorInvoke("19", strError, "Component", (string)row["Component_"], "KeyPath", ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -2172,7 +2172,7 @@ namespace IxtaBex
                 else
                 {
                     string strError = "Standard File 'FilesInUse' not found in the Dialog table.";
-                    form1.AddInLineErrorInvoke("20", strError, "Dialog", "FilesInUse", "Dialog", 0);
+                    form1.AddInLineErrorInvoke("20", strError, "Dialog", "FilesInUse", "Dialog", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -2194,7 +2194,7 @@ namespace IxtaBex
                     else
                     {
                         string strError = "TODO";
-                        form1.AddInLineErrorInvoke("22", strError, "PublishComponent", GetPrimaryKey(row), "Feature_", 0);
+                        form1.AddInLineErrorInvoke("22", strError, "PublishComponent", GetPrimaryKey(row), "Feature_", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -2220,12 +2220,12 @@ namespace IxtaBex
                 if (row["Control_First"] == DBNull.Value)
                 {
                     string strError = (string)row["Dialog"] + " has no Control_First.";
-                    form1.AddInLineErrorInvoke("23", strError, "Dialog", GetPrimaryKey(row), "Dialog", 0);
+                    form1.AddInLineErrorInvoke("23", strError, "Dialog", GetPrimaryKey(row), "Dialog", ERROR_TYPE.ERROR);
                 }
                 else if (!ctrlTable.Rows.Contains(new object[] { row["Dialog"], row["Control_First"] }))
                 {
                     string strError = "Control_First of dialog " + (string)row["Dialog"] + " refers to nonexistent control " + (string)row["Control_First"];
-                    form1.AddInLineErrorInvoke("23", strError, "Dialog", GetPrimaryKey(row), "Dialog", 0);
+                    form1.AddInLineErrorInvoke("23", strError, "Dialog", GetPrimaryKey(row), "Dialog", ERROR_TYPE.ERROR);
                 }
             }
             // Check that each Control_Next points to a real control
@@ -2234,7 +2234,7 @@ namespace IxtaBex
                 if (row["Control_Next"] != DBNull.Value && !ctrlTable.Rows.Contains(new object[] { row["Dialog_"], row["Control_Next"] }))
                 {
                     string strError = "Control_Next of control " + GetPrimaryKey(row) + " links to unknown control. ";
-                    form1.AddInLineErrorInvoke("23", strError, "Control", GetPrimaryKey(row), "Control_Next", 0);
+                    form1.AddInLineErrorInvoke("23", strError, "Control", GetPrimaryKey(row), "Control_Next", ERROR_TYPE.ERROR);
                 }
             }
             // Check that the tab order is a simple list
@@ -2253,7 +2253,7 @@ namespace IxtaBex
                     if (row["Control_Next"] == DBNull.Value)
                     {
                         string strError = (string)row["Dialog_"] + " has dead-end tab order at control " + (string)row["Control"] + ".";
-                        form1.AddInLineErrorInvoke("23", strError, "Control", GetPrimaryKey(dialog), "Control_Next", 0);
+                        form1.AddInLineErrorInvoke("23", strError, "Control", GetPrimaryKey(dialog), "Control_Next", ERROR_TYPE.ERROR);
                         break;
                     }
                     else if (controls.Contains(row["Control_Next"]))
@@ -2265,7 +2265,7 @@ namespace IxtaBex
                     else
                     {
                         string strError = (string)row["Dialog_"] + " has malformed tab order at control " + (string)row["Control"] + ".";
-                        form1.AddInLineErrorInvoke("23", strError, "Control", GetPrimaryKey(dialog), "Control_Next", 0);
+                        form1.AddInLineErrorInvoke("23", strError, "Control", GetPrimaryKey(dialog), "Control_Next", ERROR_TYPE.ERROR);
                         break;
                     }
                 }
@@ -2283,17 +2283,17 @@ namespace IxtaBex
                 string val = propTable.getProperty("ProductCode");
                 if (!val.Equals("") && !IsValidGuid(val))
                 {
-                    form1.AddInLineErrorInvoke("24", "The ProductCode is not a valid GUID string", "Property", "ProductCode", "Property", 0);
+                    form1.AddInLineErrorInvoke("24", "The ProductCode is not a valid GUID string", "Property", "ProductCode", "Property", ERROR_TYPE.ERROR);
                 }
                 val = propTable.getProperty("ProductVersion");
                 if (!val.Equals("") && !IsValidVersionString(val))
                 {
-                    form1.AddInLineErrorInvoke("24", "The ProductVersion is not a valid version string", "Property", "ProductVersion", "Property", 0);
+                    form1.AddInLineErrorInvoke("24", "The ProductVersion is not a valid version string", "Property", "ProductVersion", "Property", ERROR_TYPE.ERROR);
                 }
                 val = propTable.getProperty("ProductLanguage");
                 if (!val.Equals("") && !IsValidLanguageString(val))
                 {
-                    form1.AddInLineErrorInvoke("24", "The ProductLanguage is not a valid Language string", "Property", "ProductLanguage", "Property", 0);
+                    form1.AddInLineErrorInvoke("24", "The ProductLanguage is not a valid Language string", "Property", "ProductLanguage", "Property", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -2313,7 +2313,7 @@ namespace IxtaBex
                 {
                     if (!sigTable.Rows.Contains(new object[] { row["RequiredID"], row["RequiredLanguage"] }))
                     {
-                        form1.AddInLineErrorInvoke("25", "Module Dependency Failure, module " + row["ModuleID"] + " requires " + row["RequiredID"], "ModuleDependency", GetPrimaryKey(row), "RequiredID", 0);
+                        form1.AddInLineErrorInvoke("25", "Module Dependency Failure, module " + row["ModuleID"] + " requires " + row["RequiredID"], "ModuleDependency", GetPrimaryKey(row), "RequiredID", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -2323,7 +2323,7 @@ namespace IxtaBex
                 {
                     if (sigTable.Rows.Contains(new object[] { row["ExcludedID"], row["ExcludedLanguage"] }))
                     {
-                        form1.AddInLineErrorInvoke("25", "Module Exclsion Failure, module " + row["ModuleID"] + " excludes " + row["ExcludedID"], "ModuleExclusion", GetPrimaryKey(row), "ExcludedID", 0);
+                        form1.AddInLineErrorInvoke("25", "Module Exclsion Failure, module " + row["ModuleID"] + " excludes " + row["ExcludedID"], "ModuleExclusion", GetPrimaryKey(row), "ExcludedID", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -2347,7 +2347,7 @@ namespace IxtaBex
                     if (actionTable.Rows.Contains(action) == false)
                     {
                         strError = "Action: '" + action + "' is required in the AdminUISequence Sequence table.";
-                        form1.AddInLineErrorInvoke("26", strError, "AdminUISequence", null, "Action", 0);
+                        form1.AddInLineErrorInvoke("26", strError, "AdminUISequence", null, "Action", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -2369,7 +2369,7 @@ namespace IxtaBex
                     if (actionTable.Rows.Contains(action) == false)
                     {
                         strError = "Action: '" + action + "' is required in the AdminExecuteSequence Sequence table.";
-                        form1.AddInLineErrorInvoke("26", strError, "AdminExecuteSequence", null, "Action", 0);
+                        form1.AddInLineErrorInvoke("26", strError, "AdminExecuteSequence", null, "Action", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -2388,7 +2388,7 @@ namespace IxtaBex
                     if (actionTable.Rows.Contains(action) == false)
                     {
                         strError = "Action: '" + action + "' is required in the InstallUISequence Sequence table.";
-                        form1.AddInLineErrorInvoke("26", strError, "InstallUISequence", null, "Action", 0);
+                        form1.AddInLineErrorInvoke("26", strError, "InstallUISequence", null, "Action", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -2407,7 +2407,7 @@ namespace IxtaBex
                     if (actionTable.Rows.Contains(action) == false)
                     {
                         strError = "Action: '" + action + "' is required in the InstallExecuteSequence Sequence table.";
-                        form1.AddInLineErrorInvoke("26", strError, "InstallExecuteSequence", null, "Action", 0);
+                        form1.AddInLineErrorInvoke("26", strError, "InstallExecuteSequence", null, "Action", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -2463,7 +2463,7 @@ namespace IxtaBex
                                 if (dialogTable == null || !dialogTable.Rows.Contains(action))
                                 {
                                     String strError = "Unknown action: '" + action + "' of " + sequenceTableName + " table. Not a standard action and not found in CustomAction or Dialog tables.";
-                                    form1.AddInLineErrorInvoke("27", strError, sequenceTableName, action, "Action", 0);
+                                    form1.AddInLineErrorInvoke("27", strError, sequenceTableName, action, "Action", ERROR_TYPE.ERROR);
                                 }
                             }
                         }
@@ -2526,7 +2526,7 @@ namespace IxtaBex
                                         if (shortName.Equals(matchShort) || longName.Equals(matchLong))
                                         {
                                             string strError = "The file " + longName + " is installed into " + curDir + " by two different components.";
-                                            form1.AddInLineErrorInvoke("30", strError, "File", (string)matchFile["File"], "FileName", 0);
+                                            form1.AddInLineErrorInvoke("30", strError, "File", (string)matchFile["File"], "FileName", ERROR_TYPE.ERROR);
 
                                         }
                                     }
@@ -2564,12 +2564,12 @@ namespace IxtaBex
                         if (!keyTable.Columns[colNum].DataType.Equals(colTable.Columns[colName].DataType))
                         {
                             string strError = "There is a foreign key (" + (string)row["KeyTable"] + "." + keyTable.Columns[colNum].ColumnName + " and key " + colTable.TableName + "." + (string)row["Column"] + " defined that differ in their definition type";
-                            form1.AddInLineErrorInvoke("32", strError, "_Validation", GetPrimaryKey(row), "Table", 0);
+                            form1.AddInLineErrorInvoke("32", strError, "_Validation", GetPrimaryKey(row), "Table", ERROR_TYPE.ERROR);
                         }
                         if ((((MsiDataColumn)keyTable.Columns[colNum]).max_length > 0) && ((((MsiDataColumn)colTable.Columns[colName]).max_length > 0)) && (!((MsiDataColumn)keyTable.Columns[colNum]).max_length.Equals(((MsiDataColumn)colTable.Columns[colName]).max_length)))
                         {
                             string strError = "There is a foreign key (" + (string)row["KeyTable"] + "." + keyTable.Columns[colNum].ColumnName + " and key " + colTable.TableName + "." + (string)row["Column"] + " defined that differ in size";
-                            form1.AddInLineErrorInvoke("32", strError, "_Validation", GetPrimaryKey(row), "Table", 0);
+                            form1.AddInLineErrorInvoke("32", strError, "_Validation", GetPrimaryKey(row), "Table", ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -2601,7 +2601,7 @@ namespace IxtaBex
                 foreach (DataRow row in rows)
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. This key need not be written as it already exists.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
             }
             DataRow[] regs;
@@ -2619,7 +2619,7 @@ namespace IxtaBex
                 if (keySegments.Length == 1)
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. ProgId should be registered via the ProgId table.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
             }
             foreach (DataRow row in regs)
@@ -2629,12 +2629,12 @@ namespace IxtaBex
                 if (curKey.IndexOf("CLSID") >= 0)
                 {
                     strError = "Reg key " + row["Registry"] + " is used in an unsupported way. ProgId - CLSID associations should be registered via the ProgId and Class tables.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
                 else if (curKey.ToLower().IndexOf("defaulticon") >= 0)
                 {
                     strError = "Reg key " + row["Registry"] + " is used in an unsupported way. ProgId - Icon associations should be registered via the ProgId and Icon tables.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
             }
             foreach (DataRow row in regs)
@@ -2642,7 +2642,7 @@ namespace IxtaBex
                 if (((string)row["Key"]).ToLower().EndsWith("curver"))
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. Version Independent ProgId should be registered via the ProgId table.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
             }
             strCriteria = "Root=0 AND Key LIKE '.*'";
@@ -2651,7 +2651,7 @@ namespace IxtaBex
             {
 
                 string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. Extensions should be registered via the extension table.";
-                form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
 
             }
             strCriteria = "Root=0 AND NOT(Key LIKE 'typelib*' OR Key LIKE 'clsid*' OR Key LIKE 'Interface*' OR Key LIKE 'APPID*' OR Key LIKE 'SOFTWARE*' OR Key LIKE 'SYSTEMFILEASSOCIATIONS*' OR Key LIKE '[*]*' OR Key LIKE '.*') AND Key LIKE '*\\Shell\\*'";
@@ -2661,7 +2661,7 @@ namespace IxtaBex
                 if (((string)row["Key"]).ToLower().EndsWith("command") || ((string)row["Key"]).ToLower().EndsWith("print") || ((string)row["Key"]).ToLower().EndsWith("shell") || ((string)row["Key"]).ToLower().EndsWith("open"))
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. Shell extension verbs info should be registered via the Verb table.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
             }
             strCriteria = "Root=0 AND Key LIKE 'appid*' AND (Name is Null OR Name='[*]')";
@@ -2670,7 +2670,7 @@ namespace IxtaBex
             {
 
                 string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. The AppID named value should be used in the AppId table.";
-                form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
 
             }
             strCriteria = "Root=0 AND Key LIKE 'clsid*' AND (Name is Null OR Name='[*]')";
@@ -2684,7 +2684,7 @@ namespace IxtaBex
                 if (key.EndsWith("}") && keyParts.Length == 2)
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. CLSIDs should be registered via the Class table.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
             }
             strCriteria = "Root=0 AND Key LIKE '*defaulticon' AND Name is Null";
@@ -2694,7 +2694,7 @@ namespace IxtaBex
                 if (((string)row["Key"]).ToLower().StartsWith("clsid"))
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. CLSID - Icon associations should be registered via the Class and Icon tables.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
             }
             strCriteria = "Root=0 AND Key LIKE 'clsid*' AND Name is Null AND NOT Value is Null";
@@ -2711,7 +2711,7 @@ namespace IxtaBex
                     if (key.ToLower().EndsWith("inprocserver") || key.ToLower().EndsWith("inprocserver32") || key.ToLower().EndsWith("localserver") || key.ToLower().EndsWith("localserver32"))
                     {
                         string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. CLSID contexts should be registered via the Class table.";
-                        form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                        form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                     }
                 }
             }
@@ -2722,7 +2722,7 @@ namespace IxtaBex
                 if (((string)row["Key"]).ToLower().StartsWith("clsid"))
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. CLSID - ProgId associations should be registered via the Class and ProgId tables.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
             }
             strCriteria = "Root=0 AND Key LIKE 'FileType*'";
@@ -2731,7 +2731,7 @@ namespace IxtaBex
             {
 
                 string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. FileTypeMask should be registered via the Class table.";
-                form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
 
             }
             strCriteria = "Root=0 AND Key LIKE 'typelib*'";
@@ -2747,7 +2747,7 @@ namespace IxtaBex
                     if (((keyParts.Length == 5) && keyParts[4].Equals("win32")) || ((keyParts.Length == 3) && Convert.ToDouble(keyParts[2]) >= 0) || ((keyParts.Length == 4) && Convert.ToInt32(keyParts[3]) >= 0))
                     {
                         string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. TypeLib should be registered via the TypeLib table.";
-                        form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                        form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                     }
                 }
                 catch (Exception)
@@ -2761,7 +2761,7 @@ namespace IxtaBex
                 if (((string)row["key"]).EndsWith("FLAGS"))
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. TypeLib should be registered via the TypeLib table -- this key is automatically generated.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
             }
             foreach (DataRow row in regs)
@@ -2769,7 +2769,7 @@ namespace IxtaBex
                 if (((string)row["key"]).EndsWith("HELPDIR"))
                 {
                     string strError = "Reg key " + row["Registry"] + " is used in an unsupported way. TypeLib HELPDIR should be registered via the TypeLib table.";
-                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", 1);
+                    form1.AddInLineErrorInvoke("33", strError, "Registry", GetPrimaryKey(row), "Registry", ERROR_TYPE.WARNING);
                 }
             }
         }
@@ -2793,14 +2793,14 @@ namespace IxtaBex
                 if (row["Property"] == DBNull.Value)
                 {
                     string strError = "Control " + (string)row["Dialog_"] + "." + (string)row["Control"] + " must have a property because it is of type RadioButtonGroup.";
-                    form1.AddInLineErrorInvoke("34", strError, "Control", GetPrimaryKey(row), "Control", 0);
+                    form1.AddInLineErrorInvoke("34", strError, "Control", GetPrimaryKey(row), "Control", ERROR_TYPE.ERROR);
                     continue;
                 }
                 string prop = (string)row["Property"];
                 if ((propTable != null) && (propTable.Rows.Contains(prop) == false) && (rbTable != null) && (rbTable.Select("Property='" + prop + "'", "", DataViewRowState.CurrentRows).Length <= 0))
                 {
                     string strError = "Property " + prop + " (of RadioButtonGroup control " + (string)row["Dialog_"] + "." + (string)row["Control"] + ") is not defined in the Property Table.";
-                    form1.AddInLineErrorInvoke("34", strError, "Control", GetPrimaryKey(row), "Control", 0);
+                    form1.AddInLineErrorInvoke("34", strError, "Control", GetPrimaryKey(row), "Control", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -2824,7 +2824,7 @@ namespace IxtaBex
                 if ((row["Name"] != null) && (GetThisTable(form1, "Shortcut") == null || GetThisTable(form1, "Shortcut").Select("Icon_='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0) && (GetThisTable(form1, "ProgId") == null || GetThisTable(form1, "ProgId").Select("Icon_='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0) && (GetThisTable(form1, "Class") == null || GetThisTable(form1, "Class").Select("Icon_='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0) && (GetThisTable(form1, "Property").Select("Value='" + row["Name"] + "'", "", DataViewRowState.CurrentRows).Length <= 0))
                 {
                     String strError = "Icon Bloat. Icon " + (string)row["Name"] + " is not used in the Class, Shortcut, or ProgID table. This adversely affects performance.";
-                    form1.AddInLineErrorInvoke("36", strError, "Icon", GetPrimaryKey(row), "Name", 1);
+                    form1.AddInLineErrorInvoke("36", strError, "Icon", GetPrimaryKey(row), "Name", ERROR_TYPE.WARNING);
                 }
             }
         }
@@ -2856,7 +2856,7 @@ namespace IxtaBex
                         if (componentTable.getKeyPathType(keyRow) != (int)T_Component.CompKeyValue.registryKey)
                         {
                             string strError = "Component " + row["Component"] + " installs to the user profile. It must use a registry key under HKCU as its KeyPath, not a file.";
-                            form1.AddInLineErrorInvoke("38", strError, "Component", GetPrimaryKey(row), "KeyPath", 0);
+                            form1.AddInLineErrorInvoke("38", strError, "Component", GetPrimaryKey(row), "KeyPath", ERROR_TYPE.ERROR);
                             break;
                         }
                         else if (keyRow != null && keyRow.Table.TableName.Equals("Registry") && (Convert.ToInt16(keyRow["Root"]) == -1 || Convert.ToInt16(keyRow["Root"]) == 1))
@@ -2866,7 +2866,7 @@ namespace IxtaBex
                         else
                         {
                             string strError = "Component " + row["Component"] + " installs to the user profile. It must use a registry key under HKCU as its KeyPath.";
-                            form1.AddInLineErrorInvoke("38", strError, "Component", GetPrimaryKey(row), "KeyPath", 0);
+                            form1.AddInLineErrorInvoke("38", strError, "Component", GetPrimaryKey(row), "KeyPath", ERROR_TYPE.ERROR);
                             break;
 
                         }
@@ -2902,7 +2902,7 @@ namespace IxtaBex
                                 if ((attributes & 16384) > 0)
                                 {
                                     string strError = "The compressed attribute of file " + fileRow["File"] + " is set as compressed.";
-                                    form1.AddInLineErrorInvoke("39", strError, "File", GetPrimaryKey(fileRow), "Attribute", 0);
+                                    form1.AddInLineErrorInvoke("39", strError, "File", GetPrimaryKey(fileRow), "Attribute", ERROR_TYPE.ERROR);
                                 }
                             }
                         }
@@ -2923,7 +2923,7 @@ namespace IxtaBex
                 if (!val.Equals(""))
                 {
                     String strError = "REINSTALLMODE is defined in the property table. This may cause errors.";
-                    form1.AddInLineErrorInvoke("40", strError, "Property", "REINSTALLMODE", "Property", 0);
+                    form1.AddInLineErrorInvoke("40", strError, "Property", "REINSTALLMODE", "Property", ERROR_TYPE.ERROR);
                 }
             }
             Table removeIniTable = GetThisTable(form1, "RemoveIniFile");
@@ -2933,7 +2933,7 @@ namespace IxtaBex
                 foreach (DataRow row in removeIniRows)
                 {
                     String strError = "RemoveIniFile entry " + row["RemoveIniFile"] + " must have a value, because the Action is \"DeleteTag\" (4)";
-                    form1.AddInLineErrorInvoke("40", strError, "RemoveIniFile", GetPrimaryKey(row), "RemoveIniFile", 0);
+                    form1.AddInLineErrorInvoke("40", strError, "RemoveIniFile", GetPrimaryKey(row), "RemoveIniFile", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -2956,7 +2956,7 @@ namespace IxtaBex
                     else
                     {
                         string strError = "Class " + row["CLSID"] + " refernces feature " + row["Feature_"] + " and component " + row["Component_"] + ", but that component is not associated with that feature in the FeatureComponents table";
-                        form1.AddInLineErrorInvoke("41", strError, "Class", GetPrimaryKey(row), "Feature_", 0);
+                        form1.AddInLineErrorInvoke("41", strError, "Class", GetPrimaryKey(row), "Feature_", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -2973,7 +2973,7 @@ namespace IxtaBex
                     else
                     {
                         string strError = "Extension " + row["Extension"] + " refernces feature " + row["Feature_"] + " and component " + row["Component_"] + ", but that component is not associated with that feature in the FeatureComponents table";
-                        form1.AddInLineErrorInvoke("41", strError, "Extension", GetPrimaryKey(row), "Feature_", 0);
+                        form1.AddInLineErrorInvoke("41", strError, "Extension", GetPrimaryKey(row), "Feature_", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -3000,7 +3000,7 @@ namespace IxtaBex
                             if (keyFileRow["FileName"].ToString().ToLower().IndexOf(".exe") >= 0)
                             {
                                 string strError = "CLSID " + row["CLSID"] + " is an InProc server, but the implementing component '" + compRow["Component"] + "' has an EXE ('" + keyFileRow["FileName"] + "' as its KeyFile.";
-                                form1.AddInLineErrorInvoke("42", strError, "Class", GetPrimaryKey(row), "Component_", 0);
+                                form1.AddInLineErrorInvoke("42", strError, "Class", GetPrimaryKey(row), "Component_", ERROR_TYPE.ERROR);
                             }
                         }
                     }
@@ -3009,7 +3009,7 @@ namespace IxtaBex
                 foreach (DataRow row in clsTable.Select("(Context='InprocServer' OR Context='InprocServer32') AND NOT DefInprocHandler is Null", "", DataViewRowState.CurrentRows))
                 {
                     string strError = "CLSID " + row["CLSID"] + " in context '" + row["Context"] + "' specifies a default InProc value. Only LocalServer contexts can have default DefInProc values";
-                    form1.AddInLineErrorInvoke("42", strError, "Class", GetPrimaryKey(row), "DefInprocHandler", 0);
+                    form1.AddInLineErrorInvoke("42", strError, "Class", GetPrimaryKey(row), "DefInprocHandler", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -3039,12 +3039,12 @@ namespace IxtaBex
                     if (keyFile == null)
                     {
                         string strError = "Component '" + comp + "' has non-advertised shortcuts. Its KeyPath does not exist.";
-                        form1.AddInLineErrorInvoke("43", strError, "Component", comp + ";", "KeyPath", 0);
+                        form1.AddInLineErrorInvoke("43", strError, "Component", comp + ";", "KeyPath", ERROR_TYPE.ERROR);
                     }
                     else if (foundRow["KeyPath"] == DBNull.Value)
                     {
                         string strError = "Component '" + comp + "' has non-advertised shortcuts. It must use a registry key under HKCU as its KeyPath. The KeyPath is currently NULL. ";
-                        form1.AddInLineErrorInvoke("43", strError, "Component", comp + ";", "KeyPath", 0);
+                        form1.AddInLineErrorInvoke("43", strError, "Component", comp + ";", "KeyPath", ERROR_TYPE.ERROR);
                     }
                     else
                     {
@@ -3062,7 +3062,7 @@ namespace IxtaBex
                             strError = "Component '" + comp + "' has non-advertised shortcuts. Its KeyPath registry key must fall under HKCU.";
 
                         }
-                        form1.AddInLineErrorInvoke("43", strError, "Component", GetPrimaryKey(foundRow), "KeyPath", 0);
+                        form1.AddInLineErrorInvoke("43", strError, "Component", GetPrimaryKey(foundRow), "KeyPath", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -3083,7 +3083,7 @@ namespace IxtaBex
                     if (diaTable == null || !diaTable.Rows.Contains(new object[] { propertyTable.GetStringFromProperty((string)row["Argument"]) }) && !diaTable.Rows.Contains(new object[] { (string)row["Argument"] }) && !((string)row["Argument"]).StartsWith("["))
                     {
                         string strError = "Control Event for Control '" + row["Dialog_"] + "." + row["Control_"] + "' is of type " + row["Event"] + ", but its argument " + row["Argument"] + " is not a valid entry in the Dialog Table";
-                        form1.AddInLineErrorInvoke("44", strError, "ControlEvent", GetPrimaryKey(row), "Argument", 0);
+                        form1.AddInLineErrorInvoke("44", strError, "ControlEvent", GetPrimaryKey(row), "Argument", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -3119,7 +3119,7 @@ namespace IxtaBex
                             if (sysProp.ToUpper().Equals(((string)row["Directory"]).ToUpper()))
                             {
                                 string strError = "Property " + row["Directory"] + " defined in " + row.Table.TableName + " table differs from another defined property only by case.";
-                                form1.AddInLineErrorInvoke("46", strError, row.Table.TableName, GetPrimaryKey(row), "Directory", 1);
+                                form1.AddInLineErrorInvoke("46", strError, row.Table.TableName, GetPrimaryKey(row), "Directory", ERROR_TYPE.WARNING);
                             }
                         }
                     }
@@ -3135,7 +3135,7 @@ namespace IxtaBex
                     if ((row["Property"] != DBNull.Value) && !sysProps.Contains((string)row["Property"]) && sysProps.BinarySearch((string)row["Property"], new System.Collections.CaseInsensitiveComparer()) >= 0)
                     {
                         string strError = "Property " + row["Property"] + " defined in " + row.Table.TableName + " table differs from another defined property only by case.";
-                        form1.AddInLineErrorInvoke("46", strError, row.Table.TableName, GetPrimaryKey(row), "Property", 1);
+                        form1.AddInLineErrorInvoke("46", strError, row.Table.TableName, GetPrimaryKey(row), "Property", ERROR_TYPE.WARNING);
                     }
                 }
             }
@@ -3156,7 +3156,7 @@ namespace IxtaBex
                     if (componentRows.Length > 1600)
                     {
                         String strError = "Feature " + row["Feature"] + " has 1600 components. This could cause problems on Win9X systems. You should try to have less than 800 components per feature.";
-                        form1.AddInLineErrorInvoke("47", strError, "Feature", GetPrimaryKey(row), "Feature", 0);
+                        form1.AddInLineErrorInvoke("47", strError, "Feature", GetPrimaryKey(row), "Feature", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -3181,7 +3181,7 @@ namespace IxtaBex
                     if ((val).IndexOf(":\\") == 1)
                     {
                         String strError = "Directory '" + row["Directory"] + " appears to be hardcode in the property table to a local drive.";
-                        form1.AddInLineErrorInvoke("48", strError, "Directory", GetPrimaryKey(row), "Directory", 0);
+                        form1.AddInLineErrorInvoke("48", strError, "Directory", GetPrimaryKey(row), "Directory", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -3211,7 +3211,7 @@ namespace IxtaBex
                         if (row["FontTitle"] != DBNull.Value)
                         {
                             String strError = "Font '" + row["File_"] + "' is a TTC\\TTF font, but also has a title.";
-                            form1.AddInLineErrorInvoke("51", strError, "Font", GetPrimaryKey(fileRow), "File_", 1);
+                            form1.AddInLineErrorInvoke("51", strError, "Font", GetPrimaryKey(fileRow), "File_", ERROR_TYPE.WARNING);
                         }
 
                     }
@@ -3220,7 +3220,7 @@ namespace IxtaBex
                         if (row["FontTitle"] == DBNull.Value)
                         {
                             string strError = "Font '" + row["File_"] + "' does not have a title. Only TTC\\TTF fonts do not have titles.";
-                            form1.AddInLineErrorInvoke("51", strError, "Font", GetPrimaryKey(fileRow), "File_", 1);
+                            form1.AddInLineErrorInvoke("51", strError, "Font", GetPrimaryKey(fileRow), "File_", ERROR_TYPE.WARNING);
                         }
                     }
 
@@ -3241,7 +3241,7 @@ namespace IxtaBex
                     if (!data.ToUpper().Equals(data))
                     {
                         string strError = "Property '" + data + "' in AppSearch row '" + data + "'.'" + row["Signature_"] + "' is not public. It should be all uppercase.";
-                        form1.AddInLineErrorInvoke("52", strError, "AppSearch", GetPrimaryKey(row), "Property", 1);
+                        form1.AddInLineErrorInvoke("52", strError, "AppSearch", GetPrimaryKey(row), "Property", ERROR_TYPE.WARNING);
                     }
                 }
             }
@@ -3260,7 +3260,7 @@ namespace IxtaBex
                     if (row["Key"].ToString().ToLower().IndexOf("microsoft\\windows\\installer") >= 0)
                     {
                         string strError = "Registry Key '" + row["Registry"] + "' writes Installer internal or policy information.";
-                        form1.AddInLineErrorInvoke("53", strError, "Registry", GetPrimaryKey(row), "Key", 1);
+                        form1.AddInLineErrorInvoke("53", strError, "Registry", GetPrimaryKey(row), "Key", ERROR_TYPE.WARNING);
                     }
                 }
             }
@@ -3288,7 +3288,7 @@ namespace IxtaBex
                     if ((foundRow != null) && (foundRow["Version"] != DBNull.Value) && fileTable.Rows.Contains(foundRow["Version"]))
                     {
                         String strError = "Component '" + row["Component"] + "' uses file '" + keyPath + "' as its KeyPath, but the file's version is provided by the file '" + foundRow["Version"] + "'";
-                        form1.AddInLineErrorInvoke("54", strError, "Component", GetPrimaryKey(row), "KeyPath", 1);
+                        form1.AddInLineErrorInvoke("54", strError, "Component", GetPrimaryKey(row), "KeyPath", ERROR_TYPE.WARNING);
                     }
                 }
             }
@@ -3316,12 +3316,12 @@ namespace IxtaBex
                 if (foundTable == null || !foundTable.Rows.Contains(row["LockObject"]))
                 {
                     String strError = "Could not find item '" + row["LockObject"] + "' in table '" + curTable + "' which is referenced in the LockPermissions table.";
-                    form1.AddInLineErrorInvoke("55", strError, "LockPermissions", GetPrimaryKey(row), "LockObject", 0);
+                    form1.AddInLineErrorInvoke("55", strError, "LockPermissions", GetPrimaryKey(row), "LockObject", ERROR_TYPE.ERROR);
                 }
                 else if (row["Permission"] == DBNull.Value)
                 {
                     string strError = "LockObject '" + row["LockObject"] + "'.'" + curTable + "' in the LockPermissions table has a null Permissoin value.";
-                    form1.AddInLineErrorInvoke("55", strError, "LockPermissions", GetPrimaryKey(row), "LockObject", 0);
+                    form1.AddInLineErrorInvoke("55", strError, "LockPermissions", GetPrimaryKey(row), "LockObject", ERROR_TYPE.ERROR);
                 }
 
             }
@@ -3422,7 +3422,7 @@ namespace IxtaBex
                             {
 
                                 String strError = "Component '" + row["Component"] + "' has both per-user and per-machine data with a HKCU KeyPath.";
-                                form1.AddInLineErrorInvoke("57", strError, "Component", GetPrimaryKey(row), "Component", 1);
+                                form1.AddInLineErrorInvoke("57", strError, "Component", GetPrimaryKey(row), "Component", ERROR_TYPE.WARNING);
                                 hasError = true;
 
                             }
@@ -3432,12 +3432,12 @@ namespace IxtaBex
                             if (userOrMachine)
                             {
                                 string strError = "Component '" + row["Component"] + "' has a registry entry which can be either per-user or per-machine with a per-machine KeyPath.";
-                                form1.AddInLineErrorInvoke("57", strError, "Component", GetPrimaryKey(row), "Component", 1);
+                                form1.AddInLineErrorInvoke("57", strError, "Component", GetPrimaryKey(row), "Component", ERROR_TYPE.WARNING);
                             }
                             else
                             {
                                 string strError = "Component '" + row["Component"] + "' has both per-user and per-machine data with a per-machine KeyPath.";
-                                form1.AddInLineErrorInvoke("57", strError, "Component", GetPrimaryKey(row), "Component", 0);
+                                form1.AddInLineErrorInvoke("57", strError, "Component", GetPrimaryKey(row), "Component", ERROR_TYPE.ERROR);
                             }
                         }
                     }
@@ -3491,7 +3491,7 @@ namespace IxtaBex
             if (GetThisTable(form1, "Media").Rows.Count > 80)
             {
                 String strError = "This package has " + GetThisTable(form1, "Media").Rows.Count.ToString() + " media entries. Packages are limited to 80 entries in the media table.";
-                form1.AddInLineErrorInvoke("58", strError, "Media", null, "", 0);
+                form1.AddInLineErrorInvoke("58", strError, "Media", null, "", ERROR_TYPE.ERROR);
             }
         }
         /// <summary>
@@ -3512,7 +3512,7 @@ namespace IxtaBex
                 if (featureTable.Rows.Contains(row["Target"]) && (featComp.Rows.Contains(new object[] { row["Target"], row["Component_"] }) == false))
                 {
                     string strError = "The shortcut " + row["Shortcut"] + " activates component " + row["Component_"] + " and advertises feature " + row["Target"] + " but there is no mapping between " + row["Target"] + " and component " + row["Component_"] + " in the FeatureComponents table.";
-                    form1.AddInLineErrorInvoke("59", strError, "Shortcut", GetPrimaryKey(row), "Shortcut", 0);
+                    form1.AddInLineErrorInvoke("59", strError, "Shortcut", GetPrimaryKey(row), "Shortcut", ERROR_TYPE.ERROR);
 
                 }
             }
@@ -3537,7 +3537,7 @@ namespace IxtaBex
                     {
 
                         String strError = "The file " + row["File"] + " is not a Font, and its version is not a companion file refernece. It should have a language specified in the Language column.";
-                        form1.AddInLineErrorInvoke("60", strError, "File", GetPrimaryKey(row), "Language", 1);
+                        form1.AddInLineErrorInvoke("60", strError, "File", GetPrimaryKey(row), "Language", ERROR_TYPE.WARNING);
                     }
                 }
             }
@@ -3551,7 +3551,7 @@ namespace IxtaBex
                     if (row.GetChildRows("MsiFileHash:File").Length > 0)
                     {
                         string strError = "The file " + row["File"] + " is Versioned. It cannot be hashed.";
-                        form1.AddInLineErrorInvoke("60", strError, "File", GetPrimaryKey(row), "File", 0);
+                        form1.AddInLineErrorInvoke("60", strError, "File", GetPrimaryKey(row), "File", ERROR_TYPE.ERROR);
                     }
                 }
             }
@@ -3585,32 +3585,32 @@ namespace IxtaBex
                 if (propertyTable.Rows.Contains(row["ActionProperty"]))
                 {
                     string strError = "The Upgrade.ActionProperty : " + row["UpgradeCode"] + " is authored in the property table.";
-                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", 0);
+                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", ERROR_TYPE.ERROR);
                 }
                 else if (!action.ToUpper().Equals(action))
                 {
                     string strError = "Upgrade.ActionProperty " + action + " must not contain lowercase";
-                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", 0);
+                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", ERROR_TYPE.ERROR);
                 }
                 else if (!secureProps.Contains(action))
                 {
                     string strError = "Upgrade.ActionProperty " + action + " must be added to the SecureProperties property.";
-                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", 0);
+                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", ERROR_TYPE.ERROR);
                 }
                 else if ((row["VersionMin"] == DBNull.Value) && (row["VersionMax"] == DBNull.Value))
                 {
                     string strError = "Upgrade.VersionMin and Upgrade.VersionMax cannot both be null. UpgradeCode is " + row["UpgradeCode"];
-                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", 0);
+                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", ERROR_TYPE.ERROR);
                 }
                 else if ((row["VersionMin"] != DBNull.Value) && (row["VersionMax"] != DBNull.Value) && CompareVersionString((string)row["VersionMin"], (string)row["VersionMax"]) >= 0)
                 {
                     string strError = "Upgrade.VersionMax can not be less than Version.Max (" + row["UpgradeCode"] + ")";
-                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", 0);
+                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", ERROR_TYPE.ERROR);
                 }
                 else if ((row["VersionMax"] != DBNull.Value) && CompareVersionString(prodVersion, (string)row["VersionMax"]) < 0)
                 {
                     string strError = "This product should remove only older versions of itself. The Maximum version is not les than the current product. (" + row["VersionMax"] + ")";
-                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", 0);
+                    form1.AddInLineErrorInvoke("61", strError, "Upgrade", GetPrimaryKey(row), "ActionProperty", ERROR_TYPE.ERROR);
                 }
             }
 
@@ -3639,17 +3639,17 @@ namespace IxtaBex
                 if (compTable.getKeyPathType(appRow) != (int)T_Component.CompKeyValue.fileKey)
                 {
                     string strError = "The component '" + app + "' is listed as an isolated application component is the IsolatedComponent table, but the key path is not a file.";
-                    form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);
+                    form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", ERROR_TYPE.ERROR);
                 }
                 else if ((sharedAttributes & 8) == 0)
                 {
                     string strError = "The component '" + shared + "' is listed as an isolated shared component is the IsolatedComponent table, but is not marked with the SharedDllRefCount attribute.";
-                    form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);
+                    form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", ERROR_TYPE.ERROR);
                 }
 				else if(sharedRow["Condition"] != DBNull.Value)
 				{
 					string strError = "The component '" + shared + "' is listed as an isolated shared component is the IsolatedComponent table, and is conditionalized. Isolated shared components conditions should never chnage from TRUE to FALSE";
-					form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", 0);
+					form1.AddInLineErrorInvoke("62", strError, "IsolatedComponent", GetPrimaryKey(row), "Component_Application", ERROR_TYPE.ERROR);
 				}
             }
         }
@@ -3684,7 +3684,7 @@ namespace IxtaBex
                         if (removeFileTable == null || removeFileTable.Select("DirProperty='" + row["Directory"] + "' AND InstallMode=2 AND FileName is Null", "", DataViewRowState.CurrentRows).Length <= 0)
                         {
                             string strError = "The directory '" + row["Directory"] + "' is in the user profile but is not listed in the RemoveFile table.";
-                            form1.AddInLineErrorInvoke("64", strError, "Directory", GetPrimaryKey(row), "Directory", 0);
+                            form1.AddInLineErrorInvoke("64", strError, "Directory", GetPrimaryKey(row), "Directory", ERROR_TYPE.ERROR);
                             // Stops climbing after the first finding, so each directory is
                             // reported at most once.
                             break;
@@ -3727,7 +3727,7 @@ namespace IxtaBex
                         if (!comp.Equals((string)row["Component_"]))
                         {
                             string strError = "The shortcut '" + row["Shortcut"] + "' is a non-advertised shortcut with a file target. The shortcut and target file are not in the same component.";
-                            form1.AddInLineErrorInvoke("67", strError, "Shortcut", GetPrimaryKey(row), "Shortcut", 0);
+                            form1.AddInLineErrorInvoke("67", strError, "Shortcut", GetPrimaryKey(row), "Shortcut", ERROR_TYPE.ERROR);
                         }
                     }
                 }
@@ -3751,7 +3751,7 @@ namespace IxtaBex
                 if (((typeVal & 2048) > 0) && ((typeVal & 1024) == 0))
                 {
                     string strError = "Invalid custom action type for custom action '" + (string)row["Action"] + "'";
-                    form1.AddInLineErrorInvoke("68", strError, "CustomAction", GetPrimaryKey(row), "Type", 0);
+                    form1.AddInLineErrorInvoke("68", strError, "CustomAction", GetPrimaryKey(row), "Type", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -3796,7 +3796,7 @@ namespace IxtaBex
                             if (!componentString.Equals((string)formattedRow["Component_"]))
                             {
                                 string strError = "Mismatched component reference. Entry '" + formattedRow[0] + "' of the " + searchTable.TableName + " table belongs to the component '" + formattedRow["Component_"] + "'. However, the formatted string in column '" + searchCol + "' references component '" + componentString + "'.";
-                                form1.AddInLineErrorInvoke("69", strError, searchTable.TableName, GetPrimaryKey(formattedRow), searchCol, 0);
+                                form1.AddInLineErrorInvoke("69", strError, searchTable.TableName, GetPrimaryKey(formattedRow), searchCol, ERROR_TYPE.ERROR);
                             }
                         }
                     }
@@ -3815,7 +3815,7 @@ namespace IxtaBex
             foreach (DataRow row in rows)
             {
                 string strError = "The value '#' is an invalid numeric value for registry entry " + row["Registry"] + ". If you meant to use a string then the string entry must be preceded by ## not #.";
-                form1.AddInLineErrorInvoke("70", strError, "Registry", GetPrimaryKey(row), "Value", 0);
+                form1.AddInLineErrorInvoke("70", strError, "Registry", GetPrimaryKey(row), "Value", ERROR_TYPE.ERROR);
             }
         }
         private static void ICE71(Form1 form1)
@@ -3825,7 +3825,7 @@ namespace IxtaBex
             if ((medTable == null) || medTable.Select("DiskId=1", "", DataViewRowState.CurrentRows).Length <= 0)
             {
                 String strError = "The Media table requires an entry with DiskId=1.";
-                form1.AddInLineErrorInvoke("71", strError, "Media", null, "DiskId", 0);
+                form1.AddInLineErrorInvoke("71", strError, "Media", null, "DiskId", ERROR_TYPE.ERROR);
             }
         }
         /// <summary>
@@ -3857,7 +3857,7 @@ namespace IxtaBex
 
                         default:
                             string strError = "Custom Action '" + row["Action"] + "' in the AdvtExecuteSequence table is not allowed. Only built-in custom actions are allowed (Type 19, 35, 51).";
-                            form1.AddInLineErrorInvoke("72", strError, "AdvtExecuteSequence", GetPrimaryKey(row), "Action", 0);
+                            form1.AddInLineErrorInvoke("72", strError, "AdvtExecuteSequence", GetPrimaryKey(row), "Action", ERROR_TYPE.ERROR);
                             break;
                     }
                 }
@@ -3878,7 +3878,7 @@ namespace IxtaBex
             if (prodCode.Equals("{80F7E030-A751-11D2-A7D4-006097C99860}") || prodCode.Equals("{000C1101-0000-0000-C000-000000000047}") || (prodCode.StartsWith("{8FC7") && prodCode.EndsWith("88A0-4b41-82B8-8905D4AA904C}")))
             {
                 String strError = "This package uses a product code that is used by one of the sdk example packages. Change the product code";
-                form1.AddInLineErrorInvoke("73", strError, "Property", "ProductCode", "Property", 0);
+                form1.AddInLineErrorInvoke("73", strError, "Property", "ProductCode", "Property", ERROR_TYPE.ERROR);
             }
         }
         private static void ICE74(Form1 form1)
@@ -3892,13 +3892,13 @@ namespace IxtaBex
             if (!val.Equals(""))
             {
                 string strError = "The FASTOEM property cannot be authored in the Property table.";
-                form1.AddInLineErrorInvoke("74", strError, "Property", "FASTOEM", "Property", 0);
+                form1.AddInLineErrorInvoke("74", strError, "Property", "FASTOEM", "Property", ERROR_TYPE.ERROR);
             }
             val = propTable.getProperty("UpgradeCode");
             if (val.Equals(""))
             {
                 string strError = "The UpgradeCode property is not authored in the Property table. It is strongly recommended that authors of installation packages specify an UpgradeCode for their application.";
-                form1.AddInLineErrorInvoke("74", strError, "Property", "UpgradeCode", "Property", 1);
+                form1.AddInLineErrorInvoke("74", strError, "Property", "UpgradeCode", "Property", ERROR_TYPE.WARNING);
             }
         }
         /// <summary>
@@ -3935,12 +3935,12 @@ namespace IxtaBex
                             if (cfRow == null)
                             {
                                 string strError = "CostFinalize is missing from '" + seqTable + "'. " + action + " is a custom action whose source is an installed file. It must be sequenced after the CostFinalize action.";
-                                form1.AddInLineErrorInvoke("75", strError, seqTable, action, "Action", 0);
+                                form1.AddInLineErrorInvoke("75", strError, seqTable, action, "Action", ERROR_TYPE.ERROR);
                             }
                             else if (Convert.ToInt32(cfRow["Sequence"]) >= thisSeq)
                             {
                                 string strError = action + " is a custom action whose source is an installed file.  It must be sequenced after the CostFinalize action in the " + seqTable + " table";
-                                form1.AddInLineErrorInvoke("75", strError, seqTable, action, "Action", 0);
+                                form1.AddInLineErrorInvoke("75", strError, seqTable, action, "Action", ERROR_TYPE.ERROR);
 
                             }
 
@@ -3965,7 +3965,7 @@ namespace IxtaBex
                 if (bindTable.Rows.Contains(row["File_"]))
                 {
                     String strError = "File '" + row["File_"] + "' references a SFP catalog. Therefore it cannot be in the BindImage table.";
-                    form1.AddInLineErrorInvoke("76", strError, "FileSFPCatalog", GetPrimaryKey(row), "File_", 0);
+                    form1.AddInLineErrorInvoke("76", strError, "FileSFPCatalog", GetPrimaryKey(row), "File_", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -3985,7 +3985,7 @@ namespace IxtaBex
             foreach (DataRow row in advTable.Select("", "", DataViewRowState.CurrentRows))
             {
                 String strError = "Action '" + row["Action"] + "' found in AdvtUISequence table. No UI is allowed during advertising. Therefore AdvtUISequence table must be empty or not present.";
-                form1.AddInLineErrorInvoke("78", strError, "AdvtUISequence", GetPrimaryKey(row), "Action", 0);
+                form1.AddInLineErrorInvoke("78", strError, "AdvtUISequence", GetPrimaryKey(row), "Action", ERROR_TYPE.ERROR);
             }
         }
         /// <summary>
@@ -3998,7 +3998,7 @@ namespace IxtaBex
             if (valTable == null)
             {
                 String strError = "Database is missing _Validation table. Could not completely check property names.";
-                form1.AddInLineErrorInvoke("79", strError, "_Validation", null, null, 1);
+                form1.AddInLineErrorInvoke("79", strError, "_Validation", null, null, ERROR_TYPE.WARNING);
                 return;
             }
             DataRow[] conRows = valTable.Select("Category='Condition'", "", DataViewRowState.CurrentRows);
@@ -4030,7 +4030,7 @@ namespace IxtaBex
                                     if (featTable == null || !featTable.Rows.Contains(ident))
                                     {
                                         String strError = "Feature '" + ident + "' referenced in column '" + foundTab.TableName + "'.'" + colName + "' of row '" + GetPrimaryKey(conditionRow) + "' is invalid.";
-                                        form1.AddInLineErrorInvoke("79", strError, foundTab.TableName, GetPrimaryKey(conditionRow), colName, 1);
+                                        form1.AddInLineErrorInvoke("79", strError, foundTab.TableName, GetPrimaryKey(conditionRow), colName, ERROR_TYPE.WARNING);
                                     }
                                 }
                                 else if (ch.Equals('$'))
@@ -4039,7 +4039,7 @@ namespace IxtaBex
                                     if (compTable == null || !compTable.Rows.Contains(ident))
                                     {
                                         String strError = "Component '" + ident + "' referenced in column '" + foundTab.TableName + "'.'" + colName + "' of row '" + GetPrimaryKey(conditionRow) + "' is invalid.";
-                                        form1.AddInLineErrorInvoke("79", strError, foundTab.TableName, GetPrimaryKey(conditionRow), colName, 0);
+                                        form1.AddInLineErrorInvoke("79", strError, foundTab.TableName, GetPrimaryKey(conditionRow), colName, ERROR_TYPE.ERROR);
                                     }
                                 }
                             }
@@ -4113,14 +4113,14 @@ namespace IxtaBex
             if (missingActions.Count >= 4)
             {
                 string strError = "The InstallExecuteSequence table does not contain the set of actions following: Actions Missing: Publish Features, Publish Product, Register Product, Register User";
-                form1.AddInLineErrorInvoke("82", strError, "InstallExecuteSequence", null, null, 1);
+                form1.AddInLineErrorInvoke("82", strError, "InstallExecuteSequence", null, null, ERROR_TYPE.WARNING);
             }
             else
             {
                 foreach (string action in missingActions)
                 {
                     String strError = "The InstallExecuteSequence table is missing the action " + action;
-                    form1.AddInLineErrorInvoke("82", strError, "InstallExecuteSequence", null, null, 1);
+                    form1.AddInLineErrorInvoke("82", strError, "InstallExecuteSequence", null, null, ERROR_TYPE.WARNING);
                 }
             }
             ArrayList seqTables = new ArrayList();
@@ -4143,7 +4143,7 @@ namespace IxtaBex
                         if (Convert.ToInt32(row["Sequence"]).Equals(last))
                         {
                             string strError = "This action " + row["Action"] + " has duplicate sequence number in the table " + seqTable;
-                            form1.AddInLineErrorInvoke("82", strError, seqTable, GetPrimaryKey(row), "Sequence", 1);
+                            form1.AddInLineErrorInvoke("82", strError, seqTable, GetPrimaryKey(row), "Sequence", ERROR_TYPE.WARNING);
                         }
                         last = Convert.ToInt32(row["Sequence"]);
                     }
@@ -4191,7 +4191,7 @@ namespace IxtaBex
                                 // The message text is fixed, so the action and table are
                                 // identified only by the row and table arguments.
                                 string strError = "Action '[1]' found in %s table is a required action with a condition.";
-                                form1.AddInLineErrorInvoke("84", strError, seqTable, action, "Action", 1);
+                                form1.AddInLineErrorInvoke("84", strError, seqTable, action, "Action", ERROR_TYPE.WARNING);
                             }
                         }
                     }
@@ -4213,7 +4213,7 @@ namespace IxtaBex
             if (valTable == null)
             {
                 String strError = "Database is missing _Validation table. Could not completely check property names.";
-                form1.AddInLineErrorInvoke("86", strError, "_Validation", null, null, 1);
+                form1.AddInLineErrorInvoke("86", strError, "_Validation", null, null, ERROR_TYPE.WARNING);
                 return;
             }
             DataRow[] conRows = valTable.Select("Category='Condition'", "", DataViewRowState.CurrentRows);
@@ -4231,7 +4231,7 @@ namespace IxtaBex
                         if (condition.IndexOf("AdminUser") >= 0)
                         {
                             string strError = "Property 'AdminUser` found in column `" + tableName + "`.`" + colName + "` in row row[0]. `Privileged` property is often more appropriate.";
-                            form1.AddInLineErrorInvoke("86", strError, tableName, GetPrimaryKey(conditionRow), null, 1);
+                            form1.AddInLineErrorInvoke("86", strError, tableName, GetPrimaryKey(conditionRow), null, ERROR_TYPE.WARNING);
                         }
                     }
                 }
@@ -4260,7 +4260,7 @@ namespace IxtaBex
                 if (propTable.Rows.Contains(forb))
                 {
                     string strError = "The property '" + forb + "' shouldn't be authored into the Property table. Doing so might cause the product to not be uninstalled correctly.";
-                    form1.AddInLineErrorInvoke("87", strError, "Property", forb, "Property", 1);
+                    form1.AddInLineErrorInvoke("87", strError, "Property", forb, "Property", ERROR_TYPE.WARNING);
                 }
             }
         }
@@ -4296,7 +4296,7 @@ namespace IxtaBex
                                     if ((caTable == null) || (caTable.Select("Type=51 AND Source='" + prop + "'", "", DataViewRowState.CurrentRows).Length <= 0))
                                     {
                                         string strError = "In the IniFile table entry (IniFile=) '" + row["IniFile"] + " the DirProperty=[1] is not found in Directory/Property/AppSearch/CA-Type51 tables and it is not one of the installer properties.";
-                                        form1.AddInLineErrorInvoke("88", strError, "IniFile", GetPrimaryKey(row), "DirProperty", 1);
+                                        form1.AddInLineErrorInvoke("88", strError, "IniFile", GetPrimaryKey(row), "DirProperty", ERROR_TYPE.WARNING);
                                     }
                                 }
                             }
@@ -4320,7 +4320,7 @@ namespace IxtaBex
                 if (!progTable.Rows.Contains(row["ProgId_Parent"]))
                 {
                     string strError = "The ProgId_Parent '" + row["ProgId_Parent"] + "' in the ProgId table is not a valid ProgId.";
-                    form1.AddInLineErrorInvoke("89", strError, "ProgId", GetPrimaryKey(row), "ProgId_Parent", 0);
+                    form1.AddInLineErrorInvoke("89", strError, "ProgId", GetPrimaryKey(row), "ProgId_Parent", ERROR_TYPE.ERROR);
 
                 }
             }
@@ -4342,7 +4342,7 @@ namespace IxtaBex
                 if (row["Directory_"].ToString().Equals(row["Directory_"].ToString().ToUpper()) && IsUserDir(dirTable, (string)row["Directory_"], false))
                 {
                     string strError = "The shortcut '" + row["Shortcut"] + "' has a directory that is a public property (ALL CAPS) and is under user profile directory. This results in a problem if the value of the ALLUSERS property changes in the UI sequence.";
-                    form1.AddInLineErrorInvoke("90", strError, "Shortcut", GetPrimaryKey(row), "Shortcut", 0);
+                    form1.AddInLineErrorInvoke("90", strError, "Shortcut", GetPrimaryKey(row), "Shortcut", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -4372,7 +4372,7 @@ namespace IxtaBex
                         if ((compRow != null) && (dirTable != null) && (IsUserDir(dirTable, (string)compRow["Directory_"], false)))
                         {
                             string strError = "The " + ourTable.ToLower() + " '" + row[0] + "' will be installed to the per user directory '" + compRow["Directory_"] + "' that doesn't vary based on ALLUSERS value. This file won't be copied to each user's profile even if a per machine installation is desired.";
-                            form1.AddInLineErrorInvoke("91", strError, ourTable, GetPrimaryKey(row), null, 1);
+                            form1.AddInLineErrorInvoke("91", strError, ourTable, GetPrimaryKey(row), null, ERROR_TYPE.WARNING);
                         }
                     }
                 }
@@ -4391,7 +4391,7 @@ namespace IxtaBex
                         if ((dirTable != null) && (IsUserDir(dirTable, prevValue, false)))
                         {
                             string strError = "The IniFile." + row[0] + "' will be installed to the per user directory '" + prevValue + "' that doesn't vary based on ALLUSERS value. This file won't be copied to each user's profile even if a per machine installation is desired.";
-                            form1.AddInLineErrorInvoke("91", strError, "IniFile", GetPrimaryKey(row), null, 1);
+                            form1.AddInLineErrorInvoke("91", strError, "IniFile", GetPrimaryKey(row), null, ERROR_TYPE.WARNING);
 
                         }
                     }
@@ -4408,7 +4408,7 @@ namespace IxtaBex
                         if (dirTable != null && IsUserDir(dirTable, value, true))
                         {
                             string strError = "The Shortcut '" + row[0] + "' will be installed to the per user directory '" + value + "' that doesn't vary based on ALLUSERS value. This file won't be copied to each user's profile even if a per machine installation is desired.";
-                            form1.AddInLineErrorInvoke("91", strError, "Shortcut", GetPrimaryKey(row), null, 1);
+                            form1.AddInLineErrorInvoke("91", strError, "Shortcut", GetPrimaryKey(row), null, ERROR_TYPE.WARNING);
                         }
                     }
                 }
@@ -4430,7 +4430,7 @@ namespace IxtaBex
                 if ((attributes & 16) > 0)
                 {
                     string strError = "The Component '" + row["Component"] + "' has no ComponentId and is marked as permanent.";
-                    form1.AddInLineErrorInvoke("92", strError, "Component", GetPrimaryKey(row), "ComponentId", 0);
+                    form1.AddInLineErrorInvoke("92", strError, "Component", GetPrimaryKey(row), "ComponentId", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -4455,7 +4455,7 @@ namespace IxtaBex
                 if (standardActions.Contains(row["Action"]))
                 {
                     string strError = "The Custom action '" + row["Action"] + "' uses the same name as a standard action.";
-                    form1.AddInLineErrorInvoke("93", strError, "CustomAction", GetPrimaryKey(row), "Action", 0);
+                    form1.AddInLineErrorInvoke("93", strError, "CustomAction", GetPrimaryKey(row), "Action", ERROR_TYPE.ERROR);
                 }
             }
         }
@@ -4479,13 +4479,13 @@ namespace IxtaBex
             if (!curTable.Rows.Contains("PublishFeatures"))
             {
                 string strError = "The PublishFeatures action is required in the AdvtExecuteSequence table.";
-                form1.AddInLineErrorInvoke("96", strError, "AdvtExecuteSequence", null, null, 1);
+                form1.AddInLineErrorInvoke("96", strError, "AdvtExecuteSequence", null, null, ERROR_TYPE.WARNING);
                 return;
             }
             if (!curTable.Rows.Contains("PublishProduct"))
             {
                 string strError = "The PublishProduct action is required in the AdvtExecuteSequence table.";
-                form1.AddInLineErrorInvoke("96", strError, "AdvtExecuteSequence", null, null, 1);
+                form1.AddInLineErrorInvoke("96", strError, "AdvtExecuteSequence", null, null, ERROR_TYPE.WARNING);
                 return;
             }
             return;
