@@ -9,7 +9,7 @@ namespace IxtaBex
     {
         public bool isTransformAddRow = false;
         public bool isTransformModRow = false;
-        public bool isTransfomDelRow = false;
+        public bool isTransformDelRow = false;
 
         public DataRowM(DataRowBuilder builder) : base(builder)
         {

@@ -210,7 +210,7 @@ namespace IxtaBex
                         BackBrush = System.Drawing.Brushes.LightBlue;
                     else if (dataRow.isTransformModRow)
                         BackBrush = System.Drawing.Brushes.Yellow;
-                    else if (dataRow.isTransfomDelRow)
+                    else if (dataRow.isTransformDelRow)
                         BackBrush = System.Drawing.Brushes.Red;
                 }
                 catch { }

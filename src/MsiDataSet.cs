@@ -433,7 +433,7 @@ namespace IxtaBex
                             {
                                 // In view mode the row is only flagged, so it stays visible and
                                 // can be shown as deleted.
-                                deletedRow.isTransfomDelRow = true;
+                                deletedRow.isTransformDelRow = true;
                             }
                             else
                             {

@@ -184,7 +184,7 @@ namespace IxtaBex.Tests
                 Assert.Equal(2, productName.Length);
                 Assert.Equal("<NoName>", productName.Single(r => !r.isTransformModRow)["Value"]);
                 Assert.Equal("Changed", productName.Single(r => r.isTransformModRow)["Value"]);
-                Assert.True(((DataRowM)form.getTable("InstallExecuteSequence").getDataRow("CostFinalize")).isTransfomDelRow);
+                Assert.True(((DataRowM)form.getTable("InstallExecuteSequence").getDataRow("CostFinalize")).isTransformDelRow);
                 Assert.True(((DataRowM)form.getTable("ServiceControl").getDataRow("Svc")).isTransformAddRow);
                 Assert.Equal(3, form.GetListView().Items.Count);
             });
